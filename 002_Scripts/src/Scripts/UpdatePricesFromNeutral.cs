@@ -1,0 +1,52 @@
+using System;
+using Fusion.Scripting;
+
+namespace Zensania.Fusion.Scripting
+{
+	class UpdatePricesFromNeutral
+	{
+		[Main]
+		[EntryName("Copy Neutral Prices into All Other Series")]
+		public static bool Main(Catalogue _obj)
+		{
+			if (System.Windows.Forms.MessageBox.Show("This script will copy the price tables from the neutral series to all other series, are you sure you want to do that?", "Fusion", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+			{
+				int unitsCount = _obj.CountUnits();
+				for (int index = 1; index <= unitsCount; ++index)
+				{
+					var unit = _obj.GetNthUnit(index);
+					if (unit != null)
+					{
+						var count = unit.CountSeriesEntries();
+						if (count > 0)
+						{
+							var priceTables = unit.GetPriceTables(Constants.kcgDefaultSeriesID,
+								EPriceTableType.kcgPriceTableGross, EPriceStageType.kcgPSNeutral, Constants.kcgNonDatedTableID);
+							if (priceTables != null)
+							{
+								var newCount = priceTables.Count();
+								for (int entryIndex = 2; entryIndex <= count; ++entryIndex)
+								{
+									var seriesEntry = unit.GetNthSeriesEntryID(entryIndex);
+									if (unit.GetPriceTables(seriesEntry,
+											EPriceTableType.kcgPriceTableGross, EPriceStageType.kcgPSNeutral, Constants.kcgNonDatedTableID).Count() == newCount)
+									{
+										unit.SetPriceTables(priceTables, seriesEntry, EPriceTableType.kcgPriceTableGross,
+											EPriceStageType.kcgPSNeutral, Constants.kcgNonDatedTableID);
+									}
+								}
+
+								unit.Save();
+							}
+						}
+					}
+				}
+
+				System.Windows.Forms.MessageBox.Show("Finished.");
+			}
+
+			return true;
+
+		}
+	}
+}

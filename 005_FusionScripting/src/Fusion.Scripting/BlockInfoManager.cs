@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Fusion.Scripting
+{
+#nullable enable
+
+	/// <summary>
+	///     
+	///     Use this object to get information about block names. 
+	///     
+	/// </summary>
+	public partial class BlockInfoManager : Base, ISubscribable, IDisposable
+	{
+
+		[HandleProcessCorruptedStateExceptions]
+		protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					this.Dispose();
+					return;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			try
+			{
+				this.Finalizer();
+			}
+			finally
+			{
+				base.Dispose(false);
+			}
+		}
+		private unsafe void Dispose()
+		{
+			this.Cleanup();
+		}
+
+		private unsafe void Finalizer()
+		{
+			this.Cleanup();
+			GC.SuppressFinalize(this);
+		}
+
+		internal unsafe CffBlockInfoManager* GetScriptObj()
+		{
+			return this.fScriptObj;
+		}
+
+		public virtual unsafe void Subscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			if (this.fDependencies != null)
+			{
+				IntPtr intPtr = new IntPtr((void*)scriptObj);
+				if (!this.fDependencies.ContainsKey(intPtr))
+				{
+					this.fDependencies.Add(intPtr, dependency);
+				}
+			}
+		}
+
+		public virtual unsafe void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			if (this.fDependencies != null)
+			{
+				IntPtr intPtr = new IntPtr((void*)scriptObj);
+				if (this.fDependencies.ContainsKey(intPtr))
+				{
+					this.fDependencies.Remove(intPtr);
+				}
+			}
+		}
+
+		private unsafe CffBlockInfoManager* fScriptObj;
+		private Dictionary<IntPtr, IDisposable>? fDependencies;
+		private ISubscribable? fSubscriber;
+	}
+}

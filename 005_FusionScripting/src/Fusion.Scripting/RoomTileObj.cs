@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Fusion.Scripting
+{
+#nullable enable
+
+	/// <summary>
+	///     
+	///     A Room Tile is a rectangle on the floor or ceiling or any other planar side of
+	///     a room.
+	///     A tile area protects the items within it from clashing.
+	///     
+	/// </summary>
+	public partial class RoomTileObj : Base, ISubscribable, IDisposable
+	{
+
+		[HandleProcessCorruptedStateExceptions]
+		protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					this.Dispose();
+					return;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			try
+			{
+				this.Finalizer();
+			}
+			finally
+			{
+				base.Dispose(false);
+			}
+		}
+		private unsafe void Dispose()
+		{
+			this.Cleanup();
+		}
+
+		private unsafe void Finalizer()
+		{
+			this.Cleanup();
+			GC.SuppressFinalize(this);
+		}
+
+		internal unsafe CffSSTileAreaObj* GetScriptObj()
+		{
+			return this.fScriptObj;
+		}
+
+		public virtual unsafe void Subscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			if (this.fDependencies != null)
+			{
+				IntPtr intPtr = new IntPtr((void*)scriptObj);
+				if (!this.fDependencies.ContainsKey(intPtr))
+				{
+					this.fDependencies.Add(intPtr, dependency);
+				}
+			}
+		}
+
+		public virtual unsafe void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			if (this.fDependencies != null)
+			{
+				IntPtr intPtr = new IntPtr((void*)scriptObj);
+				if (this.fDependencies.ContainsKey(intPtr))
+				{
+					this.fDependencies.Remove(intPtr);
+				}
+			}
+		}
+
+		private unsafe CffSSTileAreaObj* fScriptObj;
+		private Dictionary<IntPtr, IDisposable>? fDependencies;
+		private ISubscribable? fSubscriber;
+	}
+}

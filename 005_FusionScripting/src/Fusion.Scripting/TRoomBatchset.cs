@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Fusion.Scripting
+{
+#nullable enable
+	
+	public partial class BatchSet : Base, ISubscribable, IDisposable
+	{
+		public enum EBatchPrintPrintAreaOption
+		{
+			AsView = 1,
+			No = 3,
+			Yes = 2
+		}
+
+		public enum EBatchPrintViewType
+		{
+			ElevView = 2,
+			PersView = 3,
+			PlanView = 1
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					this.Dispose();
+					return;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			try
+			{
+				this.Finalizer();
+			}
+			finally
+			{
+				base.Dispose(false);
+			}
+		}
+		private unsafe void Dispose()
+		{
+			this.Cleanup();
+		}
+
+		private unsafe void Finalizer()
+		{
+			this.Cleanup();
+			GC.SuppressFinalize(this);
+		}
+
+		internal unsafe CfnBatchSet* GetScriptObj()
+		{
+			return this.fScriptObj;
+		}
+
+		public virtual unsafe void Subscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			if (this.fDependencies != null)
+			{
+				IntPtr intPtr = new IntPtr((void*)scriptObj);
+				if (!this.fDependencies.ContainsKey(intPtr))
+				{
+					this.fDependencies.Add(intPtr, dependency);
+				}
+			}
+		}
+
+		public virtual unsafe void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			if (this.fDependencies != null)
+			{
+				IntPtr intPtr = new IntPtr((void*)scriptObj);
+				if (this.fDependencies.ContainsKey(intPtr))
+				{
+					this.fDependencies.Remove(intPtr);
+				}
+			}
+		}
+
+		private unsafe CfnBatchSet* fScriptObj;
+		private Dictionary<IntPtr, IDisposable>? fDependencies;
+		private ISubscribable? fSubscriber;
+	}
+}

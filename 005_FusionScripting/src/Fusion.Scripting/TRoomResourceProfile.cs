@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Fusion.Scripting
+{
+#nullable enable
+
+	public partial class ResourceProfileManager : Base, ISubscribable, IDisposable
+	{
+		
+		/// <summary>
+		/// Constructor. 
+		/// </summary>
+		public unsafe ResourceProfileManager()
+			: base(0)
+		{
+			bool flag = false;
+			try
+			{
+				CffSSResourceProfileManager* ptr;
+				CffSSResourceProfileManager* ptr2 = (CffSSResourceProfileManager*)Lib.utBaseAllocPtr(136UL);
+				CffSSResourceProfileManager* ptr3 = (CffSSResourceProfileManager*)ptr2;
+				bool flag2 = false;
+				try
+				{
+					if (ptr2 != null)
+					{
+						ptr = Lib.InitResourceProfileManager(ptr3);
+						flag2 = true;
+					}
+					else
+					{
+						ptr = null;
+						flag2 = true;
+					}
+				}
+				finally
+				{
+					if (!flag2)
+					{
+						Lib.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Lib.FreeBytes, (void*)ptr3);
+					}
+				}
+				this.fScriptObj = ptr;
+				this.SetScriptObj(ptr);
+				GC.KeepAlive(this);
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					this.Dispose();
+					return;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			try
+			{
+				this.Finalizer();
+			}
+			finally
+			{
+				base.Dispose(false);
+			}
+		}
+		private unsafe void Dispose()
+		{
+			this.Cleanup();
+		}
+
+		private unsafe void Finalizer()
+		{
+			this.Cleanup();
+			GC.SuppressFinalize(this);
+		}
+
+		internal unsafe CffSSResourceProfileManager* GetScriptObj()
+		{
+			return this.fScriptObj;
+		}
+		
+		public virtual unsafe void Subscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			if (this.fDependencies != null)
+			{
+				IntPtr intPtr = new IntPtr((void*)scriptObj);
+				if (!this.fDependencies.ContainsKey(intPtr))
+				{
+					this.fDependencies.Add(intPtr, dependency);
+				}
+			}
+		}
+
+		public virtual unsafe void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+		{
+			if (this.fDependencies != null)
+			{
+				IntPtr intPtr = new IntPtr((void*)scriptObj);
+				if (this.fDependencies.ContainsKey(intPtr))
+				{
+					this.fDependencies.Remove(intPtr);
+				}
+			}
+		}
+
+		private unsafe CffSSResourceProfileManager* fScriptObj;
+		private Dictionary<IntPtr, IDisposable>? fDependencies;
+		private ISubscribable? fSubscriber;
+	}
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Fusion.Scripting {
+  public class ConnectDatabaseAttribute : Attribute {
+    public ConnectDatabaseAttribute() {
+    }
+  }
+}

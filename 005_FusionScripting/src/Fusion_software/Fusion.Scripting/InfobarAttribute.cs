@@ -1,0 +1,9 @@
+using System;
+
+namespace Fusion.Scripting {
+  public class InfobarAttribute : Attribute {
+    public InfobarAttribute() {    
+    }
+  }
+
+}

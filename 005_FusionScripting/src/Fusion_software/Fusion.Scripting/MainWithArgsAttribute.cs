@@ -1,0 +1,9 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Fusion.Scripting {
+  public class MainWithArgsAttribute : Attribute {
+    public MainWithArgsAttribute() {
+    }
+  }
+}

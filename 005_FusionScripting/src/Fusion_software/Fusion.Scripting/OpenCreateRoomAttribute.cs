@@ -1,0 +1,8 @@
+using System;
+
+namespace Fusion.Scripting {
+  public class OpenCreateRoomAttribute : Attribute {
+    public OpenCreateRoomAttribute() {    
+    }
+  }
+}

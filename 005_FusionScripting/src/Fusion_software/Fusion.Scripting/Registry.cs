@@ -1,0 +1,9 @@
+using Fusion.Scripting;
+
+namespace Fusion.Scripting {
+  public class Registry {
+    public Registry() {
+    }
+  }
+
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Fusion.Scripting {
+  internal class ReportBackgroundSafeAttribute : System.Attribute {
+    public ReportBackgroundSafeAttribute() {
+    }
+  }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+
+namespace Fusion.Scripting
+{
+    public partial class Font : Base, ISubscribable, IDisposable
+    {
+        unsafe private CssFontObject* fScriptObj;
+        private Dictionary<IntPtr, IDisposable> fDependencies;
+        private ISubscribable fSubscriber;
+
+        unsafe public Font()
+            : base(null)
+        {
+            try
+            {
+                CssFontObject* scriptObj = null;
+                void* memory = FusionScriptingAPI.utBaseAllocPtr(96);
+                try
+                {
+                    if (memory != null)
+                        scriptObj = FusionScriptingAPI.ConstructFont((CssFontObject*)memory);
+                }
+                catch
+                {
+                    FusionScriptingAPI.FreeBytes(memory);
+                    throw;
+                }
+                fScriptObj = scriptObj;
+                SetScriptObj(fScriptObj);
+                GC.KeepAlive(this);
+            }
+            catch
+            {
+                base.Dispose(true);
+                throw;
+            }
+        }
+
+        #region protected methods
+
+        unsafe internal CssFontObject* GetScriptObj()
+        {
+            return fScriptObj;
+        }
+
+        unsafe public virtual void Subscribe(IDisposable dependency, CssObject* scriptObj)
+        {
+            if (fDependencies != null)
+            {
+                IntPtr key = new IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
+                    fDependencies.Add(key, dependency);
+            }
+        }
+
+        unsafe public virtual void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+        {
+            if (fDependencies != null)
+            {
+                IntPtr key = new IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
+                    fDependencies.Remove(key);
+            }
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try { fnCleanup(); }
+                finally { base.Dispose(true); }
+            }
+            else
+            {
+                try { fnCleanup2(); }
+                finally { base.Dispose(false); }
+            }
+        }
+
+
+        private void fnCleanup()
+        {
+            Cleanup();
+        }
+
+        private void fnCleanup2()
+        {
+            Cleanup();
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,118 @@
+namespace Fusion.Scripting
+{
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Verwaltet die automatisch generierbaren Objekte im Schrank.<br />
+    /// És gibt jeweils eine Manager-Klasse für Frontleisten, Sockelleisten, etc.<br />
+    /// Die in diesen Manager-Klassen enthaltenen Einzeldefinitionen werden in eine
+    /// Parameterliste verpackt.
+    /// </summary>
+    public class AutoFeaturesManager : Base, ISubscribable, IDisposable
+    {
+        #region EAutoFeatureType enumeration
+
+        /// <summary>
+        /// When the manager is asked to generate an automatic feature, the auto feature type defines which unique auto feature instance is supposed to be generated.
+        /// </summary>
+        public enum EAutoFeatureType
+        {
+            Plinth,
+            Cornice,
+            Pelmet,
+            SidePanel,
+            Worktop,
+            FlyOverShelf,
+            AddOnTable,
+            MidiWorktop,
+            CeilingFiller,
+        }
+
+        #endregion EAutoFeatureType enumeration
+
+        #region Unterstützung IDispose
+
+        private unsafe CcgSSAutoFeaturesManager* fScriptObj = null;
+
+        /// <summary>
+        /// Weil Events nicht als Parameter übergben werden können muss sich die aufrufende Klasse registrieren und wird dann
+        /// wenn sie nicht mehr existiert auf der Dependency List entfernt.
+        /// </summary>
+        private Dictionary<IntPtr, IDisposable> fDependencies = null;
+
+        /// <summary>
+        /// Der Subscriber, von dem "geerbt" wurde, falls vorhanden ist.
+        /// </summary>
+        private ISubscribable fSubscriber = null;
+
+        /// <summary>
+        /// Liefert das Scriptobjekt einer abgeleiteten Klasse
+        /// </summary>
+        /// <returns>Zeiger auf das Script-Objekt</returns>
+        internal unsafe CcgSSAutoFeaturesManager* GetScriptObj() { return fScriptObj; }
+
+        /// <summary>
+        /// Registriert eine Klasse als abhängig.
+        /// </summary>
+        /// <param name="dependency">Die Klasse die sich als abhängig registrieren will.</param>
+        public virtual unsafe void Subscribe(IDisposable dependency, CssObject* scriptObj)
+        {
+            if (fDependencies != null)
+            {
+                var key = new IntPtr(scriptObj);
+                if (!fDependencies.ContainsKey(key))
+                { fDependencies.Add(key, dependency); }
+            }
+        }
+
+        /// <summary>
+        /// Löscht die Registrierung eienr Klasse als abhängig.
+        /// </summary>
+        /// <param name="dependency">Die Klasse die sich als abhängig registrieren will.</param>
+        public virtual unsafe void Unsubscribe(IDisposable dependency, CssObject* scriptObj)
+        {
+            if (fDependencies != null)
+            {
+                var key = new IntPtr(scriptObj);
+                if (fDependencies.ContainsKey(key))
+                { fDependencies.Remove(key); }
+            }
+        }
+
+        /// <summary>
+        /// Bereinigt die nicht mehr benötigten Objekte.
+        /// </summary>
+        /// <param name="disposing">Die Klasse wird aufgelöst und es sollen nur die
+        /// .net Ressourcen freigegeben werden.</param>
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    Cleanup();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                    Cleanup();
+                    GC.SuppressFinalize(this);
+                }
+                finally
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+
+        #endregion Unterstützung IDisposable
+    }
+}
