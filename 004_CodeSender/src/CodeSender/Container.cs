@@ -537,30 +537,31 @@ namespace RenreRix
                     }
                 }
 
-                WebResponse httpResponse = httpWebRequest.GetResponse();
-
-                if(httpResponse is HttpWebResponse)
+                using (WebResponse httpResponse = httpWebRequest.GetResponse())
                 {
-                    HttpStatusCode statusResult = ((HttpWebResponse)httpResponse).StatusCode;
-
-                    Stream receiveStream = httpResponse.GetResponseStream();
-                    if (receiveStream != null)
+                    if(httpResponse is HttpWebResponse)
                     {
-                        var streamReader = new StreamReader(receiveStream);
-                        if (streamReader != null)
+                        HttpStatusCode statusResult = ((HttpWebResponse)httpResponse).StatusCode;
+
+                        Stream receiveStream = httpResponse.GetResponseStream();
+                        if (receiveStream != null)
                         {
-                            stringResult = streamReader.ReadToEnd();
+                            var streamReader = new StreamReader(receiveStream);
+                            if (streamReader != null)
+                            {
+                                stringResult = streamReader.ReadToEnd();
+                            }
+                        }
+
+                        if (String.IsNullOrEmpty(stringResult))
+                        {
+                            stringResult = statusResult.ToString();
                         }
                     }
-
-                    if (String.IsNullOrEmpty(stringResult))
+                    else
                     {
-                        stringResult = statusResult.ToString();
+                        WriteLog("GetResponse Fail HttpResponse : " + httpResponse.GetType().Name);
                     }
-                }
-                else
-                {
-                    WriteLog("GetResponse Fail HttpResponse : " + httpResponse.GetType().Name);
                 }
             }
             catch (Exception ex)

@@ -1,0 +1,149 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+namespace Program.Tests
+{
+    // S1: RenreRix.exe started as the host starts it (one comma-separated argument, a live parent PID), against the
+    // design API stand-in stubs/DesignApi; google.com is pointed at 127.0.0.1 through a private hosts file.
+    public class CodeSenderTests
+    {
+        private static readonly string gkRoot = FindRoot();
+        private static readonly string gkConfig = new DirectoryInfo(Path.GetDirectoryName(typeof(CodeSenderTests).Assembly.Location)).Parent.Name;
+
+        [Fact]
+        public void UploadsDesignThenItemsAndUser_WrongPasswordSendsNothing()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "S1_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "hosts"), "127.0.0.1 localhost\n127.0.0.1 google.com\n");
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/api/";
+            listener.Stop();
+            string record = Path.Combine(dir, "requests.txt");
+            Process api = Start("mono", Exe("stubs/DesignApi", "DesignApi.exe") + " " + url + " user secret " + record, null, true);
+            try
+            {
+                Assert.StartsWith("Listening", api.StandardOutput.ReadLine());
+
+                // Wrong password: refused at start and again at a timer tick; only the logins reach the server, the file stays.
+                string data = Drop(dir, "refused", "K1_design.data");
+                RunUntil(dir, "refused", data, url, "wrong", l => Count(l, "New token invalid") >= 3);
+                Assert.NotEmpty(Records(record));
+                Assert.All(Records(record), r => Assert.Equal("POST\t/api/Auth\t\t{\"id\":\"user\",\"password\":\"wrong\"}", r));
+                Assert.True(File.Exists(Path.Combine(data, "K1_design.data")));
+                File.Delete(record);
+
+                // Design first (GetFiles is not sorted on Linux), then the items (PATCHed: the design is held) and the user file,
+                // picked up by the timer.
+                data = Drop(dir, "sent", "K1_design.data");
+                bool dropped = false;
+                string log = RunUntil(dir, "sent", data, url, "secret", l =>
+                {
+                    if (!dropped && Records(record).Length == 3)
+                    {
+                        Drop(dir, "sent", "K1_items.data", "K1_user.data");
+                        dropped = true;
+                    }
+                    return Count(l, "Server response OK") >= 3;
+                });
+                string[] r7 = Records(record);
+                Assert.Equal("POST\t/api/Auth\t\t{\"id\":\"user\",\"password\":\"secret\"}", r7[0]);
+                string bearer = r7[1].Split('\t')[2];
+                Assert.StartsWith("Bearer ", bearer);
+                Assert.Equal("GET\t/api/v1/Design/K1\t" + bearer + "\t", r7[1]);
+                Assert.Equal("POST\t/api/v1/Design\t" + bearer + "\t{\"name\":\"K1\", \"customer\":\"Smith\",\"rooms\":1}", r7[2]);
+                Assert.Equal(new[] {
+                        "GET\t/api/v1/Design/K1\t" + bearer + "\t",
+                        "GET\t/api/v1/Design/K1\t" + bearer + "\t",
+                        "PATCH\t/api/v1/Design/Items\t" + bearer + "\t{\"design\":\"K1\",\"items\":\"[{\\\"code\\\":\\\"DS-10\\\",\\\"qty\\\":2}]\"}",
+                        "POST\t/api/v1/Design/Users\t" + bearer + "\t{\"design\":\"K1\",\"user\":\"jdoe\"}" },
+                    r7.Skip(3).OrderBy(x => x, StringComparer.Ordinal));
+                Assert.Empty(Directory.GetFiles(data));
+                Assert.DoesNotContain("Server exception", log);
+                Directory.Delete(dir, true);
+            }
+            finally
+            {
+                api.Kill();
+            }
+        }
+
+        // Runs RenreRix under a live parent (sleep) until the log satisfies done (bounded), then ends the parent.
+        private static string RunUntil(string dir, string name, string data, string url, string password, Func<string, bool> done)
+        {
+            string home = Path.Combine(dir, name + "_home");
+            Process parent = Start("sleep", "60", null, false);
+            string arg = data + Path.DirectorySeparatorChar + "," + parent.Id.ToString("x") + ",v1,500,user," + password + "," + url;
+            string display = String.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")) ? "xvfb-run -a " : "";
+            Process sender = Start("unshare", "--mount sh -c 'mount --bind \"$0\" /etc/hosts && exec " + display + "mono \"$1\" \"$2\"' " +
+                                   Path.Combine(dir, "hosts") + " " + Exe("004_CodeSender", "RenreRix.exe") + " '" + arg + "'", home, false);
+            string log = String.Empty;
+            for (DateTime end = DateTime.Now.AddSeconds(25); DateTime.Now < end && !done(log); Thread.Sleep(200))
+            {
+                string[] logs = Directory.Exists(Path.Combine(home, ".local/share/RenreRix"))
+                    ? Directory.GetFiles(Path.Combine(home, ".local/share/RenreRix"), "renreRix*.log") : new string[0];
+                log = logs.Length == 1 ? File.ReadAllText(logs[0]) : String.Empty;
+            }
+            parent.Kill();
+            if (!sender.WaitForExit(10000))
+            {
+                sender.Kill();
+            }
+            Assert.True(done(log), log);
+            return log;
+        }
+
+        private static string Drop(string dir, string name, params string[] files)
+        {
+            string data = Directory.CreateDirectory(Path.Combine(dir, name)).FullName;
+            foreach (string file in files)
+            {
+                File.Copy(Path.Combine(gkRoot, "tests/data/004", file), Path.Combine(dir, file));
+                File.Move(Path.Combine(dir, file), Path.Combine(data, file));
+            }
+            return data;
+        }
+
+        private static int Count(string text, string line)
+        {
+            return text.Split('\n').Count(x => x.Contains(line));
+        }
+
+        private static string[] Records(string record)
+        {
+            return File.Exists(record) ? File.ReadAllLines(record) : new string[0];
+        }
+
+        private static Process Start(string file, string args, string home, bool redirect)
+        {
+            var info = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = redirect };
+            if (home != null)
+            {
+                info.EnvironmentVariables["HOME"] = home;
+            }
+            return Process.Start(info);
+        }
+
+        private static string Exe(string project, string name)
+        {
+            return Path.Combine(gkRoot, project, "bin", gkConfig, "net48", name);
+        }
+
+        private static string FindRoot()
+        {
+            string dir = Path.GetDirectoryName(typeof(CodeSenderTests).Assembly.Location);
+            while (!File.Exists(Path.Combine(dir, "Program.sln")))
+            {
+                dir = Path.GetDirectoryName(dir);
+            }
+            return dir;
+        }
+    }
+}
