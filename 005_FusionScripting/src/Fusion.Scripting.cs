@@ -942,7 +942,7 @@ namespace Fusion.Scripting
                     {
                         if (array != null)
                         {
-                            array = Module1.ebl(array);
+                            array = Module1.ConstructNamedViewExportSettings(array);
                             flag = true;
                         }
                         else
@@ -1083,7 +1083,7 @@ namespace Fusion.Scripting
                     {
                         if (array != null)
                         {
-                            array = Module1.ebt(array);
+                            array = Module1.ConstructPostProcessSettings(array);
                             flag = true;
                         }
                         else

@@ -27,7 +27,7 @@ namespace Fusion.Scripting
                 var created = false;
                 try {
                     if (memory != null) {
-						var scriptObj = Module1.ead((CcgBlockClearingSystem *)memory);
+						var scriptObj = Module1.ConstructBlockClearingSystem((CcgBlockClearingSystem *)memory);
                         created = true;
                         this.fScriptObj = scriptObj;
                     } else {

@@ -32,7 +32,7 @@ namespace Fusion.Scripting
                 var created = false;
                 try {
                     if (memory != null) {
-						var scriptObj = Module1.eag((CcgBlockPreRequisites *)memory);
+						var scriptObj = Module1.ConstructBlockPreRequisites((CcgBlockPreRequisites *)memory);
                         created = true;
                         this.fScriptObj = scriptObj;
                     } else {

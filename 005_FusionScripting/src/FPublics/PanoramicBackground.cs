@@ -27,7 +27,7 @@ namespace Fusion.Scripting
                 var created = false;
                 try {
                     if (memory != null) {
-						var scriptObj = Module1.ebn((CcgSSPanormaicImage *)memory);
+						var scriptObj = Module1.ConstructSSPanoramicImage((CcgSSPanormaicImage *)memory);
                         created = true;
                         this.fScriptObj = scriptObj;
                     } else {

@@ -27,7 +27,7 @@ namespace Fusion.Scripting
                 var created = false;
                 try {
                     if (memory != null) {
-						var scriptObj = Module1.ebp((CcgUnitParameterMap *)memory);
+						var scriptObj = Module1.ConstructUnitParameterMap((CcgUnitParameterMap *)memory);
                         created = true;
                         this.fScriptObj = scriptObj;
                     } else {

@@ -33,7 +33,7 @@ namespace Fusion.Scripting
                 {
                     if (memory != null)
                     {
-                        scriptObj = Module1.ConstructDLTColourList((CcgSSDLTColourList*)memory);
+                        scriptObj = Module1.ConstructSSDLTColourList((CcgSSDLTColourList*)memory);
                     }
                 }
                 catch

@@ -23,14 +23,14 @@ namespace Fusion.Scripting
 			try
 			{
 				CffScriptedObjDims* ptr;
-				CffScriptedObjDims* ptr2 = (CffScriptedObjDims*)Lib.utBaseAllocPtr(176UL);
+				CffScriptedObjDims* ptr2 = (CffScriptedObjDims*)Module1.utBaseAllocPtr(176UL);
 				CffScriptedObjDims* ptr3 = (CffScriptedObjDims*)ptr2;
 				bool flag2 = false;
 				try
 				{
 					if (ptr2 != null)
 					{
-						ptr = Lib.InitScriptedObjDims(ptr3);
+						ptr = Module1.ConstructScriptedObjDims(ptr3);
 						flag2 = true;
 					}
 					else
@@ -43,7 +43,7 @@ namespace Fusion.Scripting
 				{
 					if (!flag2)
 					{
-						Lib.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Lib.FreeBytes, (void*)ptr3);
+						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)ptr3);
 					}
 				}
 				this.fScriptObj = ptr;

@@ -19,14 +19,14 @@ namespace Fusion.Scripting
 			try
 			{
 				CffSSClashInfo* ptr;
-				CffSSClashInfo* ptr2 = (CffSSClashInfo*)Lib.utBaseAllocPtr(56UL);
+				CffSSClashInfo* ptr2 = (CffSSClashInfo*)Module1.utBaseAllocPtr(56UL);
 				CffSSClashInfo* ptr3 = (CffSSClashInfo*)ptr2;
 				bool flag2 = false;
 				try
 				{
 					if (ptr2 != null)
 					{
-						ptr = Lib.InitClashInfo(ptr3);
+						ptr = Module1.ConstructSSClashInfo(ptr3);
 						flag2 = true;
 					}
 					else
@@ -39,7 +39,7 @@ namespace Fusion.Scripting
 				{
 					if (!flag2)
 					{
-						Lib.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Lib.FreeBytes, (void*)ptr3);
+						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)ptr3);
 					}
 				}
 				this.fScriptObj = ptr;

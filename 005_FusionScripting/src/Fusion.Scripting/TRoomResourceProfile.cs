@@ -20,14 +20,14 @@ namespace Fusion.Scripting
 			try
 			{
 				CffSSResourceProfileManager* ptr;
-				CffSSResourceProfileManager* ptr2 = (CffSSResourceProfileManager*)Lib.utBaseAllocPtr(136UL);
+				CffSSResourceProfileManager* ptr2 = (CffSSResourceProfileManager*)Module1.utBaseAllocPtr(136UL);
 				CffSSResourceProfileManager* ptr3 = (CffSSResourceProfileManager*)ptr2;
 				bool flag2 = false;
 				try
 				{
 					if (ptr2 != null)
 					{
-						ptr = Lib.InitResourceProfileManager(ptr3);
+						ptr = Module1.ConstructResourceProfileManager(ptr3);
 						flag2 = true;
 					}
 					else
@@ -40,7 +40,7 @@ namespace Fusion.Scripting
 				{
 					if (!flag2)
 					{
-						Lib.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Lib.FreeBytes, (void*)ptr3);
+						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)ptr3);
 					}
 				}
 				this.fScriptObj = ptr;

@@ -32,7 +32,7 @@ namespace Fusion.Scripting
 			{
 				this.fContainer = container;
 				this.fPos = -1;
-				this.fItems = Lib.GetUnitCount(this.fContainer.GetScriptObj());
+				this.fItems = Module1.GetCatalogueUnitCount(this.fContainer.GetScriptObj());
 				
 				GC.KeepAlive(this);
 			}
@@ -52,7 +52,7 @@ namespace Fusion.Scripting
 			{
 				get
 				{
-					Unit result = new Unit(this.fContainer, Lib.GetUnitAt(this.fContainer.GetScriptObj(), (ulong)((long)this.fPos)));
+					Unit result = new Unit(this.fContainer, Module1.GetCatalogueUnit(this.fContainer.GetScriptObj(), (ulong)((long)this.fPos)));
 					GC.KeepAlive(this);
 					return result;
 				}
@@ -75,7 +75,7 @@ namespace Fusion.Scripting
 			{
 				get
 				{
-					Unit result = new Unit(this.fContainer, Lib.GetUnitAt(this.fContainer.GetScriptObj(), (ulong)((long)this.fPos)));
+					Unit result = new Unit(this.fContainer, Module1.GetCatalogueUnit(this.fContainer.GetScriptObj(), (ulong)((long)this.fPos)));
 					GC.KeepAlive(this);
 					return result;
 				}

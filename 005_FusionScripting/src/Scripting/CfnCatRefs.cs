@@ -32,7 +32,7 @@ namespace Fusion.Scripting {
             unsafe public CatRefsEnumerator (RoomBase container) {
                 fContainer = container;
                 fPos = -1;
-                fItems = Module1.GetCatRefCount (fContainer.GetScriptObj ());
+                fItems = Module1.GetRoomManufacturerCount (fContainer.GetScriptObj ());
                 GC.KeepAlive(this);
             }
 
@@ -40,7 +40,7 @@ namespace Fusion.Scripting {
 
             public virtual unsafe CatRef Current {
                 get {
-                    var res = new CatRef ((ISubscribable)fContainer, Module1.GetCatRef (fContainer.GetScriptObj (), (ulong) fPos));
+                    var res = new CatRef ((ISubscribable)fContainer, Module1.GetRoomManufacturer (fContainer.GetScriptObj (), (ulong) fPos));
                     GC.KeepAlive(this);
                     return res;
                 }
@@ -48,7 +48,7 @@ namespace Fusion.Scripting {
 
             unsafe object IEnumerator.Current { 
                 get {
-                    var res = new CatRef ((ISubscribable)fContainer, Module1.GetCatRef (fContainer.GetScriptObj (), (ulong) fPos));
+                    var res = new CatRef ((ISubscribable)fContainer, Module1.GetRoomManufacturer (fContainer.GetScriptObj (), (ulong) fPos));
                     GC.KeepAlive(this);
                     return res;
                 }

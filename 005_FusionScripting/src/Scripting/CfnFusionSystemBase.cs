@@ -16,7 +16,7 @@ namespace Fusion.Scripting {
                 var bufPtr = (CssSystem*)bytes;
                 bool bufPtrUnusedPending = false;
                 try {
-                    scriptObj = (bytes == null) ? null : Module1.ConstructCssSystem ((CssSystem*)bytes);
+                    scriptObj = (bytes == null) ? null : Module1.ConstructSystemObject ((CssSystem*)bytes);
                     bufPtrUnusedPending = true;
                 } finally {
                     if (!bufPtrUnusedPending)

@@ -16,7 +16,7 @@ namespace Fusion.Scripting {
                 var bufPtr = (CssImage*)bytes;
                 bool bufPtrUnusedPending = false;
                 try {
-                    scriptObj = (bytes == null) ? null : Module1.ConstructCssImage ((CssImage*)bytes);
+                    scriptObj = (bytes == null) ? null : Module1.ConstructImageObject ((CssImage*)bytes);
                     bufPtrUnusedPending = true;
                 } finally {
                     if (!bufPtrUnusedPending)

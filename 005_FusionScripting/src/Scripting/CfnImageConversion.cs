@@ -16,7 +16,7 @@ namespace Fusion.Scripting {
                 var bufPtr = (CssImageConversion*)bytes;
                 bool bufPtrUnusedPending = false;
                 try {
-                    scriptObj = (bytes == null) ? null : Module1.ConstructCssImageConversion ((CssImageConversion*)bytes);
+                    scriptObj = (bytes == null) ? null : Module1.ConstructImageConversion ((CssImageConversion*)bytes);
                     bufPtrUnusedPending = true;
                 } finally {
                     if (!bufPtrUnusedPending)

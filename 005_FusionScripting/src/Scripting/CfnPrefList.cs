@@ -16,7 +16,7 @@ namespace Fusion.Scripting {
                 var bufPtr = (CssPrefList*)bytes;
                 bool bufPtrUnusedPending = false;
                 try {
-                    scriptObj = (bytes == null) ? null : Module1.ConstructCssPrefList ((CssPrefList*)bytes);
+                    scriptObj = (bytes == null) ? null : Module1.ConstructPrefList ((CssPrefList*)bytes);
                     bufPtrUnusedPending = true;
                 } finally {
                     if (!bufPtrUnusedPending)

@@ -16,7 +16,7 @@ namespace Fusion.Scripting {
                 var bufPtr = (CssTranslationFile*)bytes;
                 bool bufPtrUnusedPending = false;
                 try {
-                    scriptObj = (bytes == null) ? null : Module1.ConstructCssTranslationFile ((CssTranslationFile*)bytes);
+                    scriptObj = (bytes == null) ? null : Module1.ConstructTranslationFile ((CssTranslationFile*)bytes);
                     bufPtrUnusedPending = true;
                 } finally {
                     if (!bufPtrUnusedPending)

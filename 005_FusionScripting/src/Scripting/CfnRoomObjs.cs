@@ -32,7 +32,7 @@ namespace Fusion.Scripting {
             unsafe public RoomObjsEnumerator (RoomBase container) {
                 fContainer = container;
                 fPos = -1;
-                fItems = Module1.GetRoomObjCount (fContainer.GetScriptObj ());
+                fItems = Module1.GetRoomObjectCount (fContainer.GetScriptObj ());
                 GC.KeepAlive(this);
             }
 
@@ -40,7 +40,7 @@ namespace Fusion.Scripting {
 
             public virtual unsafe RoomObj Current {
                 get {
-                    var res = new RoomObj (fContainer, Module1.GetRoomObj (fContainer.GetScriptObj (), (ulong) fPos));
+                    var res = new RoomObj (fContainer, Module1.GetRoomObjectAt (fContainer.GetScriptObj (), (ulong) fPos));
                     GC.KeepAlive(this);
                     return res;
                 }
@@ -48,7 +48,7 @@ namespace Fusion.Scripting {
 
             unsafe object IEnumerator.Current { 
                 get {
-                    var res = new RoomObj (fContainer, Module1.GetRoomObj (fContainer.GetScriptObj (), (ulong) fPos));
+                    var res = new RoomObj (fContainer, Module1.GetRoomObjectAt (fContainer.GetScriptObj (), (ulong) fPos));
                     GC.KeepAlive(this);
                     return res;
                 }

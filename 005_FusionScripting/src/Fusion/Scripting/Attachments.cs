@@ -21,7 +21,7 @@ public partial class Attachments: Base, ISubscribable, IDisposable {
 
             try {
                 if (memory != null) {
-                    scriptObj = Module1.dzu((CssAttachmentsObj*)memory);
+                    scriptObj = Module1.ConstructAttachmentsObject((CssAttachmentsObj*)memory);
                     unwinding = true;
                 } else {
                     scriptObj = null;

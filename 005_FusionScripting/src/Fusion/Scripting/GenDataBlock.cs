@@ -21,7 +21,7 @@ public partial class GenDataBlock: Base, ISubscribable, IDisposable {
 
             try {
                 if (memory != null) {
-                    scriptObj = Module1.eav((CssGenDataBlock*)memory);
+                    scriptObj = Module1.ConstructGenDataBlock((CssGenDataBlock*)memory);
                     unwinding = true;
                 } else {
                     scriptObj = null;

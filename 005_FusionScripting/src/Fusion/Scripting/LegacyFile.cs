@@ -21,7 +21,7 @@ public partial class LegacyFile: Base, ISubscribable, IDisposable {
 
             try {
                 if (memory != null) {
-                    scriptObj = Module1.ebc((CssFileObject*)memory);
+                    scriptObj = Module1.ConstructFileObject((CssFileObject*)memory);
                     unwinding = true;
                 } else {
                     scriptObj = null;

@@ -12,7 +12,7 @@ namespace Fusion.Scripting {
         room.Dispose();
       }
     }
-    public unsafe virtual void Unsubscribe(IDisposable @object, CssObject* scriptObj) {
+    public unsafe override void Unsubscribe(IDisposable @object, CssObject* scriptObj) {
       if (null != fDependencies) {
         IntPtr desired = new IntPtr(scriptObj);
         if (fDependencies.ContainsKey(desired)) {
@@ -21,7 +21,7 @@ namespace Fusion.Scripting {
             Int32 retVal = 0;           
             CfnRoom* pRoom = r.GetScriptObj();
             if (null != pRoom) {
-              retVal = Script.CloseRoom(Script.Object(Script.RoomAttribute(*pRoom))); 
+              retVal = Module1.rmCloseRoom(Module1.GetDocumentRoom(Module1.GetRoomDocument(pRoom))); 
             }
             // store the return value here so that it can be checked later if required
             fLastError = retVal;

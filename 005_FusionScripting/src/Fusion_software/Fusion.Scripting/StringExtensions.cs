@@ -49,7 +49,7 @@ namespace Fusion.Scripting {
     }
 
     static public String DateAsString(this System.ValueType date, Int32 format) {    
-      return date.DateAsString((Draw.eutDateFormat)format);
+      return date.DateAsString((eutDateFormat)format);
     }
 
     static public String GetFilePath(this String str) {
@@ -144,7 +144,7 @@ namespace Fusion.Scripting {
     }
 
     static public Int32 CurrencyConvert(this Int32 value, EPriceType currencyType) {
-      return (Int32) Price.Convert((Draw.RefHeader.eutCurrencyType) currencyType, value);
+      return Module1.iuCurrencyConvert(value, (eutCurrencyType) currencyType);
     }
   }
 

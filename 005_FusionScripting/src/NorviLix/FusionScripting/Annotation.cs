@@ -17,15 +17,15 @@ namespace Fusion.Scripting
             try
             {
                 CffSSAnnotation* scriptObj = null;
-                void* memory = FusionScriptingAPI.utBaseAllocPtr(32);
+                void* memory = Module1.utBaseAllocPtr(32);
                 try
                 {
                     if (memory != null)
-                        scriptObj = FusionScriptingAPI.ConstructAnnotation((CffSSAnnotation*)memory);
+                        scriptObj = Module1.ConstructSSAnnotation((CffSSAnnotation*)memory);
                 }
                 catch
                 {
-                    FusionScriptingAPI.FreeBytes(memory);
+                    Module1.FreeBytes(memory);
                     throw;
                 }
                 fScriptObj = scriptObj;

@@ -25,7 +25,7 @@ namespace Fusion.Scripting
         {
             get
             {
-                UInt64 result = FusionScriptingAPI.fclibLenGetInfo(fLibrary);
+                UInt64 result = Module1.fclibLenGetInfo(fLibrary);
                 GC.KeepAlive(this);
                 return (Int32)result;
             }
@@ -35,7 +35,7 @@ namespace Fusion.Scripting
         {
             get
             {
-                Int32 result = FusionScriptingAPI.fclibValGetInfo(fLibrary, (UInt64)index);
+                Int32 result = Module1.fclibValGetInfo(fLibrary, (UInt64)index);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -48,7 +48,7 @@ namespace Fusion.Scripting
 
         unsafe public void Clear()
         {
-            FusionScriptingAPI.fclibClrR(fLibrary);
+            Module1.fclibClrR(fLibrary);
             GC.KeepAlive(this);
         }
 

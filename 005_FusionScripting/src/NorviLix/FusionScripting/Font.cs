@@ -17,15 +17,15 @@ namespace Fusion.Scripting
             try
             {
                 CssFontObject* scriptObj = null;
-                void* memory = FusionScriptingAPI.utBaseAllocPtr(96);
+                void* memory = Module1.utBaseAllocPtr(96);
                 try
                 {
                     if (memory != null)
-                        scriptObj = FusionScriptingAPI.ConstructFont((CssFontObject*)memory);
+                        scriptObj = Module1.ConstructFontObject((CssFontObject*)memory);
                 }
                 catch
                 {
-                    FusionScriptingAPI.FreeBytes(memory);
+                    Module1.FreeBytes(memory);
                     throw;
                 }
                 fScriptObj = scriptObj;

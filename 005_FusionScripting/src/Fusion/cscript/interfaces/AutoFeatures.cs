@@ -8,7 +8,7 @@ using FusionCommon;
 
 
 namespace Fusion.Scripting {
-	public class AutoFeatures : Base, ISubscribable, IDisposable {
+	public partial class AutoFeatures : Base, ISubscribable, IDisposable {
 		private unsafe CacScriptAutoFeatures* fScriptObj;
 		private Dictionary<IntPtr, IDisposable> fDependencies;
 		private ISubscribable fSubscriber;

@@ -8,7 +8,7 @@ using FusionCommon;
 
 
 namespace Fusion.Scripting {
-	public class CatRef : Base, ISubscribable, IDisposable {
+	public partial class CatRef : Base, ISubscribable, IDisposable {
 		private unsafe CfnManf* fScriptObj;
 		private Dictionary<IntPtr, IDisposable> fDependencies;
 		private ISubscribable fSubscriber;

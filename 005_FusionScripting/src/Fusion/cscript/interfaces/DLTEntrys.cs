@@ -40,7 +40,7 @@ namespace Fusion.Scripting {
 			public unsafe DLTEntrysEnumerator(DLTBlock container) {
 				fContainer = container;
 				fPos = -1;
-				fItems = cfnLib.GetDLTEntryCount(fContainer.GetScriptObj());
+				fItems = Module1.GetDLTEntryCount(fContainer.GetScriptObj());
 				GC.KeepAlive(this);
 			}
 
@@ -52,7 +52,7 @@ namespace Fusion.Scripting {
 				get {
 					CfnDLTTable* localcont = fContainer.GetScriptObj();
 					UInt64 localpos = (UInt64) fPos;
-					DLTEntry ret = new DLTEntry(fContainer,cfnLib.GetDLTEntry(localcont,localpos));
+					DLTEntry ret = new DLTEntry(fContainer,Module1.GetDLTEntry(localcont,localpos));
 					GC.KeepAlive(this);
 					return ret;
 				}
@@ -61,7 +61,7 @@ namespace Fusion.Scripting {
 				get {
 					CfnDLTTable* localcont = fContainer.GetScriptObj();
 					UInt64 localpos = (UInt64) fPos;
-					DLTEntry ret = new DLTEntry(fContainer,cfnLib.GetDLTEntry(localcont,localpos));
+					DLTEntry ret = new DLTEntry(fContainer,Module1.GetDLTEntry(localcont,localpos));
 					GC.KeepAlive(this);
 					return ret;
 				}

@@ -8,7 +8,7 @@ using FusionCommon;
 
 
 namespace Fusion.Scripting {
-	public class RoomBase : Base, ISubscribable, IDisposable {
+	public partial class RoomBase : Base, ISubscribable, IDisposable {
 		private unsafe CfnRoom* fScriptObj;
 		private Dictionary<IntPtr, IDisposable> fDependencies;
 		private ISubscribable fSubscriber;

@@ -11,7 +11,7 @@ namespace Fusion.Scripting {
 	/// <summary>
 	/// A RoomObj represents a room object or component.
 	/// </summary>
-	public class RoomObjBase : Base, ISubscribable, IDisposable {
+	public partial class RoomObjBase : Base, ISubscribable, IDisposable {
 		private unsafe CfnRoomObj* fScriptObj;
 		private Dictionary<IntPtr, IDisposable> fDependencies;
 		private ISubscribable fSubscriber;

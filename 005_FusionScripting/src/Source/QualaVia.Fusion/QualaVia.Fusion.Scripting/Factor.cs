@@ -6,7 +6,7 @@ namespace Fusion.Scripting
     /// <summary>
     /// Eine einzelne Zahl.
     /// </summary>
-    public class Factor : Base, ISubscribable, IDisposable
+    public partial class Factor : Base, ISubscribable, IDisposable
     {
         #region Unterstützung IDispose
 

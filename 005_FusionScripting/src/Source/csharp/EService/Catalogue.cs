@@ -101,7 +101,7 @@ namespace Fusion.Scripting {
 			// Set up storage mode
 			var value = UTF8 ? CgrDataBase.eStorageMode.UTF8 : CgrDataBase.eStorageMode.ASCII;
 
-			var result = Declarations.cgCompactCat(Declarations.dsu (GetScriptObj()), 0, value);
+			var result = Module1.cgCompactCat(Module1.GetCatalogueInstance (GetScriptObj()), null, value);
 			GC.KeepAlive (this);
 			return result;
 		}

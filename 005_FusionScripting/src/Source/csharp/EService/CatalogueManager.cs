@@ -67,12 +67,12 @@ namespace Fusion.Scripting {
 		/// 
 		public unsafe void ForceCloseCatalogue(Catalogue catalogue)
 		{
-			Declarations.cgCloseCat (Declarations.dsu (catalogue.GetScriptObj ()), 0);
+			Module1.cgCloseCat (Module1.GetCatalogueInstance (catalogue.GetScriptObj ()), null);
 			GC.KeepAlive (this);
 		}
 
         // Unsubscribes dependent
-        public new virtual unsafe void Unsubscribe(IDisposable @object, CssObject* scriptObj)
+        public override unsafe void Unsubscribe(IDisposable @object, CssObject* scriptObj)
         {
             if (fDependencies != null)
             {
@@ -86,7 +86,7 @@ namespace Fusion.Scripting {
                     {
                         var cat = catalogue.GetScriptObj();
                         if (cat != null)
-                            lastError = Declarations.cgCloseCat(Declarations.dsu(cat), 0);
+                            lastError = Module1.cgCloseCat(Module1.GetCatalogueInstance(cat), null);
                         
                         fLastError = lastError;
                     }

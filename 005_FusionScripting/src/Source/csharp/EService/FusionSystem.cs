@@ -79,7 +79,7 @@ namespace Fusion.Scripting {
         {
             get
             {
-                var mode = Declarations.utGetUserFoldersMode();
+                var mode = Module1.utGetUserFoldersMode();
                 GC.KeepAlive(this);
                 return (UserFoldersMode) mode;
             }

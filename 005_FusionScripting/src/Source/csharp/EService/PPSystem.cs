@@ -239,7 +239,7 @@ namespace Fusion.Scripting {
 		/// 
 		public void RunInvisible ([MarshalAs(UnmanagedType.U1)] bool value)
 		{
-			Declarations.wuSetRunInvisible (value);
+			Module1.wuSetRunInvisible (value);
 			GC.KeepAlive (this);
 		}
 
@@ -251,13 +251,13 @@ namespace Fusion.Scripting {
 		{
 			get
 			{
-				var result = new CatLib (Declarations.cgGetCatLib());
+				var result = new CatLib (Module1.cgGetCatLib());
 				GC.KeepAlive (this);
 				return result;
 			}
 			set
 			{
-				Declarations.cgCopyCatLib(value.GetLibrary());
+				Module1.cgCopyCatLib(value.GetLibrary());
 				GC.KeepAlive(this);
 			}
 		}

@@ -5,7 +5,7 @@ namespace Fusion.Scripting {
 	/// Room class
 	/// </summary>
 	/// 
-	public class Room : RoomBase
+	public partial class Room : RoomBase
 	{
 		/// <summary>
 		/// Internal constructor

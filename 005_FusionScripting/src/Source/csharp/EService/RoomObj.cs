@@ -8,7 +8,7 @@ namespace Fusion.Scripting {
 	/// Room Object Class
 	/// </summary>
 	/// 
-	public class RoomObj : RoomObjBase
+	public partial class RoomObj : RoomObjBase
 	{
 		/// <summary>
 		/// Internal constructor

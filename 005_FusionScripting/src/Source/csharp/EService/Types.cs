@@ -9,12 +9,12 @@ internal struct CfuGUID
     public static unsafe void CopyFrom(CfuGUID* target, CfuGUID* source)
     {
         if (target != null)
-            Declarations.dsr(target, source);
+            Module1.ConstructGuidCopy(target, source);
     }
 
     public static unsafe void Destroy(CfuGUID* target)
     {
-        Declarations.dss(target);
+        Module1.DestroyGuid(target);
     }
 }
 
@@ -37,6 +37,6 @@ internal struct CfuFileSpec
 
     public static unsafe void Destroy(CfuFileSpec* target)
     {
-        Declarations.dsy(target);
+        Module1.DestroyFileSpec(target);
     }
 }

@@ -34,7 +34,7 @@ namespace Fusion.Scripting
                 {
                     if (memory != null)
                     {
-                        scriptObj = Module1.InitLightingInfo((CcgSSLightingInfo*)memory);
+                        scriptObj = Module1.ConstructSSLightingInfo((CcgSSLightingInfo*)memory);
                     }
                     initialised = true;
                 }

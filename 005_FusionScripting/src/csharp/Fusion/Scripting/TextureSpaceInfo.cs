@@ -39,7 +39,7 @@ namespace Fusion.Scripting
                 {
                     if (memory != null)
                     {
-                        scriptObj = Module1.InitTextureSpaceInfo((CcgSSTextureSpaceInfo*)memory);
+                        scriptObj = Module1.ConstructSSTextureSpaceInfo((CcgSSTextureSpaceInfo*)memory);
                     }
                     initialised = true;
                 }

@@ -28,7 +28,7 @@ namespace Fusion.Scripting
                 {
                     if (memory != null)
                     {
-                        scriptObj = Module1.InitUnitDLTEntryInfo((CcgSSUnitDLTEntryInfo*)memory);
+                        scriptObj = Module1.ConstructSSUnitDLTEntryInfo((CcgSSUnitDLTEntryInfo*)memory);
                     }
                     initialised = true;
                 }
