@@ -920,7 +920,7 @@ namespace Fusion.Scripting
             }
         }
     }
-    public class NamedViewExportSettings : Base, ISubscribable, IDisposable
+    public partial class NamedViewExportSettings : Base, ISubscribable, IDisposable
     {
         private unsafe CffSSNamedViewExportSettings* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;

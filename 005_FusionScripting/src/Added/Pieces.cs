@@ -6,6 +6,13 @@ using System.Runtime.InteropServices;
 
 namespace Fusion.Scripting {
 
+public partial class FileSpec {
+    /** A file spec naming no file yet (the scripts set it with SetFullFileName or the prompts). */
+    public FileSpec() {
+        fFullFileName = string.Empty;
+    }
+}
+
 public partial class LegacyArrayEnumerator<_type> {
     private LegacyArray<_type> fContainer;
     private int fPos;
@@ -77,18 +84,6 @@ public partial struct Distance {
     /** The value in this distance's own units, as text. */
     public string GetDistanceAsStr() {
         return fValue.ToString("0.###", CultureInfo.CurrentCulture);
-    }
-}
-
-internal partial class ScriptManager {
-    /** Loads a script assembly; on failure keeps the reason for GetErrorMessage(ESS_ASSEMBLY_NOT_LOADED). */
-    private System.Reflection.Assembly LoadAssembly(String scriptFile) {
-        try {
-            return System.Reflection.Assembly.LoadFrom(scriptFile);
-        } catch (Exception e) {
-            fErrorMessage = e.Message;
-            return null;
-        }
     }
 }
 

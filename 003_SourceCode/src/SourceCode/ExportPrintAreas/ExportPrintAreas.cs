@@ -1,11 +1,4 @@
-using PPSCompanyComponent;
 
-using Fusion.FusionSystem;
-using Fusion.FusionType;
-using Fusion.FusionTypeConverter;
-using Fusion.Room;
-using Fusion.Catalogue;
-using Fusion.FusionScripting;
 
 namespace Fusion.Scripting
 {
@@ -31,13 +24,13 @@ namespace Fusion.Scripting
 			bool showInfoBlock = false;
 			bool showLegend = false;
 
-			string exportLocation = "C:\\Exports\\ExportTwoPrintAreas\\TestRoom_Plan.BMP";
+			string exportLocation = "C:\\Exports\\ExportTwoPrintAreas\\TestRoom_Plan.BMP".Replace('\\', System.IO.Path.DirectorySeparatorChar);
 			var pixelsX = 1024;
 			var pixelsY = 768;			
 
 			// export print areas PA1 & PA3
 			var exportSettings = new NamedViewExportSettings();
-			exportSettings.SetExportType(EExportImageFormatType.EXPORT_BITMAP_FORMAT);
+			exportSettings.SetExportType(EExportImageFormatType.BMP);
 			exportSettings.SetExportLocation(exportLocation);
 			exportSettings.SetPixelsX(pixelsX);
 			exportSettings.SetPixelsY(pixelsY);
@@ -57,8 +50,8 @@ namespace Fusion.Scripting
 			{				
 				printAreaName = "PA10"; // doesn't exist
 				
-				exportLocation = "C:\\Exports\\ExportWrongPrintAreas\\TestRoom_Plan.JPEG";
-				exportSettings.SetExportType(EExportImageFormatType.EXPORT_JPEG_FORMAT);
+				exportLocation = "C:\\Exports\\ExportWrongPrintAreas\\TestRoom_Plan.JPEG".Replace('\\', System.IO.Path.DirectorySeparatorChar);
+				exportSettings.SetExportType(EExportImageFormatType.JPEG);
 				exportSettings.SetExportLocation(exportLocation);
 
 				exportSettings.ClearPrintAreaNames();				
@@ -72,8 +65,8 @@ namespace Fusion.Scripting
 			if (success)
 			{
 				printArea2 = "PA30"; // doesn't exist
-				exportLocation = "C:\\Exports\\ExportAllWrongPrintAreas\\TestRoom_Plan.PDF";					
-				exportSettings.SetExportType(EExportImageFormatType.EXPORT_PDF_FORMAT);
+				exportLocation = "C:\\Exports\\ExportAllWrongPrintAreas\\TestRoom_Plan.PDF".Replace('\\', System.IO.Path.DirectorySeparatorChar);					
+				exportSettings.SetExportType(EExportImageFormatType.PDF);
 				exportSettings.SetExportLocation(exportLocation);
 				exportSettings.SetUsePrintAreas(true);
 
@@ -88,8 +81,8 @@ namespace Fusion.Scripting
 			if (success)
 			{
 				printArea2 = "PA30"; // doesn't exist
-				exportLocation = "C:\\Exports\\ExportNothing\\TestRoom_Plan.PNG";					
-				exportSettings.SetExportType(EExportImageFormatType.EXPORT_PNG_FORMAT);
+				exportLocation = "C:\\Exports\\ExportNothing\\TestRoom_Plan.PNG".Replace('\\', System.IO.Path.DirectorySeparatorChar);					
+				exportSettings.SetExportType(EExportImageFormatType.PNG);
 				exportSettings.SetExportLocation(exportLocation);
 				exportSettings.SetUsePrintAreas(false);
 				
@@ -101,7 +94,7 @@ namespace Fusion.Scripting
 			if (success)
 			{
 				printArea2 = "PA30"; // doesn't exist
-				exportLocation = "C:\\Exports\\ExportEntireView\\TestRoom_Plan.PNG";					
+				exportLocation = "C:\\Exports\\ExportEntireView\\TestRoom_Plan.PNG".Replace('\\', System.IO.Path.DirectorySeparatorChar);					
 				exportSettings.SetExportLocation(exportLocation);
 				exportSettings.SetUsePrintAreas(false);
 				

@@ -1,13 +1,6 @@
 using System.Windows.Forms;
 
-using Fusion.FusionSystem;
-using Fusion.FusionType;
-using Fusion.FusionTypeConverter;
-using Fusion.Room;
-using Fusion.Catalogue;
-using Fusion.FusionScripting;
 using Newtonsoft.Json;
-using PPSCompanyComponent;
 
 namespace Fusion.Scripting
 {

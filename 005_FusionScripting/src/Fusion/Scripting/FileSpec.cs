@@ -21,7 +21,7 @@ namespace Fusion.Scripting {
 // <remarks>
 // This class is a thin wrapper over Microsoft.NET structures.
 // </remarks>
-public class FileSpec {
+public partial class FileSpec {
     private string fFullFileName;
 
     public FileSpec(FileSpec other) {
