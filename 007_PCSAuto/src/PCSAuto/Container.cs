@@ -1332,6 +1332,7 @@ namespace Zensania.SOLVETRA.PCS
 
             var lp = Marshal.AllocHGlobal(Marshal.SizeOf(tm));
             Marshal.StructureToPtr(tm, lp, false);
+            fTaskMessage = RegisterWindowMessage(kTaskExMessageName); // also when no Container registered it yet (licence failure)
             PostMessage(parent, fTaskMessage, lp, (IntPtr)data);
         }
 
@@ -1362,7 +1363,7 @@ namespace Zensania.SOLVETRA.PCS
                 NewReportResolver aNewReportResolver = new NewReportResolver(e.JsonReport);
                 //55583
                 FinalResolvedReport theReport = aNewReportResolver.ResolveReport(fReportProducts);
-                PostTaskMessage(fGettingPricesForSwitchItem ? ermTaskMessage.ReportPricesCompleted : ermTaskMessage.ReportCompleted, theReport);
+                PostTaskMessage(fGettingPricesForSwitchItem ? ermTaskMessage.PricesForSwitchItemReturned : ermTaskMessage.ReportCompleted, theReport);
                 fReportProducts = new Product[] { };
                 fGettingPricesForSwitchItem = false;
                 //55460  325
@@ -1541,10 +1542,10 @@ namespace Zensania.SOLVETRA.PCS
                                 Stack<trmUndoActionInfo> undoStack = new Stack<trmUndoActionInfo>();
                                 fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                                 //58808 copy steps are not added to the undo list.
-                                if (SynchronizeProductType.Copy != e.ProductSubType)
+                                if (ermSynchronizeProductType.Copying != e.ProductSubType)
                                 {
                                     UndoActionType undoType = UndoActionType.Product;
-                                    if ((SynchronizeProductType.Add == e.ProductSubType) || (SynchronizeProductType.Paste == e.ProductSubType))
+                                    if ((ermSynchronizeProductType.Adding == e.ProductSubType) || (ermSynchronizeProductType.Pasting == e.ProductSubType))
                                     {
                                         undoType = UndoActionType.Product;
                                     }
@@ -1653,8 +1654,8 @@ namespace Zensania.SOLVETRA.PCS
                         List<int> pendingMessageToRemove = new List<int>();
                         foreach (KeyValuePair<int, Dictionary<string, Dictionary<ermCommandMessage, string>>> keyVal in fPendingProductMessageMap)
                         {
-                            KeyValuePair<string, Dictionary<ermCommandMessage, string>> messageDict = keyVal.Value.First();
-                            if (docID == messageDict.Key)
+                            KeyValuePair<string, Dictionary<ermCommandMessage, string>> pendingMessage = keyVal.Value.First();
+                            if (docID == pendingMessage.Key)
                             {
                                 pendingMessageToRemove.Add(keyVal.Key);
                                 break;
@@ -2193,27 +2194,27 @@ namespace Zensania.SOLVETRA.PCS
 
         private void SyncProducts(ermCommandMessage message, string data)
         {
-            SynchronizeProductType productSubType = SynchronizeProductType.Add;
+            ermSynchronizeProductType productSubType = ermSynchronizeProductType.Adding;
             switch (message)
             {
                 case ermCommandMessage.SyncProductsAdd:
-                    productSubType = SynchronizeProductType.Add;
+                    productSubType = ermSynchronizeProductType.Adding;
                     break;
                 case ermCommandMessage.SyncProductsDelete:
-                    productSubType = SynchronizeProductType.Delete;
+                    productSubType = ermSynchronizeProductType.Deleting;
                     break;
                 case ermCommandMessage.SyncProductsUpdate:
-                    productSubType = SynchronizeProductType.Update;
+                    productSubType = ermSynchronizeProductType.Updating;
                     break;
                 case ermCommandMessage.SyncProductsCopy:
-                    productSubType = SynchronizeProductType.Copy;
+                    productSubType = ermSynchronizeProductType.Copying;
                     break;
                 case ermCommandMessage.SyncProductsPaste:
-                    productSubType = SynchronizeProductType.Paste;
+                    productSubType = ermSynchronizeProductType.Pasting;
                     break;
                 case ermCommandMessage.SyncProductsDeleteForReplace:
                     //58858
-                    productSubType = SynchronizeProductType.Cut;
+                    productSubType = ermSynchronizeProductType.DeletingForReplace;
                     break;
             }
             

@@ -125,7 +125,7 @@ namespace Zensania.SOLVETRA.PCS
                         }
                         string processId = string.Empty;
                         ProcessLauncher.CreateBreakAwayProcessWithInput(incomingArgs[kArgCrashHandlerPathCS], Encoding.UTF8.GetBytes(serializedMessage), ref processId);
-                        File.WriteAllText(Path.GetDirectoryName(parameterFilePath) + "\\processID.txt", processId);
+                        File.WriteAllText(Path.Combine(Path.GetDirectoryName(parameterFilePath), "processID.txt"), processId);
                     }
                     else
                     {
@@ -192,7 +192,7 @@ namespace Zensania.SOLVETRA.PCS
                                     Container.PostWindowMessageStatic(eParentHandle, ermTaskMessage.StartUp, 0, false, IntPtr.Zero);
                                 }
 
-                                using (StreamWriter strMsgLogTemp = new StreamWriter($"{eTempPath}\\CoreData.txt"))
+                                using (StreamWriter strMsgLogTemp = new StreamWriter(Path.Combine(eTempPath, "CoreData.txt")))
                                 {
                                     strMsgLogTemp.WriteLine("Result:" + eResult.ToString());
                                 }
@@ -202,11 +202,11 @@ namespace Zensania.SOLVETRA.PCS
 
                             if (!File.Exists("SolveTra.Testing.Zensania.txt"))
                             {
-                                var eValidatorConfig = new ValidateConfigFile((Path.GetDirectoryName(eConfigFile) + "\\PCSdcf.dat"), eConfigFile, eCloud2Enabled);
+                                var eValidatorConfig = new ValidateConfigFile(Path.Combine(Path.GetDirectoryName(eConfigFile), "PCSdcf.dat"), eConfigFile, eCloud2Enabled);
 
                                 if (eValidatorConfig != null && !eValidatorConfig.mValidConfig)
                                 {
-                                    using (var strMsgLogConfig = new StreamWriter(sLogPath + "\\PCSAuto.err.log"))
+                                    using (var strMsgLogConfig = new StreamWriter(Path.Combine(sLogPath, "PCSAuto.err.log")))
                                     {
                                         strMsgLogConfig.WriteLine("Invalid config file");
                                     }

@@ -488,6 +488,14 @@ namespace Zensania.SOLVETRA.PCS
         // Summary:
         //     Identifies a switch item undo action.
         SwitchItem = 6,
+        //
+        // Summary:
+        //     Identifies a product (add or paste) synchronisation undo action.
+        Product = 7,
+        //
+        // Summary:
+        //     Identifies a linear (or other product update) synchronisation undo action.
+        Linear = 8,
 
     }
 
