@@ -140,6 +140,7 @@ namespace Zensania.SOLVETRA.PCS
         public PCSUserControl ConfigurationView { get; }
         public string DragDropIdentifier { get { return "PCSDragDrop:"; } }
 
+#pragma warning disable CS0067 // the events of the SDK's browser views and sign-in service: nothing here raises them
         public event EventHandler<ProductEventArgs> AddProduct;
         public event EventHandler<ProductEventArgs> ReplaceProduct;
         public event EventHandler<GraphicalAssetsEventArgs> GraphicalAssetsCompleted;
@@ -170,6 +171,7 @@ namespace Zensania.SOLVETRA.PCS
         public event EventHandler<PreferenceEventArgs> PreferenceDeleted;
         public event EventHandler<PreferenceValueEventArgs> PreferenceGotten;
         public event EventHandler<PreferenceEventArgs> PreferenceUpdated;
+#pragma warning restore CS0067
 
         // The SDK answers after the call has returned, on the UI thread.
         private void Raise<T>(EventHandler<T> handler, T args)

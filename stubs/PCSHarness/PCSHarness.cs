@@ -45,6 +45,11 @@ namespace PCSHarness
         [DllImport("libX11.so.6")] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref XEvent e);
         [DllImport("libX11.so.6")] private static extern int XFlush(IntPtr display);
         [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern IntPtr XSetErrorHandler(XErrorHandler handler);
+
+        // A window that is gone when a command reaches it (PCSAuto ended) is no reason to end, as Xlib would by default.
+        private delegate int XErrorHandler(IntPtr display, IntPtr errorEvent);
+        private static readonly XErrorHandler sIgnoreErrors = (display, errorEvent) => 0;
 
         public static int Main(string[] args)
         {
@@ -77,6 +82,7 @@ namespace PCSHarness
             File.Delete(postLog);
             File.WriteAllBytes(hostMemory, new byte[1 << 20]);
 
+            XSetErrorHandler(sIgnoreErrors);
             IntPtr display = XOpenDisplay(IntPtr.Zero);
             if (display == IntPtr.Zero)
             {

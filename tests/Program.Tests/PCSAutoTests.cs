@@ -138,6 +138,27 @@ namespace Program.Tests
             }
         }
 
+        [Fact]
+        public void ConfigFileNotMatchingItsCheckFileEndsTheRun()
+        {
+            string dir = NewDir("cfg");
+            string config = WriteConfig(dir, "http://127.0.0.1:1/");
+            File.AppendAllText(config, " ");
+            Process parent = Start("sleep", "60", dir);
+            string parameters = Path.Combine(dir, "params.txt");
+            File.WriteAllLines(parameters, new[]
+            {
+                parent.Id.ToString("x"), "1f2e", "Fusion", "en-GB", dir + "/", dir + "/", config, "False", "http://127.0.0.1:1/", "False", "", "0", "True"
+            });
+
+            Process pcsAuto = Start("mono", "\"" + sExe + "\" \"" + parameters + "\"", dir);
+            Assert.True(pcsAuto.WaitForExit(30000));
+            parent.Kill();
+
+            Assert.Equal(-103, (sbyte)pcsAuto.ExitCode);
+            Assert.Equal("Invalid config file", File.ReadAllText(Path.Combine(dir, "PCSAuto.err.log")).Trim());
+        }
+
         // The host's commands through stubs/PCSHarness, with a local server for textures and the internet test.
         private static (List<string> Messages, int ExitCode, string Dir, List<string> Served) RunHarness(string script)
         {
