@@ -23,6 +23,7 @@ namespace Fusion.Scripting.KBBIntegration
 		string gkExportSection = "Export";
 		string gkExportPathEntry = "ExportPath";
 		string gkDefaultURL = "http://203.0.113.10/Uploads/Uploader1.ashx";
+		string gkImageURLEntry = "ImageURL";
 
 		int gkGenTextQuoteNumId = 1001;
 		int gkGenTextRoomNameId = 1002;
@@ -177,6 +178,10 @@ namespace Fusion.Scripting.KBBIntegration
 						theRequest = new KbbExternRequest(theApp);
 					else
 						theRequest = new KbbRequest();
+
+					string imageUrl = gkPrefsIniFile.GetPrefString(gkPathSection, gkImageURLEntry);
+					if (!string.IsNullOrEmpty(imageUrl))
+						theRequest.fImageUrl = imageUrl;
 
 					DisplayResult(theRequest.PostRequest(userName, password, xmlName, jpegName, theTitle, url));
 				}
@@ -341,6 +346,8 @@ namespace Fusion.Scripting.KBBIntegration
 
 	public class KbbRequest
 	{
+		public string fImageUrl = "http://203.0.113.10/Uploads/Uploader1.ashx";
+
 		public virtual string PostRequest(string userName, string password, string xmlFilePath, string jpegFilePath, string idToUse, string url)
 		{
 			url += "?api=4000&login=";
@@ -357,7 +364,7 @@ namespace Fusion.Scripting.KBBIntegration
 
 			if (jobNo != "-1")
 			{
-				string imageUrl = "http://203.0.113.10/Uploads/Uploader1.ashx";
+				string imageUrl = fImageUrl;
 				imageUrl += "?api=4000&login=";
 				imageUrl += userName;
 				imageUrl += "&password=";

@@ -22,8 +22,8 @@ namespace Fusion.Scripting.SolvetraExport
             PrefList prefList = new PrefList();
             prefList.LoadPreferences(salesPathIniFile);
             string baseExportFolder = prefList.GetPrefString(sectionName, pathEntry, 1, 1);
-            if (!baseExportFolder.EndsWith(@"\"))
-                baseExportFolder += @"\";            
+            if (!baseExportFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                baseExportFolder += Path.DirectorySeparatorChar;            
             int exportType = (int)RoomBase.EGeometryExportType.kGE_AXS_MODEL;
             if (0 < prefList.CountPrefEntries(sectionName, typeEntry))
                 exportType = prefList.GetPrefInteger(sectionName, typeEntry, 1, 1);
@@ -38,7 +38,7 @@ namespace Fusion.Scripting.SolvetraExport
             // Get the room's main catalogue and make a sub-directory based on its name.
             CatRef catRef = room.GetMainCatRef();
             Catalogue cat = catRef.GetCat();
-            string exportFolder = baseExportFolder + cat.CatLongName + @"\";
+            string exportFolder = baseExportFolder + cat.CatLongName + Path.DirectorySeparatorChar;
             if (!Directory.Exists(exportFolder))
                 Directory.CreateDirectory(exportFolder);
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Fusion.Scripting.Extensions;
 using Newtonsoft.Json;
 
 namespace Fusion.Scripting
@@ -1271,14 +1270,14 @@ namespace Fusion.Scripting
 
     public static bool FindTheScriptsFiles(ref String theParam) {
       bool fileFound = false;
-      String filePath = kSystem.UserAppDataFolder + "\\" + theParam;
+      String filePath = System.IO.Path.Combine(kSystem.UserAppDataFolder, theParam);
       fileFound = filePath.FileExists();
       if (!fileFound) {
-        filePath = kSystem.ScriptFileSpec + "\\" + theParam;
+        filePath = System.IO.Path.Combine(kSystem.ScriptFileSpec.GetFilePath(), theParam);
         fileFound = filePath.FileExists();
       }
       if (!fileFound) {
-        filePath = kSystem.ApplicationFolder + "\\" + theParam;
+        filePath = System.IO.Path.Combine(kSystem.ApplicationFolder, theParam);
         fileFound = filePath.FileExists();
       }
       theParam = filePath;

@@ -82,7 +82,7 @@ public static class FileLoaderLib // Methods for locating and loading files
             VARFS.GetDetails(ref shortName, ref baseName, ref path);
 
             FileSpec VARFilePath = new FileSpec();
-            VARFilePath.SetFilePath(path);
+            _object.SetFilePath(path);
             VARsuccess = _object.FileExists();
         }
 
@@ -90,6 +90,7 @@ public static class FileLoaderLib // Methods for locating and loading files
         {
             FileSpec VARFS = new();
             VARFS = kSystem.ApplicationFolder;
+            _object.SetFilePath(VARFS.FilePath);
 
             VARsuccess = _object.FileExists();
         }

@@ -37,7 +37,7 @@ public static class ExportLinks
 
     //Variables required by function ExportLinkInfo
     public static int gkLinkedUnitListType = 1;
-    public static string gkTabChar = string.Empty;
+    public static string gkTabChar = "\t";
     public static int gkTabCharAscii = 9;
 
     public static bool DisplayMainDialogue(Room _object)
@@ -196,11 +196,11 @@ public static class ExportLinks
         string VARshortName = string.Empty;
         string VARbaseName = string.Empty;
         string VARpath = string.Empty;
-        bool lSuccess = kSystem.UserDocumentsFolder.GetDetails(ref VARshortName, ref VARbaseName, ref VARpath);
+        kSystem.UserDocumentsFolder.GetDetails(ref VARshortName, ref VARbaseName, ref VARpath);
         if (VARpath != string.Empty)
         {
             FileSpec TempFileSpec = new();
-            _ = TempFileSpec.SetFilePath(VARpath);
+            _ = _object.SetFilePath(VARpath);
             VARsuccess = true;
         }
         return VARsuccess;

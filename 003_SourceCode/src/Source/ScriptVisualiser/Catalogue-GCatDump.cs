@@ -179,11 +179,13 @@ namespace Fusion.Scripting
                 }
                 else
                 {
-                    SetDirUserDocFolder((FileSpec)output.exportPath.Item1);
+                    FileSpec lExportPath = output.exportPath.Item1;
+                    SetDirUserDocFolder(lExportPath);
+                    output.exportPath.Item1 = lExportPath.FilePath;
                 }
-                if(!output.exportPath.Item1.EndsWith("\\"))
+                if(!output.exportPath.Item1.EndsWith(kBackSlashChar))
                 {
-                    output.exportPath.Item1 += "\\";
+                    output.exportPath.Item1 += kBackSlashChar;
                 }
                 if (prefList.CountPrefEntries(kCatDumpSection, kExportPath2Entry) > 0)
                 {
@@ -191,11 +193,13 @@ namespace Fusion.Scripting
                 }
                 else
                 {
-                    SetDirUserDocFolder((FileSpec)output.exportPath.Item2);
+                    FileSpec lExportPath = output.exportPath.Item2;
+                    SetDirUserDocFolder(lExportPath);
+                    output.exportPath.Item2 = lExportPath.FilePath;
                 }
-                if(!output.exportPath.Item2.EndsWith("\\"))
+                if(!output.exportPath.Item2.EndsWith(kBackSlashChar))
                 {
-                    output.exportPath.Item2 += "\\";
+                    output.exportPath.Item2 += kBackSlashChar;
                 }
                 if (prefList.CountPrefEntries(kCatDumpSection, kExportPath3Entry) > 0)
                 {
@@ -203,11 +207,13 @@ namespace Fusion.Scripting
                 }
                 else
                 {
-                    SetDirUserDocFolder((FileSpec)output.exportPath.Item3);
+                    FileSpec lExportPath = output.exportPath.Item3;
+                    SetDirUserDocFolder(lExportPath);
+                    output.exportPath.Item3 = lExportPath.FilePath;
                 }
-                if(!output.exportPath.Item3.EndsWith("\\"))
+                if(!output.exportPath.Item3.EndsWith(kBackSlashChar))
                 {
-                    output.exportPath.Item3 += "\\";
+                    output.exportPath.Item3 += kBackSlashChar;
                 }
                 if (prefList.CountPrefEntries(kCatDumpSection, kBatchSizeEntry) > 0)
                 {
@@ -361,7 +367,7 @@ namespace Fusion.Scripting
         public static double kPerspXFactor = 0.6;
         public static double kPerspYFactor = 1.1;
         public static double kPerspZFactor = 1.45;
-        public static string kBackSlashChar = "\\";
+        public static string kBackSlashChar = Path.DirectorySeparatorChar.ToString();
         public static string kBackSlashReplaceChars = " #1 ";
         public static string kForwardSlashChar = "/";
         public static string kForwardSlashReplaceChars = "#2";
@@ -2062,7 +2068,9 @@ namespace Fusion.Scripting
                             string newLine = string.Empty;
                             newLine = '\n'.ToString();
                             _object.OK(kInvalidDirectory + exportText+newLine + kRevertDirectory + path1);
-                            SetDirUserDocFolder((FileSpec)prefs.exportPath.Item1);
+                            FileSpec lExportPath = prefs.exportPath.Item1;
+                            SetDirUserDocFolder(lExportPath);
+                            prefs.exportPath.Item1 = lExportPath.FilePath + kBackSlashChar;
                         }
                         if (!Directory.Exists(prefs.exportPath.Item2))
                         {
@@ -2070,7 +2078,9 @@ namespace Fusion.Scripting
                             string newLine = string.Empty;
                             newLine = '\n'.ToString();
                             _object.OK(kInvalidDirectory + exportText + newLine + kRevertDirectory + path1);
-                            SetDirUserDocFolder((FileSpec)prefs.exportPath.Item2);
+                            FileSpec lExportPath = prefs.exportPath.Item2;
+                            SetDirUserDocFolder(lExportPath);
+                            prefs.exportPath.Item2 = lExportPath.FilePath + kBackSlashChar;
                         }
                         if (!Directory.Exists(prefs.exportPath.Item3))
                         {
@@ -2078,7 +2088,9 @@ namespace Fusion.Scripting
                             string newLine = string.Empty;
                             newLine = '\n'.ToString();
                             _object.OK(kInvalidDirectory + exportText + newLine + kRevertDirectory + path1);
-                            SetDirUserDocFolder((FileSpec)prefs.exportPath.Item3);
+                            FileSpec lExportPath = prefs.exportPath.Item3;
+                            SetDirUserDocFolder(lExportPath);
+                            prefs.exportPath.Item3 = lExportPath.FilePath + kBackSlashChar;
                         }
                         if (gkExportLinks)
                         {
@@ -2112,7 +2124,7 @@ namespace Fusion.Scripting
 
                                 FileSpec testFileSpec = new FileSpec();
                                 testFileSpec.SetFilePath(fileString);
-                                prefs.importFile = dirString;
+                                prefs.importFile = importFile;
                             }
                         }
                         prefs.viewType = GCatDump_dialog.GetPopUpMenuSelected(viewSettingPop);

@@ -2,14 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Linq;
 
-using Fusion.FusionSystem;
-using Fusion.FusionType;
-using Fusion.FusionTypeConverter;
-using Fusion.Room;
-using Fusion.Catalogue;
-using Fusion.FusionScripting;
 using Newtonsoft.Json;
-using PPSCompanyComponent;
 
 namespace Fusion.Scripting
 {
@@ -78,39 +71,39 @@ namespace Fusion.Scripting
                 }
                 unitName = ReplaceInvalidFileChars(unitName);
 
-                if (prefs.exportBMP.plan || prefs.exportJPG.plan)
+                if (prefs.exportBMP.Item1 || prefs.exportJPG.Item1)
                 {
                     ExportUnitImage(
-                        cat, tempRoom, unit, unitName, prefs.exportPath.plan, "_S", localCatID, catUnitName, componentUnits, AX, AY, AZ, "UnitView", 
+                        cat, tempRoom, unit, unitName, prefs.exportPath.Item1, "_S", localCatID, catUnitName, componentUnits, AX, AY, AZ, "UnitView", 
                         prefs.renderSetting, prefs.fieldOfView,
-                        prefs.exportPictureWidth.plan, prefs.exportPictureHeight.plan,
+                        prefs.exportPictureWidth.Item1, prefs.exportPictureHeight.Item1,
                         prefs.viewType,
                         prefs.longitude, prefs.latitude,
-                        prefs.exportBMP.plan, prefs.exportJPG.plan, prefs.exportQuality.plan,
+                        prefs.exportBMP.Item1, prefs.exportJPG.Item1, prefs.exportQuality.Item1,
                         prefs.brightness);
                 }
 
-                if (prefs.exportBMP.elevation || prefs.exportJPG.elevation)
+                if (prefs.exportBMP.Item2 || prefs.exportJPG.Item2)
                 {
                     ExportUnitImage(
-                        cat, tempRoom, unit, unitName, prefs.exportPath.elevation, "_M", localCatID, catUnitName, componentUnits, AX, AY, AZ, "UnitView",
+                        cat, tempRoom, unit, unitName, prefs.exportPath.Item2, "_M", localCatID, catUnitName, componentUnits, AX, AY, AZ, "UnitView",
                         prefs.renderSetting, prefs.fieldOfView,
-                        prefs.exportPictureWidth.elevation, prefs.exportPictureHeight.elevation,
+                        prefs.exportPictureWidth.Item2, prefs.exportPictureHeight.Item2,
                         prefs.viewType,
                         prefs.longitude, prefs.latitude,
-                        prefs.exportBMP.elevation, prefs.exportJPG.elevation, prefs.exportQuality.elevation,
+                        prefs.exportBMP.Item2, prefs.exportJPG.Item2, prefs.exportQuality.Item2,
                         prefs.brightness);
                 }
 
-                if (prefs.exportBMP.perspective || prefs.exportJPG.perspective)
+                if (prefs.exportBMP.Item3 || prefs.exportJPG.Item3)
                 {
                     ExportUnitImage(
-                        cat, tempRoom, unit, unitName, prefs.exportPath.perspective, "_L", localCatID, catUnitName, componentUnits, AX, AY, AZ, "UnitView", 
+                        cat, tempRoom, unit, unitName, prefs.exportPath.Item3, "_L", localCatID, catUnitName, componentUnits, AX, AY, AZ, "UnitView", 
                         prefs.renderSetting, prefs.fieldOfView,
-                        prefs.exportPictureWidth.perspective, prefs.exportPictureHeight.perspective,
+                        prefs.exportPictureWidth.Item3, prefs.exportPictureHeight.Item3,
                         prefs.viewType,
                         prefs.longitude, prefs.latitude,
-                        prefs.exportBMP.perspective, prefs.exportJPG.perspective, prefs.exportQuality.perspective,
+                        prefs.exportBMP.Item3, prefs.exportJPG.Item3, prefs.exportQuality.Item3,
                         prefs.brightness);
                 }
 

@@ -2,14 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using PPSCompanyComponent;
 
-using Fusion.FusionSystem;
-using Fusion.FusionType;
-using Fusion.FusionTypeConverter;
-using Fusion.Room;
-using Fusion.Catalogue;
-using Fusion.FusionScripting;
 
 namespace Fusion.Scripting
 {

@@ -1,8 +1,3 @@
-using Fusion.FusionSystem;
-using Fusion.FusionType;
-using Fusion.Room;
-using Fusion.Catalogue;
-using Fusion.FusionScripting;
 
 namespace Fusion.Scripting
 {

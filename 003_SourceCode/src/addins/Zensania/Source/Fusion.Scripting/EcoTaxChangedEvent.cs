@@ -13,6 +13,7 @@ namespace Zensania.Fusion.Scripting
             var iniFileName = kSystem.UserPrefIniFolder + gIniFileName;
             if (LoadPrefTranslation(ref iniFileName))
             {
+                LoadCatSpecifiques(room);
                 foreach (RoomObj currentObj in room.RoomObjs)
                 {
                     var dims = new XYZ<Distance>();
@@ -90,7 +91,7 @@ namespace Zensania.Fusion.Scripting
                 sFilePath = appFolderFile.FilePath;
             }
 
-            iniFileCS.SetFullFileName((sFilePath + gIniFileEcoMob));
+            iniFileCS.SetFullFileName(System.IO.Path.Combine(sFilePath, gIniFileEcoMob));
             if (iniFileCS.PathExists() && gIniPrefsCS.LoadPreferences(iniFileCS.ToString()))
             {
                 theResult = true;
@@ -467,10 +468,10 @@ namespace Zensania.Fusion.Scripting
             }
 
             var currentSubItems = roomObj.GetSubItems();
-            for (int i = 1; (i <= currentSubItems.Count()); i++)
+            for (int i = 1; (i <= currentSubItems.Count); i++)
             {
                 RoomObj subItem = null;
-                subItem = roomObj.GetNthSubItem(i);
+                subItem = currentSubItems[i - 1];
                 if (subItem != null)
                 {
                     _object.DeleteRoomObject(subItem.ObjectRef);
@@ -556,7 +557,7 @@ namespace Zensania.Fusion.Scripting
                 sFilePath = appFolderFile.FilePath;
             }
 
-            iniFileDLT.SetFullFileName((sFilePath + gIniFilePlacardDLT));
+            iniFileDLT.SetFullFileName(System.IO.Path.Combine(sFilePath, gIniFilePlacardDLT));
             if (iniFileDLT.PathExists() && gIniDLTplacardPrefsPS.LoadPreferences(iniFileDLT.ToString()))
             {
                 bFichierExiste = true;
