@@ -162,12 +162,14 @@ internal unsafe partial class Module1
 
     internal static CfnRoomObj* GetRoomObjectAt(CfnRoom* p0, ulong p1)
     {
-        return (CfnRoomObj*)HostModel.Find<RoomModel>(p0).Objects[(int)p1].Native;
+        return (CfnRoomObj*)HostModel.Find<RoomModel>(p0).Listed[(int)p1].Native;
     }
 
     internal static ulong GetRoomObjectCount(CfnRoom* p0)
     {
-        return (ulong)HostModel.Find<RoomModel>(p0).Objects.Count;
+        RoomModel room = HostModel.Find<RoomModel>(p0);
+        room.Listed = new System.Collections.Generic.List<RoomObjModel>(room.Objects);
+        return (ulong)room.Listed.Count;
     }
 
     internal static CcgSSTextureSpaceInfo* ConstructSSTextureSpaceInfo(CcgSSTextureSpaceInfo* p0)

@@ -62,6 +62,44 @@ namespace Program.Tests
             }
         }
 
+        /** Runs an entry of a 003 script assembly on a model file with $FUSION_HOME at a copy of tests/data/003/home. */
+        private static JObject RunScript(string assembly, string entry, string model, params string[] more)
+        {
+            string home = Path.Combine(Path.GetTempPath(), "fh-" + Guid.NewGuid());
+            foreach (string file in Directory.GetFiles(HostRun.Data("003", "home"), "*", SearchOption.AllDirectories)) {
+                string copy = Path.Combine(home, file.Substring(HostRun.Data("003", "home").Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            string saved = Path.Combine(home, "saved.json");
+            var args = new System.Collections.Generic.List<string> { HostRun.Bin(assembly), entry, HostRun.Data("003", model), "--out", saved };
+            args.AddRange(more);
+            Environment.SetEnvironmentVariable("FUSION_HOME", home);
+            try {
+                Assert.Equal(0, HostRun.Run(out string output, out string errors, args.ToArray()));
+                Assert.EndsWith("returned True", output.Trim());
+                JObject result = JObject.Parse(File.ReadAllText(saved));
+                result["Home"] = home;
+                return result;
+            } finally {
+                Environment.SetEnvironmentVariable("FUSION_HOME", null);
+            }
+        }
+
+        [Fact]
+        public void EcoTaxReplacesTheSubItemsOfAResizedObjectWithItsEcoParticipation()
+        {
+            JArray objects = (JArray)RunScript("EcoTaxChangedEvent.dll", "EcoTaxChangedEvent", "ecotax.json")["Room"]["Objects"];
+            Assert.Equal(2, objects.Count);
+            Assert.Equal("800_560_720", (string)objects[0]["GenTexts"]["-10000000"]);
+            Assert.Equal("20", (string)objects[0]["GenTexts"]["300"]);
+            Assert.Equal("06017010260", (string)objects[1]["Name"]);
+            Assert.Equal(1, (int)objects[1]["Parent"]);
+            Assert.Equal("06017010260 Eco-part 20-30 kg", (string)objects[1]["Description"]);
+            Assert.Equal(12, (int)objects[1]["RetailPrice"]);
+            Assert.Equal(2, (int)objects[1]["VATCategory"]);
+        }
+
         private static byte[] Head(string file, int count)
         {
             byte[] all = File.ReadAllBytes(file);

@@ -24,7 +24,7 @@ namespace Fusion.Scripting.SolvetraExport
             string baseExportFolder = prefList.GetPrefString(sectionName, pathEntry, 1, 1);
             if (!baseExportFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 baseExportFolder += Path.DirectorySeparatorChar;            
-            int exportType = (int)RoomBase.EGeometryExportType.kGE_AXS_MODEL;
+            int exportType = (int)RoomBase.EGeometryExportType.Axel;
             if (0 < prefList.CountPrefEntries(sectionName, typeEntry))
                 exportType = prefList.GetPrefInteger(sectionName, typeEntry, 1, 1);
             bool withDrawings = true;
@@ -173,9 +173,9 @@ namespace Fusion.Scripting.SolvetraExport
         private static void ExportUnit(string path, StreamWriter outputFile, Room room, CatRef catRef, Catalogue cat, int seriesId, Unit unit, RoomBase.EGeometryExportType exportType, bool withDrawings, ref List<string> usedTypes)
         {
             // Place the unit into the room
-            Distance SizeX = new Distance(Distance.EUnit.eDistMillimetres, 0);
-            Distance SizeY = new Distance(Distance.EUnit.eDistMillimetres, 0);
-            Distance SizeZ = new Distance(Distance.EUnit.eDistMillimetres, 0);
+            Distance SizeX = new Distance(Distance.EUnit.MetricMM, 0);
+            Distance SizeY = new Distance(Distance.EUnit.MetricMM, 0);
+            Distance SizeZ = new Distance(Distance.EUnit.MetricMM, 0);
             Distance heightFromFloor = new Distance(0);
             int objRef = room.CreateObject(catRef.LocalCatId, unit.UnitName, SizeX, SizeY, SizeZ, heightFromFloor, heightFromFloor, heightFromFloor, 0.0);
             RoomObj roomObj = room.GetObjectByRef(objRef);
@@ -192,11 +192,11 @@ namespace Fusion.Scripting.SolvetraExport
             outputFile.Write(productName + ",");
 			outputFile.Write(unit.UnitName + ",");
 			outputFile.Write(unit.OrderCode + ",");
-            WriteQuotedString(outputFile, unit.GetDescriptionEx(seriesId, RoomBase.EUnitDescriptionType.kUD_SHORT), false);
+            WriteQuotedString(outputFile, unit.GetDescriptionEx(seriesId, EDescriptionType.Short), false);
             outputFile.Write(",");
-            WriteQuotedString(outputFile, unit.GetDescriptionEx(seriesId, RoomBase.EUnitDescriptionType.kUD_LONG), false);
+            WriteQuotedString(outputFile, unit.GetDescriptionEx(seriesId, EDescriptionType.Long), false);
             outputFile.Write(",");
-            WriteQuotedString(outputFile, unit.GetDescriptionEx(seriesId, RoomBase.EUnitDescriptionType.kUD_LEGENDPOSTSCRIPT), false);
+            WriteQuotedString(outputFile, unit.GetDescriptionEx(seriesId, EDescriptionType.kUD_LEGENDPOSTSCRIPT), false);
             outputFile.Write(",");
             if (roomObj.IsGraphicItem())
                 outputFile.Write("DesignArtifact,,");
@@ -219,9 +219,9 @@ namespace Fusion.Scripting.SolvetraExport
 
             // Get the units' precalculated sizes
             roomObj.GetSizes(ref SizeX, ref SizeY, ref SizeZ);
-            outputFile.Write(SizeX.GetDistanceAs(Distance.EUnit.eDistMillimetres).Value.ToString() + ",");
-            outputFile.Write(SizeY.GetDistanceAs(Distance.EUnit.eDistMillimetres).Value.ToString() + ",");
-            outputFile.Write(SizeZ.GetDistanceAs(Distance.EUnit.eDistMillimetres).Value.ToString() + ",");
+            outputFile.Write(SizeX.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString() + ",");
+            outputFile.Write(SizeY.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString() + ",");
+            outputFile.Write(SizeZ.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString() + ",");
 
             // We'll use the unit name as our source identifier - this gets us around mutilating
             // org and base unit names that may be the same in different subserieses for the same catalogue
@@ -270,17 +270,17 @@ namespace Fusion.Scripting.SolvetraExport
         private static string ExtensionFromExportType(RoomBase.EGeometryExportType exportType)
         {
             string extension = string.Empty;
-            if (RoomBase.EGeometryExportType.kGE_DXF == exportType || RoomBase.EGeometryExportType.kGE_DXFWithEdgeMarking == exportType)
+            if (RoomBase.EGeometryExportType.DXF3D == exportType || RoomBase.EGeometryExportType.DXF2D == exportType)
                 extension = "dxf";
-            if (RoomBase.EGeometryExportType.kGE_DAE_COLLADA == exportType)
+            if (RoomBase.EGeometryExportType.Collada == exportType)
                 extension = "dae";
-            if (RoomBase.EGeometryExportType.kGE_WavefrontOBJ == exportType)
+            if (RoomBase.EGeometryExportType.Obj == exportType)
                 extension = "obj";
-            if (RoomBase.EGeometryExportType.kGE_STL == exportType)
+            if (RoomBase.EGeometryExportType.Stl == exportType)
                 extension = "stl";
-            if (RoomBase.EGeometryExportType.kGE_SKP == exportType)
+            if (RoomBase.EGeometryExportType.Sketchup == exportType)
                 extension = "skp";
-            if (RoomBase.EGeometryExportType.kGE_AXS_MODEL == exportType)
+            if (RoomBase.EGeometryExportType.Axel == exportType)
                 extension = "axs";
 
             return extension;

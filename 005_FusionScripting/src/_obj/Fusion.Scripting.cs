@@ -88,7 +88,9 @@ namespace Fusion.Scripting
 		Long = 2,
 		PlanningText = 3,
 		Recommended = 1,
-		Short = 0
+		Short = 0,
+		kUD_LEGENDPOSTSCRIPT = 4,
+		eDescriptionType_UnitNamePlusDescription = 5
 	}
 	public enum EDimensionCategory
 	{

@@ -203,9 +203,9 @@ namespace Zensania.Fusion.Scripting
                     double profondeur = pDimY.DistanceValue;
                     double hauteur = pDimZ.DistanceValue;
                     var currentUnits = Convert.ToInt32(pDimX.DistanceUnits);
-                    if (currentUnits != Convert.ToInt32((int)Distance.EUnit.eMillimetres))
+                    if (currentUnits != Convert.ToInt32((int)Distance.EUnit.MetricMM))
                     {
-                        if (currentUnits == Convert.ToInt32((int)Distance.EUnit.eCentimetres))
+                        if (currentUnits == Convert.ToInt32((int)Distance.EUnit.MetricCM))
                         {
                             largeur *= 10;
                         }
@@ -528,7 +528,7 @@ namespace Zensania.Fusion.Scripting
                 int iIdCalque = _object.GetNthLayerID(index);
                 string pName = string.Empty;
                 bool pDefaultLayer = false;
-                ELayerType pLayerType = ELayerType.eLayerTypeNormal;
+                ELayerType pLayerType = ELayerType.RoomDefault;
                 if ((_object.GetLayerInfo(iIdCalque, ref pName, ref pDefaultLayer, ref pLayerType) && (pName == nomCalque)))
                 {
                     bCalqueTrouve = true;
@@ -737,7 +737,7 @@ namespace Zensania.Fusion.Scripting
                                     double largeur = pDimX.DistanceValue;
                                     double profondeur = pDimY.DistanceValue;
                                     double hauteur = pDimZ.DistanceValue;
-                                    if ((Convert.ToInt32(pDimX.DistanceUnits) == Convert.ToInt32(Distance.EUnit.eMillimetres)))
+                                    if ((Convert.ToInt32(pDimX.DistanceUnits) == Convert.ToInt32(Distance.EUnit.MetricMM)))
                                     {
                                         if ((sDescriptionPrimaryType.ToLowerCase().CountDelimitedFields(gkModule) > 1))
                                         {
@@ -903,11 +903,11 @@ namespace Zensania.Fusion.Scripting
                     double L = pDimX.DistanceValue;
                     double P = pDimY.DistanceValue;
                     double H = pDimZ.DistanceValue;
-                    if (pDimXUnit == Convert.ToInt32(Distance.EUnit.eCentimetres))
+                    if (pDimXUnit == Convert.ToInt32(Distance.EUnit.MetricCM))
                     {
                         L /= 100;
                     }
-                    else if (pDimXUnit == Convert.ToInt32(Distance.EUnit.eMillimetres))
+                    else if (pDimXUnit == Convert.ToInt32(Distance.EUnit.MetricMM))
                     {
                         L /= 1000;
                     }
@@ -916,11 +916,11 @@ namespace Zensania.Fusion.Scripting
                         _object.OK(GetPrefStr(gkTranslation, gkContactSupportMM));
                     }
 
-                    if (pDimYUnit == Convert.ToInt32(Distance.EUnit.eCentimetres))
+                    if (pDimYUnit == Convert.ToInt32(Distance.EUnit.MetricCM))
                     {
                         P /= 100;
                     }
-                    else if (pDimYUnit == Convert.ToInt32(Distance.EUnit.eMillimetres))
+                    else if (pDimYUnit == Convert.ToInt32(Distance.EUnit.MetricMM))
                     {
                         P /= 1000;
                     }
@@ -929,11 +929,11 @@ namespace Zensania.Fusion.Scripting
                         _object.OK(GetPrefStr(gkTranslation, gkContactSupportMM));
                     }
 
-                    if (pDimZUnit == Convert.ToInt32(Distance.EUnit.eCentimetres))
+                    if (pDimZUnit == Convert.ToInt32(Distance.EUnit.MetricCM))
                     {
                         H /= 100;
                     }
-                    else if (pDimZUnit == Convert.ToInt32(Distance.EUnit.eMillimetres))
+                    else if (pDimZUnit == Convert.ToInt32(Distance.EUnit.MetricMM))
                     {
                         H /= 1000;
                     }

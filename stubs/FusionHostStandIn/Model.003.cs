@@ -1,0 +1,154 @@
+// Host stand-in: the parts of the in-memory model (Model.cs) that the room scripts of 003 read and change: the
+// catalogues a room uses (CatRefs) with their units, types and DLT tables, the room's general texts, layers, cursor and
+// customer details, and per object its place, unit, catalogue, texts, prices and sub-items. The public fields are the
+// JSON format (see README). Sizes and positions are in millimetres, angles in degrees.
+using System;
+using System.Collections.Generic;
+
+namespace Fusion.Scripting {
+
+internal partial class RoomModel {
+    public List<CatRefModel> CatRefs = new List<CatRefModel>();
+    public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
+    public List<LayerModel> Layers = new List<LayerModel>();
+    public int DefaultSeriesID;
+    public double CursorX;
+    public double CursorY;
+    public double CursorZ;
+    public double CursorOrientation;
+
+    /** The objects as they stood when a script began to walk them (RoomObjs): scripts add and delete while they walk. */
+    internal List<RoomObjModel> Listed;
+
+    internal CatRefModel FindCatRef(int localCatId) {
+        return CatRefs.Find(c => c.LocalCatId == localCatId);
+    }
+
+    internal int NextObjectId() {
+        int id = 0;
+        foreach (RoomObjModel o in Objects) {
+            id = Math.Max(id, o.Id);
+        }
+        return id + 1;
+    }
+}
+
+internal partial class RoomObjModel {
+    public int CatRef;
+    public double PosX;
+    public double PosY;
+    public double PosZ;
+    public double Orientation;
+    public EHanding Handing;
+    public string OrderCode = "";
+    public string Description = "";
+    public int RetailPrice;
+    public int TradePrice;
+    public int VATCategory;
+    public int Layer;
+    public EReportCategory ReportCategory;
+    public int PrimaryType;
+    public int SecondaryType;
+    public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
+    public Dictionary<int, int> DLTEntries = new Dictionary<int, int>();
+
+    /** The catalogue unit this object was made from, or null. */
+    internal UnitModel CatUnit {
+        get {
+            CatRefModel catRef = Room.FindCatRef(CatRef);
+            return catRef == null ? null : catRef.Catalogue.FindUnit(Name);
+        }
+    }
+}
+
+/** A catalogue a room uses, under the room's local id; Base is the catalogue it derives from (if any). */
+internal class CatRefModel : ModelObject {
+    public int LocalCatId;
+    public CatalogueModel Catalogue = new CatalogueModel();
+    public CatalogueModel Base;
+    public int SeriesID;
+}
+
+/** A room layer. */
+internal class LayerModel {
+    public int Id;
+    public string Name = "";
+    public bool Default;
+    public ELayerType Type;
+}
+
+internal partial class CatalogueModel {
+    public List<UnitModel> Units = new List<UnitModel>();
+    public List<TypeModel> PrimaryTypes = new List<TypeModel>();
+    public List<DLTTypeModel> DLTTypes = new List<DLTTypeModel>();
+
+    internal UnitModel FindUnit(string name) {
+        return Units.Find(u => u.Name == name || u.OrderCode == name && name != "");
+    }
+
+    internal TypeModel FindPrimaryType(int id) {
+        return PrimaryTypes.Find(t => t.Id == id);
+    }
+
+    internal DLTTypeModel FindDLTType(int id) {
+        return DLTTypes.Find(t => t.Id == id);
+    }
+}
+
+/** A primary type of a catalogue and its secondary types. */
+internal class TypeModel {
+    public int Id;
+    public string Description = "";
+    public List<TypeModel> Secondary = new List<TypeModel>();
+}
+
+/** A DLT type of a catalogue and its entries. */
+internal class DLTTypeModel {
+    public int Id;
+    public string Description = "";
+    public List<DLTEntryModel> Entries = new List<DLTEntryModel>();
+}
+
+/** A DLT entry; DependTypes are the DLT types that depend on it. */
+internal class DLTEntryModel : ModelObject {
+    public int Id;
+    public string Name = "";
+    public List<int> DependTypes = new List<int>();
+}
+
+/** A catalogue unit. Width/Depth/Height are its suggested sizes; Prices are in cents. */
+internal class UnitModel : ModelObject {
+    public string Name = "";
+    public string OrderCode = "";
+    public int MMNumber;
+    public int PrimaryType;
+    public int SecondaryType;
+    public double Width;
+    public double Depth;
+    public double Height;
+    public string Short = "";
+    public string Long = "";
+    public string LegendPostscript = "";
+    public string DefaultLayer = "";
+    public bool LookupPrice;
+    public int VatCat = 1;
+    public int RetailPrice;
+    public bool IsGraphicItem;
+    public int ItemType;
+    public string InfoURL = "";
+    public int DrawingBlock;
+    public int DrawingItem;
+    public List<int> Series = new List<int>();
+    public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
+    public List<PriceTableModel> PriceTables = new List<PriceTableModel>();
+}
+
+/** A price table of a unit: its DLT type (or the multiple types it prices) and its prices (cents). */
+internal class PriceTableModel : ModelObject {
+    public int DLTType;
+    public List<int> MultipleTypes = new List<int>();
+    public List<int> Prices = new List<int>();
+    public bool PricesIncludeVat;
+}
+
+} /* Namespace */
