@@ -75,6 +75,8 @@ namespace Program.Tests
             var args = new System.Collections.Generic.List<string> { HostRun.Bin(assembly), entry, HostRun.Data("003", model), "--out", saved };
             args.AddRange(more);
             Environment.SetEnvironmentVariable("FUSION_HOME", home);
+            string previous = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(home);
             try {
                 Assert.Equal(0, HostRun.Run(out string output, out string errors, args.ToArray()));
                 Assert.EndsWith("returned True", output.Trim());
@@ -82,6 +84,7 @@ namespace Program.Tests
                 result["Home"] = home;
                 return result;
             } finally {
+                Directory.SetCurrentDirectory(previous);
                 Environment.SetEnvironmentVariable("FUSION_HOME", null);
             }
         }
@@ -98,6 +101,20 @@ namespace Program.Tests
             Assert.Equal("06017010260 Eco-part 20-30 kg", (string)objects[1]["Description"]);
             Assert.Equal(12, (int)objects[1]["RetailPrice"]);
             Assert.Equal(2, (int)objects[1]["VATCategory"]);
+        }
+
+        [Fact]
+        public void SolveTraExportWritesTheTwoCsvsAndAGeometryFilePerDrawnUnit()
+        {
+            JObject result = RunScript("SolveTraExport.dll", "SolveTraExport", "solvetra.json");
+            string folder = Path.Combine((string)result["Home"], "Exports", "Kitchen");
+            Assert.Empty((JArray)result["Room"]["Objects"]);
+            Assert.Equal(new[] { "B600#2D.obj", "Kitchen_Products.csv", "Kitchen_UIMenuStructure.csv" },
+                Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToArray());
+            string[] products = File.ReadAllLines(Path.Combine(folder, "Kitchen_Products.csv"));
+            Assert.Equal("1_1,B600#2D,B600/D,B600D,\"Base 600, drawers\",Base unit 600 with 3 drawers,,Standard,250.5,Yes,600,560,720,B600#2D,0,", products[1]);
+            Assert.Equal("1_1,VASE,VASE,VASE,Vase,,,DesignArtifact,,No,100,100,250,VASE,0,", products[2]);
+            Assert.Equal("1_1,1_0,Drawers,1_1", File.ReadAllLines(Path.Combine(folder, "Kitchen_UIMenuStructure.csv"))[2]);
         }
 
         private static byte[] Head(string file, int count)
