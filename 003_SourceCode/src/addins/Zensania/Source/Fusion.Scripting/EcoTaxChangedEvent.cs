@@ -13,6 +13,7 @@ namespace Zensania.Fusion.Scripting
             var iniFileName = kSystem.UserPrefIniFolder + gIniFileName;
             if (LoadPrefTranslation(ref iniFileName))
             {
+                LoadCatSpecifiques(room);
                 foreach (RoomObj currentObj in room.RoomObjs)
                 {
                     var dims = new XYZ<Distance>();
@@ -90,7 +91,7 @@ namespace Zensania.Fusion.Scripting
                 sFilePath = appFolderFile.FilePath;
             }
 
-            iniFileCS.SetFullFileName((sFilePath + gIniFileEcoMob));
+            iniFileCS.SetFullFileName(System.IO.Path.Combine(sFilePath, gIniFileEcoMob));
             if (iniFileCS.PathExists() && gIniPrefsCS.LoadPreferences(iniFileCS.ToString()))
             {
                 theResult = true;
@@ -202,9 +203,9 @@ namespace Zensania.Fusion.Scripting
                     double profondeur = pDimY.DistanceValue;
                     double hauteur = pDimZ.DistanceValue;
                     var currentUnits = Convert.ToInt32(pDimX.DistanceUnits);
-                    if (currentUnits != Convert.ToInt32((int)Distance.EUnit.eMillimetres))
+                    if (currentUnits != Convert.ToInt32((int)Distance.EUnit.MetricMM))
                     {
-                        if (currentUnits == Convert.ToInt32((int)Distance.EUnit.eCentimetres))
+                        if (currentUnits == Convert.ToInt32((int)Distance.EUnit.MetricCM))
                         {
                             largeur *= 10;
                         }
@@ -467,10 +468,10 @@ namespace Zensania.Fusion.Scripting
             }
 
             var currentSubItems = roomObj.GetSubItems();
-            for (int i = 1; (i <= currentSubItems.Count()); i++)
+            for (int i = 1; (i <= currentSubItems.Count); i++)
             {
                 RoomObj subItem = null;
-                subItem = roomObj.GetNthSubItem(i);
+                subItem = currentSubItems[i - 1];
                 if (subItem != null)
                 {
                     _object.DeleteRoomObject(subItem.ObjectRef);
@@ -527,7 +528,7 @@ namespace Zensania.Fusion.Scripting
                 int iIdCalque = _object.GetNthLayerID(index);
                 string pName = string.Empty;
                 bool pDefaultLayer = false;
-                ELayerType pLayerType = ELayerType.eLayerTypeNormal;
+                ELayerType pLayerType = ELayerType.RoomDefault;
                 if ((_object.GetLayerInfo(iIdCalque, ref pName, ref pDefaultLayer, ref pLayerType) && (pName == nomCalque)))
                 {
                     bCalqueTrouve = true;
@@ -556,7 +557,7 @@ namespace Zensania.Fusion.Scripting
                 sFilePath = appFolderFile.FilePath;
             }
 
-            iniFileDLT.SetFullFileName((sFilePath + gIniFilePlacardDLT));
+            iniFileDLT.SetFullFileName(System.IO.Path.Combine(sFilePath, gIniFilePlacardDLT));
             if (iniFileDLT.PathExists() && gIniDLTplacardPrefsPS.LoadPreferences(iniFileDLT.ToString()))
             {
                 bFichierExiste = true;
@@ -736,7 +737,7 @@ namespace Zensania.Fusion.Scripting
                                     double largeur = pDimX.DistanceValue;
                                     double profondeur = pDimY.DistanceValue;
                                     double hauteur = pDimZ.DistanceValue;
-                                    if ((Convert.ToInt32(pDimX.DistanceUnits) == Convert.ToInt32(Distance.EUnit.eMillimetres)))
+                                    if ((Convert.ToInt32(pDimX.DistanceUnits) == Convert.ToInt32(Distance.EUnit.MetricMM)))
                                     {
                                         if ((sDescriptionPrimaryType.ToLowerCase().CountDelimitedFields(gkModule) > 1))
                                         {
@@ -902,11 +903,11 @@ namespace Zensania.Fusion.Scripting
                     double L = pDimX.DistanceValue;
                     double P = pDimY.DistanceValue;
                     double H = pDimZ.DistanceValue;
-                    if (pDimXUnit == Convert.ToInt32(Distance.EUnit.eCentimetres))
+                    if (pDimXUnit == Convert.ToInt32(Distance.EUnit.MetricCM))
                     {
                         L /= 100;
                     }
-                    else if (pDimXUnit == Convert.ToInt32(Distance.EUnit.eMillimetres))
+                    else if (pDimXUnit == Convert.ToInt32(Distance.EUnit.MetricMM))
                     {
                         L /= 1000;
                     }
@@ -915,11 +916,11 @@ namespace Zensania.Fusion.Scripting
                         _object.OK(GetPrefStr(gkTranslation, gkContactSupportMM));
                     }
 
-                    if (pDimYUnit == Convert.ToInt32(Distance.EUnit.eCentimetres))
+                    if (pDimYUnit == Convert.ToInt32(Distance.EUnit.MetricCM))
                     {
                         P /= 100;
                     }
-                    else if (pDimYUnit == Convert.ToInt32(Distance.EUnit.eMillimetres))
+                    else if (pDimYUnit == Convert.ToInt32(Distance.EUnit.MetricMM))
                     {
                         P /= 1000;
                     }
@@ -928,11 +929,11 @@ namespace Zensania.Fusion.Scripting
                         _object.OK(GetPrefStr(gkTranslation, gkContactSupportMM));
                     }
 
-                    if (pDimZUnit == Convert.ToInt32(Distance.EUnit.eCentimetres))
+                    if (pDimZUnit == Convert.ToInt32(Distance.EUnit.MetricCM))
                     {
                         H /= 100;
                     }
-                    else if (pDimZUnit == Convert.ToInt32(Distance.EUnit.eMillimetres))
+                    else if (pDimZUnit == Convert.ToInt32(Distance.EUnit.MetricMM))
                     {
                         H /= 1000;
                     }
