@@ -271,8 +271,8 @@ namespace Zensania.Fusion.Scripting
                 DateTime existingFinishTime = System.DateTime.Now;
                 unit.GetDateRange(Constants.kcgDefaultSeriesID, counter, ref existingStartTime, ref existingFinishTime);
  
-                string existingStartstr = existingStartTime.ToString("YYMMDD");
-                string existingFinishstr = existingFinishTime.ToString("YYMMDD");
+                string existingStartstr = existingStartTime.ToString("dd/MM/yy", System.Globalization.CultureInfo.InvariantCulture);
+                string existingFinishstr = existingFinishTime.ToString("dd/MM/yy", System.Globalization.CultureInfo.InvariantCulture);
  
                 if (existingStartstr == startStr && existingFinishstr == endStr) {
                     dateRangeFound = true;
@@ -303,14 +303,10 @@ namespace Zensania.Fusion.Scripting
                 yearOneStr = "20" + yearOneStr;
                 yearTwoStr = "20" + yearTwoStr;
  
-                monthOneStr.Remove(48);
-                monthTwoStr.Remove(48);
-                dayOneStr.Remove(48);
-                dayTwoStr.Remove(48);
  
-                DateTime addStart = new DateTime(Convert.ToInt32(yearOneStr) + Convert.ToInt32(monthOneStr) + Convert.ToInt32(dayOneStr));
+                DateTime addStart = new DateTime(Convert.ToInt32(yearOneStr), Convert.ToInt32(monthOneStr), Convert.ToInt32(dayOneStr));
  
-                DateTime addEnd = new DateTime(Convert.ToInt32(yearTwoStr) + Convert.ToInt32(monthTwoStr) + Convert.ToInt32(dayTwoStr));
+                DateTime addEnd = new DateTime(Convert.ToInt32(yearTwoStr), Convert.ToInt32(monthTwoStr), Convert.ToInt32(dayTwoStr));
  
                 rangeIndex = unit.InsertDateRange(Constants.kcgDefaultSeriesID, addStart, addEnd);
             }
@@ -591,7 +587,7 @@ namespace Zensania.Fusion.Scripting
                                         if (values[gkIdxHdrRoundingSize] != "") { // gkIdxHdrRoundingSize" = 18,  
                                             double dimensionInMM = 0;
                                             Double.TryParse(values[gkIdxHdrRoundingSize], out dimensionInMM);
-                                            priceTable.SetRoundingSize(new Distance(Distance.EUnit.eMillimetres, dimensionInMM));
+                                            priceTable.SetRoundingSize(new Distance(Distance.EUnit.MetricMM, dimensionInMM));
                                         }
  
                                         if (values[gkIdxHdrFactorGroup] != "") { //gkIdxHdrFactorGroup = 20
@@ -729,9 +725,9 @@ namespace Zensania.Fusion.Scripting
             //check to see if branding exists for each direction in turn and appropriate field entry.
             string entryPhrase = "Every";
  
-            bool widthEntries = AddPriceBand(textFields, priceTable, EDirection.eHorizontal_X, entryPhrase, gkIdxHdrXBrandingType, gkIdxHdrXBrandingDim);
-            bool heightEntries = AddPriceBand(textFields, priceTable, EDirection.eVertical_Y, entryPhrase, gkIdxHdrYBrandingType, gkIdxHdrYBrandingDim);
-            bool depthEntries = AddPriceBand(textFields, priceTable, EDirection.eDepth_Z, entryPhrase, gkIdxHdrZBrandingType, gkIdxHdrZBrandingDim);
+            bool widthEntries = AddPriceBand(textFields, priceTable, EDirection.X, entryPhrase, gkIdxHdrXBrandingType, gkIdxHdrXBrandingDim);
+            bool heightEntries = AddPriceBand(textFields, priceTable, EDirection.Y, entryPhrase, gkIdxHdrYBrandingType, gkIdxHdrYBrandingDim);
+            bool depthEntries = AddPriceBand(textFields, priceTable, EDirection.Z, entryPhrase, gkIdxHdrZBrandingType, gkIdxHdrZBrandingDim);
  
             if (widthEntries || heightEntries || depthEntries) { //if any return true, width, height or depth has been added to price table
                 kBandCount++;
@@ -878,7 +874,7 @@ namespace Zensania.Fusion.Scripting
                     dimensionInMM = 0 - dimensionInMM;
                 }
  
-                priceTable.AddBand(direction, new Distance(Distance.EUnit.eMillimetres, dimensionInMM));
+                priceTable.AddBand(direction, new Distance(Distance.EUnit.MetricMM, dimensionInMM));
             }
  
             return (dimensionInMM != 0);
@@ -886,7 +882,7 @@ namespace Zensania.Fusion.Scripting
         }
  
         //Converts the odd text value in the importer to a value from the original DLT tye that was setup
-        static int GetDLTEntryIdFromDsc(Fusion.Scripting.Catalogue catalogue, int theDLTEntryId) {
+        static int GetDLTEntryIdFromDsc(global::Fusion.Scripting.Catalogue catalogue, int theDLTEntryId) {
             int lDLTEntryId = 0;
             int totalDLTTypes = catalogue.CountDLTTypes();
  
@@ -903,7 +899,7 @@ namespace Zensania.Fusion.Scripting
             return (lDLTEntryId);
         }
  
-        static int GetDLTEntryIdFromDescAndTypeId(Fusion.Scripting.Catalogue catalogue, int theEntryId, int dltTypeId) {
+        static int GetDLTEntryIdFromDescAndTypeId(global::Fusion.Scripting.Catalogue catalogue, int theEntryId, int dltTypeId) {
             int lDLTEntryId = 0;
             DLTEntry dltEntry = catalogue.GetDLTEntry(dltTypeId, theEntryId);
  
@@ -1077,7 +1073,7 @@ namespace Zensania.Fusion.Scripting
         }
  
         static void DeleteAllPriceBands(PriceTable priceTable) {
-            EDirection[] directions = new EDirection[] { EDirection.eHorizontal_X, EDirection.eVertical_Y, EDirection.eDepth_Z };
+            EDirection[] directions = new EDirection[] { EDirection.X, EDirection.Y, EDirection.Z };
  
             foreach (EDirection dir in directions) {
                 int bands = priceTable.CountBands(dir);

@@ -295,7 +295,7 @@ namespace Zensania.Fusion.Scripting
 					lSurface = lDrawing.GetNewSurface();
 					if (lSurface != null)
 					{
-						lSurface.SetType(ESurfaceType.eBoxElement);
+						lSurface.SetType(ESurfaceType.ESurface_Alias);
 						lSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
 						lSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
@@ -408,7 +408,7 @@ namespace Zensania.Fusion.Scripting
 					lSurface = lDrawing.GetNewSurface();
 					if (lSurface != null)
 					{
-						lSurface.SetType(ESurfaceType.eBoxElement);
+						lSurface.SetType(ESurfaceType.ESurface_Alias);
 						lSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
 						lSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
@@ -521,7 +521,7 @@ namespace Zensania.Fusion.Scripting
 					lSurface = lDrawing.GetNewSurface();
 					if (lSurface != null)
 					{
-						lSurface.SetType(ESurfaceType.eBoxElement);
+						lSurface.SetType(ESurfaceType.ESurface_Alias);
 						lSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
 						lSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 

@@ -177,7 +177,7 @@ namespace Zensania.Fusion.Scripting
               if (surface != null)
               {
                 bool checkColour = true;
-                if (surface.Surface_GetType == ESurfaceType.ST_TEXTURE_LINE)
+                if (surface.Surface_GetType == ESurfaceType.ESurface_Alias)
                 {
                   int dltType = surface.AliasDLTType;
                   int pdrgpGrp= 0;

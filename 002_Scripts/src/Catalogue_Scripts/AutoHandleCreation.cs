@@ -5,7 +5,7 @@ using Fusion.Scripting;
 
 namespace Zensania.Fusion.Scripting
 {
-    public static class AutoHandleCreation
+    public static partial class AutoHandleCreation
     {
         private static FusionSystem kSystem = new FusionSystem();
 

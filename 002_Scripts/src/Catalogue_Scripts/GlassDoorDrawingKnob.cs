@@ -31,7 +31,7 @@ namespace Zensania.Fusion.Scripting
                     newSurface3 = nH.GetNewSurface();
                     if (newSurface3 != null)
                     {
-                        newSurface3.SetType(ESurfaceType.Square);
+                        newSurface3.SetType(ESurfaceType.ESurface_Alias);
                         newSurface3.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                         newSurface3.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsLis3 = null;
@@ -110,7 +110,7 @@ namespace Zensania.Fusion.Scripting
                     newSurface4 = nH.GetNewSurface();
                     if (newSurface4 != null)
                     {
-                        newSurface4.SetType(ESurfaceType.Square);
+                        newSurface4.SetType(ESurfaceType.ESurface_Alias);
                         newSurface4.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                         newSurface4.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsLis4 = null;
@@ -216,7 +216,7 @@ namespace Zensania.Fusion.Scripting
                     newSurface3 = nH.GetNewSurface();
                     if (newSurface3 != null)
                     {
-                        newSurface3.SetType(ESurfaceType.Square);
+                        newSurface3.SetType(ESurfaceType.ESurface_Alias);
                         newSurface3.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                         newSurface3.SetAliasDrawingNumber(gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsLis3 = null;
@@ -322,7 +322,7 @@ namespace Zensania.Fusion.Scripting
 
                     if (newSurface3 != null)
                     {
-                        newSurface3.SetType(ESurfaceType.Square);
+                        newSurface3.SetType(ESurfaceType.ESurface_Alias);
                         newSurface3.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                         newSurface3.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsLis3 = null;
@@ -427,7 +427,7 @@ namespace Zensania.Fusion.Scripting
                     newSurface3 = nH.GetNewSurface();
                     if (newSurface3 != null)
                     {
-                        newSurface3.SetType(ESurfaceType.Square);
+                        newSurface3.SetType(ESurfaceType.ESurface_Alias);
                         newSurface3.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                         newSurface3.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsLis3 = null;
@@ -536,7 +536,7 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface3 != null)
                     {
                         // set the surface parameters
-                        newSurface3.SetType(ESurfaceType.Square);
+                        newSurface3.SetType(ESurfaceType.ESurface_Alias);
                         newSurface3.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                         newSurface3.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
                         // and the points of the surface

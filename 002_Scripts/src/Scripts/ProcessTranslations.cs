@@ -60,7 +60,7 @@ namespace Zensania.Fusion.Scripting
 										var unit = cat.GetUnit(GetUnitName(key));
 										if (unit != null)
 										{
-											unit.SetDescriptionEx(GetSeriesID(key), EDescriptionType.kcgDescription, value);
+											unit.SetDescriptionEx(GetSeriesID(key), EDescriptionType.Recommended, value);
 											unit.Save();
 										}
 									}
@@ -70,7 +70,7 @@ namespace Zensania.Fusion.Scripting
 										var unit = cat.GetUnit(GetUnitName(key));
 										if (unit != null)
 										{
-											unit.SetDescriptionEx(GetSeriesID(key), EDescriptionType.kcgShortDescription, value);
+											unit.SetDescriptionEx(GetSeriesID(key), EDescriptionType.Short, value);
 											unit.Save();
 										}
 									}
@@ -80,7 +80,7 @@ namespace Zensania.Fusion.Scripting
 										var unit = cat.GetUnit(GetUnitName(key));
 										if (unit != null)
 										{
-											unit.SetDescriptionEx(GetSeriesID(key), EDescriptionType.kcgLongDescription, value);
+											unit.SetDescriptionEx(GetSeriesID(key), EDescriptionType.Long, value);
 											unit.Save();
 										}
 									}
@@ -90,7 +90,7 @@ namespace Zensania.Fusion.Scripting
 										var unit = cat.GetUnit(GetUnitName(key));
 										if (unit != null)
 										{
-											unit.SetDescriptionEx(GetSeriesID(key), EDescriptionType.kcgPlanningDesc, value);
+											unit.SetDescriptionEx(GetSeriesID(key), EDescriptionType.PlanningText, value);
 											unit.Save();
 										}
 									}
@@ -142,7 +142,7 @@ namespace Zensania.Fusion.Scripting
 
 									if (type == "MATERIAL")
 									{
-										using (var shader = cat.GetShader(EShaderType.kcgMaterial, Convert.ToInt32(key)))
+										using (var shader = cat.GetShader(EShaderType.ST_LOCAL, Convert.ToInt32(key)))
 										{
 											if (shader != null)
 											{

@@ -34,7 +34,7 @@ namespace Zensania.Fusion.Scripting
 						{
 							// Find the prices
 							var priceTables = unit.GetPriceTables(Constants.kcgDefaultSeriesID,
-									EPriceTableType.kcgPriceTableGross, EPriceStageType.kcgPSNeutral, Constants.kcgNonDatedTableID);
+									EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID);
 							if (priceTables != null)
 							{
 								int numTables = 0;
@@ -46,9 +46,9 @@ namespace Zensania.Fusion.Scripting
 										var priceTable = priceTables.GetNthPriceTable(table);
 										if (priceTable != null && priceTable.BlockTableType == PriceTable.EBlockTableType.kcgBlockTable)
 										{
-											int dayBands = priceTable.CountBands(EDirection.kcgDirection1);
-											int nightBands = priceTable.CountBands(EDirection.kcgDirection2);
-											int capBands = priceTable.CountBands(EDirection.kcgDirection3);
+											int dayBands = priceTable.CountBands(EDirection.X);
+											int nightBands = priceTable.CountBands(EDirection.Y);
+											int capBands = priceTable.CountBands(EDirection.Z);
 											if (dayBands != 0 || nightBands != 0 || capBands != 0)
 											{
 												if (dayBands != 0)
@@ -87,7 +87,7 @@ namespace Zensania.Fusion.Scripting
 									general.SetGeneralTextValue(9014, nightPrice.ToString());
 								if (capPrice != 0)
 									general.SetGeneralTextValue(9015, capPrice.ToString());
-								general.SetGeneralTextValue(9016, unit.GetDescriptionEx(Constants.kcgDefaultSeriesID, EDescriptionType.kcgDescription));
+								general.SetGeneralTextValue(9016, unit.GetDescriptionEx(Constants.kcgDefaultSeriesID, EDescriptionType.Recommended));
 								unit.SetGeneralDataBlock(general);
 								unit.Save();
 							}

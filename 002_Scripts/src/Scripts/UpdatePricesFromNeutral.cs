@@ -21,7 +21,7 @@ namespace Zensania.Fusion.Scripting
 						if (count > 0)
 						{
 							var priceTables = unit.GetPriceTables(Constants.kcgDefaultSeriesID,
-								EPriceTableType.kcgPriceTableGross, EPriceStageType.kcgPSNeutral, Constants.kcgNonDatedTableID);
+								EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID);
 							if (priceTables != null)
 							{
 								var newCount = priceTables.Count();
@@ -29,10 +29,10 @@ namespace Zensania.Fusion.Scripting
 								{
 									var seriesEntry = unit.GetNthSeriesEntryID(entryIndex);
 									if (unit.GetPriceTables(seriesEntry,
-											EPriceTableType.kcgPriceTableGross, EPriceStageType.kcgPSNeutral, Constants.kcgNonDatedTableID).Count() == newCount)
+											EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID).Count() == newCount)
 									{
-										unit.SetPriceTables(priceTables, seriesEntry, EPriceTableType.kcgPriceTableGross,
-											EPriceStageType.kcgPSNeutral, Constants.kcgNonDatedTableID);
+										unit.SetPriceTables(priceTables, seriesEntry, EPriceTableType.eBasicTable,
+											EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID);
 									}
 								}
 

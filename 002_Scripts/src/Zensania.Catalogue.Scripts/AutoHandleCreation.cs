@@ -46,7 +46,7 @@ namespace Zensania.Fusion.Scripting
                     surfaceNew = drawingNew.GetNewSurface();
                     if (surfaceNew != null)
                     {
-                        surfaceNew.SetType(ESurfaceType.surface_drilling);
+                        surfaceNew.SetType(ESurfaceType.ESurface_Alias);
                         surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber2Value));
 
@@ -178,7 +178,7 @@ namespace Zensania.Fusion.Scripting
                     surfaceNew = drawingNew.GetNewSurface();
                     if (surfaceNew != null)
                     {
-                        surfaceNew.SetType(ESurfaceType.surface_drilling);
+                        surfaceNew.SetType(ESurfaceType.ESurface_Alias);
                         surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
@@ -310,7 +310,7 @@ namespace Zensania.Fusion.Scripting
                     surfaceNew = drawingNew.GetNewSurface();
                     if (surfaceNew != null)
                     {
-                        surfaceNew.SetType(ESurfaceType.surface_drilling);
+                        surfaceNew.SetType(ESurfaceType.ESurface_Alias);
                         surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
@@ -443,7 +443,7 @@ namespace Zensania.Fusion.Scripting
                     surfaceNew = drawingNew.GetNewSurface();
                     if (surfaceNew != null)
                     {
-                        surfaceNew.SetType(ESurfaceType.surface_drilling);
+                        surfaceNew.SetType(ESurfaceType.ESurface_Alias);
                         surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
@@ -577,7 +577,7 @@ namespace Zensania.Fusion.Scripting
                     surfaceNew = drawingNew.GetNewSurface();
                     if (surfaceNew != null)
                     {
-                        surfaceNew.SetType(ESurfaceType.surface_drilling);
+                        surfaceNew.SetType(ESurfaceType.ESurface_Alias);
                         surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
@@ -712,7 +712,7 @@ namespace Zensania.Fusion.Scripting
                     surfaceNew = drawingNew.GetNewSurface();
                     if (surfaceNew != null)
                     {
-                        surfaceNew.SetType(ESurfaceType.surface_drilling);
+                        surfaceNew.SetType(ESurfaceType.ESurface_Alias);
                         surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber1Value));
 

@@ -30,7 +30,7 @@ namespace Zensania.Fusion.Scripting
                   newSurface = drawinggrp505.GetNewSurface();
                   if (newSurface != null)
                   {
-                    newSurface.SetType(ESurfaceType.User1);
+                    newSurface.SetType(ESurfaceType.ESurface_Alias);
                     newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, System.Convert.ToInt32(drawingnumber2Value));
@@ -133,7 +133,7 @@ namespace Zensania.Fusion.Scripting
                   newSurface = drawinggrp505.GetNewSurface();
                   if (newSurface != null)
                   {
-                    newSurface.SetType(ESurfaceType.User1);
+                    newSurface.SetType(ESurfaceType.ESurface_Alias);
                     newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetAliasDrawingNumber(gkGlassDoorHandlesdrwGrp515, System.Convert.ToInt32(drawingnumber1Value));
@@ -238,7 +238,7 @@ namespace Zensania.Fusion.Scripting
                   newSurface = drawinggrp505.GetNewSurface();
                   if (newSurface != null)
                   {
-                    newSurface.SetType(ESurfaceType.User1);
+                    newSurface.SetType(ESurfaceType.ESurface_Alias);
                     newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, System.Convert.ToInt32(drawingnumber2Value));
@@ -346,7 +346,7 @@ namespace Zensania.Fusion.Scripting
                   newSurface = drawinggrp505.GetNewSurface();
                   if (newSurface != null)
                   {
-                    newSurface.SetType(ESurfaceType.User1);
+                    newSurface.SetType(ESurfaceType.ESurface_Alias);
                     newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, System.Convert.ToInt32(drawingnumber1Value));
@@ -452,7 +452,7 @@ namespace Zensania.Fusion.Scripting
                   newSurface = drawinggrp505.GetNewSurface();
                   if (newSurface != null)
                   {
-                    newSurface.SetType(ESurfaceType.User1);
+                    newSurface.SetType(ESurfaceType.ESurface_Alias);
                     newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, System.Convert.ToInt32(drawingnumber2Value));
@@ -556,7 +556,7 @@ namespace Zensania.Fusion.Scripting
                   newSurface = drawinggrp505.GetNewSurface();
                   if (newSurface != null)
                   {
-                    newSurface.SetType(ESurfaceType.User1);
+                    newSurface.SetType(ESurfaceType.ESurface_Alias);
                     newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
                     newSurface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, System.Convert.ToInt32(drawingnumber2Value));

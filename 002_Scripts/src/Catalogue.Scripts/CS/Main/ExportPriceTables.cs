@@ -175,7 +175,7 @@ namespace Zensania.Fusion.Scripting
                                 if (priceTableList != null && priceTableList.Count() > 0)
                                 {
                                     thereisanydatefortheUnit = true;
-                                    if (type == EPriceTableType.kePriceTableTypeBasic)
+                                    if (type == EPriceTableType.eBasicTable)
                                     {
                                         priceTableTypeStr = "Basic";
                                     }
@@ -183,7 +183,7 @@ namespace Zensania.Fusion.Scripting
                                     {
                                         priceTableTypeStr = type.ToString();
                                     }
-                                    if (stage == EPriceStageType.kePriceStageTypeStandard)
+                                    if (stage == EPriceStageType.eStandardStage)
                                     {
                                         priceTableStageStr = "Standard";
                                     }
@@ -208,14 +208,14 @@ namespace Zensania.Fusion.Scripting
                                     DateTime startDate = DateTime.Now;
                                     DateTime endDate = DateTime.Now;
                                     theUnit.GetDateRange(seriesNum,dateLoop, ref startDate, ref endDate);
-                                    string startsDate = startDate.ToString("yyMMdd");
-                                    string endsDate = endDate.ToString("yyMMdd");
+                                    string startsDate = startDate.ToString("dd/MM/yy", System.Globalization.CultureInfo.InvariantCulture);
+                                    string endsDate = endDate.ToString("dd/MM/yy", System.Globalization.CultureInfo.InvariantCulture);
 
                                     PriceTableList priceTableList = theUnit.GetPriceTables(seriesNum, type, stage, dateLoop);
                                     if (priceTableList != null)
                                     {
                                         thereisanydatefortheUnit = true;
-                                        if (type == EPriceTableType.kePriceTableTypeBasic)
+                                        if (type == EPriceTableType.eBasicTable)
                                         {
                                             priceTableTypeStr = "Basic";
                                         }
@@ -223,7 +223,7 @@ namespace Zensania.Fusion.Scripting
                                         {
                                             priceTableTypeStr = type.ToString();
                                         }
-                                        if (stage == EPriceStageType.kePriceStageTypeStandard)
+                                        if (stage == EPriceStageType.eStandardStage)
                                         {
                                             priceTableStageStr = "Standard";
                                         }
@@ -232,7 +232,7 @@ namespace Zensania.Fusion.Scripting
                                             priceTableStageStr = stage.ToString();
                                         }
                                         
-                                        ExportAllPriceTables(catalogue, priceTableList,priceTableTypeStr,priceTableStageStr,exportFile,theUnit,isLookupPrice,isGraphic,startsDate,endsDate,seriesLoop);
+                                        ExportAllPriceTables(catalogue, priceTableList,priceTableTypeStr,priceTableStageStr,exportFile,theUnit,isLookupPrice,isGraphic,startsDate,endsDate,seriesNum);
                                     }
                                 }
                             }
@@ -241,7 +241,7 @@ namespace Zensania.Fusion.Scripting
                         //CHEKCING GRAPHIC ITEMS
                         if (!thereisanydatefortheUnit)
                         {
-                            ExportGraphicUnit(catalogue, exportFile, theUnit, isLookupPrice, isGraphic, seriesLoop);
+                            ExportGraphicUnit(catalogue, exportFile, theUnit, isLookupPrice, isGraphic, seriesNum);
                             exportFile.WriteLine();
                         }
                     }
@@ -254,7 +254,7 @@ namespace Zensania.Fusion.Scripting
         static private void ExportGraphicUnit(Catalogue catalogue, StreamWriter exportFile, Unit unit, bool isLookupPrice, bool isGraphic, int seriesNum)
         {
             WriteTabString(exportFile, unit.UnitName, true);
-            WriteTabString(exportFile, unit.GetDescriptionEx(0, EDescriptionType.kePriceSchedule), true);
+            WriteTabString(exportFile, unit.GetDescriptionEx(0, EDescriptionType.Recommended), true);
             WriteTabString(exportFile, BoolToString(isLookupPrice), true);
             WriteTabString(exportFile, seriesNum.ToString(), true);
             WriteTabString(exportFile, "", true);
@@ -280,7 +280,7 @@ namespace Zensania.Fusion.Scripting
                     {
                         //Besoin export different fields than just the price table iteself
                         WriteTabString(exportFile, unit.UnitName, true);
-                        WriteTabString(exportFile, unit.GetDescriptionEx(0, EDescriptionType.kePriceSchedule), true);
+                        WriteTabString(exportFile, unit.GetDescriptionEx(0, EDescriptionType.Recommended), true);
                         WriteTabString(exportFile, BoolToString(isLookupPrice), true);
                         if (startDate != "")
                         {
@@ -317,26 +317,26 @@ namespace Zensania.Fusion.Scripting
                             int xBand = 0, yBand = 0, zBand = 0;
                             priceTable.GetXYZFromBand(ref xBand, ref yBand, ref zBand, bandLoop);
                             Distance xDistanceType = new Distance();
-                            if (priceTable.CountBands(EDirection.keDirX) != 0)
+                            if (priceTable.CountBands(EDirection.X) != 0)
                             {
-                                xDistanceType = priceTable.GetNthBandDist(EDirection.keDirX, xBand);
+                                xDistanceType = priceTable.GetNthBandDist(EDirection.X, xBand);
                             }
 
                             Distance yDistanceType = new Distance();
-                            if (priceTable.CountBands(EDirection.keDirY) != 0)
+                            if (priceTable.CountBands(EDirection.Y) != 0)
                             {
-                                yDistanceType = priceTable.GetNthBandDist(EDirection.keDirY, yBand);
+                                yDistanceType = priceTable.GetNthBandDist(EDirection.Y, yBand);
                             }
 
                             Distance zDistanceType = new Distance();
-                            if (priceTable.CountBands(EDirection.keDirZ) != 0)
+                            if (priceTable.CountBands(EDirection.Z) != 0)
                             {
-                                zDistanceType = priceTable.GetNthBandDist(EDirection.keDirZ, zBand);
+                                zDistanceType = priceTable.GetNthBandDist(EDirection.Z, zBand);
                             }
 
                             //Besoin export different fields than just the price table iteself
                             WriteTabString(exportFile, unit.UnitName, true);
-                            WriteTabString(exportFile, unit.GetDescriptionEx(0, EDescriptionType.kePriceSchedule), true);
+                            WriteTabString(exportFile, unit.GetDescriptionEx(0, EDescriptionType.Recommended), true);
                             WriteTabString(exportFile, BoolToString(isLookupPrice), true);
                             WriteTabString(exportFile, seriesNum.ToString(), true);
                             if (startDate != "")
@@ -385,7 +385,7 @@ namespace Zensania.Fusion.Scripting
                             WriteTabString(exportFile, priceTableTypeString, true);
                             string priceTableStageString = priceTableStageStr;
                             WriteTabString(exportFile, priceTableStageString, true);
-                            if (priceTable.CountBands(EDirection.keDirX) != 0)
+                            if (priceTable.CountBands(EDirection.X) != 0)
                             {
                                 if (xBand != 0)
                                 {
@@ -411,7 +411,7 @@ namespace Zensania.Fusion.Scripting
                             }
 
 
-                            if (priceTable.CountBands(EDirection.keDirY) != 0)
+                            if (priceTable.CountBands(EDirection.Y) != 0)
                             {
                                 if (yBand !=0)
                                 {
@@ -436,7 +436,7 @@ namespace Zensania.Fusion.Scripting
                                 WriteTabString(exportFile, "", true);
                             }
 
-                            if (priceTable.CountBands(EDirection.keDirZ) != 0)
+                            if (priceTable.CountBands(EDirection.Z) != 0)
                             {
                                 if (zBand != 0)
                                 {

@@ -117,19 +117,19 @@ namespace Fusion.Scripting
                             {
                                 PriceTableList p1;
 
-                                p1 = UnitUnit.GetPriceTables(activeSeries, EPriceTableType.ePriceTable, EPriceStageType.ePriceStageCatalogue, r);
+                                p1 = UnitUnit.GetPriceTables(activeSeries, EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, r);
 
                                 if (p1 != null)
                                 {
                                     int v, x;
 
                                     x = p1.Count();
-                                    for (v = 1; v <= x; v++)
+                                    for (v = x; v >= 1; v--)
                                     {
                                         p1.DeleteNthTable(v);
                                     }
 
-                                    UnitUnit.SetPriceTables(p1, activeSeries, EPriceTableType.ePriceTable, EPriceStageType.ePriceStageCatalogue, r);
+                                    UnitUnit.SetPriceTables(p1, activeSeries, EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, r);
                                 }
                             }
                         }

@@ -154,6 +154,32 @@ namespace Fusion.Scripting
             return gpList;
         }
 
+        // The file listing the excluded drawing groups: entry ExcludeDrawingGroups of section [Import] in Dros.ini,
+        // kept beside the scripts; "" when there is none (then nothing is excluded).
+        public static string GetExcludedGroupFile(Catalogue _object)
+        {
+            string iniFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(kSystem.ScriptFileSpec), kIniFile);
+            string section = "";
+            if (System.IO.File.Exists(iniFile))
+            {
+                foreach (string line in System.IO.File.ReadAllLines(iniFile))
+                {
+                    string text = line.Trim();
+                    if (text.StartsWith("[") && text.EndsWith("]"))
+                    {
+                        section = text.Substring(1, text.Length - 2).Trim();
+                    }
+                    else if (section.Equals(kSecImport, StringComparison.OrdinalIgnoreCase) && text.Contains("=")
+                             && text.Substring(0, text.IndexOf('=')).Trim().Equals(kEntExcludeDrawingGroups, StringComparison.OrdinalIgnoreCase))
+                    {
+                        string value = text.Substring(text.IndexOf('=') + 1).Trim();
+                        return (value.Length > 0) ? System.IO.Path.Combine(System.IO.Path.GetDirectoryName(iniFile), value) : "";
+                    }
+                }
+            }
+            return "";
+        }
+
         public static bool IsGroupExcluded(Catalogue _object,
                                            int       groupID, 
                                            LegacyArray<string> excludedGroups)

@@ -37,7 +37,7 @@ namespace Zensania.Fusion.Scripting
                     drawingnumber2Surface = drawingnumber2.GetNewSurface();
                     if (drawingnumber2Surface != null)
                     {
-                         drawingnumber2Surface.SetType(ESurfaceType.eBorderSurface);
+                         drawingnumber2Surface.SetType(ESurfaceType.ESurface_Alias);
                          drawingnumber2Surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                          drawingnumber2Surface.SetFlipped(Convert.ToBoolean(false), Convert.ToBoolean(false), Convert.ToBoolean(true));
 
@@ -165,7 +165,7 @@ namespace Zensania.Fusion.Scripting
                     drawingnumber1Surface = drawingnumber1.GetNewSurface();
                     if (drawingnumber1Surface != null)
                     {
-                        drawingnumber1Surface.SetType(ESurfaceType.eBorderSurface);
+                        drawingnumber1Surface.SetType(ESurfaceType.ESurface_Alias);
                         drawingnumber1Surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         drawingnumber1Surface.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
@@ -291,7 +291,7 @@ namespace Zensania.Fusion.Scripting
                     drawingnumber1Surface = drawingnumber1.GetNewSurface();
                     if (drawingnumber1Surface != null)
                     {
-                        drawingnumber1Surface.SetType(ESurfaceType.eBorderSurface);
+                        drawingnumber1Surface.SetType(ESurfaceType.ESurface_Alias);
                         drawingnumber1Surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         drawingnumber1Surface.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
@@ -417,7 +417,7 @@ namespace Zensania.Fusion.Scripting
                     drawingnumber1Surface = drawingnumber1.GetNewSurface();
                     if (drawingnumber1Surface != null)
                     {
-                        drawingnumber1Surface.SetType(ESurfaceType.eBorderSurface);
+                        drawingnumber1Surface.SetType(ESurfaceType.ESurface_Alias);
                         drawingnumber1Surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         drawingnumber1Surface.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
@@ -544,7 +544,7 @@ namespace Zensania.Fusion.Scripting
                     drawingnumber2Surface = drawingnumber2.GetNewSurface();
                     if (drawingnumber2Surface != null)
                     {
-                        drawingnumber2Surface.SetType(ESurfaceType.eBorderSurface);
+                        drawingnumber2Surface.SetType(ESurfaceType.ESurface_Alias);
                         drawingnumber2Surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         drawingnumber2Surface.SetAliasDrawingNumber(AutoHandleCreation.gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 
@@ -638,7 +638,7 @@ namespace Zensania.Fusion.Scripting
                     drawingnumber2Surface2 = drawingnumber2.GetNewSurface();
                     if (drawingnumber2Surface2 != null)
                     {
-                        drawingnumber2Surface2.SetType(ESurfaceType.eBorderSurface);
+                        drawingnumber2Surface2.SetType(ESurfaceType.ESurface_Alias);
                         drawingnumber2Surface2.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         drawingnumber2Surface2.SetAliasDrawingNumber(AutoHandleCreation.gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 

@@ -56,7 +56,7 @@ namespace Zensania.Fusion.Scripting
 
 				if (holesuface != null)
 				{
-					holesuface.SetType(ESurfaceType.estCoverExposed);
+					holesuface.SetType(ESurfaceType.ESurface_Alias);
 					holesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
 					holesuface.SetAliasDrawingNumber(gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber1Value));
 
@@ -200,7 +200,7 @@ namespace Zensania.Fusion.Scripting
 
 				if (holesuface != null)
 				{
-					holesuface.SetType(ESurfaceType.estCoverExposed);
+					holesuface.SetType(ESurfaceType.ESurface_Alias);
 					holesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
 					holesuface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber2Value));
 
@@ -340,7 +340,7 @@ namespace Zensania.Fusion.Scripting
 
 				if (holesuface != null)
 				{
-					holesuface.SetType(ESurfaceType.estCoverExposed);
+					holesuface.SetType(ESurfaceType.ESurface_Alias);
 					holesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
 					holesuface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber2Value));
 
@@ -483,7 +483,7 @@ namespace Zensania.Fusion.Scripting
 
 				if (holesuface != null)
 				{
-					holesuface.SetType(ESurfaceType.estCoverExposed);
+					holesuface.SetType(ESurfaceType.ESurface_Alias);
 					holesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
 					holesuface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber2Value));
 
@@ -625,7 +625,7 @@ namespace Zensania.Fusion.Scripting
 
 				if (holesuface != null)
 				{
-					holesuface.SetType(ESurfaceType.estCoverExposed);
+					holesuface.SetType(ESurfaceType.ESurface_Alias);
 					holesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
 					holesuface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 
@@ -732,7 +732,7 @@ namespace Zensania.Fusion.Scripting
 
 				if (houtesuface != null)
 				{
-					houtesuface.SetType(ESurfaceType.estCoverExposed);
+					houtesuface.SetType(ESurfaceType.ESurface_Alias);
 					houtesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
 					houtesuface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 

@@ -32,7 +32,7 @@ namespace Zensania.Fusion.Scripting
                     surface_1 = drawing2.GetNewSurface();
                     if (surface_1 != null)
                     {
-                        surface_1.SetType(ESurfaceType.eIsoSurface);
+                        surface_1.SetType(ESurfaceType.ESurface_Alias);
                         surface_1.SetFlipable(true, false, true);
                         surface_1.SetAliasDrawingNumber(AutoHandleCreation.gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsList_1 = null;
@@ -130,7 +130,7 @@ namespace Zensania.Fusion.Scripting
                     surface_1 = drawing2.GetNewSurface();
                     if (surface_1 != null)
                     {
-                        surface_1.SetType(ESurfaceType.eIsoSurface);
+                        surface_1.SetType(ESurfaceType.ESurface_Alias);
                         surface_1.SetFlipable(true, false, true);
                         surface_1.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
                         PointsList pointsList_1 = null;
@@ -237,7 +237,7 @@ namespace Zensania.Fusion.Scripting
                     surface_1 = drawing2.GetNewSurface();
                     if (surface_1 != null)
                     {
-                        surface_1.SetType(ESurfaceType.eIsoSurface);
+                        surface_1.SetType(ESurfaceType.ESurface_Alias);
                         surface_1.SetFlipable(true, false, true);
                         surface_1.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
                         PointsList pointsList_1 = null;
@@ -345,7 +345,7 @@ namespace Zensania.Fusion.Scripting
                     surface_1 = drawing2.GetNewSurface();
                     if (surface_1 != null)
                     {
-                        surface_1.SetType(ESurfaceType.eIsoSurface);
+                        surface_1.SetType(ESurfaceType.ESurface_Alias);
                         surface_1.SetFlipable(true, false, true);
                         surface_1.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
                         PointsList pointsList_1 = null;
@@ -450,7 +450,7 @@ namespace Zensania.Fusion.Scripting
                     surface_1 = drawing2.GetNewSurface();
                     if (surface_1 != null)
                     {
-                        surface_1.SetType(ESurfaceType.eIsoSurface);
+                        surface_1.SetType(ESurfaceType.ESurface_Alias);
                         surface_1.SetFlipable(true, false, true);
                         surface_1.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
                         PointsList pointsList_1 = null;
@@ -555,7 +555,7 @@ namespace Zensania.Fusion.Scripting
                     surface_1 = drawing2.GetNewSurface();
                     if (surface_1 != null)
                     {
-                        surface_1.SetType(ESurfaceType.eIsoSurface);
+                        surface_1.SetType(ESurfaceType.ESurface_Alias);
                         surface_1.SetFlipable(true, false, true);
                         surface_1.SetAliasDrawingNumber(AutoHandleCreation.gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber1Value));
                         PointsList pointsList_1 = null;

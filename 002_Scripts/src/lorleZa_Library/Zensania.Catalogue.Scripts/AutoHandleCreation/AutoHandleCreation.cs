@@ -235,7 +235,7 @@ namespace Zensania.Fusion.Scripting
 
                     if (hhGrp500 != null)
                     {
-                        hhGrp500.SetType(ESurfaceType.original_surface_type_3D_points);
+                        hhGrp500.SetType(ESurfaceType.ESurface_Alias);
                         hhGrp500.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         hhGrp500.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
@@ -329,6 +329,7 @@ namespace Zensania.Fusion.Scripting
                 if (hhDrawNew != null)
                 {
                     hhDrawNew.SetDrawingNumber(gkHandlesCIHdrwGrp505, Convert.ToInt32(drawingnumber4Value));
+                    _object.RepladDrawing(hhDrawNew);
                 }
             }
             hhKnobsGrp505 = _object.GetDrawing(gkHandlesCIHdrwGrp505, Convert.ToInt32(drawingnumber4Value));
@@ -360,9 +361,9 @@ namespace Zensania.Fusion.Scripting
                     hhGrp505 = hhDrawNew.GetNewSurface();
                     if (hhGrp505 != null)
                     {
-                        hhGrp505.SetType(ESurfaceType.original_surface_type_3D_points);
+                        hhGrp505.SetType(ESurfaceType.ESurface_Alias);
                         hhGrp505.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
-                        hhGrp505.SetAliasDrawingNumber(gkHandlesCIHdrwGrp505, Convert.ToInt32(drawingnumber3Value));
+                        hhGrp505.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
                         Distance pA = new Distance(0.0);
                         Distance pB = new Distance(0.0);
@@ -453,6 +454,7 @@ namespace Zensania.Fusion.Scripting
                 if (hhDrawNew != null)
                 {
                     hhDrawNew.SetDrawingNumber(gkHandlesCIHdrwGrp506, Convert.ToInt32(drawingnumber4Value));
+                    _object.RepladDrawing(hhDrawNew);
                 }
             }
             hhKnobsGrp506 = _object.GetDrawing(gkHandlesCIHdrwGrp506, Convert.ToInt32(drawingnumber4Value));
@@ -484,9 +486,9 @@ namespace Zensania.Fusion.Scripting
                     hhGrp506 = hhDrawNew.GetNewSurface();
                     if (hhGrp506 != null)
                     {
-                        hhGrp506.SetType(ESurfaceType.original_surface_type_3D_points);
+                        hhGrp506.SetType(ESurfaceType.ESurface_Alias);
                         hhGrp506.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
-                        hhGrp506.SetAliasDrawingNumber(gkHandlesCIHdrwGrp506, Convert.ToInt32(drawingnumber3Value));
+                        hhGrp506.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
                         Distance pA = new Distance(0.0);
                         Distance pB = new Distance(0.0);
@@ -577,6 +579,7 @@ namespace Zensania.Fusion.Scripting
                 if (hhDrawNew != null)
                 {
                     hhDrawNew.SetDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber4Value));
+                    _object.RepladDrawing(hhDrawNew);
                 }
             }
             hhKnobsGrp510 = _object.GetDrawing(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber4Value));
@@ -610,7 +613,7 @@ namespace Zensania.Fusion.Scripting
 
                     if (hhGrp510 != null)
                     {
-                        hhGrp510.SetType(ESurfaceType.original_surface_type_3D_points);
+                        hhGrp510.SetType(ESurfaceType.ESurface_Alias);
                         hhGrp510.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         hhGrp510.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber3Value));
 

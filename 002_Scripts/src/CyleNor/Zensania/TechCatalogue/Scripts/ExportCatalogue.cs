@@ -72,7 +72,7 @@ namespace Zensania.Fusion.Scripting
                         string unit_code = unit.UnitName;
                         s += unit_code;
                         s += "\t";
-                        string unit_description = unit.GetDescriptionEx(0, EDescriptionType.linear);
+                        string unit_description = unit.GetDescriptionEx(0, EDescriptionType.Recommended);
                         s += unit_description;
                         s += "\t";
                         s += GetObjectClassCode(unit);

@@ -41,7 +41,7 @@ namespace Zensania.Fusion.Scripting
                     newSurface = calcDrawing.GetNewSurface();
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_VARIABLE);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(1), Convert.ToBoolean(0), Convert.ToBoolean(1));
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
@@ -152,7 +152,7 @@ namespace Zensania.Fusion.Scripting
                     newSurface = calcDrawing.GetNewSurface();
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_VARIABLE);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(1), Convert.ToBoolean(0), Convert.ToBoolean(1));
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
@@ -263,7 +263,7 @@ namespace Zensania.Fusion.Scripting
                     newSurface = calcDrawing.GetNewSurface();
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_VARIABLE);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(1), Convert.ToBoolean(0), Convert.ToBoolean(1));
                         newSurface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 
@@ -374,7 +374,7 @@ namespace Zensania.Fusion.Scripting
                     newSurface = calcDrawing.GetNewSurface();
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_VARIABLE);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(1), Convert.ToBoolean(0), Convert.ToBoolean(1));
                         newSurface.SetAliasDrawingNumber(gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber1Value));
 
@@ -485,7 +485,7 @@ namespace Zensania.Fusion.Scripting
                     newSurface = calcDrawing.GetNewSurface();
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_VARIABLE);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(1), Convert.ToBoolean(0), Convert.ToBoolean(1));
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber2Value));
 
@@ -595,7 +595,7 @@ namespace Zensania.Fusion.Scripting
                     newSurface = calcDrawing.GetNewSurface();
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_VARIABLE);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(1), Convert.ToBoolean(0), Convert.ToBoolean(1));
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 

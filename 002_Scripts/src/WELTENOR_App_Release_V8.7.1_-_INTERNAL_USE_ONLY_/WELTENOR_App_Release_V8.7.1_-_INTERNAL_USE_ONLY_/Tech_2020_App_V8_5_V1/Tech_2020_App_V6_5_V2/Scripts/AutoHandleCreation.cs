@@ -47,7 +47,7 @@ namespace Zensania.Fusion.Scripting
 
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_PRIMARY);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber2Value));
 
@@ -180,7 +180,7 @@ namespace Zensania.Fusion.Scripting
 
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_PRIMARY);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         newSurface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 
@@ -313,7 +313,7 @@ namespace Zensania.Fusion.Scripting
 
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_PRIMARY);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         newSurface.SetAliasDrawingNumber(gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber2Value));
 
@@ -449,7 +449,7 @@ namespace Zensania.Fusion.Scripting
 
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_PRIMARY);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         newSurface.SetFlipped(Convert.ToBoolean(false), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
@@ -583,7 +583,7 @@ namespace Zensania.Fusion.Scripting
 
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_PRIMARY);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         newSurface.SetFlipped(Convert.ToBoolean(false), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
@@ -717,7 +717,7 @@ namespace Zensania.Fusion.Scripting
 
                     if (newSurface != null)
                     {
-                        newSurface.SetType(ESurfaceType.ST_PRIMARY);
+                        newSurface.SetType(ESurfaceType.ESurface_Alias);
                         newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         newSurface.SetFlipped(Convert.ToBoolean(false), Convert.ToBoolean(false), Convert.ToBoolean(true));
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
