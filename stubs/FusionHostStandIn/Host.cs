@@ -83,7 +83,6 @@ public partial class CatLib {
     public void AddFile(string fileName, int id, string name, CatalogueBase.ECatalogueType type, int parentId, bool retired) => throw Host.Missing();
 }
 public partial class CatalogueBase {
-    public void GetAllGroupsAndDrawings(ref List<int> drawingGroupIDs, ref List<int> drawingIDs, bool includeBaseFile) => throw Host.Missing();
     public EImportDrawingStatus ImportDrawings(IEnumerable<string> files, int drawingGroupNumber, int startDrawingNumber, bool flipX, bool flipY, bool flipZ, EDirection xAxis, EDirection yAxis, EDirection zAxis, bool drawnConsistently) => throw Host.Missing();
 }
 

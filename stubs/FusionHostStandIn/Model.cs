@@ -81,7 +81,7 @@ internal class NamedViewModel : ModelObject {
 }
 
 /** A catalogue as its file describes it. */
-internal class CatalogueModel : ModelObject {
+internal partial class CatalogueModel : ModelObject {
     public string CatLongName = "";
     public int CatalogueUniqueID;
     public string CatalogueFileSpec = "";

@@ -44,7 +44,7 @@ namespace Zensania.Fusion.Scripting
 									for (int table = 1; table <= numTables; table++)
 									{
 										var priceTable = priceTables.GetNthPriceTable(table);
-										if (priceTable != null && priceTable.BlockTableType == PriceTable.EBlockTableType.kcgBlockTable)
+										if (priceTable != null && priceTable.BlockTableType == PriceTable.EBlockTableType.Normal)
 										{
 											int dayBands = priceTable.CountBands(EDirection.X);
 											int nightBands = priceTable.CountBands(EDirection.Y);

@@ -8,7 +8,7 @@ namespace Fusion.Scripting
 {
     using Int64=System.Int64;
     
-    public class HeightCategory : SeriesDependent, ISubscribable, System.IDisposable
+    public partial class HeightCategory : SeriesDependent, ISubscribable, System.IDisposable
     {
         #region Fields
         

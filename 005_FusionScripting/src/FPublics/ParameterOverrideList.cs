@@ -8,7 +8,7 @@ namespace Fusion.Scripting
 {
     using Int64=System.Int64;
     
-    public class ParameterOverrideList : Base, ISubscribable, System.IDisposable
+    public partial class ParameterOverrideList : Base, ISubscribable, System.IDisposable
     {
         #region Fields
         

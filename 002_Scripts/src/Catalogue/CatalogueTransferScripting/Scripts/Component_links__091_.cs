@@ -141,7 +141,7 @@ namespace Fusion.Scripting
                     if (linkedListRef != 0)  // Check that the Linked List
                     {
                         // Create a new linked list Unit if it doesn't exist
-                        if (_object.CreateNewLinkList(ELinkListType.eLinkListUnitName, linkedListRef) == false)
+                        if (_object.CreateNewLinkList(ELinkListType.UnitList, linkedListRef) == false)
                         {
                             WriteLog(_object, "Linked List " + Convert.ToString(linkedListRef) + " already exists - Deleting existing items");
                             llUnit = _object.GetUnitNameLinkList(linkedListRef);
@@ -168,16 +168,16 @@ namespace Fusion.Scripting
                             string delimStr;
                             string qtyStr;
                             int qty = 0;
-                            LLUnitName.ELinkStatus s = LLUnitName.ELinkStatus.eLinkUnitCurrent;
+                            LLUnitName.ELinkStatus s = LLUnitName.ELinkStatus.Compulsary;
 
                             delimStr = theStr.NthDelimitedField(fieldDelimStr, j);
                             qtyStr = theStr.NthDelimitedField(fieldDelimStr, j + 1);
 
                             qty = Convert.ToInt32(qtyStr);
 
-                            if (theStr.NthDelimitedField(fieldDelimStr, j + 2) == "C") { s = LLUnitName.ELinkStatus.eLinkUnitCurrent;   }
-                            if (theStr.NthDelimitedField(fieldDelimStr, j + 2) == "P") { s = LLUnitName.ELinkStatus.eLinkUnitPIF;       }
-                            if (theStr.NthDelimitedField(fieldDelimStr, j + 2) == "O") { s = LLUnitName.ELinkStatus.eLinkUnitObsolete;  }
+                            if (theStr.NthDelimitedField(fieldDelimStr, j + 2) == "C") { s = LLUnitName.ELinkStatus.Compulsary;   }
+                            if (theStr.NthDelimitedField(fieldDelimStr, j + 2) == "P") { s = LLUnitName.ELinkStatus.Prompted;       }
+                            if (theStr.NthDelimitedField(fieldDelimStr, j + 2) == "O") { s = LLUnitName.ELinkStatus.Optional;  }
 
                             if (!string.IsNullOrEmpty(delimStr))
                             {
@@ -216,7 +216,7 @@ namespace Fusion.Scripting
 
                         for (int k = 1; k <= UnitUnitNumLinks; k++)
                         {
-                            ELinkListType LinkListType    = ELinkListType.eLinkListUnitName;
+                            ELinkListType LinkListType    = ELinkListType.UnitList;
                             int           LinkListID      = 0;
 
                             UnitUnit.GetNthLinkInfo( k, ref LinkListType, ref LinkListID);
@@ -227,7 +227,7 @@ namespace Fusion.Scripting
                                 WriteLog(_object, "Deleted existing reference to Unit List " + Convert.ToString(linkedListRef));
                             }
                         }
-                        UnitUnit.AddLink(ELinkListType.eLinkListUnitName, linkedListRef);
+                        UnitUnit.AddLink(ELinkListType.UnitList, linkedListRef);
 
                      }
                      else

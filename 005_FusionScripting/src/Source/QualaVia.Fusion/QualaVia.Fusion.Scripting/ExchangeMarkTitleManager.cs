@@ -6,7 +6,7 @@ namespace Fusion.Scripting
     /// <summary>
     /// Managerklasse zur Generierung von Benennungen für das Split- und Midimodul
     /// </summary>
-    public class ExchangeMarkTitleManager : TitleManager, ISubscribable, IDisposable
+    public partial class ExchangeMarkTitleManager : TitleManager, ISubscribable, IDisposable
     {
 #pragma warning disable 1591
         #region Unterstützung IDispose

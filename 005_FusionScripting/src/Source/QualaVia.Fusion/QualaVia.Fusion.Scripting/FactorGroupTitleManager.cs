@@ -6,7 +6,7 @@ namespace Fusion.Scripting
     /// <summary>
     /// Managerklasse zur Generierung von Benennungen
     /// </summary>
-    public class FactorGroupTitleManager : TitleManager, ISubscribable, IDisposable
+    public partial class FactorGroupTitleManager : TitleManager, ISubscribable, IDisposable
     {
         #region Unterstützung IDispose
 

@@ -6,7 +6,7 @@ namespace Fusion.Scripting
     /// <summary>
     /// Verwaltet die ArtikelSerien.
     /// </summary>
-    public class SeriesManager : Base, ISubscribable, IDisposable
+    public partial class SeriesManager : Base, ISubscribable, IDisposable
     {
         #region Unterstützung IDispose
 

@@ -6,7 +6,7 @@ namespace Fusion.Scripting
     /// <summary>
     /// Parametergruppe für das Pendant zu exemplarischen Artikel.
     /// </summary>
-    public class UnitParameter : SeriesDependent, ISubscribable, IDisposable
+    public partial class UnitParameter : SeriesDependent, ISubscribable, IDisposable
     {
         /// <summary>
         /// Erzeugt das Objekt.

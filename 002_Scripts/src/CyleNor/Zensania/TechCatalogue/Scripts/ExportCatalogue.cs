@@ -576,7 +576,7 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Start, EDirection.X, 0);
+            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Pre, EDirection.X, 0);
             code += dist.ToString();
 
             code += comma;
@@ -590,12 +590,12 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Start, 0);
-            if (cmf == CursorMove.ECursorMoveFlag.Normal)
+            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Pre, 0);
+            if (cmf == CursorMove.ECursorMoveFlag.SpecifiedDist)
                 code += "D";
-            else if (cmf == CursorMove.ECursorMoveFlag.Plus)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistPos)
                 code += "+";
-            else if (cmf == CursorMove.ECursorMoveFlag.Neg)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistNeg)
                 code += "-";
 
             code += comma;
@@ -609,7 +609,7 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Start, EDirection.Y, 0);
+            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Pre, EDirection.Y, 0);
             code += dist.ToString();
 
             code += comma;
@@ -623,12 +623,12 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Start, 1);
-            if (cmf == CursorMove.ECursorMoveFlag.Normal)
+            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Pre, 1);
+            if (cmf == CursorMove.ECursorMoveFlag.SpecifiedDist)
                 code += "D";
-            else if (cmf == CursorMove.ECursorMoveFlag.Plus)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistPos)
                 code += "+";
-            else if (cmf == CursorMove.ECursorMoveFlag.Neg)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistNeg)
                 code += "-";
 
             code += comma;
@@ -642,7 +642,7 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Start, EDirection.Z, 0);
+            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Pre, EDirection.Z, 0);
             code += dist.ToString();
 
             code += comma;
@@ -656,12 +656,12 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Start, 2);
-            if (cmf == CursorMove.ECursorMoveFlag.Normal)
+            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Pre, 2);
+            if (cmf == CursorMove.ECursorMoveFlag.SpecifiedDist)
                 code += "D";
-            else if (cmf == CursorMove.ECursorMoveFlag.Plus)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistPos)
                 code += "+";
-            else if (cmf == CursorMove.ECursorMoveFlag.Neg)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistNeg)
                 code += "-";
 
             code += comma;
@@ -675,7 +675,7 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            int dist = cm.GetCMFirstRot(CursorMove.ECursorMoveType.Start);
+            int dist = cm.GetCMFirstRot(CursorMove.ECursorMoveType.Pre);
             code += dist.ToString();
 
             code += comma;
@@ -689,7 +689,7 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Build, EDirection.X, 0);
+            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Post, EDirection.X, 0);
             code += dist.ToString();
 
             code += comma;
@@ -703,12 +703,12 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Build, 0);
-            if (cmf == CursorMove.ECursorMoveFlag.Normal)
+            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Post, 0);
+            if (cmf == CursorMove.ECursorMoveFlag.SpecifiedDist)
                 code += "D";
-            else if (cmf == CursorMove.ECursorMoveFlag.Plus)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistPos)
                 code += "+";
-            else if (cmf == CursorMove.ECursorMoveFlag.Neg)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistNeg)
                 code += "-";
 
             code += comma;
@@ -722,7 +722,7 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Build, EDirection.Y, 0);
+            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Post, EDirection.Y, 0);
             code += dist.ToString();
 
             code += comma;
@@ -736,12 +736,12 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Build, 1);
-            if (cmf == CursorMove.ECursorMoveFlag.Normal)
+            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Post, 1);
+            if (cmf == CursorMove.ECursorMoveFlag.SpecifiedDist)
                 code += "D";
-            else if (cmf == CursorMove.ECursorMoveFlag.Plus)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistPos)
                 code += "+";
-            else if (cmf == CursorMove.ECursorMoveFlag.Neg)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistNeg)
                 code += "-";
 
             code += comma;
@@ -755,7 +755,7 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Build, EDirection.Z, 0);
+            int dist = cm.GetCMFirstDist(CursorMove.ECursorMoveType.Post, EDirection.Z, 0);
             code += dist.ToString();
 
             code += comma;
@@ -769,12 +769,12 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Build, 2);
-            if (cmf == CursorMove.ECursorMoveFlag.Normal)
+            CursorMove.ECursorMoveFlag cmf = cm.GetCMFirstFlag(CursorMove.ECursorMoveType.Post, 2);
+            if (cmf == CursorMove.ECursorMoveFlag.SpecifiedDist)
                 code += "D";
-            else if (cmf == CursorMove.ECursorMoveFlag.Plus)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistPos)
                 code += "+";
-            else if (cmf == CursorMove.ECursorMoveFlag.Neg)
+            else if (cmf == CursorMove.ECursorMoveFlag.UnitDistNeg)
                 code += "-";
 
             code += comma;
@@ -788,7 +788,7 @@ namespace Zensania.Fusion.Scripting
             code += colon;
 
             CursorMove cm = unit.GetCursorMove(0);
-            int dist = cm.GetCMFirstRot(CursorMove.ECursorMoveType.Build);
+            int dist = cm.GetCMFirstRot(CursorMove.ECursorMoveType.Post);
             code += dist.ToString();
 
             return code;

@@ -1,0 +1,350 @@
+// Host stand-in: the host services that the catalogue scripts of 002 call and 005 does not hold: the host's own dialog
+// (UserDialog: printed, answered from the run's input file), the progress bar, the user's folders and strings, text
+// files read and written line by line, and the string helpers of the host's script library.
+// The blocks marked "(as 003)" / "(as 006)" / "(as 001)" are those parts' declarations, copied as they stand.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+
+namespace Fusion.Scripting {
+
+/**
+ * A dialog of the host's own: built by the script, printed, and answered from the run's input file (the catalogue's
+ * "Dialogs", by dialog title). Each answer sets string boxes and check boxes by name, then hits one control by name:
+ * a control's name is its label, else the text of the first string box of its row (the row's caption). With no
+ * answer left the default button is hit once; a script that asks again is stopped.
+ */
+public partial class UserDialog {
+    private class Control {
+        internal int Id;
+        internal int Group;
+        internal string Kind;
+        internal string Label = "";
+        internal string Value = "";
+        internal bool Checked;
+        internal bool Enabled = true;
+    }
+
+    private readonly string fTitle;
+    private readonly List<Control> fControls = new List<Control>();
+    private readonly Queue<DialogAnswer> fAnswers;
+    private int fDefaultButton;
+    private bool fDefaultHit;
+
+    public UserDialog(string title) {
+        fTitle = title;
+        List<DialogAnswer> answers;
+        fAnswers = new Queue<DialogAnswer>(DialogAnswer.Current.TryGetValue(title, out answers) ? answers : new List<DialogAnswer>());
+    }
+
+    private int Add(int group, string kind, string label, string value) {
+        fControls.Add(new Control { Id = fControls.Count + 1, Group = group, Kind = kind, Label = label ?? "", Value = value ?? "" });
+        return fControls.Count;
+    }
+
+    private Control Find(int id) {
+        if (id < 1 || id > fControls.Count) {
+            throw new ArgumentException("dialog \"" + fTitle + "\" has no control " + id);
+        }
+        return fControls[id - 1];
+    }
+
+    private string Name(Control control) {
+        if (control.Label.Trim().Length > 0) {
+            return control.Label.Trim();
+        }
+        Control caption = fControls.Find(c => c.Group == control.Group && c.Kind == "string");
+        return caption == null ? "" : caption.Value.Trim();
+    }
+
+    /** The enabled control of a kind that a name stands for. */
+    private Control Named(string name, string kind) {
+        Control control = fControls.Find(c => (kind == null || c.Kind == kind) && c.Enabled && c.Kind != "label" && Name(c) == name);
+        if (control == null) {
+            throw new ArgumentException("dialog \"" + fTitle + "\" has no enabled " + (kind ?? "control") + " \"" + name + "\"");
+        }
+        return control;
+    }
+
+    private static void Say(string text) {
+        Console.WriteLine("[dialog] " + text);
+    }
+
+    public int AddColumnToControlGroup(int group, bool framed, bool equalSize) => Add(group, "group", "", "");
+    public int AddRowToControlGroup(int group, bool framed, bool equalSize) => Add(group, "group", "", "");
+    public int AddLabel(int group, bool framed, string text) => Add(group, "label", text, "");
+    public int AddStringBox(int group, bool framed, string label, string value, int width) => Add(group, "string", label, value);
+    public int AddPushButton(int group, bool framed, string caption) => Add(group, "button", caption, "");
+
+    public int AddCheckBox(int group, bool framed, string caption, bool isChecked) {
+        int id = Add(group, "check", caption, "");
+        Find(id).Checked = isChecked;
+        return id;
+    }
+
+    public void SetDefaultButton(int id) { fDefaultButton = id; }
+    public void SetInitialFocus(int id) { }
+    public void EnableControl(int id) { Find(id).Enabled = true; }
+    public void DisableControl(int id) { Find(id).Enabled = false; }
+    public bool GetCheckBoxPushed(int id) => Find(id).Checked;
+    public string GetStringBoxValue(int id) => Find(id).Value;
+    public void SetStringBoxValue(int id, string value) { Find(id).Value = value ?? ""; }
+
+    /** Shows the dialog: its title and what it offers. */
+    public void Open() {
+        Say(fTitle);
+        foreach (Control c in fControls) {
+            switch (c.Kind) {
+                case "label": if (c.Label.Trim().Length > 0) Say("  " + c.Label.Trim()); break;
+                case "button": Say("  [" + c.Label + "]"); break;
+                case "check": Say("  [" + (c.Checked ? "x" : " ") + "] " + Name(c)); break;
+                case "string": if (c.Enabled) Say("  " + Name(c) + ": " + c.Value); break;
+            }
+        }
+    }
+
+    /** Waits for the user: applies the next answer and returns the control it hits. */
+    public int ControlHit() {
+        if (fAnswers.Count == 0) {
+            if (fDefaultHit || fDefaultButton == 0) {
+                throw new InvalidOperationException("dialog \"" + fTitle + "\" waits for an answer the input file does not give");
+            }
+            fDefaultHit = true;
+            Say("(" + Find(fDefaultButton).Label + ")");
+            return fDefaultButton;
+        }
+        DialogAnswer answer = fAnswers.Dequeue();
+        foreach (var set in answer.Set) {
+            Named(set.Key, "string").Value = set.Value;
+            Say(set.Key + ": " + set.Value);
+        }
+        foreach (var check in answer.Check) {
+            Named(check.Key, "check").Checked = check.Value;
+            Say("[" + (check.Value ? "x" : " ") + "] " + check.Key);
+        }
+        Control hit = fControls.Find(c => c.Kind == "button" && c.Label == answer.Press) ?? Named(answer.Press, "string");
+        Say("(" + answer.Press + ")");
+        return hit.Id;
+    }
+
+    public void Close() {
+        Say("closed");
+    }
+}
+
+// (as 003)
+/** The host's progress bar: the stand-in prints what it shows. */
+public partial class ProgressDialog {
+    private readonly int fCount;
+    private int fPosition;
+
+    public ProgressDialog(int count) : this(count, "") {
+    }
+
+    public ProgressDialog(int count, string message) : base() {
+        fCount = count;
+        Console.WriteLine("[progress] " + message + " (0/" + count + ")");
+    }
+
+    public void ChangeMessage(string message) {
+        Console.WriteLine("[progress] " + message + " (" + fPosition + "/" + fCount + ")");
+    }
+
+    public void GoToPosition(int position) {
+        fPosition = position;
+    }
+
+    public void Next() {
+        fPosition++;
+    }
+}
+
+// (as 003)
+public partial class FusionSystemBase {
+    /** Where the stand-in host keeps the user's folders: $FUSION_HOME, else the working folder. */
+    internal static string Home => Environment.GetEnvironmentVariable("FUSION_HOME") ?? Directory.GetCurrentDirectory();
+
+    private static string UserFolder(string name) {
+        string folder = Path.Combine(Home, name);
+        Directory.CreateDirectory(folder);
+        return folder + Path.DirectorySeparatorChar;
+    }
+
+    public string UserDocumentsFolder => UserFolder("Documents");
+
+    /** A string of the user strings file, "" when it holds none. */
+    public string GetUserString(int appId, int scriptId, int stringId) {
+        var strings = new PrefList();
+        strings.LoadPreferences(Path.Combine(Home, "UserStrings.ini"));
+        return strings.GetPrefString(appId + "_" + scriptId, stringId.ToString(CultureInfo.InvariantCulture));
+    }
+}
+
+// (as 006)
+public partial class FusionSystemBase {
+    public string UserLogFileFolder => UserFolder("Logs");
+}
+
+// (as 003)
+/** A preference (ini) file: [Section] lines and Entry=value,value lines; an entry may stand more than once. */
+public partial class PrefList {
+    internal class Entry {
+        internal string Name;
+        internal List<string> Values = new List<string>();
+    }
+    internal class Section {
+        internal string Name;
+        internal List<Entry> Entries = new List<Entry>();
+    }
+
+    internal List<Section> Sections => Ties.Of<List<Section>>(this) ?? Ties.Tie(this, new List<Section>()).Sections;
+
+    private static bool Same(string a, string b) {
+        return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+    }
+
+    private List<Entry> Entries(string section, string entry) {
+        Section s = Sections.Find(x => Same(x.Name, section));
+        return s == null ? new List<Entry>() : s.Entries.FindAll(e => Same(e.Name, entry));
+    }
+
+    /** The entry'th line of an entry, made (with the lines before it) when asked to. */
+    private Entry Line(string section, string entry, int entryNum, bool make) {
+        List<Entry> lines = Entries(section, entry);
+        if (entryNum >= 1 && entryNum <= lines.Count) {
+            return lines[entryNum - 1];
+        }
+        if (!make) {
+            return null;
+        }
+        Section s = Sections.Find(x => Same(x.Name, section));
+        if (s == null) {
+            s = new Section { Name = section };
+            Sections.Add(s);
+        }
+        Entry line = null;
+        for (int i = lines.Count; i < Math.Max(1, entryNum); i++) {
+            line = new Entry { Name = entry };
+            s.Entries.Add(line);
+        }
+        return line;
+    }
+
+    public bool LoadPreferences(string fileName) {
+        if (!File.Exists(fileName)) {
+            return false;
+        }
+        Sections.Clear();
+        Section current = null;
+        foreach (string raw in File.ReadAllLines(fileName, Encoding.Default)) {
+            string line = raw.Trim();
+            if (line.Length == 0 || line.StartsWith(";")) {
+                continue;
+            }
+            if (line.StartsWith("[") && line.EndsWith("]")) {
+                current = new Section { Name = line.Substring(1, line.Length - 2).Trim() };
+                Sections.Add(current);
+            } else if (current != null && line.IndexOf('=') > 0) {
+                int equals = line.IndexOf('=');
+                var entry = new Entry { Name = line.Substring(0, equals).Trim() };
+                foreach (string value in line.Substring(equals + 1).Split(',')) {
+                    entry.Values.Add(value.Trim());
+                }
+                current.Entries.Add(entry);
+            }
+        }
+        return true;
+    }
+
+    public string GetPrefString(string section, string entry, int valueNum, int entryNum) {
+        Entry line = Line(section, entry, entryNum, false);
+        return line == null || valueNum < 1 || valueNum > line.Values.Count ? "" : line.Values[valueNum - 1];
+    }
+
+    public string GetPrefString(string section, string entry) {
+        return GetPrefString(section, entry, 1, 1);
+    }
+}
+
+// (as 003)
+public static partial class StringExtensions {
+    /** The number of fields of a string split at a delimiter (1 for a string without it). */
+    public static int CountDelimitedFields(this string str, string delimiter) {
+        if (string.IsNullOrEmpty(delimiter)) {
+            return 1;
+        }
+        return str.Split(new[] { delimiter }, StringSplitOptions.None).Length;
+    }
+
+    /** The n-th field (from 1) of a string split at a delimiter, "" past the last. */
+    public static string NthDelimitedField(this string str, string delimiter, int n) {
+        if (string.IsNullOrEmpty(delimiter)) {
+            return n == 1 ? str : "";
+        }
+        string[] fields = str.Split(new[] { delimiter }, StringSplitOptions.None);
+        return n >= 1 && n <= fields.Length ? fields[n - 1] : "";
+    }
+}
+
+// (as 001)
+/** A text file the script reads or writes line by line. */
+public partial class LegacyFile {
+    private StreamReader fReader;
+    private StreamWriter fWriter;
+
+    /** Opens a file for reading. */
+    public bool OpenFile(string fileName) {
+        CloseFile();
+        if (!File.Exists(fileName)) {
+            return false;
+        }
+        fReader = new StreamReader(fileName, Encoding.Default);
+        return true;
+    }
+
+    /** Makes (or empties) a file and opens it for writing. */
+    public bool NewFile(string fileName) {
+        CloseFile();
+        try {
+            fWriter = new StreamWriter(fileName, false, Encoding.Default) { AutoFlush = true };
+            return true;
+        } catch (IOException) {
+            return false;
+        } catch (UnauthorizedAccessException) {
+            return false;
+        }
+    }
+
+    /** Writes a string, and a line end when asked to; false when the file is not open for writing. */
+    public bool WriteString(string text, bool newLine) {
+        if (fWriter == null) {
+            return false;
+        }
+        fWriter.Write(text);
+        if (newLine) {
+            fWriter.Write("\r\n");
+        }
+        return true;
+    }
+
+    /** Reads the next line; false at the end of the file. */
+    public bool ReadLine(ref string line) {
+        string read = fReader == null ? null : fReader.ReadLine();
+        if (read == null) {
+            return false;
+        }
+        line = read;
+        return true;
+    }
+
+    public void CloseFile() {
+        fReader?.Dispose();
+        fWriter?.Dispose();
+        fReader = null;
+        fWriter = null;
+    }
+}
+
+} /* Namespace */
