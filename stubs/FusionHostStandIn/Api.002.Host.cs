@@ -12,8 +12,8 @@ namespace Fusion.Scripting {
 
 /**
  * A dialog of the host's own: built by the script, printed, and answered from the run's input file (the catalogue's
- * "Dialogs", by dialog title). Each answer sets string boxes and check boxes by name, then hits one control by name:
- * a control's name is its label, else the text of the first string box of its row (the row's caption). With no
+ * "Dialogs", by dialog title), one answer per user action: check boxes and string boxes set by name, and the control
+ * hit. A control's name is its label, else the text of the first string box of its row (the row's caption). With no
  * answer left the default button is hit once; a script that asks again is stopped.
  */
 public partial class UserDialog {
@@ -105,7 +105,10 @@ public partial class UserDialog {
         }
     }
 
-    /** Waits for the user: applies the next answer and returns the control it hits. */
+    /**
+     * Waits for the user: applies the next answer (check boxes, then string boxes) and returns the control it hits:
+     * the one named by Press (a button, else a string box), else the last check box it sets, else its last string box.
+     */
     public int ControlHit() {
         if (fAnswers.Count == 0) {
             if (fDefaultHit || fDefaultButton == 0) {
@@ -116,16 +119,25 @@ public partial class UserDialog {
             return fDefaultButton;
         }
         DialogAnswer answer = fAnswers.Dequeue();
-        foreach (var set in answer.Set) {
-            Named(set.Key, "string").Value = set.Value;
-            Say(set.Key + ": " + set.Value);
-        }
+        Control hit = null;
         foreach (var check in answer.Check) {
-            Named(check.Key, "check").Checked = check.Value;
+            hit = Named(check.Key, "check");
+            hit.Checked = check.Value;
             Say("[" + (check.Value ? "x" : " ") + "] " + check.Key);
         }
-        Control hit = fControls.Find(c => c.Kind == "button" && c.Label == answer.Press) ?? Named(answer.Press, "string");
-        Say("(" + answer.Press + ")");
+        foreach (var set in answer.Set) {
+            Control box = Named(set.Key, "string");
+            box.Value = set.Value;
+            hit = hit != null && hit.Kind == "check" ? hit : box;
+            Say(set.Key + ": " + set.Value);
+        }
+        if (answer.Press.Length > 0) {
+            hit = fControls.Find(c => c.Kind == "button" && c.Label == answer.Press) ?? Named(answer.Press, "string");
+            Say("(" + answer.Press + ")");
+        }
+        if (hit == null) {
+            throw new ArgumentException("an answer to dialog \"" + fTitle + "\" hits no control");
+        }
         return hit.Id;
     }
 
@@ -172,6 +184,7 @@ public partial class FusionSystemBase {
         return folder + Path.DirectorySeparatorChar;
     }
 
+    public string UserPrefIniFolder => UserFolder("Preferences");
     public string UserDocumentsFolder => UserFolder("Documents");
 
     /** A string of the user strings file, "" when it holds none. */

@@ -7,9 +7,9 @@ using System.Runtime.InteropServices;
 namespace Fusion.Scripting {
 
 public partial class FileSpec {
-    /** A file spec naming no file yet (the scripts set it with SetFullFileName or the prompts). */
+    /** A file spec naming no file yet, in the user's documents folder (the scripts set it with SetFullFileName or the prompts). */
     public FileSpec() {
-        fFullFileName = string.Empty;
+        fFullFileName = new FusionSystem().UserDocumentsFolder;
     }
 }
 

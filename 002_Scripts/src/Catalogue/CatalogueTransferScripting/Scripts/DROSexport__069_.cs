@@ -154,11 +154,11 @@ namespace Fusion.Scripting
             return gpList;
         }
 
-        // The file listing the excluded drawing groups: entry ExcludeDrawingGroups of section [Import] in Dros.ini,
-        // kept beside the scripts; "" when there is none (then nothing is excluded).
+        // The file listing the excluded drawing groups: entry ExcludeDrawingGroups of section [Import] in Dros.ini in the
+        // user's preference folder; "" when there is none (then nothing is excluded).
         public static string GetExcludedGroupFile(Catalogue _object)
         {
-            string iniFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(kSystem.ScriptFileSpec), kIniFile);
+            string iniFile = kSystem.UserPrefIniFolder + kIniFile;
             string section = "";
             if (System.IO.File.Exists(iniFile))
             {
