@@ -282,6 +282,7 @@ namespace Zensania.Fusion.Scripting
                         WriteTabString(exportFile, unit.UnitName, true);
                         WriteTabString(exportFile, unit.GetDescriptionEx(0, EDescriptionType.Recommended), true);
                         WriteTabString(exportFile, BoolToString(isLookupPrice), true);
+                        WriteTabString(exportFile, seriesNum.ToString(), true);
                         if (startDate != "")
                         {
                             WriteTabString(exportFile, startDate, true);
@@ -298,6 +299,14 @@ namespace Zensania.Fusion.Scripting
                         WriteTabString(exportFile, "", true);
                         WriteTabString(exportFile, priceTableTypeStr, true);
                         WriteTabString(exportFile, priceTableStageStr, true);
+                        for (int column = 1; column <= 6; column++) // no bands
+                        {
+                            WriteTabString(exportFile, "", true);
+                        }
+                        WriteTabString(exportFile, priceTable.RoundingSize.GetDistanceAsStr(), true);
+                        WriteTabString(exportFile, BoolToString(priceTable.PricesIndexedFlag), true);
+                        WriteTabString(exportFile, priceTable.FactorGroup.ToString(), true);
+                        WriteTabString(exportFile, Math.Max(priceTable.ExchangeMarkOverride, 0).ToString(), true);
                         int bandLoop = 1;
                         ExportPriceTable(catalogue, exportFile, unit, priceTable, tableLoop, priceTableTypeString, priceTableStageString, bandLoop);
 
