@@ -95,7 +95,7 @@ namespace Program.Tests
             JobRun run = Run("Process Translations", (c, folder) => Write(folder, "de.txt", "DATA TYPE\tKey Field\tDescription",
                 "UNIT\t1:B600\tUnterschrank 600 Eiche", "UNIT_SHORT\tW600\t\"Oberschrank\"", "DLTTYPE\t10\tTürfarbe", "DLTENTRY\t10_1\tweiß",
                 "COLOURLINK\t1\tKorpusfarbe", "COLOURSTRING\t3\tgrau", "UNITTYPE\t1_2\tTürschränke", "MATERIAL\t5\tAltrot",
-                "HEIGHTCAT\t1\tBoden", "FACTORGROUP\t2\tTüren", "LAYER\t2\tWände", "EXCHANGEMARK\t3\tEM3"), "./de.txt");
+                "HEIGHTCAT\t1\tBoden", "FACTORGROUP\t2\tTüren", "LAYER\t2\tWände", "EXCHANGEMARK\t3\tEM3", "UNIT\tNONE\tx", "DLTENTRY\t10_9\tx"), "./de.txt");
             Assert.Equal("Unterschrank 600 Eiche", (string)run.Unit("B600")["Descriptions"]["1"]["Recommended"]);
             Assert.Equal("Oberschrank", (string)run.Unit("W600")["Descriptions"]["0"]["Short"]);
             Assert.Equal("Türfarbe|weiß", run.Catalogue["DLTTypes"][0]["Description"] + "|" + run.Catalogue["DLTTypes"][0]["Entries"][0]["Name"]);
@@ -191,8 +191,10 @@ namespace Program.Tests
         [Fact]
         public void C14_ComponentLinksBuildsTheUnitsLinkList()
         {
-            JobRun run = Run("Component Links", (c, folder) => Write(folder, "links.txt", "B600\t77\tH1\t2\tC\tW600\t1\tP"),
-                             "OK", "./links.txt", "./links.log");
+            JobRun run = Run("Component Links", (c, folder) => {
+                Write(folder, "links.txt", "B600\t77\tH1\t2\tC\tW600\t1\tP");
+                ((JArray)c["Units"][0]["PriceTables"]).Add(c["Units"][0]["PriceTables"][0].DeepClone());
+            }, "OK", "./links.txt", "./links.log");
             Assert.Equal("{\"Type\":\"UnitList\",\"Id\":77,\"Name\":\"B600\",\"Items\":[{\"Name\":\"H1\",\"Status\":\"Compulsary\"},{\"Name\":\"H1\",\"Status\":\"Compulsary\"},{\"Name\":\"W600\",\"Status\":\"Prompted\"}]}",
                          run.Catalogue["LinkLists"].Single().ToString(Newtonsoft.Json.Formatting.None));
             Assert.Equal("[{\"Type\":\"UnitList\",\"Id\":77}]", run.Unit("B600")["Links"].ToString(Newtonsoft.Json.Formatting.None));
@@ -225,6 +227,60 @@ namespace Program.Tests
             Assert.Equal("4711\tTest Kitchens", lines[0]);
             Assert.Equal(new[] { "100\tCabinets\t1\tbase 600", "100\tCabinets\t9\told plinth" }, new[] { lines[1], lines[4] });
             Assert.Equal(5, lines.Length);
+        }
+
+        // ---- the rules the jobs rest on ----
+
+        [Fact]
+        public void RemoveSeriesRefusesWhileAUnitUsesTwoSeries()
+        {
+            JobRun run = Run("Remove Series", null);
+            Assert.Equal(2, run.Catalogue["SeriesList"].Count());
+            string log = System.IO.File.ReadAllText(run.File("TestKitchens.cat.series.log"), Encoding.Unicode);
+            Assert.Contains("Units that use series\nB600\nW600\n", log.Replace("\r", ""));
+            Assert.EndsWith("Series can not be removed", log.Trim());
+        }
+
+        // translation row types
+        [Fact]
+        public void TranslationsWithoutAKeyFieldColumnAreRefusedWithTheScriptsMessage()
+        {
+            JobRun run = Run("Process Translations", (c, folder) => Write(folder, "de.txt", "DATA TYPE\tKey\tDescription", "DLTTYPE\t10\tTürfarbe"), "./de.txt");
+            Assert.Equal(new[] { "Select the Import File", "Error, can't find column for 'Key Field'", "Finished" }, run.Messages);
+            Assert.Equal("door colour", (string)run.Catalogue["DLTTypes"][0]["Description"]);
+        }
+
+        // price-table round trip
+        [Fact]
+        public void PriceTableImportWithAMissingHeadingIsRefusedWithTheScriptsMessage()
+        {
+            JobRun run = Run("MultiPriceTableImport", (c, folder) => Write(folder, "prices.txt",
+                "UNM:\tDSC:\tLKPR:\tSERIES:\tSTART:\tFINISH:\tGPHC:\tPRLT1:\tPRLT2:\tPRLT3:\tPRTABTYP:\tPRTABSTG:\tBNDTYPEX:\tBNDDIMX:\tBNDTYPEY:\tBNDDIMY:\tBNDTYPEZ:\tBNDDIMZ:\tRNDSIZE:\tINDEX:\tFACGRP:\tEXCHGE:\tPRTABID:\tPRTYPE:\tPERCENT:\tPGName:\tPGEntry:",
+                "W600\twall unit 600\tN\t0\t\t\tN\t0\t\t\tBasic\tStandard\t\t\t\t\t\t\t0\tN\t0\t0\t1\tSingle\t0\t1\t1"), "./prices.txt");
+            Assert.StartsWith("Error : Invalid number of headings in import file.\nUNM: =UNM:\nDSC: =Correct values are: ", run.Messages[1]);
+            Assert.Equal(80.0, (double)run.Unit("W600")["PriceTables"][0]["TablePrices"]["1"]["1"]);
+        }
+
+        // handle numbering
+        [Fact]
+        public void HandleDialogRefusesANumberOutOfItsRangeAndAnEnabledEmptyBox()
+        {
+            JobRun run = Run("Auto Handle Creation", (c, folder) => c["Dialogs"]["Automated Handle Dialog"] = JArray.Parse(
+                "[{'Check': {'Knobs': true}}, {'Set': {'Knobs': '1001'}}, {'Press': 'OK'}, {'Press': 'Cancel'}]"), "OK", "OK");
+            Assert.Equal(new[] {
+                "Drawing Number entered in Knobs isn't valid, please enter a drawing number between 2 and 1000 or between 100002 and 101000",
+                "There is a checkbox enabled that has an empty box, please either enter a drawing number in the box or disable the checkbox" }, run.Messages);
+            Assert.Equal(4, run.Catalogue["DrawingGroups"].Count());
+            Assert.Equal(3, run.Catalogue["DrawingGroups"][1]["Drawings"].Count());
+        }
+
+        [Fact]
+        public void ComponentLinksCancelledAtTheImportFileChangesNothing()
+        {
+            JobRun run = Run("Component Links", null, "OK", "Cancel", "OK");
+            Assert.Equal("Operation cancelled...", run.Messages.Last());
+            Assert.Empty(run.Catalogue["LinkLists"]);
+            Assert.Equal(3, run.Unit("B600")["PriceTables"].Count());
         }
 
         /**
