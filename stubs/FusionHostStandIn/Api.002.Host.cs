@@ -1,7 +1,8 @@
 // Host stand-in: the host services that the catalogue scripts of 002 call and 005 does not hold: the host's own dialog
 // (UserDialog: printed, answered from the run's input file), the progress bar, the user's folders and strings, text
 // files read and written line by line, and the string helpers of the host's script library.
-// The blocks marked "(as 003)" / "(as 006)" / "(as 001)" are those parts' declarations, copied as they stand.
+// The blocks marked "(as 006)" / "(as 001)" are those parts' declarations, copied as they stand; the progress bar,
+// user folders and strings, preference files and the delimited-field helpers are 003's (Api.003.Host.cs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -146,159 +147,9 @@ public partial class UserDialog {
     }
 }
 
-// (as 003)
-/** The host's progress bar: the stand-in prints what it shows. */
-public partial class ProgressDialog {
-    private readonly int fCount;
-    private int fPosition;
-
-    public ProgressDialog(int count) : this(count, "") {
-    }
-
-    public ProgressDialog(int count, string message) : base() {
-        fCount = count;
-        Console.WriteLine("[progress] " + message + " (0/" + count + ")");
-    }
-
-    public void ChangeMessage(string message) {
-        Console.WriteLine("[progress] " + message + " (" + fPosition + "/" + fCount + ")");
-    }
-
-    public void GoToPosition(int position) {
-        fPosition = position;
-    }
-
-    public void Next() {
-        fPosition++;
-    }
-}
-
-// (as 003)
-public partial class FusionSystemBase {
-    /** Where the stand-in host keeps the user's folders: $FUSION_HOME, else the working folder. */
-    internal static string Home => Environment.GetEnvironmentVariable("FUSION_HOME") ?? Directory.GetCurrentDirectory();
-
-    private static string UserFolder(string name) {
-        string folder = Path.Combine(Home, name);
-        Directory.CreateDirectory(folder);
-        return folder + Path.DirectorySeparatorChar;
-    }
-
-    public string UserPrefIniFolder => UserFolder("Preferences");
-    public string UserDocumentsFolder => UserFolder("Documents");
-
-    /** A string of the user strings file, "" when it holds none. */
-    public string GetUserString(int appId, int scriptId, int stringId) {
-        var strings = new PrefList();
-        strings.LoadPreferences(Path.Combine(Home, "UserStrings.ini"));
-        return strings.GetPrefString(appId + "_" + scriptId, stringId.ToString(CultureInfo.InvariantCulture));
-    }
-}
-
 // (as 006)
 public partial class FusionSystemBase {
     public string UserLogFileFolder => UserFolder("Logs");
-}
-
-// (as 003)
-/** A preference (ini) file: [Section] lines and Entry=value,value lines; an entry may stand more than once. */
-public partial class PrefList {
-    internal class Entry {
-        internal string Name;
-        internal List<string> Values = new List<string>();
-    }
-    internal class Section {
-        internal string Name;
-        internal List<Entry> Entries = new List<Entry>();
-    }
-
-    internal List<Section> Sections => Ties.Of<List<Section>>(this) ?? Ties.Tie(this, new List<Section>()).Sections;
-
-    private static bool Same(string a, string b) {
-        return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
-    }
-
-    private List<Entry> Entries(string section, string entry) {
-        Section s = Sections.Find(x => Same(x.Name, section));
-        return s == null ? new List<Entry>() : s.Entries.FindAll(e => Same(e.Name, entry));
-    }
-
-    /** The entry'th line of an entry, made (with the lines before it) when asked to. */
-    private Entry Line(string section, string entry, int entryNum, bool make) {
-        List<Entry> lines = Entries(section, entry);
-        if (entryNum >= 1 && entryNum <= lines.Count) {
-            return lines[entryNum - 1];
-        }
-        if (!make) {
-            return null;
-        }
-        Section s = Sections.Find(x => Same(x.Name, section));
-        if (s == null) {
-            s = new Section { Name = section };
-            Sections.Add(s);
-        }
-        Entry line = null;
-        for (int i = lines.Count; i < Math.Max(1, entryNum); i++) {
-            line = new Entry { Name = entry };
-            s.Entries.Add(line);
-        }
-        return line;
-    }
-
-    public bool LoadPreferences(string fileName) {
-        if (!File.Exists(fileName)) {
-            return false;
-        }
-        Sections.Clear();
-        Section current = null;
-        foreach (string raw in File.ReadAllLines(fileName, Encoding.Default)) {
-            string line = raw.Trim();
-            if (line.Length == 0 || line.StartsWith(";")) {
-                continue;
-            }
-            if (line.StartsWith("[") && line.EndsWith("]")) {
-                current = new Section { Name = line.Substring(1, line.Length - 2).Trim() };
-                Sections.Add(current);
-            } else if (current != null && line.IndexOf('=') > 0) {
-                int equals = line.IndexOf('=');
-                var entry = new Entry { Name = line.Substring(0, equals).Trim() };
-                foreach (string value in line.Substring(equals + 1).Split(',')) {
-                    entry.Values.Add(value.Trim());
-                }
-                current.Entries.Add(entry);
-            }
-        }
-        return true;
-    }
-
-    public string GetPrefString(string section, string entry, int valueNum, int entryNum) {
-        Entry line = Line(section, entry, entryNum, false);
-        return line == null || valueNum < 1 || valueNum > line.Values.Count ? "" : line.Values[valueNum - 1];
-    }
-
-    public string GetPrefString(string section, string entry) {
-        return GetPrefString(section, entry, 1, 1);
-    }
-}
-
-// (as 003)
-public static partial class StringExtensions {
-    /** The number of fields of a string split at a delimiter (1 for a string without it). */
-    public static int CountDelimitedFields(this string str, string delimiter) {
-        if (string.IsNullOrEmpty(delimiter)) {
-            return 1;
-        }
-        return str.Split(new[] { delimiter }, StringSplitOptions.None).Length;
-    }
-
-    /** The n-th field (from 1) of a string split at a delimiter, "" past the last. */
-    public static string NthDelimitedField(this string str, string delimiter, int n) {
-        if (string.IsNullOrEmpty(delimiter)) {
-            return n == 1 ? str : "";
-        }
-        string[] fields = str.Split(new[] { delimiter }, StringSplitOptions.None);
-        return n >= 1 && n <= fields.Length ? fields[n - 1] : "";
-    }
 }
 
 // (as 001)

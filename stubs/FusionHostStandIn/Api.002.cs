@@ -2,10 +2,9 @@
 // the model (Model.cs, Model.002.cs). Units, price tables and DLT entries are made on their model object's engine
 // address (as b003 does); the other wrappers are tied to the model object they show (Ties). GetDrawing and
 // GetPriceTables hand back copies: a script's changes reach the catalogue through RepladDrawing / SetPriceTables.
-// The blocks marked "(as 003)" are b003's declarations (Api.003.cs), copied as they stand.
+// The members of the same classes that the room scripts of 003 call stand in Api.003.cs.
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 
 namespace Fusion.Scripting {
@@ -19,60 +18,10 @@ public enum ESurfaceType { ESurface_Alias = 1 }
 /** The kinds of material a catalogue holds: its own (local) ones. */
 public enum EShaderType { ST_LOCAL }
 
-// (as 003)
-/** The model object behind a wrapper that a script made itself, or that the stand-in made for one. */
-internal static class Ties {
-    private static readonly ConditionalWeakTable<object, object> fTies = new ConditionalWeakTable<object, object>();
-
-    internal static T Tie<T>(T wrapper, object model) where T : class {
-        fTies.Remove(wrapper);
-        fTies.Add(wrapper, model);
-        return wrapper;
-    }
-
-    internal static M Of<M>(object wrapper) where M : class {
-        object model;
-        return fTies.TryGetValue(wrapper, out model) ? model as M : null;
-    }
-
+internal static partial class Ties {
     /** A wrapper of the stand-in's making (no engine object behind it) tied to a model object. */
     internal static T Make<T>(object model) where T : class {
         return model == null ? null : Tie((T)FormatterServices.GetUninitializedObject(typeof(T)), model);
-    }
-}
-
-// (as 003)
-/** A general data block: texts by id, held by a room, an object or a unit. */
-public partial class GenDataBlock {
-    internal Dictionary<int, string> Texts => Ties.Of<Dictionary<int, string>>(this) ?? Ties.Tie(this, new Dictionary<int, string>()).Texts;
-
-    public string GetGeneralTextValue(int id) {
-        string text;
-        return Texts.TryGetValue(id, out text) ? text : "";
-    }
-
-    public void SetGeneralTextValue(int id, string text) {
-        Texts[id] = text;
-    }
-}
-
-// (as 003)
-public partial class CatalogueBase {
-    public int CountUnits() {
-        return Model.Units.Count;
-    }
-
-    public unsafe Unit GetNthUnit(int n) {
-        if (n < 1 || n > Model.Units.Count) {
-            return null;
-        }
-        return new Unit(this, (CcgSSUnit*)Model.Units[n - 1].Native);
-    }
-
-    /** The unit of that name (or order code), or null. */
-    public unsafe Unit GetUnit(string name) {
-        UnitModel unit = Model.FindUnit(name);
-        return unit == null ? null : new Unit(this, (CcgSSUnit*)unit.Native);
     }
 }
 
@@ -480,29 +429,6 @@ public partial class LLUnitName {
     }
 }
 
-// (as 003)
-public partial class Unit {
-    unsafe internal UnitModel Model => HostModel.Find<UnitModel>(GetScriptObj());
-
-    public string UnitName => Model.Name;
-    public bool LookupPriceFlag => Model.LookupPrice;
-    public string DefaultLayerStr => Model.DefaultLayer;
-    public bool IsGraphicItem => Model.IsGraphicItem;
-
-    public GenDataBlock GetGeneralDataBlock() {
-        return Ties.Tie(new GenDataBlock(), Model.GenTexts);
-    }
-
-    /** The series the unit has entries in (the catalogue's default series when it names none). */
-    public int CountSeriesEntries() {
-        return Math.Max(1, Model.Series.Count);
-    }
-
-    public int GetNthSeriesEntryID(int n) {
-        return Model.Series.Count == 0 ? Constants.kcgDefaultSeriesID : Model.Series[n - 1];
-    }
-}
-
 public partial class Unit {
     public string ItemType => Model.ItemType;
     public bool IsPercentagePriced => Model.IsPercentagePriced;
@@ -565,9 +491,7 @@ public partial class Unit {
     }
 
     public string GetDescriptionEx(int seriesId, EDescriptionType descriptionType) {
-        Dictionary<EDescriptionType, string> descriptions;
-        string text;
-        return Model.Descriptions.TryGetValue(seriesId, out descriptions) && descriptions.TryGetValue(descriptionType, out text) ? text : "";
+        return Model.Description(seriesId, descriptionType);
     }
 
     public void SetDescriptionEx(int seriesId, EDescriptionType descriptionType, string text) {
@@ -729,27 +653,6 @@ public partial class CursorMove {
     }
 }
 
-// (as 003)
-/** The price tables of a unit. */
-public partial class PriceTableList {
-    internal static PriceTableList Make() {
-        return (PriceTableList)FormatterServices.GetUninitializedObject(typeof(PriceTableList));
-    }
-
-    internal List<PriceTableModel> Tables => Ties.Of<List<PriceTableModel>>(this);
-
-    public int Count() {
-        return Tables.Count;
-    }
-
-    public unsafe PriceTable GetNthPriceTable(int n) {
-        if (n < 1 || n > Tables.Count) {
-            return null;
-        }
-        return new PriceTable(this, (CcgSSTable*)Tables[n - 1].Native);
-    }
-}
-
 public partial class PriceTableList {
     public void DeleteNthTable(int n) {
         if (n >= 1 && n <= Tables.Count) {
@@ -759,22 +662,6 @@ public partial class PriceTableList {
 
     public unsafe void AddPriceTable(PriceTable table) {
         Tables.Add(HostModel.Find<PriceTableModel>(table.GetScriptObj()));
-    }
-}
-
-// (as 003)
-public partial class PriceTable {
-    unsafe internal PriceTableModel Model => HostModel.Find<PriceTableModel>(GetScriptObj());
-
-    public int DLTType => Model.DLTType;
-    public bool PricesIncludeVatFlag => Model.PricesIncludeVat;
-
-    public int CountMultipleTypes() {
-        return Model.MultipleTypes.Count;
-    }
-
-    public int GetNthMultipleType(int n) {
-        return Model.MultipleTypes[n - 1];
     }
 }
 
@@ -876,13 +763,6 @@ public partial class PriceTable {
         }
         Model.TablePrices[band][priceGroup] = price;
     }
-}
-
-// (as 003)
-public partial class DLTEntry {
-    unsafe internal DLTEntryModel Model => HostModel.Find<DLTEntryModel>(GetScriptObj());
-
-    public string EntryName => Model.Name;
 }
 
 public partial class DLTEntry {

@@ -11,13 +11,8 @@ using System.Runtime.Serialization;
 
 namespace Fusion.Scripting {
 
-/** The priced kinds of a unit's price tables. */
-public enum EPriceTableType { ePriceTableType_EndUser }
-/** The stages of a unit's price tables. */
-public enum EPriceStageType { ePriceStageType_Buy }
-
 /** The model object behind a wrapper that a script made itself, or that the stand-in made for one. */
-internal static class Ties {
+internal static partial class Ties {
     private static readonly ConditionalWeakTable<object, object> fTies = new ConditionalWeakTable<object, object>();
 
     internal static T Tie<T>(T wrapper, object model) where T : class {
@@ -106,7 +101,7 @@ public partial class RoomBase {
             Id = Model.NextObjectId(), Name = unit.Name, CatRef = localCatId, Room = Model,
             X = Mm(x, unit.Width), Y = Mm(y, unit.Depth), Z = Mm(z, unit.Height),
             PosX = Mm(posX, 0), PosY = Mm(posY, 0), PosZ = Mm(posZ, 0), Orientation = orientation,
-            OrderCode = unit.OrderCode, Description = unit.Short, RetailPrice = unit.RetailPrice, TradePrice = unit.RetailPrice,
+            OrderCode = unit.OrderCode, Description = unit.Description(catRef.SeriesID, EDescriptionType.Short), RetailPrice = unit.RetailPrice, TradePrice = unit.RetailPrice,
             VATCategory = unit.VatCat, PrimaryType = unit.PrimaryType, SecondaryType = unit.SecondaryType
         };
         Model.Objects.Add(o);
@@ -261,7 +256,8 @@ public partial class CatRef {
 
     /** The catalogue this one derives from, or null. */
     public unsafe Catalogue GetBaseCat() {
-        return Model.Base == null ? null : new Catalogue(this, (CcgSSCatalogue*)Model.Base.Native);
+        CatalogueModel baseCat = Model.Catalogue.BaseCatalogue;
+        return baseCat == null ? null : new Catalogue(this, (CcgSSCatalogue*)baseCat.Native);
     }
 
     /** The catalogue's n-th DLT block: the stand-in keeps one, of the catalogue's series, with each type's first entry. */
@@ -334,7 +330,6 @@ public partial class Unit {
     public int VatCat => Model.VatCat;
     public string DefaultLayerStr => Model.DefaultLayer;
     public bool IsGraphicItem => Model.IsGraphicItem;
-    public int ItemType => Model.ItemType;
 
     public GenDataBlock GetGeneralDataBlock() {
         return Ties.Tie(new GenDataBlock(), Model.GenTexts);
@@ -347,24 +342,6 @@ public partial class Unit {
 
     public int GetNthSeriesEntryID(int n) {
         return Model.Series.Count == 0 ? Constants.kcgDefaultSeriesID : Model.Series[n - 1];
-    }
-
-    public PriceTableList GetPriceTables(int seriesId, EPriceTableType tableType, EPriceStageType stageType, int dateId) {
-        return Ties.Tie(PriceTableList.Make(), Model.PriceTables);
-    }
-
-    public void GetDrawingNum(int seriesId, ref int drawingBlock, ref int drawingItem) {
-        drawingBlock = Model.DrawingBlock;
-        drawingItem = Model.DrawingItem;
-    }
-
-    public string GetDescriptionEx(int seriesId, EDescriptionType descriptionType) {
-        switch (descriptionType) {
-            case EDescriptionType.Long: return Model.Long;
-            case EDescriptionType.kUD_LEGENDPOSTSCRIPT: return Model.LegendPostscript;
-            case EDescriptionType.eDescriptionType_UnitNamePlusDescription: return Model.Name + " " + Model.Short;
-            default: return Model.Short;
-        }
     }
 
     public void GetSuggestedDims(int seriesId, ref Distance width, ref Distance depth, ref Distance height) {
@@ -410,11 +387,6 @@ public partial class PriceTable {
 
     public int GetNthMultipleType(int n) {
         return Model.MultipleTypes[n - 1];
-    }
-
-    /** The price (cents) at a row and column of the table; the stand-in's tables have one column. */
-    public int GetTablePrice(int row, int column) {
-        return row < 1 || row > Model.Prices.Count ? 0 : Model.Prices[row - 1];
     }
 }
 

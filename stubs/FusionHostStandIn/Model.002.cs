@@ -3,94 +3,12 @@
 // types and entries, colour strings, linked colours, materials, height categories, drawing groups with drawings,
 // surfaces and points, link lists, parameters, layers, factor groups and exchange marks, and the answers to the host's
 // own dialogs for a run. The public fields are the JSON format (see README); sizes are in millimetres.
-// The blocks marked "(as 003)" are b003's declarations (Model.003.cs), copied as they stand.
+// The parts of the same classes that the room scripts of 003 read stand in Model.003.cs.
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace Fusion.Scripting {
-
-// (as 003)
-internal partial class CatalogueModel {
-    public List<UnitModel> Units = new List<UnitModel>();
-    public List<TypeModel> PrimaryTypes = new List<TypeModel>();
-    public List<DLTTypeModel> DLTTypes = new List<DLTTypeModel>();
-
-    internal UnitModel FindUnit(string name) {
-        return Units.Find(u => u.Name == name || u.OrderCode == name && name != "");
-    }
-
-    internal TypeModel FindPrimaryType(int id) {
-        return PrimaryTypes.Find(t => t.Id == id);
-    }
-
-    internal DLTTypeModel FindDLTType(int id) {
-        return DLTTypes.Find(t => t.Id == id);
-    }
-}
-
-// (as 003)
-/** A primary type of a catalogue and its secondary types. */
-internal class TypeModel {
-    public int Id;
-    public string Description = "";
-    public List<TypeModel> Secondary = new List<TypeModel>();
-}
-
-// (as 003; made partial)
-/** A DLT type of a catalogue and its entries. */
-internal partial class DLTTypeModel {
-    public int Id;
-    public string Description = "";
-    public List<DLTEntryModel> Entries = new List<DLTEntryModel>();
-}
-
-// (as 003; made partial)
-/** A DLT entry; DependTypes are the DLT types that depend on it. */
-internal partial class DLTEntryModel : ModelObject {
-    public int Id;
-    public string Name = "";
-    public List<int> DependTypes = new List<int>();
-}
-
-// (as 003; made partial; ItemType is text for 002, see README)
-/** A catalogue unit. Width/Depth/Height are its suggested sizes; Prices are in cents. */
-internal partial class UnitModel : ModelObject {
-    public string Name = "";
-    public string OrderCode = "";
-    public int MMNumber;
-    public int PrimaryType;
-    public int SecondaryType;
-    public double Width;
-    public double Depth;
-    public double Height;
-    public string Short = "";
-    public string Long = "";
-    public string LegendPostscript = "";
-    public string DefaultLayer = "";
-    public bool LookupPrice;
-    public int VatCat = 1;
-    public int RetailPrice;
-    public bool IsGraphicItem;
-    public string ItemType = "";
-    public string InfoURL = "";
-    public int DrawingBlock;
-    public int DrawingItem;
-    public List<int> Series = new List<int>();
-    public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
-    public List<PriceTableModel> PriceTables = new List<PriceTableModel>();
-}
-
-// (as 003; made partial)
-/** A price table of a unit: its DLT type (or the multiple types it prices) and its prices (cents). */
-internal partial class PriceTableModel : ModelObject {
-    public int DLTType;
-    public List<int> MultipleTypes = new List<int>();
-    public List<int> Prices = new List<int>();
-    public bool PricesIncludeVat;
-}
-
-// ---- 002 ----
 
 internal partial class CatalogueModel {
     public int BaseCatalogueFileID;
@@ -306,6 +224,16 @@ internal partial class UnitModel {
     public CursorMoveModel CursorMove = new CursorMoveModel();
     public List<int> TileMaterials = new List<int>();
     public List<LinkModel> Links = new List<LinkModel>();
+
+    /** The unit's description of a kind in a series, "" when it has none; the name plus description is made of both. */
+    internal string Description(int seriesId, EDescriptionType descriptionType) {
+        if (descriptionType == EDescriptionType.eDescriptionType_UnitNamePlusDescription) {
+            return Name + " " + Description(seriesId, EDescriptionType.Short);
+        }
+        Dictionary<EDescriptionType, string> descriptions;
+        string text;
+        return Descriptions.TryGetValue(seriesId, out descriptions) && descriptions.TryGetValue(descriptionType, out text) ? text : "";
+    }
 }
 
 internal class DateRangeModel {
@@ -349,7 +277,7 @@ internal partial class PriceTableModel {
 
     internal PriceTableModel Copy() {
         var copy = new PriceTableModel {
-            DLTType = DLTType, MultipleTypes = new List<int>(MultipleTypes), Prices = new List<int>(Prices),
+            DLTType = DLTType, MultipleTypes = new List<int>(MultipleTypes),
             PricesIncludeVat = PricesIncludeVat, Series = Series, Type = Type, Stage = Stage, DateRange = DateRange,
             BlockTableType = BlockTableType, RoundingSize = RoundingSize, PricesIndexed = PricesIndexed,
             FactorGroup = FactorGroup, ExchangeMarkOverride = ExchangeMarkOverride, PriceSplitType = PriceSplitType,

@@ -61,11 +61,10 @@ internal partial class RoomObjModel {
     }
 }
 
-/** A catalogue a room uses, under the room's local id; Base is the catalogue it derives from (if any). */
+/** A catalogue a room uses, under the room's local id (the catalogue it derives from is its BaseCatalogue). */
 internal class CatRefModel : ModelObject {
     public int LocalCatId;
     public CatalogueModel Catalogue = new CatalogueModel();
-    public CatalogueModel Base;
     public int SeriesID;
 }
 
@@ -103,21 +102,24 @@ internal class TypeModel {
 }
 
 /** A DLT type of a catalogue and its entries. */
-internal class DLTTypeModel {
+internal partial class DLTTypeModel {
     public int Id;
     public string Description = "";
     public List<DLTEntryModel> Entries = new List<DLTEntryModel>();
 }
 
 /** A DLT entry; DependTypes are the DLT types that depend on it. */
-internal class DLTEntryModel : ModelObject {
+internal partial class DLTEntryModel : ModelObject {
     public int Id;
     public string Name = "";
     public List<int> DependTypes = new List<int>();
 }
 
-/** A catalogue unit. Width/Depth/Height are its suggested sizes; Prices are in cents. */
-internal class UnitModel : ModelObject {
+/**
+ * A catalogue unit. Width/Depth/Height are its suggested sizes; RetailPrice (cents) is what a new object of it costs.
+ * Its descriptions and drawing per series, and its keyed price tables, stand in Model.002.cs.
+ */
+internal partial class UnitModel : ModelObject {
     public string Name = "";
     public string OrderCode = "";
     public int MMNumber;
@@ -126,28 +128,22 @@ internal class UnitModel : ModelObject {
     public double Width;
     public double Depth;
     public double Height;
-    public string Short = "";
-    public string Long = "";
-    public string LegendPostscript = "";
     public string DefaultLayer = "";
     public bool LookupPrice;
     public int VatCat = 1;
     public int RetailPrice;
     public bool IsGraphicItem;
-    public int ItemType;
+    public string ItemType = "";
     public string InfoURL = "";
-    public int DrawingBlock;
-    public int DrawingItem;
     public List<int> Series = new List<int>();
     public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
     public List<PriceTableModel> PriceTables = new List<PriceTableModel>();
 }
 
-/** A price table of a unit: its DLT type (or the multiple types it prices) and its prices (cents). */
-internal class PriceTableModel : ModelObject {
+/** A price table of a unit: its DLT type (or the multiple types it prices); its place and prices stand in Model.002.cs. */
+internal partial class PriceTableModel : ModelObject {
     public int DLTType;
     public List<int> MultipleTypes = new List<int>();
-    public List<int> Prices = new List<int>();
     public bool PricesIncludeVat;
 }
 

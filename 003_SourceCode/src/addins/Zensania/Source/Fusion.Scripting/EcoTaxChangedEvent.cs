@@ -364,7 +364,7 @@ namespace Zensania.Fusion.Scripting
                         {
                             nSeriesID = catUnit.GetNthSeriesEntryID(i);
 #pragma warning disable CS0618
-                            var _nTable = catUnit.GetPriceTables(nSeriesID, EPriceTableType.ePriceTableType_EndUser, EPriceStageType.ePriceStageType_Buy, Constants.kcgNonDatedTableID);
+                            var _nTable = catUnit.GetPriceTables(nSeriesID, EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID);
 #pragma warning restore CS0618
                             if ((_nTable != null))
                             {
@@ -450,7 +450,7 @@ namespace Zensania.Fusion.Scripting
                 obj_Cat_Unit.GetDrawingNum(System.Convert.ToInt32(Constants.kcgDefaultSeriesID), ref numDrawingFile, ref numDrawingEntry);
                 _nNewDescription = obj_Cat_Unit.GetDescriptionEx(System.Convert.ToInt32(Constants.kcgDefaultSeriesID), EDescriptionType.eDescriptionType_UnitNamePlusDescription);
                 _nNewLayer = obj_Cat_Unit.DefaultLayerStr;
-                var _nRetail_PT = obj_Cat_Unit.GetPriceTables(System.Convert.ToInt32(Constants.kcgDefaultSeriesID), EPriceTableType.ePriceTableType_EndUser, EPriceStageType.ePriceStageType_Buy, Constants.kcgNonDatedTableID);
+                var _nRetail_PT = obj_Cat_Unit.GetPriceTables(System.Convert.ToInt32(Constants.kcgDefaultSeriesID), EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID);
                 if ((_nRetail_PT != null)
                             && (_nRetail_PT.Count() > 0))
                 {
