@@ -5,7 +5,7 @@ namespace Fusion.Scripting
     using System.Runtime.InteropServices;
     using System.Collections.Generic;
 
-    public class ProgressDialog : Base, ISubscribable, IDisposable
+    public partial class ProgressDialog : Base, ISubscribable, IDisposable
     {
         private unsafe CffSSProgressBar* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;
@@ -438,7 +438,7 @@ namespace Fusion.Scripting
             }
         }
     }
-    public class NamedViewSettings : Base, ISubscribable, IDisposable
+    public partial class NamedViewSettings : Base, ISubscribable, IDisposable
     {
         private unsafe CffSSNamedViewSettings* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;
@@ -1188,7 +1188,7 @@ namespace Fusion.Scripting
             }
         }
     }
-    public class UserDialog : Base, ISubscribable, IDisposable
+    public partial class UserDialog : Base, ISubscribable, IDisposable
     {
         private unsafe CssUserDialog* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;

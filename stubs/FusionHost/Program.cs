@@ -15,6 +15,7 @@ namespace FusionHost {
 internal class HostFile {
     public RoomModel Room;
     public CatalogueModel Catalogue;
+    public SessionModel System;
 }
 
 /** The host's own side of the subscriptions: what it hands to a script depends on it and it keeps them. */
@@ -36,6 +37,7 @@ public static class Program {
     private const int kNoMainMethod = 61;
     private const short kInt = 2;
     private const short kString = 4;
+    private const short kSection = 200;
     private const short kRoom = 1001;
     private const short kRoomObj = 1003;
     private const short kPPSystem = 1801;
@@ -134,6 +136,7 @@ public static class Program {
         }
 
         HostFile model = JsonConvert.DeserializeObject<HostFile>(File.ReadAllText(modelFile), gkJson);
+        SessionModel.Current = model.System ?? new SessionModel();
         var host = new HostSubscriber();
         short[] objectTypes = manager.GetEntryObjectTypes(scriptFile, className, entryKind);
         var objects = new object[objectTypes.Length];
@@ -143,6 +146,9 @@ public static class Program {
 
         int err = manager.RunMethod(scriptFile, className, entryKind, objectTypes, objects, out object result);
         foreach (object o in objects) {
+            if (o is LSection) {
+                output.Write(((LSection)o).Print());
+            }
             (o as IDisposable)?.Dispose();
         }
         if (err != 0) {
@@ -170,6 +176,8 @@ public static class Program {
                 return options.TryGetValue("--modifier-type", out string type) ? int.Parse(type) : 0;
             case kString:
                 return options.TryGetValue("--args", out string text) ? text : "";
+            case kSection:
+                return new LSection(true);
             case kPPSystem:
                 return new PPSystem(host, (CffPPSystem*)new SystemModel { Room = model.Room, Catalogue = model.Catalogue }.Native);
             case kCatalogue:

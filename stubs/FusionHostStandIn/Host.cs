@@ -90,8 +90,6 @@ public partial class CatalogueBase {
 // Model queries no job uses yet.
 public partial class RoomBase {
     public EGetWorktopEdgesStatus GetWorktopEdges(ref List<WorktopEdge> worktopEdges) => throw Host.Missing();
-    public void GetManfDiscounts(ref List<CatRef> catRefs, ref List<Double> percentages) => throw Host.Missing();
-    public void GetCategoryDiscounts(ref List<EReportCategory> reportCats, ref List<Double> percentages) => throw Host.Missing();
     public bool TrackRoomChanges(ref List<RoomObj> changedObjs, ref List<RoomObj> newObjs, ref bool deletedObjs) => throw Host.Missing();
     public void GetMovieNames(ref List<string> movieNames) => throw Host.Missing();
 }

@@ -3,7 +3,7 @@ using Fusion.Scripting;
 using System.Windows.Forms;
 namespace Zensania.Reports.Universal
 {
-    public static class UniversalReport
+    public static partial class UniversalReport
     {
         #region AS VARIABLES
         private static Fusion.Scripting.FusionSystem kSystem = new Fusion.Scripting.FusionSystem();
@@ -172,14 +172,14 @@ namespace Zensania.Reports.Universal
         public static string kHeightLabel = string.Empty;
         public static int kBaseReportCategoryLabel = 89;
 
-        public static Distance gPageWidth = new Distance(Distance.EUnit.mm, 200);
-        public static Distance gPageHeight = new Distance(Distance.EUnit.mm, 200);
+        public static Distance gPageWidth = new Distance(Distance.EUnit.MetricMM, 200);
+        public static Distance gPageHeight = new Distance(Distance.EUnit.MetricMM, 200);
         public static int gExportWidth = 200;
         public static int gExportHeight = 200;
-        public static Distance gPageTopMargin = new Distance(Distance.EUnit.mm, 5);
-        public static Distance gPageLeftMargin = new Distance(Distance.EUnit.mm, 5);
-        public static Distance gPageBottomMargin = new Distance(Distance.EUnit.mm, 5);
-        public static Distance gPageRightMargin = new Distance(Distance.EUnit.mm, 5);
+        public static Distance gPageTopMargin = new Distance(Distance.EUnit.MetricMM, 5);
+        public static Distance gPageLeftMargin = new Distance(Distance.EUnit.MetricMM, 5);
+        public static Distance gPageBottomMargin = new Distance(Distance.EUnit.MetricMM, 5);
+        public static Distance gPageRightMargin = new Distance(Distance.EUnit.MetricMM, 5);
         public static Distance gHeadedPaperOffset = new Distance(0);
 
         //Font declarations...
@@ -357,8 +357,8 @@ namespace Zensania.Reports.Universal
         public static bool gkShowDualCurrencyPrices = false;
         public static bool gkShowAlternatAfterDefaultPrice = false;
 
-        public static int gkPrimaryPricing = Convert.ToInt32(EPriceType.UnitPriceType);
-        public static int gkAlternatePricing = Convert.ToInt32(EPriceType.AlternatePriceType);
+        public static int gkPrimaryPricing = Convert.ToInt32(EPriceType.epPrice1);
+        public static int gkAlternatePricing = Convert.ToInt32(EPriceType.epPrice2);
 
         public static bool gkShowCategoryNameWithSubTotals = true;
         public static bool gkShowManfNameWithSubTotals = true;

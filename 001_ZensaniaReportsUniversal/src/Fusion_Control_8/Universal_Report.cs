@@ -140,12 +140,12 @@ namespace Zensania.Reports.Universal
                 notesTable.SetCell(1, nFTEntry, new LTextField(theSection,
                     PropPaymentsFunc.gNotesEntries[nFTEntry]));
             }
-            theSection.AddFieldRelative(Convert.ToInt32(LSection.kiRightmost),
-                LSection.EPosition.kHere, rightMostColumn,
-                LSection.EPosition.kUnder, true, new Distance(Convert.ToDouble(0)),
+            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
+                LSection.EPosition.RelTL, rightMostColumn,
+                LSection.EPosition.RelBL, true, new Distance(Convert.ToDouble(0)),
                 new Distance(Convert.ToDouble(5)));
-            theSection.AddFieldRelative(Convert.ToInt32(LSection.kiRightmost),
-                LSection.EPosition.kHere, notesTable, LSection.EPosition.kUnder,
+            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
+                LSection.EPosition.RelTL, notesTable, LSection.EPosition.RelBL,
                 true, new Distance(Convert.ToDouble(0)),
                 new Distance(Convert.ToDouble(5)));
             return true;
@@ -174,9 +174,9 @@ namespace Zensania.Reports.Universal
                             txt.SetJustification(lineJustification);
                             txtTable.SetCell(1, txtLine, txt);
                         }
-                        theSection.AddFieldRelative(Convert.ToInt32(LSection.kiRightmost),
-                            LSection.EPosition.kHereNext, txtTable,
-                            LSection.EPosition.kBelow, true,
+                        theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
+                            LSection.EPosition.RelTL, txtTable,
+                            LSection.EPosition.RelBL, true,
                             new Distance(Convert.ToDouble(0)),
                             new Distance(Convert.ToDouble(5)));
                     }
@@ -209,15 +209,15 @@ namespace Zensania.Reports.Universal
                     (string) dateOfSignature);
                 LTextField companySignField = new LTextField(theSection,
                     (string) companySignature);
-                clientSignField.SetJustification(EJustification.kJustLeft);
-                dateSignField.SetJustification(EJustification.kJustLeft);
-                companySignField.SetJustification(EJustification.kJustLeft);
+                clientSignField.SetJustification(EJustification.Left);
+                dateSignField.SetJustification(EJustification.Left);
+                companySignField.SetJustification(EJustification.Left);
                 signatureTable.SetCell(1, 1, clientSignField);
                 signatureTable.SetCell(2, 1, companySignField);
                 signatureTable.SetCell(1, 40, dateSignField);
-                theSection.AddFieldRelative(Convert.ToInt32(LSection.kiRightmost),
-                    LSection.EPosition.kHere, signatureTable,
-                    LSection.EPosition.kUnder, true,
+                theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
+                    LSection.EPosition.RelTL, signatureTable,
+                    LSection.EPosition.RelBL, true,
                     new Distance(Convert.ToDouble(0)),
                     new Distance(Convert.ToDouble(20)));
             }
@@ -236,9 +236,9 @@ namespace Zensania.Reports.Universal
                     (string) dateOfSignature);
                 LTextField companySignField = new LTextField(theSection,
                     (string) companySignature);
-                clientSignField.SetJustification(EJustification.kJustCentre);
-                dateSignField.SetJustification(EJustification.kJustCentre);
-                companySignField.SetJustification(EJustification.kJustCentre);
+                clientSignField.SetJustification(EJustification.Centre);
+                dateSignField.SetJustification(EJustification.Centre);
+                companySignField.SetJustification(EJustification.Centre);
                 LBoxField tableSigClientBox = new LBoxField(theSection, tableSigWidth,
                     tableSigHeight);
                 LBoxField tableSigDateBox = new LBoxField(theSection, tableSigWidth,
@@ -251,9 +251,9 @@ namespace Zensania.Reports.Universal
                 signatureTable.SetCell(1, 2, tableSigClientBox);
                 signatureTable.SetCell(2, 2, tableSigDateBox);
                 signatureTable.SetCell(3, 2, tableSigCompanyBox);
-                theSection.AddFieldRelative(Convert.ToInt32(LSection.kiRightmost),
-                    LSection.EPosition.kHere, signatureTable,
-                    LSection.EPosition.kUnder, true,
+                theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
+                    LSection.EPosition.RelTL, signatureTable,
+                    LSection.EPosition.RelBL, true,
                     new Distance(Convert.ToDouble(0)),
                     new Distance(Convert.ToDouble(20)));
             }
@@ -326,22 +326,22 @@ namespace Zensania.Reports.Universal
         public static EJustification GetReportHeaderFooterJust(PrefList _object,
             string justificationSection, string justificationEntry)
         {
-            EJustification theJust = EJustification.kJustLeft;
+            EJustification theJust = EJustification.Left;
             if (_object.CountPrefEntries(justificationSection, justificationEntry) > 0)
             {
                 string temp = _object.GetPrefString(justificationSection,
                     justificationEntry, 1, 1);
                 if (TString.CompareStrings(temp, gkLeftAlign))
                 {
-                    theJust = EJustification.kJustLeft;
+                    theJust = EJustification.Left;
                 }
                 else if (TString.CompareStrings(temp, gkRightAlign))
                 {
-                    theJust = EJustification.kJustRight;
+                    theJust = EJustification.Right;
                 }
                 else if (TString.CompareStrings(temp, gkCentreAlign))
                 {
-                    theJust = EJustification.kJustCentre;
+                    theJust = EJustification.Centre;
                 }
             }
             return theJust;
@@ -456,7 +456,7 @@ namespace Zensania.Reports.Universal
                     if (CF_ShowFreeText)
                     {
                         ExportFreeTextSection(_object, theExportFile,
-                            gkFreeTextHeaderToCustomer, EJustification.kJustLeft);
+                            gkFreeTextHeaderToCustomer, EJustification.Left);
                     }
                     if (CF_ShowCustomerDetails)
                     {
@@ -465,7 +465,7 @@ namespace Zensania.Reports.Universal
                     if (CF_ShowFreeText)
                     {
                         ExportFreeTextSection(_object, theExportFile,
-                            gkFreeTextCustomerToStyle, EJustification.kJustLeft);
+                            gkFreeTextCustomerToStyle, EJustification.Left);
                     }
                     if (CF_ShowDealerDetails)
                     {
@@ -524,7 +524,7 @@ namespace Zensania.Reports.Universal
                                     {
                                         ExportFreeTextSection(_object, theExportFile,
                                             gkFreeTextHeaderToCustomer,
-                                            EJustification.kJustLeft);
+                                            EJustification.Left);
                                     }
                                     if (CF_ShowCustomerDetails)
                                     {
@@ -534,7 +534,7 @@ namespace Zensania.Reports.Universal
                                     {
                                         ExportFreeTextSection(_object, theExportFile,
                                             gkFreeTextCustomerToStyle,
-                                            EJustification.kJustLeft);
+                                            EJustification.Left);
                                     }
                                     if (CF_ShowDealerDetails)
                                     {
@@ -549,7 +549,7 @@ namespace Zensania.Reports.Universal
                                 if (CF_ShowFreeText)
                                 {
                                     ExportFreeTextSection(_object, theExportFile,
-                                        gkFreeTextStyleToUnitList, EJustification.kJustLeft);
+                                        gkFreeTextStyleToUnitList, EJustification.Left);
                                 }
                                 PrefList allCatPrefs = new PrefList();
                                 if (Categories.GetPrefsForCatRef(_object, targetCatRef,
@@ -617,7 +617,7 @@ namespace Zensania.Reports.Universal
                         if (CF_ShowFreeText)
                         {
                             ExportFreeTextSection(_object, theExportFile,
-                                gkFreeTextUnitListToTotal, EJustification.kJustLeft);
+                                gkFreeTextUnitListToTotal, EJustification.Left);
                         }
                         if (CF_ShowTotals)
                         {
@@ -629,7 +629,7 @@ namespace Zensania.Reports.Universal
                     if (CF_ShowFreeText)
                     {
                         ExportFreeTextSection(_object, theExportFile,
-                            gkFreeTextTotalToPayment, EJustification.kJustLeft);
+                            gkFreeTextTotalToPayment, EJustification.Left);
                     }
                     if (CF_ShowProposedPayments && gPropPaymentsHaveBeenRun)
                     {
@@ -638,7 +638,7 @@ namespace Zensania.Reports.Universal
                     if (CF_ShowFreeText)
                     {
                         ExportFreeTextSection(_object, theExportFile,
-                            gkFreeTextPaymentToSignature, EJustification.kJustCentre);
+                            gkFreeTextPaymentToSignature, EJustification.Centre);
                     }
                     if (gkShowClientSignatureOverride && CF_ShowClientSignature)
                     {

@@ -1,6 +1,6 @@
 using Fusion.Scripting;
 
-using static _Globals;
+using static Zensania.Reports.Universal._Globals;
 
 namespace Zensania
 {

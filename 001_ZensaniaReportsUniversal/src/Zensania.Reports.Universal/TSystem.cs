@@ -50,7 +50,7 @@ namespace Zensania.Reports.Universal
                 (int) theItem - the integer item to look for
         RETURNS: (int) - the integer representing the integer index within the array
         */
-        public static int IsItemInIntegerArray(LegacyArray<int> theArray, int theItem)
+        public static int IsItemInIntegerArray(this LegacyArray<int> theArray, int theItem)
         {
             int foundItem = gkItemNotFoundInArray;
             int arrayCount = theArray.Count();
@@ -139,7 +139,7 @@ namespace Zensania.Reports.Universal
         PARAMS: (VAR generic array) theArray - the array that is to be emptied
         RETURNS: (bool) - boolean true if executed
         */
-        public static bool EmptySuppliedArray<_type_theArray>(LegacyArray<_type_theArray> theArray)
+        public static bool EmptySuppliedArray<_type_theArray>(this LegacyArray<_type_theArray> theArray)
         {
             int sizeOfArray = theArray.Count();
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using static Fusion.Scripting.IntegerExtensions;
 using static Fusion.Scripting.StringExtensions;
 
 using Integer = global::System.Int32;

@@ -92,7 +92,7 @@ namespace Zensania.Reports.Universal
             {
                 int fieldId = gkPropPay_FirstProPayDateId - (nth * 3);
                 int day = 0, month = 0, year = 0;
-                date.GetCDate(out day, out month, out year);
+                date.GetCDate(ref day, ref month, ref year);
 
                 _object.SetGeneralNumValue(fieldId,year);
                 fieldId++;
@@ -122,7 +122,7 @@ namespace Zensania.Reports.Universal
         {
             int fieldId = gkPropPay_FirstInstallDateId;
             int day = 0, month = 0, year = 0;
-            installationDate.GetCDate(out day, out month, out year);
+            installationDate.GetCDate(ref day, ref month, ref year);
             _object.SetGeneralNumValue(fieldId,year);
             fieldId++;
             _object.SetGeneralNumValue(fieldId,month);

@@ -65,7 +65,7 @@ namespace Zensania.Reports.Universal
 
             subtotalTextDisplayString = subtotalTextDisplayString + kSubtotalText + kSpacer + suffixString;
             var subTotalLabel = new LTextField(theSection, subtotalTextDisplayString, gkBoldFont);
-            subTotalLabel.SetJustification(EJustification.eJustifyLeft);
+            subTotalLabel.SetJustification(EJustification.Left);
             totalTable.SetCell(1, 1, subTotalLabel);
 
             if (gkCurrentReportStyle == gkModernReportStyle)
@@ -77,8 +77,8 @@ namespace Zensania.Reports.Universal
                 totalTable.SetBorders(false, false, true, false);
             }
 
-            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrentPositionIsAtEnd), LSection.EPosition.eUnderCurrentField,
-                                    totalTable, LSection.EPosition.eLeftCurrentField, true, new Distance(0), new Distance(3));
+            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL,
+                                    totalTable, LSection.EPosition.RelTL, true, new Distance(0), new Distance(3));
 
             return true;
         }
@@ -108,15 +108,15 @@ namespace Zensania.Reports.Universal
                     graphicTable.SetRowGap(1, generalBorderWidth, generalBorderWidth);
                     graphicTable.SetRowGap(2, generalBorderWidth, generalBorderWidth);
                     string viewType = String.Empty;
-                    if (nativeViewType == Convert.ToInt32(EViewType.eType2DPlaneView))
+                    if (nativeViewType == Convert.ToInt32(EViewType.Plan))
                     {
                         viewType = TranslationLibrary.GetTranslatedString(kPlanLabelID);
                     }
-                    else if (nativeViewType == Convert.ToInt32(EViewType.eType2DElevationView))
+                    else if (nativeViewType == Convert.ToInt32(EViewType.Elevation2))
                     {
                         viewType = TranslationLibrary.GetTranslatedString(kElevationLabelID);
                     }
-                    else if (nativeViewType == Convert.ToInt32(EViewType.eType3DPerspectiveView))
+                    else if (nativeViewType == Convert.ToInt32(EViewType.ViewPerspective))
                     {
                         viewType = TranslationLibrary.GetTranslatedString(kPerspectiveLabelID);
                     }
@@ -124,19 +124,19 @@ namespace Zensania.Reports.Universal
                     viewTitle += " - ";
                     viewTitle += viewType;
                     LTextField graphicViewTitle = new LTextField(theSection, viewTitle, gkBoldFont);
-                    graphicViewTitle.SetJustification(EJustification.eJustifyCentre);
+                    graphicViewTitle.SetJustification(EJustification.Centre);
                     graphicTable.SetCell(graphicPositionIndex, 1, graphicViewTitle);
                     LGraphicViewField graphicView = new LGraphicViewField(theSection, _object, nativeViewWidth,
                                                                    nativeViewHeight, ((EViewType)nativeViewType), nativeViewName);
-                    graphicView.SetJustification(EJustification.eJustifyCentre);
+                    graphicView.SetJustification(EJustification.Centre);
                     graphicTable.SetCell(graphicPositionIndex, 2, graphicView);
                     graphicTable.SetBoxTable(DialogueInterfaces.gShowBorderOnGraphic);
                     graphicTable.SetColumnLine(graphicPositionIndex, DialogueInterfaces.gShowBorderOnGraphic);
                     graphicTable.SetSplittable(false);
                 }
 
-                theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrentPositionIsAtEnd),
-                                            LSection.EPosition.eUnderAllFields, graphicTable, LSection.EPosition.eCentreCurrentField, true,
+                theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
+                                            LSection.EPosition.RelBL, graphicTable, LSection.EPosition.RelTM, true,
                                             new Distance(0), new Distance(0));
             }
             return true;
@@ -202,7 +202,7 @@ namespace Zensania.Reports.Universal
             {
                 string subTotalText = kSubtotalText + kSpacer + suffixString;
                 LTextField subTotalLabel = new LTextField(theSection, subTotalText, gkBoldFont);
-                subTotalLabel.SetJustification(EJustification.eJustifyLeft);
+                subTotalLabel.SetJustification(EJustification.Left);
                 totalTable.SetCell(totalsRow, totalsTableRowIndex, subTotalLabel);
                 DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, subTotal, gkSubTotalDisplayColWidth);
                 totalsTableRowIndex += 1;
@@ -234,7 +234,7 @@ namespace Zensania.Reports.Universal
                             if (discountAmount != 0)
                             {
                                 LTextField descriptionLabel = new LTextField(theSection, processDescription, gkBoldFont);
-                                descriptionLabel.SetJustification(EJustification.eJustifyLeft);
+                                descriptionLabel.SetJustification(EJustification.Left);
                                 totalTable.SetCell(totalsRow, totalsTableRowIndex, descriptionLabel);
                                 DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, discountAmount, gkSubTotalDisplayColWidth);
                                 totalsTableRowIndex += 1;
@@ -249,7 +249,7 @@ namespace Zensania.Reports.Universal
                 {
                     string totalText = kTotalText + kSpacer + suffixString;
                     LTextField totalLabel = new LTextField(theSection, totalText, gkBoldFont);
-                    totalLabel.SetJustification(EJustification.eJustifyLeft);
+                    totalLabel.SetJustification(EJustification.Left);
                     totalTable.SetCell(totalsRow, totalsTableRowIndex, totalLabel);
                     DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, blockProcTotal, gkSubTotalDisplayColWidth);
                     totalsTableRowIndex += 1;
@@ -289,7 +289,7 @@ namespace Zensania.Reports.Universal
                             string vatText = catVatDescription + kSpacer + kVAT + kSpacer + kAtSymbol +
                                              GetAsPercentage(catVatRate);
                             LTextField vatLabel = new LTextField(theSection, vatText, gkBoldFont);
-                            vatLabel.SetJustification(EJustification.eJustifyLeft);
+                            vatLabel.SetJustification(EJustification.Left);
                             totalTable.SetCell(totalsRow, totalsTableRowIndex, vatLabel);
                             DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, catVatTotal, gkSubTotalDisplayColWidth);
                             totalsTableRowIndex += 1;
@@ -311,7 +311,7 @@ namespace Zensania.Reports.Universal
                 }
 
                 LTextField grandTotalLabel = new LTextField(theSection, grandTotalText, gkBoldFont);
-                grandTotalLabel.SetJustification(EJustification.eJustifyLeft);
+                grandTotalLabel.SetJustification(EJustification.Left);
                 totalTable.SetCell(totalsRow, totalsTableRowIndex, grandTotalLabel);
                 DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, totalVat, gkSubTotalDisplayColWidth);
                 totalsTableRowIndex += 1;
@@ -320,14 +320,14 @@ namespace Zensania.Reports.Universal
                 {
                     int deposit = _object.Deposit;
                     LTextField depositLabel = new LTextField(theSection, kDepositLabel, gkBoldFont);
-                    depositLabel.SetJustification(EJustification.eJustifyLeft);
+                    depositLabel.SetJustification(EJustification.Left);
                     totalTable.SetCell(totalsRow, totalsTableRowIndex, depositLabel);
                     DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, deposit, gkSubTotalDisplayColWidth);
                     totalsTableRowIndex += 1;
 
                     int totalBalance = totalVat - deposit;
                     LTextField balanceLabel = new LTextField(theSection, kBalanceLabel, gkBoldFont);
-                    balanceLabel.SetJustification(EJustification.eJustifyLeft);
+                    balanceLabel.SetJustification(EJustification.Left);
                     totalTable.SetCell(totalsRow, totalsTableRowIndex, balanceLabel);
                     DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, totalBalance, gkSubTotalDisplayColWidth);
                 }
@@ -337,7 +337,7 @@ namespace Zensania.Reports.Universal
                 int retailTotal = 0;
                 LegacyArray<double> discounts = new LegacyArray<double>();
                 EDiscountType discountType = _object.DiscountType;
-                if (discountType == EDiscountType.eRoomDiscount)
+                if (discountType == EDiscountType.Global)
                 {
                     Double globalDiscount = _object.GlobalDiscount;
                     if (globalDiscount != Convert.ToDouble(0))
@@ -345,12 +345,12 @@ namespace Zensania.Reports.Universal
                         discounts.AddItem(globalDiscount);
                     }
                 }
-                else if (discountType == EDiscountType.eManufacturerDiscount)
+                else if (discountType == EDiscountType.ByManufacturer)
                 {
                     roomCatRefs = new LegacyArray<CatRef>();
                     _object.GetManfDiscounts(ref roomCatRefs, ref discounts);
                 }
-                else if (discountType == EDiscountType.eCategoryDiscount)
+                else if (discountType == EDiscountType.ByCategory)
                 {
                     LegacyArray<int> roomCategories = new LegacyArray<int>();
                     _object.GetCategoryDiscounts(ref roomCategories, ref discounts);
@@ -364,7 +364,7 @@ namespace Zensania.Reports.Universal
                     {
                         string subTotalText = kRetailPriceText + kSpacer + kSubtotalText;
                         LTextField totalLabel = new LTextField(theSection, subTotalText, gkBoldFont);
-                        totalLabel.SetJustification(EJustification.eJustifyLeft);
+                        totalLabel.SetJustification(EJustification.Left);
                         totalTable.SetCell(totalsRow, totalsTableRowIndex, totalLabel);
                         DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, total, gkSubTotalDisplayColWidth);
                         totalsTableRowIndex += 1;
@@ -375,7 +375,7 @@ namespace Zensania.Reports.Universal
                     retailTotal = total - totalDiscount;
                     string totalText = kRetailPriceText + kSpacer + kTotalText;
                     LTextField subTotalLabel = new LTextField(theSection, totalText, gkBoldFont);
-                    subTotalLabel.SetJustification(EJustification.eJustifyLeft);
+                    subTotalLabel.SetJustification(EJustification.Left);
                     totalTable.SetCell(totalsRow, totalsTableRowIndex, subTotalLabel);
                     DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, retailTotal, gkSubTotalDisplayColWidth);
                     totalsTableRowIndex += 1;
@@ -384,7 +384,7 @@ namespace Zensania.Reports.Universal
                 int tradeTotal = TSystem.SumIntArray(nativeTradePrices);
                 string tradeText = kTradePriceText + kSpacer + kTotalText;
                 LTextField tradeLabel = new LTextField(theSection, tradeText, gkBoldFont);
-                tradeLabel.SetJustification(EJustification.eJustifyLeft);
+                tradeLabel.SetJustification(EJustification.Left);
                 totalTable.SetCell(totalsRow, totalsTableRowIndex, tradeLabel);
                 DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, tradeTotal, gkSubTotalDisplayColWidth);
                 totalsTableRowIndex += 1;
@@ -394,15 +394,15 @@ namespace Zensania.Reports.Universal
                     int profitLoss = retailTotal - tradeTotal;
                     string profitText = kProfitLossTotal;
                     LTextField profitLabel = new LTextField(theSection, profitText, gkBoldFont);
-                    profitLabel.SetJustification(EJustification.eJustifyLeft);
+                    profitLabel.SetJustification(EJustification.Left);
                     totalTable.SetCell(totalsRow, totalsTableRowIndex, profitLabel);
                     DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, profitLoss, gkSubTotalDisplayColWidth);
                     totalsTableRowIndex += 1;
                 }
             }
 
-            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrentPositionIsAtEnd),
-                                        LSection.EPosition.eUnderAllFields, totalTable, LSection.EPosition.eCentreCurrentField, true, new Distance(0),
+            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
+                                        LSection.EPosition.RelBL, totalTable, LSection.EPosition.RelTM, true, new Distance(0),
                                         new Distance(5));
 
             return success;
@@ -452,7 +452,7 @@ namespace Zensania.Reports.Universal
                             if (discount != Convert.ToDouble(0))
                             {
                                 int discountAmount = 0;
-                                success = DisplayDiscounts(_object, theSection, ref VARtotalsTable, ref VARrowCounter, discount, gkTotalDiscountText, catArrayIndex, manfCategoryDisplayNames, catArrayIndex, EDiscountType.eManufacturerDiscount, ref discountAmount, numberOfTableColumns);
+                                success = DisplayDiscounts(_object, theSection, ref VARtotalsTable, ref VARrowCounter, discount, gkTotalDiscountText, catArrayIndex, manfCategoryDisplayNames, catArrayIndex, EDiscountType.ByManufacturer, ref discountAmount, numberOfTableColumns);
                                 if (success)
                                 {
                                     categoryPrices[itemIsInManf] = categoryPrices[itemIsInManf] - discountAmount;
@@ -480,7 +480,7 @@ namespace Zensania.Reports.Universal
                         if (discount != Convert.ToDouble(0))
                         {
                             int discountAmount = 0;
-                            success = DisplayDiscounts(_object, theSection, ref VARtotalsTable, ref VARrowCounter, discount, catArrayIndex, gkNoName, manfCategoryDisplayNames, catArrayIndex, EDiscountType.eCategoryDiscount, ref discountAmount, numberOfTableColumns);
+                            success = DisplayDiscounts(_object, theSection, ref VARtotalsTable, ref VARrowCounter, discount, catArrayIndex, gkNoName, manfCategoryDisplayNames, catArrayIndex, EDiscountType.ByCategory, ref discountAmount, numberOfTableColumns);
                             if (success)
                             {
                                 categoryPrices[catArrayIndex] = categoryPrices[catArrayIndex] - discountAmount;
@@ -501,7 +501,7 @@ namespace Zensania.Reports.Universal
                 Double currentDiscount = discounts[globalPointer];
                 if (currentDiscount != Convert.ToDouble(0))
                 {
-                    success = DisplayDiscounts(_object, theSection, ref VARtotalsTable, ref VARrowCounter, currentDiscount, gkDiscountTypeIndex, gkNoName, manfCategoryDisplayNames, gkManfCategoryColIndex, EDiscountType.eRoomDiscount, ref globalDiscountAmount, numberOfTableColumns);
+                    success = DisplayDiscounts(_object, theSection, ref VARtotalsTable, ref VARrowCounter, currentDiscount, gkDiscountTypeIndex, gkNoName, manfCategoryDisplayNames, gkManfCategoryColIndex, EDiscountType.Global, ref globalDiscountAmount, numberOfTableColumns);
                     if (success)
                     {
                         categoryPrices[1] = categoryPrices[1] - globalDiscountAmount;
@@ -535,15 +535,15 @@ namespace Zensania.Reports.Universal
             int nativePrice = 0;
             int nativeIncVatPrice = 0;
             int tradePrice = 0;
-            if (discountType == EDiscountType.eRoomDiscount)
+            if (discountType == EDiscountType.Global)
             {
                 Categories.GetObjReportPricesFromArrays(_object, ref nativePrice, ref nativeIncVatPrice, ref tradePrice);
             }
-            else if (discountType == EDiscountType.eManufacturerDiscount)
+            else if (discountType == EDiscountType.ByManufacturer)
             {
                 Categories.GetObjManfPricesFromArrays(_object, manfCategoryColIndex, ref nativePrice, ref nativeIncVatPrice, ref tradePrice);
             }
-            else if (discountType == EDiscountType.eCategoryDiscount)
+            else if (discountType == EDiscountType.ByCategory)
             {
                 Categories.GetTotalObjCategoryPrice(_object, categoryPriceIndex, ref nativePrice, ref nativeIncVatPrice, ref tradePrice);
             }
@@ -552,12 +552,12 @@ namespace Zensania.Reports.Universal
             {
                 string labelPrefixString = String.Empty;
                 string categoryLabel = String.Empty;
-                if (EDiscountType.eCategoryDiscount == discountType && gkShowCategoryNameWithSubTotals)
+                if (EDiscountType.ByCategory == discountType && gkShowCategoryNameWithSubTotals)
                 {
                     categoryLabel = TranslationLibrary.GetTranslatedString(kBaseReportCategoryLabel + categoryPriceIndex);
                 }
 
-                if (EDiscountType.eManufacturerDiscount == discountType && gkShowManfNameWithSubTotals)
+                if (EDiscountType.ByManufacturer == discountType && gkShowManfNameWithSubTotals)
                 {
                     labelPrefixString = T2DArray.GetStringItem(manfCategories, manfCategoryRowIndex, manfCategoryColIndex);
                 }
@@ -582,17 +582,17 @@ namespace Zensania.Reports.Universal
                 int currentNativeIncVatPrice = 0;
                 int currentTradePrice = 0;
                 Categories.GetObjReportPricesFromArrays(_object, ref currentNativePrice, ref currentNativeIncVatPrice, ref currentTradePrice);
-                if (discountType == EDiscountType.eRoomDiscount)
+                if (discountType == EDiscountType.Global)
                 {
                     Categories.SetObjReportPricesToArrays(_object, nativePrice, nativeIncVatPrice, tradePrice);
                 }
-                else if (discountType == EDiscountType.eManufacturerDiscount)
+                else if (discountType == EDiscountType.ByManufacturer)
                 {
                     Categories.SetObjManfPricesToArrays(_object, manfCategoryColIndex, nativePrice, nativeIncVatPrice, tradePrice);
                     Categories.SetObjReportPricesToArrays(_object, (currentNativePrice - nativePrice),
                                                           (currentNativeIncVatPrice - nativeIncVatPrice), (currentTradePrice - tradePrice));
                 }
-                else if (discountType == EDiscountType.eCategoryDiscount)
+                else if (discountType == EDiscountType.ByCategory)
                 {
                     Categories.SetObjCategoryPricesToArrays(_object, categoryPriceIndex, nativePrice, nativeIncVatPrice, tradePrice);
                     Categories.SetObjReportPricesToArrays(_object, (currentNativePrice - nativePrice),
@@ -602,7 +602,7 @@ namespace Zensania.Reports.Universal
                 string discountString = labelPrefixString + kSpacer + categoryLabel + kSpacer + kDiscountText + kAtSymbol +
                         kSpacer + GetAsPercentage(discountPercentage);
                 LTextField discountTotal = new LTextField(theSection, discountString, gkBoldFont);
-                discountTotal.SetJustification(EJustification.eJustifyLeft);
+                discountTotal.SetJustification(EJustification.Left);
                 VARtotalTable.SetCell(1, VARrow, discountTotal);
                 DisplayPricesInTable(_object, theSection, ref VARtotalTable, numberOfTableColumns, VARrow, VARdiscountedValue,
                                      gkSubTotalDisplayColWidth);
@@ -623,8 +623,8 @@ namespace Zensania.Reports.Universal
         public static bool DisplayVatMessage(Room _object, LSection theSection)
         {
             LTextField vatMessage = new LTextField(theSection, kNonVatMessage);
-            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrentPositionIsAtEnd),
-                                            LSection.EPosition.eUnderCurrentField, vatMessage, LSection.EPosition.eLeftCurrentField, true, new Distance(0),
+            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
+                                            LSection.EPosition.RelBL, vatMessage, LSection.EPosition.RelTL, true, new Distance(0),
                                             new Distance(2));
             return true;
         }
@@ -659,8 +659,8 @@ namespace Zensania.Reports.Universal
                 string alternateText = nativeAlternatePrice.GetAsCurrency((EPriceType)Convert.ToInt32(gkAlternatePricing), gkShowCurrencySymbolInUnitList, true);
                 LTextField nativeCurrency = new LTextField(theSection, nativeText);
                 LTextField alternateCurrency = new LTextField(theSection, alternateText);
-                nativeCurrency.SetJustification(EJustification.eJustifyLeft);
-                alternateCurrency.SetJustification(EJustification.eJustifyLeft);
+                nativeCurrency.SetJustification(EJustification.Left);
+                alternateCurrency.SetJustification(EJustification.Left);
                 if (gkShowDualCurrencyPrices)
                 {
                     if (gkShowAlternatAfterDefaultPrice)

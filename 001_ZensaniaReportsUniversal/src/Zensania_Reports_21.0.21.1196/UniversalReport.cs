@@ -1,5 +1,4 @@
 using Fusion.Scripting;
-using Fusion.Scripting.Framework.DataTypes;
 using System;
 using System.Linq;
 
@@ -107,18 +106,18 @@ namespace Zensania.Reports.Universal
             if (gExportTypeRTF)
             {
                 string HeaderString = RTFLibrary.RTFSetFontString(gReportName, gHeaderFont);
-                var TitleJustification = EJustification.justifyLEFT;
+                var TitleJustification = EJustification.Left;
                 if (TString.CompareStrings(gkTitleAlign, gkLeftAlign))
                 {
-                    TitleJustification = EJustification.justifyLEFT;
+                    TitleJustification = EJustification.Left;
                 }
                 else if (TString.CompareStrings(gkTitleAlign, gkRightAlign))
                 {
-                    TitleJustification = EJustification.justifyRIGHT;
+                    TitleJustification = EJustification.Right;
                 }
                 else if (TString.CompareStrings(gkTitleAlign, gkCentreAlign))
                 {
-                    TitleJustification = EJustification.justifyCENTRE;
+                    TitleJustification = EJustification.Centre;
                 }
                 HeaderString = RTFLibrary.SetRTFJustification(HeaderString, TitleJustification);
                 _result = RTFLibrary.RTFWriteText(exportFile, HeaderString, false, true);
@@ -147,10 +146,10 @@ namespace Zensania.Reports.Universal
             ColWidths.AddItem(CellWidth);
             ColWidths.AddItem(CellWidth);
             ColWidths.AddItem(CellWidth);
-            ColJusts.AddItem(EJustification.justifyLEFT);
-            ColJusts.AddItem(EJustification.justifyLEFT);
-            ColJusts.AddItem(EJustification.justifyLEFT);
-            ColJusts.AddItem(EJustification.justifyLEFT);
+            ColJusts.AddItem(EJustification.Left);
+            ColJusts.AddItem(EJustification.Left);
+            ColJusts.AddItem(EJustification.Left);
+            ColJusts.AddItem(EJustification.Left);
 
             if (gOrder)
             {
@@ -439,7 +438,7 @@ namespace Zensania.Reports.Universal
             bool _result = false;
 
             // Load the Phone
-            string Temp = _object.GetCustomerPhoneNumber(RoomBase.EPhoneType.AP_TELEPHONE);
+            string Temp = _object.GetCustomerPhoneNumber(RoomBase.EPhoneType.Home);
             string DepDate = _object.DepositDate;
 
             LegacyArray<string> _array = new LegacyArray<string>();
@@ -561,10 +560,10 @@ namespace Zensania.Reports.Universal
                 ColWidths.AddItem(CellWidth);
                 ColWidths.AddItem(CellWidth);
                 ColWidths.AddItem(CellWidth);
-                ColJusts.AddItem(EJustification.justifyLEFT);
-                ColJusts.AddItem(EJustification.justifyLEFT);
-                ColJusts.AddItem(EJustification.justifyLEFT);
-                ColJusts.AddItem(EJustification.justifyLEFT);
+                ColJusts.AddItem(EJustification.Left);
+                ColJusts.AddItem(EJustification.Left);
+                ColJusts.AddItem(EJustification.Left);
+                ColJusts.AddItem(EJustification.Left);
 
                 LegacyArray<string> _array = new LegacyArray<string>();
 

@@ -195,7 +195,7 @@ namespace Zensania.Reports.Universal
                     {
                         Catalogue cat = null;
                         cat = currentCatRef.GetCat();
-                        if ( (cat != null) && (cat.CatalogueType == CatalogueBase.ECatalogueType.cGraphicCat) )
+                        if ( (cat != null) && (cat.CatalogueType == CatalogueBase.ECatalogueType.Graphic) )
                         {
                             VARroomCatRefs.Delete(refCounter);
                         }
@@ -463,7 +463,7 @@ namespace Zensania.Reports.Universal
                             {
                                 Catalogue currentCat = null;
                                 currentCat = currentCatRef.GetCat();
-                                if ((currentCat != null) && (Convert.ToInt32(currentCat.CatalogueType) == Convert.ToInt32(CatalogueBase.ECatalogueType.cGraphicCat)))
+                                if ((currentCat != null) && (Convert.ToInt32(currentCat.CatalogueType) == Convert.ToInt32(CatalogueBase.ECatalogueType.Graphic)))
                                 {
                                     int reportCategoryInt = Convert.ToInt32(currentRoomObj.ObjectClass);
                                     if ((reportCategoryInt == Convert.ToInt32(EObjectClass.cXWallClass)) || (reportCategoryInt == Convert.ToInt32(EObjectClass.cAreaClass))) //TD-11427 - Invisible layered XWall or wallpaper
@@ -506,12 +506,12 @@ namespace Zensania.Reports.Universal
         static public double GetManfDiscount(this Room room, CatRef localManf)
         {
             double manfDiscount = 0;
-            if (room.DiscountType == EDiscountType.cManufacturerDiscount)
+            if (room.DiscountType == EDiscountType.ByManufacturer)
             {
-                List<CatRef> cArr = new List<CatRef>();
-                List<double> dArr = new List<double>();
+                LegacyArray<CatRef> cArr = new LegacyArray<CatRef>();
+                LegacyArray<double> dArr = new LegacyArray<double>();
                 room.GetManfDiscounts(ref cArr, ref dArr);
-                for (int i = 0; i < cArr.Count; i++)
+                for (int i = 1; i <= cArr.Count(); i++)
                 {
                     if (cArr[i].LocalCatId == localManf.LocalCatId)
                     {
@@ -549,7 +549,7 @@ namespace Zensania.Reports.Universal
                 {
                     // TD-8723
                     int discountType = Convert.ToInt32(room.DiscountType);
-                    if (discountType == Convert.ToInt32(EDiscountType.cGlobalDiscount))
+                    if (discountType == Convert.ToInt32(EDiscountType.Global))
                     {
                         discPct = Convert.ToInt32(room.GlobalDiscount);
                         if (discPct != Convert.ToDouble(0))
@@ -559,13 +559,13 @@ namespace Zensania.Reports.Universal
                             vatBalance -= discValue;
                         }
                     }
-                    else if (discountType == Convert.ToInt32(EDiscountType.cManufacturerDiscount))
+                    else if (discountType == Convert.ToInt32(EDiscountType.ByManufacturer))
                     {
                         // TD-8721
                         var discount = GetManfDiscount(room, room.GetCatRef(manufacturerNum));
                         vatBalance -= GetDiscountedValue(room, vatBalance, discount);
                     }
-                    else if (discountType == Convert.ToInt32(EDiscountType.cCategoryDiscount))
+                    else if (discountType == Convert.ToInt32(EDiscountType.ByCategory))
                     {
                         // TD-8722
                         LegacyArray<int> catList = new LegacyArray<int>();
@@ -895,7 +895,7 @@ namespace Zensania.Reports.Universal
                         for (int valueCounter = 1; valueCounter <= entryValueCount; valueCounter++)
                         {
                             int currentValue = _object.GetPrefInteger(section, entry, valueCounter, entryCounter);
-                            Distance dst = new Distance(Distance.EUnit.cMillimetres, currentValue);
+                            Distance dst = new Distance(Distance.EUnit.MetricMM, currentValue);
                             VARvalues.AddItem(dst);
                             valuesExist = true;
                         }

@@ -20,7 +20,7 @@ public delegate void MenuEventHandler(object sender, MenuEventArgs e);
 
 public enum UserFoldersMode { LegacyFolders }
 public enum RoomOpenCreateReason { }
-public enum EPriceType { }
-public enum EReportCategory { }
+public enum EPriceType { epPrice1, epPrice2 }
+public enum EReportCategory { cCabinetCat = 1, cAccessoryCat, cApplianceCat, cElectricalCat, cFanCat, cFittingCat, cFlooringCat, cFurnishingCat, cGraphicsCat, cHeatingCat, cKitchenUtensilCat, cLightingCat, cPlumbingCat, cShelvingCat, cSockelleCat, cSundryCat, cTilingCat, cTopCat, cVentilationCat, cComponentUnit, cWorktopCat, cWindowCoveringCat, cArrowCat, cWallUnitCat, cWallCat, cWaterproofingCat }
 
 } /* Namespace */

@@ -8,7 +8,7 @@ namespace Fusion.Scripting
 {
     using Int64=System.Int64;
     
-    public class LGraphicViewField : LLayField, ISubscribable, System.IDisposable
+    public partial class LGraphicViewField : LLayField, ISubscribable, System.IDisposable
     {
         #region Fields
         

@@ -35,6 +35,7 @@ namespace Fusion.Scripting
             /// The master cat
             /// </summary>
             Master = 4,
+            kCatalogueTypeSales = 6,
         }
 
         /// <summary>

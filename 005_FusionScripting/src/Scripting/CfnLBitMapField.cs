@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Fusion.Scripting;
 
 namespace Fusion.Scripting {
-    unsafe public class LBitMapField : LLayField, ISubscribable {
+    unsafe public partial class LBitMapField : LLayField, ISubscribable {
         unsafe CssoBitMapField *fScriptObj;
 
         [HandleProcessCorruptedStateExceptions ()]

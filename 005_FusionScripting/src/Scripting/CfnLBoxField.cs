@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Fusion.Scripting;
 
 namespace Fusion.Scripting {
-    unsafe public class LBoxField : LLayField, ISubscribable {
+    unsafe public partial class LBoxField : LLayField, ISubscribable {
         unsafe CssoBoxField *fScriptObj;
 
         [HandleProcessCorruptedStateExceptions ()]

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Fusion.Scripting;
 
 namespace Fusion.Scripting {
-    unsafe public class LFont : Base, ISubscribable {
+    unsafe public partial class LFont : Base, ISubscribable {
         unsafe CssoFont *fScriptObj;
 
         [HandleProcessCorruptedStateExceptions ()]

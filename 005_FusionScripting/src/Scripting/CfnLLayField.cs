@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Fusion.Scripting;
 
 namespace Fusion.Scripting {
-    unsafe public class LLayField : Base, ISubscribable {
+    unsafe public partial class LLayField : Base, ISubscribable {
         unsafe CssoLayField *fScriptObj;
 
         [HandleProcessCorruptedStateExceptions ()]

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Fusion.Scripting;
 
 namespace Fusion.Scripting {
-    unsafe public class LPageDetailsField : LTextField, ISubscribable {
+    unsafe public partial class LPageDetailsField : LTextField, ISubscribable {
         unsafe CssoPageDetailsField *fScriptObj;
 
         [HandleProcessCorruptedStateExceptions ()]

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Fusion.Scripting;
 
 namespace Fusion.Scripting {
-    unsafe public class LTableField : LLayField, ISubscribable {
+    unsafe public partial class LTableField : LLayField, ISubscribable {
         unsafe CssoTableField *fScriptObj;
 
         [HandleProcessCorruptedStateExceptions ()]

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Fusion.Scripting;
 
 namespace Fusion.Scripting {
-    unsafe public class LTextField : LLayField, ISubscribable {
+    unsafe public partial class LTextField : LLayField, ISubscribable {
         unsafe CssoTextField *fScriptObj;
 
         [HandleProcessCorruptedStateExceptions ()]

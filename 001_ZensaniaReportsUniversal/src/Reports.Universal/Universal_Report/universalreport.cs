@@ -181,47 +181,47 @@ namespace Zensania.Reports.Universal
 			Distance unusedDistance = default(Distance);
 			Distance logoBottom = new Distance(0d);
 			Distance titleBottom = new Distance(0d);
-			LSection.EPosition logoPosition = LSection.EPosition.TopLeft;
-			LSection.EPosition titlePosition = LSection.EPosition.TopLeft;
+			LSection.EPosition logoPosition = LSection.EPosition.RelTL;
+			LSection.EPosition titlePosition = LSection.EPosition.RelTL;
 
 			// watermark covers the whole page
 			if (gkWatermarkFileSpec != null && gkWatermarkFileSpec.FileExists())
 			{
 				LBitMapField watermarkField = new LBitMapField(theSection, gkWatermarkFileSpec.ToString(), gPageWidth, gPageHeight);
-				theSection.AddPageRelative(page, LSection.EPosition.TopLeft, watermarkField, LSection.EPosition.TopLeft, false, new Distance(0d), new Distance(0d));
+				theSection.AddPageRelative(page, LSection.EPosition.RelTL, watermarkField, LSection.EPosition.RelTL, false, new Distance(0d), new Distance(0d));
 			}
 
 			if (gkLogoFileSpec != null && gkLogoFileSpec.FileExists())
 			{
 				if (TString.CompareStrings(gkLogoAlign, gkLeftAlign))
 				{
-					logoPosition = LSection.EPosition.TopLeft;
+					logoPosition = LSection.EPosition.RelTL;
 				}
 				else if (TString.CompareStrings(gkLogoAlign, gkRightAlign))
 				{
-					logoPosition = LSection.EPosition.TopRight;
+					logoPosition = LSection.EPosition.RelTR;
 				}
 				else if (TString.CompareStrings(gkLogoAlign, gkCentreAlign))
 				{
-					logoPosition = LSection.EPosition.TopCentre;
+					logoPosition = LSection.EPosition.RelTM;
 				}
 				LBitMapField logoField = new LBitMapField(theSection, gkLogoFileSpec.ToString(), gkLogoWidth, gkLogoHeight);
 				theSection.AddPageRelative(page, logoPosition, logoField, logoPosition, true, new Distance(0d), gHeadedPaperOffset);
-				theSection.GetFieldLoc(Convert.ToInt32(LSection.EPosition.Previous), ref unusedIndex, ref unusedIndex, ref unusedDistance, ref unusedDistance, ref logoBottom, ref unusedDistance);
+				theSection.GetFieldLoc(Convert.ToInt32(LSection.EPosition.LastFieldAdded), ref unusedIndex, ref unusedIndex, ref unusedDistance, ref unusedDistance, ref logoBottom, ref unusedDistance);
 			}
 
 			LTextField titleField = new LTextField(theSection, gReportName, gkHeaderFont);
 			if (TString.CompareStrings(gkTitleAlign, gkLeftAlign))
 			{
-				titlePosition = LSection.EPosition.TopLeft;
+				titlePosition = LSection.EPosition.RelTL;
 			}
 			else if (TString.CompareStrings(gkTitleAlign, gkRightAlign))
 			{
-				titlePosition = LSection.EPosition.TopRight;
+				titlePosition = LSection.EPosition.RelTR;
 			}
 			else if (TString.CompareStrings(gkTitleAlign, gkCentreAlign))
 			{
-				titlePosition = LSection.EPosition.TopCentre;
+				titlePosition = LSection.EPosition.RelTM;
 			}
 
 			// put the title below the logo when both share the same position
@@ -231,7 +231,7 @@ namespace Zensania.Reports.Universal
 				titleOffset = logoBottom;
 			}
 			theSection.AddPageRelative(page, titlePosition, titleField, titlePosition, true, new Distance(0d), titleOffset + gHeadedPaperOffset);
-			theSection.GetFieldLoc(Convert.ToInt32(LSection.EPosition.Previous), ref unusedIndex, ref unusedIndex, ref unusedDistance, ref unusedDistance, ref titleBottom, ref unusedDistance);
+			theSection.GetFieldLoc(Convert.ToInt32(LSection.EPosition.LastFieldAdded), ref unusedIndex, ref unusedIndex, ref unusedDistance, ref unusedDistance, ref titleBottom, ref unusedDistance);
 
 			Distance headerBottom = new Distance(titleBottom);
 			if (titleBottom < logoBottom)
@@ -241,7 +241,7 @@ namespace Zensania.Reports.Universal
 
 			LTextField spacerField = new LTextField(theSection, kEmptyString);
 			Distance spacerGap = new Distance(10d);
-			theSection.AddPageRelative(page, LSection.EPosition.TopLeft, spacerField, LSection.EPosition.TopLeft, true, new Distance(0d), headerBottom - spacerGap);
+			theSection.AddPageRelative(page, LSection.EPosition.RelTL, spacerField, LSection.EPosition.RelTL, true, new Distance(0d), headerBottom - spacerGap);
 			return true;
 		}
 
@@ -250,7 +250,7 @@ namespace Zensania.Reports.Universal
 			int numberOfColumns = 4;
 			LTableField customerDetailsTable = new LTableField(theSection, numberOfColumns, gPageWidth);
 			bool hasDetails = GetCustomerDetails(_object, theSection, ref customerDetailsTable, numberOfColumns);
-			theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.Previous), LSection.EPosition.BottomLeft, customerDetailsTable, LSection.EPosition.TopLeft, true, new Distance(0d), new Distance(5d));
+			theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, customerDetailsTable, LSection.EPosition.RelTL, true, new Distance(0d), new Distance(5d));
 			return hasDetails;
 		}
 
@@ -492,7 +492,7 @@ namespace Zensania.Reports.Universal
 		public static bool AddPhoneDate(Room _object, LSection theSection, ref LTableField VARtable, ref int VARcurrentRow)
 		{
 			bool hasDetails = false;
-			string phoneNumber = _object.GetCustomerPhoneNumber(RoomBase.EPhoneType.Main);
+			string phoneNumber = _object.GetCustomerPhoneNumber(RoomBase.EPhoneType.Home);
 			string depositDate = _object.DepositDate;
 
 			if (!(phoneNumber == kEmptyString))
@@ -611,7 +611,7 @@ namespace Zensania.Reports.Universal
 					dealerTable.SetColumnWidth(column + 1, new Distance(gPageWidth / columnPairs) - new Distance(30d));
 				}
 				dealerTable.SetSplittable(false);
-				theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.Previous), LSection.EPosition.BottomLeft, dealerTable, LSection.EPosition.TopLeft, true, new Distance(0d), new Distance(5d));
+				theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, dealerTable, LSection.EPosition.RelTL, true, new Distance(0d), new Distance(5d));
 			}
 			return true;
 		}

@@ -99,8 +99,8 @@ namespace Zensania.Reports.Universal
 				rowColumnWidths.AddItem(gExportWidth / 2);
 				rowColumnWidths.AddItem(gExportWidth / 2);
 
-				rowColumnJustifications.AddItem(Fusion.Scripting.EJustification.kLeft);
-				rowColumnJustifications.AddItem(Fusion.Scripting.EJustification.kLeft);
+				rowColumnJustifications.AddItem(Fusion.Scripting.EJustification.Left);
+				rowColumnJustifications.AddItem(Fusion.Scripting.EJustification.Left);
 				
 				rowContents.AddItem(clientSign);
 				rowContents.AddItem(compSign);
@@ -126,9 +126,9 @@ namespace Zensania.Reports.Universal
 				rowColumnWidths.AddItem(gExportWidth / 3);
 				rowColumnWidths.AddItem(gExportWidth / 3);
 
-				rowColumnJustifications.AddItem(Fusion.Scripting.EJustification.kCenter);
-				rowColumnJustifications.AddItem(Fusion.Scripting.EJustification.kCenter);
-				rowColumnJustifications.AddItem(Fusion.Scripting.EJustification.kCenter);
+				rowColumnJustifications.AddItem(Fusion.Scripting.EJustification.Centre);
+				rowColumnJustifications.AddItem(Fusion.Scripting.EJustification.Centre);
+				rowColumnJustifications.AddItem(Fusion.Scripting.EJustification.Centre);
 				
 				rowContents.AddItem(clientSign);
 				rowContents.AddItem(signDate);
@@ -277,7 +277,7 @@ namespace Zensania.Reports.Universal
 			int addressLineCount = _object.CountAddressLines((RoomBase.EAddressType)addressType);
 			if (addressLineCount == 0)
 			{
-				addressType = System.Convert.ToInt32(RoomBase.EAddressType.kDeliveryAddress);
+				addressType = System.Convert.ToInt32(RoomBase.EAddressType.Delivery);
 				addressLineCount = _object.CountAddressLines((RoomBase.EAddressType)addressType); 
 			}
 
@@ -557,10 +557,10 @@ namespace Zensania.Reports.Universal
 
 			bool isValid = GetDLTInformation(_object, theSection, ref dltInfoTable, numberOfColumns);
 
-			theSection.AddFieldRelative(System.Convert.ToInt32(LSection.EPosition.kUndefinedPosition),
-										LSection.EPosition.kUnderLastField,
+			theSection.AddFieldRelative(System.Convert.ToInt32(LSection.EPosition.LastFieldAdded),
+										LSection.EPosition.RelBL,
 										dltInfoTable,
-										LSection.EPosition.kLeftMargin,
+										LSection.EPosition.RelTL,
 										true,
 										new Distance(0),
 										new Distance(2));
@@ -695,10 +695,10 @@ namespace Zensania.Reports.Universal
 			dltColumnWidths.AddItem(30);
 			dltColumnWidths.AddItem((gExportWidth / 2) - 30);
 
-			dltColumnJustifications.AddItem(Fusion.Scripting.EJustification.kLeft);
-			dltColumnJustifications.AddItem(Fusion.Scripting.EJustification.kLeft);
-			dltColumnJustifications.AddItem(Fusion.Scripting.EJustification.kLeft);
-			dltColumnJustifications.AddItem(Fusion.Scripting.EJustification.kLeft);
+			dltColumnJustifications.AddItem(Fusion.Scripting.EJustification.Left);
+			dltColumnJustifications.AddItem(Fusion.Scripting.EJustification.Left);
+			dltColumnJustifications.AddItem(Fusion.Scripting.EJustification.Left);
+			dltColumnJustifications.AddItem(Fusion.Scripting.EJustification.Left);
 
 			if (gExportTypeRTF)
 			{
@@ -1024,10 +1024,10 @@ namespace Zensania.Reports.Universal
 			LTableField manfTable = new LTableField(theSection, 1, gPageWidth);
 			manfTable.SetCell(1, 1, manfField);
 
-			theSection.AddFieldRelative(System.Convert.ToInt32(LSection.EPosition.kUndefinedPosition),
-										LSection.EPosition.kUnderLastField,
+			theSection.AddFieldRelative(System.Convert.ToInt32(LSection.EPosition.LastFieldAdded),
+										LSection.EPosition.RelBL,
 										manfTable,
-										LSection.EPosition.kLeftMargin,
+										LSection.EPosition.RelTL,
 										true,
 										new Distance(0),
 										new Distance(2));
@@ -1072,7 +1072,7 @@ namespace Zensania.Reports.Universal
 			{
 				int catType = Convert.ToInt32(catObj.CatalogueType);
 
-				if (catType == System.Convert.ToInt32(CatalogueBase.ECatalogueType.kGraphic))
+				if (catType == System.Convert.ToInt32(CatalogueBase.ECatalogueType.Graphic))
 				{
 					result = true;
 				}
@@ -1093,7 +1093,7 @@ namespace Zensania.Reports.Universal
 			{
 				int catType = Convert.ToInt32(catObj.CatalogueType);
 
-				if (catType == System.Convert.ToInt32(CatalogueBase.ECatalogueType.kAppliance))
+				if (catType == System.Convert.ToInt32(CatalogueBase.ECatalogueType.Appliance))
 				{
 					result = true;
 				}

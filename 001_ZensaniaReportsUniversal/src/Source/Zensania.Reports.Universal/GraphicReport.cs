@@ -1,4 +1,3 @@
-using Fusion.Commands;
 using Fusion.Scripting;
 using System;
 using System.Windows.Forms;
@@ -8,16 +7,16 @@ namespace Fusion.Scripting
     public static class GraphicReport
     {
         private static string fPlanViewName;
-        public static Distance gPageHeight = new Distance(Distance.EUnit.kDistanceUnitsFSUnits,0d);
-        public static Distance gPageWidth = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 0d);
+        public static Distance gPageHeight = new Distance(Distance.EUnit.VSInternal,0d);
+        public static Distance gPageWidth = new Distance(Distance.EUnit.VSInternal, 0d);
         public static int gMasterPage = 0;
         public static int gCurrentPage = 1;
-        public static Distance gInfoWidth = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 0d);
-        public static Distance gInfoPosCol = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 0d);
-        public static Distance gInfoUnitNameCol = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 0d);
-        public static Distance gInfoUnitDscCol = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 0d);
-        public static Distance gInfoGap = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 2d);
-        public static Distance gLogoHeight = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 28d);
+        public static Distance gInfoWidth = new Distance(Distance.EUnit.VSInternal, 0d);
+        public static Distance gInfoPosCol = new Distance(Distance.EUnit.VSInternal, 0d);
+        public static Distance gInfoUnitNameCol = new Distance(Distance.EUnit.VSInternal, 0d);
+        public static Distance gInfoUnitDscCol = new Distance(Distance.EUnit.VSInternal, 0d);
+        public static Distance gInfoGap = new Distance(Distance.EUnit.VSInternal, 2d);
+        public static Distance gLogoHeight = new Distance(Distance.EUnit.VSInternal, 28d);
         public static int gRowIndex = 1;
         public static LFont gDefaultFont = null;
         public static LFont gHeadingFont = null;
@@ -76,7 +75,7 @@ namespace Fusion.Scripting
 
                         // G) Layout the customer info field
                         LTableField infoTable = new LTableField(theSection, 1, gInfoWidth);
-                        infoTable.SetJustification(EJustification.kJustificationLeft);
+                        infoTable.SetJustification(EJustification.Left);
                         FileSpec logoFileSpec = new FileSpec(kLogoFileName.ToString());
                         SetScriptsDir(logoFileSpec);
                         LBitMapField logoBmp = new LBitMapField(theSection, logoFileSpec.ToString(), gInfoWidth, gLogoHeight);
@@ -87,8 +86,8 @@ namespace Fusion.Scripting
                         gRowIndex++;
                         DisplayCustomerDetails(_object, theSection, infoTable);
                         infoTable.SetBoxTable(true);
-                        theSection.AddFieldRelative(System.Convert.ToInt32(LSection.EPosition.kPositionDefault), LSection.EPosition.kPositionRight,
-                            infoTable, LSection.EPosition.kPositionLeft, true, gInfoGap, new Fusion.Scripting.Distance(0.0) );
+                        theSection.AddFieldRelative(System.Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelTR,
+                            infoTable, LSection.EPosition.RelTL, true, gInfoGap, new Fusion.Scripting.Distance(0.0) );
 
                         // H) Layout the annotation detail
                         DisplayItemList(_object, theSection);
@@ -101,8 +100,8 @@ namespace Fusion.Scripting
         public static bool InitialiseReport(Room _object, LSection theSection)
         {
             {
-                Distance PageWidth = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 0);
-                Distance PageHeight = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 0);
+                Distance PageWidth = new Distance(Distance.EUnit.VSInternal, 0);
+                Distance PageHeight = new Distance(Distance.EUnit.VSInternal, 0);
                 theSection.GetPageSize(ref PageWidth, ref PageHeight);
 
                 // A) Sets custom paper size and page margins
@@ -112,7 +111,7 @@ namespace Fusion.Scripting
 
                 // Set appropriate default font sizes
                 Distance PageWidth2 = PageWidth;
-                PageWidth2.SetDistanceUnits(Distance.EUnit.kDistanceUnitsMillimetres);
+                PageWidth2.SetDistanceUnits(Distance.EUnit.MetricMM);
                 // Adjust column sizes for current page width
                 double nearestA3mlWidth = 1170;
                 if (PageWidth2.DistanceValue > nearestA3mlWidth)
@@ -120,9 +119,9 @@ namespace Fusion.Scripting
                     // A3 long width
                     defaultFontSize = 11;
                     defaultHeadingFontSize = 16;
-                    gInfoPosCol = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 6);
-                    gInfoUnitNameCol = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 17);
-                    gInfoUnitDscCol = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 50);
+                    gInfoPosCol = new Distance(Distance.EUnit.VSInternal, 6);
+                    gInfoUnitNameCol = new Distance(Distance.EUnit.VSInternal, 17);
+                    gInfoUnitDscCol = new Distance(Distance.EUnit.VSInternal, 50);
                     gInfoWidth = gInfoPosCol + gInfoUnitNameCol + gInfoUnitDscCol;
                 }
                 else
@@ -130,9 +129,9 @@ namespace Fusion.Scripting
                     // A4 width
                     defaultFontSize = 7;
                     defaultHeadingFontSize = 9;
-                    gInfoPosCol = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 5);
-                    gInfoUnitNameCol = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 15);
-                    gInfoUnitDscCol = new Distance(Distance.EUnit.kDistanceUnitsFSUnits, 30);
+                    gInfoPosCol = new Distance(Distance.EUnit.VSInternal, 5);
+                    gInfoUnitNameCol = new Distance(Distance.EUnit.VSInternal, 15);
+                    gInfoUnitDscCol = new Distance(Distance.EUnit.VSInternal, 30);
                     gInfoWidth = gInfoPosCol + gInfoUnitNameCol + gInfoUnitDscCol;
                 }
 
@@ -173,14 +172,14 @@ namespace Fusion.Scripting
 
                     LTextField preview1Message = new LTextField(theSection, kPreview1Str, tempFont);
                     LTextField preview2Message = new LTextField(theSection, kPreview2Str, tempFont);
-                    preview1Message.SetJustification(EJustification.kJustificationCenter);
-                    preview2Message.SetJustification(EJustification.kJustificationCenter);
+                    preview1Message.SetJustification(EJustification.Centre);
+                    preview2Message.SetJustification(EJustification.Centre);
                     LTableField msgTable = new LTableField(theSection, 1);
                     msgTable.SetColumnWidth(1, gPageWidth);
                     msgTable.SetCell(1, 1, preview1Message);
                     msgTable.SetCell(1, 2, preview2Message);
 
-                    theSection.AddPageRelative(gMasterPage, LSection.EPosition.kPositionTop, msgTable, LSection.EPosition.kPositionTop, true, new Fusion.Scripting.Distance(0.0), gPageHeight + new Fusion.Scripting.Distance(10.0));
+                    theSection.AddPageRelative(gMasterPage, LSection.EPosition.RelTM, msgTable, LSection.EPosition.RelTM, true, new Fusion.Scripting.Distance(0.0), gPageHeight + new Fusion.Scripting.Distance(10.0));
                 }
             }
             return true;
@@ -189,13 +188,13 @@ namespace Fusion.Scripting
         public static bool NamedPlanViewExists(Room _object, string viewName)
         {
             bool methodResult = false;
-            int viewNameViewCount = _object.NameViewsCountOfType(EViewType.kViewTypePlan);
+            int viewNameViewCount = _object.NameViewsCountOfType(EViewType.Plan);
             if (viewNameViewCount > 0)
             {
                 var loopTo = viewNameViewCount;
                 for (int i = 1; i <= loopTo; i++)
                 {
-                    string nameViewName = _object.NameViewsGetNthNameOfType(i, EViewType.kViewTypePlan);
+                    string nameViewName = _object.NameViewsGetNthNameOfType(i, EViewType.Plan);
                     if (viewName == nameViewName)
                     {
                         // plan view exists and is named
@@ -219,9 +218,9 @@ namespace Fusion.Scripting
         public static bool DisplayPlanNamedView(Room _object, LSection theSection, string viewName)
         {
             LGraphicViewField viewField = new LGraphicViewField(theSection, _object, (gPageWidth - gInfoWidth) - gInfoGap,
-                    gPageHeight - new Fusion.Scripting.Distance(5.0), EViewType.kViewTypePlan, viewName);
+                    gPageHeight - new Fusion.Scripting.Distance(5.0), EViewType.Plan, viewName);
 
-            theSection.AddPageRelative(gCurrentPage, LSection.EPosition.kPositionLeft, viewField, LSection.EPosition.kPositionLeft, true, new Fusion.Scripting.Distance(0.0), new Fusion.Scripting.Distance(0.0));
+            theSection.AddPageRelative(gCurrentPage, LSection.EPosition.RelTL, viewField, LSection.EPosition.RelTL, true, new Fusion.Scripting.Distance(0.0), new Fusion.Scripting.Distance(0.0));
             return true;
         }
 
@@ -230,7 +229,7 @@ namespace Fusion.Scripting
             string customerName = _object.CustomerName;
             LTextField customerNameField = new LTextField(theSection, customerName);
             customerNameField.SetFont(gHeadingFont);
-            customerNameField.SetJustification(EJustification.kJustificationCenter);
+            customerNameField.SetJustification(EJustification.Centre);
             infoTable.SetRowGap(1, new Fusion.Scripting.Distance(2), new Fusion.Scripting.Distance(2));
             infoTable.SetCell(1, gRowIndex, customerNameField);
             gRowIndex = gRowIndex + 1;
@@ -247,7 +246,7 @@ namespace Fusion.Scripting
             {
                 string addressField = theAddress[I];
                 LTextField addressLine = new LTextField(theSection, addressField);
-                addressLine.SetJustification(EJustification.kJustificationCenter);
+                addressLine.SetJustification(EJustification.Centre);
                 infoTable.SetCell(1, gRowIndex, addressLine);
                 gRowIndex = gRowIndex + 1;
             }
@@ -288,7 +287,7 @@ namespace Fusion.Scripting
                 }
                 // Add table adjacent top right of level0 page without spanning pages
                 int tempWidth1 = theSection.PageCount;
-                theSection.AddFieldRelative(System.Convert.ToInt32(LSection.EPosition.kPositionDefault), LSection.EPosition.kPositionBottom, itemTable, LSection.EPosition.kPositionLeft, true, new Fusion.Scripting.Distance(0.0), new Fusion.Scripting.Distance(10.0));
+                theSection.AddFieldRelative(System.Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, itemTable, LSection.EPosition.RelTL, true, new Fusion.Scripting.Distance(0.0), new Fusion.Scripting.Distance(10.0));
 
                 // Replicate the plan page layout if new pages have been created
                 int newTempWidth = theSection.PageCount;
@@ -366,7 +365,7 @@ namespace Fusion.Scripting
             FusionSystem fus = new FusionSystem();
             methodResult = false;
             string scriptsDir = string.Empty;
-            fus.ScriptFileSpec.GetDetails(Convert.ToString(string.Empty), Convert.ToString(string.Empty), ref scriptsDir);
+            ((FileSpec)fus.ScriptFileSpec).GetDetails(Convert.ToString(string.Empty), Convert.ToString(string.Empty), ref scriptsDir);
             if (scriptsDir != string.Empty)
             {
                 methodResult = _object.SetFilePath(scriptsDir);

@@ -117,7 +117,7 @@ namespace Zensania.Reports.Universal
         public static bool IsNSU(RoomObj _object)
         {
             bool result = false;
-            if (_object.ObjectClass == EObjectClass.NonStandardUnit)
+            if (_object.ObjectClass == EObjectClass.eobject_NonStandard)
             {
                 result = true;
             }

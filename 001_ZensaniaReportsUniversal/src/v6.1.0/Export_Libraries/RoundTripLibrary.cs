@@ -989,7 +989,7 @@ namespace Zensania.Reports.Universal
 		
         public static bool CreateRow(LegacyFile _object, LegacyArray<String> rowText, 
         	LegacyArray<Int32> widths, LegacyArray<EJustification> justifcations, 
-        	Boolean borders)
+        	Boolean borders = false)
         {
         	Int32 numOfCols;
         	Int32 index;
@@ -2108,15 +2108,15 @@ namespace Zensania.Reports.Universal
 		String justificationString;
 
 		justificationString = krtfTextLeft;
-		if(justification == EJustification.kLeftJustification){
+		if(justification == EJustification.Left){
 			justificationString = krtfTextLeft;
 		}
 
-		if(justification == EJustification.kCentreJustification){
+		if(justification == EJustification.Centre){
 			justificationString = krtfTextCentre;
 		}
 
-		if(justification == EJustification.kRightJustification){
+		if(justification == EJustification.Right){
 			justificationString = krtfTextRight;
 		}
 

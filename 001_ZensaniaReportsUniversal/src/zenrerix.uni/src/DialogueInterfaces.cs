@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Fusion.Scripting;
-using Zensania.Translation;
-using Zensania.TSystem;
 
 namespace Zensania.Reports.Universal
 {
@@ -449,9 +447,9 @@ namespace Zensania.Reports.Universal
 					LegacyArray<String> perspList = new LegacyArray<String>();
 					LegacyArray<String> planList = new LegacyArray<String>();
 					LegacyArray<String> elevList = new LegacyArray<String>();
-					perspList = AddNamedViewsToArray(_object, (int)EViewType.kPerspectiveView);
-					planList = AddNamedViewsToArray(_object, (int)EViewType.kPlanView);
-					elevList = AddNamedViewsToArray(_object, (int)EViewType.kElevationView);
+					perspList = AddNamedViewsToArray(_object, (int)EViewType.ViewPerspective);
+					planList = AddNamedViewsToArray(_object, (int)EViewType.Plan);
+					elevList = AddNamedViewsToArray(_object, (int)EViewType.Elevation2);
 
 					//initialise control flags
 					Boolean hasPerspectives = false;
@@ -467,19 +465,19 @@ namespace Zensania.Reports.Universal
 						currentSelectionList = elevList;
 						hasElevations = true;
 						defaultButtonIndex = elevRadioButtonIndex;
-						defaultType = (int)EViewType.kElevationView;
+						defaultType = (int)EViewType.Elevation2;
 					}
 					if (planList.Count() > 0) {
 						currentSelectionList = planList;
 						hasPlans = true;
 						defaultButtonIndex = planRadioButtonIndex;
-						defaultType = (int)EViewType.kPlanView;
+						defaultType = (int)EViewType.Plan;
 					}
 					if (perspList.Count() > 0) {
 						currentSelectionList = perspList;
 						hasPerspectives = true;
 						defaultButtonIndex = perspRadioButtonIndex;
-						defaultType = (int)EViewType.kPerspectiveView;
+						defaultType = (int)EViewType.ViewPerspective;
 					}
 
 					//selected view list stuff...
@@ -587,16 +585,16 @@ namespace Zensania.Reports.Universal
 							int thePressedButtonIndex = graphicViewDialogue.GetRadioButtonPressed(typeSelectionRadioButtonId);
 							LegacyArray<String> newList = new LegacyArray<String>();
 							if (((thePressedButtonIndex == perspRadioButtonIndex) & (hasPerspectives))) {
-								newList = AddNamedViewsToArray(_object, (int)EViewType.kPerspectiveView);
-								defaultType = (int)EViewType.kPerspectiveView;
+								newList = AddNamedViewsToArray(_object, (int)EViewType.ViewPerspective);
+								defaultType = (int)EViewType.ViewPerspective;
 							}
 							else if (((thePressedButtonIndex == planRadioButtonIndex) & (hasPlans))) {
-								newList = AddNamedViewsToArray(_object, (int)EViewType.kPlanView);
-								defaultType = (int)EViewType.kPlanView;
+								newList = AddNamedViewsToArray(_object, (int)EViewType.Plan);
+								defaultType = (int)EViewType.Plan;
 							}
 							else if (((thePressedButtonIndex == elevRadioButtonIndex) & (hasElevations))) {
-								newList = AddNamedViewsToArray(_object, (int)EViewType.kElevationView);
-								defaultType = (int)EViewType.kElevationView;
+								newList = AddNamedViewsToArray(_object, (int)EViewType.Elevation2);
+								defaultType = (int)EViewType.Elevation2;
 							}
 							ReplaceStringListContents(graphicViewDialogue, availableViewListControlId, newList);
 						}

@@ -1,13 +1,13 @@
 namespace Fusion.Scripting;
 
-public static class FileLoaderLib // Methods for locating and loading files
+public static class FileLoader // Methods for locating and loading files
 {
     static FusionSystem kSystem = new();
 
     //---------------------------------------------------------------------
     // Load a File
     // Resets read only status, checks file existence, and calls File.OpenFile method
-    public static bool FileLoader(FileSpec _object, ref LegacyFile VARfile)
+    public static bool RunFileLoader(FileSpec _object, ref LegacyFile VARfile)
     {
         bool VARsuccess = false;
 
@@ -82,7 +82,7 @@ public static class FileLoaderLib // Methods for locating and loading files
             VARFS.GetDetails(ref shortName, ref baseName, ref path);
 
             FileSpec VARFilePath = new FileSpec();
-            VARFilePath.SetFilePath(path);
+            _object.SetFilePath(path);
             VARsuccess = _object.FileExists();
         }
 
@@ -90,6 +90,7 @@ public static class FileLoaderLib // Methods for locating and loading files
         {
             FileSpec VARFS = new();
             VARFS = kSystem.ApplicationFolder;
+            _object.SetFilePath(kSystem.ApplicationFolder);
 
             VARsuccess = _object.FileExists();
         }

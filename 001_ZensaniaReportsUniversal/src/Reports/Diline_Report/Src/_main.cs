@@ -81,7 +81,7 @@ namespace Zensania.Reports.Universal
                 DisplayNamedView(_object, theSection);
 
                 LTableField info_table = new LTableField(theSection,1, gInfoWidth);
-                info_table.SetJustification(EJustification.kSSJustLeft);
+                info_table.SetJustification(EJustification.Left);
 
                 DisplayLogo(_object, theSection, info_table);
 
@@ -108,7 +108,7 @@ namespace Zensania.Reports.Universal
 
                 LBoxField box_around_info = new LBoxField(theSection, gInfoWidth, gPageHeight);
                 box_around_info.SetBorders(true, true, true, true);
-                theSection.AddPageRelative(gMasterPage, LSection.EPosition.kSSPosBLeft, box_around_info, LSection.EPosition.kSSPosBLeft,
+                theSection.AddPageRelative(gMasterPage, LSection.EPosition.RelBL, box_around_info, LSection.EPosition.RelBL,
                     true, new Distance(0), new Distance(0));
             }
 
@@ -130,7 +130,7 @@ namespace Zensania.Reports.Universal
                 int default_font_size = 14;
                 
                 Distance compare_width = new Distance(section_width); 
-                compare_width.SetDistanceUnits(Distance.EUnit.kMM);
+                compare_width.SetDistanceUnits(Distance.EUnit.MetricMM);
                 if ( compare_width.DistanceValue > System.Convert.ToDouble(1170) )
                 {
                     another_font_size = 12;
@@ -213,15 +213,15 @@ namespace Zensania.Reports.Universal
                     LTextField text1 = new LTextField(theSection, "- PREVIEW MODE -", large_font);
                     LTextField text2 = new LTextField(theSection, "- ( USE LANDSCAPE MODE TO PRINT ) -", large_font);
 
-                    text1.SetJustification(EJustification.kSSJustCentered);
-                    text2.SetJustification(EJustification.kSSJustCentered);
+                    text1.SetJustification(EJustification.Centre);
+                    text2.SetJustification(EJustification.Centre);
                     
                     LTableField table = new LTableField(theSection,1);
                     table.SetColumnWidth(1, gPageWidth);
                     table.SetCell(1, 1, text1); 
                     table.SetCell(1, 2, text2);
 
-                    theSection.AddPageRelative(gMasterPage, LSection.EPosition.kSSPosBRight, table, LSection.EPosition.kSSPosBRight, true, new Distance(0), gPageHeight + new Distance(10));
+                    theSection.AddPageRelative(gMasterPage, LSection.EPosition.RelBR, table, LSection.EPosition.RelBR, true, new Distance(0), gPageHeight + new Distance(10));
                 }
             }
 
@@ -231,7 +231,7 @@ namespace Zensania.Reports.Universal
         public static Boolean DisplayNamedView(Room _object, LSection theSection)
         {
             LGraphicViewField field = new LGraphicViewField(theSection, _object, gPageWidth - gInfoWidth - gInfoGap, gPageHeight, gViewType, gstrNameView);
-            theSection.AddPageRelative(gMasterPage, LSection.EPosition.kSSPosTLeft, field, LSection.EPosition.kSSPosTLeft,
+            theSection.AddPageRelative(gMasterPage, LSection.EPosition.RelTL, field, LSection.EPosition.RelTL,
                 true, new Distance(0), new Distance(0));
 
             return true;
@@ -346,10 +346,10 @@ namespace Zensania.Reports.Universal
             _object.AddNamedViews(namedViews, EViewType.Elevation2,  ENVState.N100);
             _object.AddNamedViews(namedViews, EViewType.Elevation2,  ENVState.N95);
             _object.AddNamedViews(namedViews, EViewType.Elevation2,  ENVState.N90);
-            _object.AddNamedViews(namedViews, EViewType.Perspective, ENVState.Full);
-            _object.AddNamedViews(namedViews, EViewType.Perspective, ENVState.Cutaway);
-            _object.AddNamedViews(namedViews, EViewType.Perspective, ENVState.N95);
-            _object.AddNamedViews(namedViews, EViewType.Perspective, ENVState.N90);
+            _object.AddNamedViews(namedViews, EViewType.ViewPerspective, ENVState.Full);
+            _object.AddNamedViews(namedViews, EViewType.ViewPerspective, ENVState.Cutaway);
+            _object.AddNamedViews(namedViews, EViewType.ViewPerspective, ENVState.N95);
+            _object.AddNamedViews(namedViews, EViewType.ViewPerspective, ENVState.N90);
 
             return bRetVal;
         }
@@ -419,8 +419,8 @@ namespace Zensania.Reports.Universal
             logo_table.SetCell(1,1, logo);
 
             logo_table.SetBorders(false,false,true,false);
-            theSection.AddPageRelative(1, LSection.EPosition.kSSPosBLeft, logo_table,
-                LSection.EPosition.kSSPosBLeft, true, new Distance(0), new Distance(0));
+            theSection.AddPageRelative(1, LSection.EPosition.RelBL, logo_table,
+                LSection.EPosition.RelBL, true, new Distance(0), new Distance(0));
 
             return true;
         }
@@ -444,7 +444,7 @@ namespace Zensania.Reports.Universal
             LTableField dealer_table = new LTableField(theSection, 1, gInfoWidth);
             LTextField text = new LTextField(theSection, sName);
             text.SetFont(gHeadingFont);
-            text.SetJustification(EJustification.kSSJustCentered);
+            text.SetJustification(EJustification.Centre);
 
             dealer_table.SetRowGap(1, gRowGap);
             dealer_table.SetCell(1, 1, text);
@@ -452,8 +452,8 @@ namespace Zensania.Reports.Universal
             Int32 pageNum = 1;
             Distance v = new Distance(0);
             GetCurrentPageAndPos(_object, theSection, ref pageNum, ref v);
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, dealer_table,
-                LSection.EPosition.kSSPosBLeft, true, new Distance(0), v);
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, dealer_table,
+                LSection.EPosition.RelBL, true, new Distance(0), v);
 
             Distance v1 = new Distance(0);
             GetCurrentPageAndPos(_object, theSection, ref pageNum, ref v1);
@@ -461,12 +461,12 @@ namespace Zensania.Reports.Universal
             Distance tbl_depth = new Distance(v1 - v);
 
             LBoxField box = new LBoxField(theSection, gInfoWidth, tbl_depth);
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, box,
-                LSection.EPosition.kSSPosBLeft, true, new Distance(0), v);
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, box,
+                LSection.EPosition.RelBL, true, new Distance(0), v);
 
             LBoxField titlebox = new LBoxField(theSection, gInfoWidth - new Distance(2), tbl_depth - new Distance(2));
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, titlebox,
-                LSection.EPosition.kSSPosBLeft, true, new Distance(-1), v + new Distance(1));
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, titlebox,
+                LSection.EPosition.RelBL, true, new Distance(-1), v + new Distance(1));
 
             LTableField tbl1 = new LTableField(theSection, 1, gInfoWidth);
             gRowIndex = 1;
@@ -477,11 +477,11 @@ namespace Zensania.Reports.Universal
             LTextField country = new LTextField(theSection, sCountry);
             LTextField postcode = new LTextField(theSection, sPostCode + "  " + sCountry);
 
-            adress.SetJustification(EJustification.kSSJustCentered);
-            city.SetJustification(EJustification.kSSJustCentered);
-            state.SetJustification(EJustification.kSSJustCentered);
-            country.SetJustification(EJustification.kSSJustCentered);
-            postcode.SetJustification(EJustification.kSSJustCentered);
+            adress.SetJustification(EJustification.Centre);
+            city.SetJustification(EJustification.Centre);
+            state.SetJustification(EJustification.Centre);
+            country.SetJustification(EJustification.Centre);
+            postcode.SetJustification(EJustification.Centre);
 
             tbl1.SetCell(1, gRowIndex, adress);
             gRowIndex++;
@@ -495,21 +495,21 @@ namespace Zensania.Reports.Universal
             if (!String.IsNullOrEmpty(sPhone))
             {
                 LTextField phone = new LTextField(theSection, "Phone: " + sPhone);
-                phone.SetJustification(EJustification.kSSJustCentered);
+                phone.SetJustification(EJustification.Centre);
                 tbl1.SetCell(1, gRowIndex, phone);
                 gRowIndex++;
             }
             if (!String.IsNullOrEmpty(sWebsite))
             {
                 LTextField web = new LTextField(theSection, sWebsite);
-                web.SetJustification(EJustification.kSSJustCentered);
+                web.SetJustification(EJustification.Centre);
                 tbl1.SetCell(1, gRowIndex, web);
                 gRowIndex++;
             }
             if (!String.IsNullOrEmpty(sMobile))
             {
                 LTextField mobile = new LTextField(theSection, "Mobile: " + sMobile);
-                mobile.SetJustification(EJustification.kSSJustCentered);
+                mobile.SetJustification(EJustification.Centre);
                 tbl1.SetCell(1, gRowIndex, mobile);
                 gRowIndex++;
             }
@@ -521,8 +521,8 @@ namespace Zensania.Reports.Universal
 
             GetCurrentPageAndPos(_object, theSection, ref pageNum, ref v);
 
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, tbl1,
-                LSection.EPosition.kSSPosBLeft, true, new Distance(0), v + new Distance(2));
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, tbl1,
+                LSection.EPosition.RelBL, true, new Distance(0), v + new Distance(2));
 
             return true;
         }
@@ -533,7 +533,7 @@ namespace Zensania.Reports.Universal
             String sName = _object.CustomerName;
             LTextField text = new LTextField(theSection, sName);
             text.SetFont(gHeadingFont);
-            text.SetJustification(EJustification.kSSJustCentered);
+            text.SetJustification(EJustification.Centre);
 
             customer_table.SetRowGap(1, gRowGap);
             customer_table.SetCell(1, 1, text);
@@ -542,8 +542,8 @@ namespace Zensania.Reports.Universal
             Distance v = new Distance(0);
             GetCurrentPageAndPos(_object, theSection, ref pageNum, ref v);
             v  = v + new Distance(1);
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, customer_table,
-                LSection.EPosition.kSSPosBLeft, true, new Distance(0), v);
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, customer_table,
+                LSection.EPosition.RelBL, true, new Distance(0), v);
 
             Distance v1 = new Distance(0);
             GetCurrentPageAndPos(_object, theSection, ref pageNum, ref v1);
@@ -551,12 +551,12 @@ namespace Zensania.Reports.Universal
             Distance tbl_depth = new Distance(v1 - v);
 
             LBoxField box = new LBoxField(theSection, gInfoWidth, tbl_depth);
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, box, LSection.EPosition.kSSPosBLeft,
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, box, LSection.EPosition.RelBL,
                 true, new Distance(0), v);
 
             LBoxField titlebox = new LBoxField(theSection, gInfoWidth - new Distance(2), tbl_depth - new Distance(2));
-            theSection.AddPageRelative(pageNum,LSection.EPosition.kSSPosBLeft, titlebox,
-                LSection.EPosition.kSSPosBLeft, true, new Distance(-1), v + new Distance(1));
+            theSection.AddPageRelative(pageNum,LSection.EPosition.RelBL, titlebox,
+                LSection.EPosition.RelBL, true, new Distance(-1), v + new Distance(1));
 
             LTableField tbl1 = new LTableField(theSection, 1, gInfoWidth);
             Int32 j = 1;
@@ -571,7 +571,7 @@ namespace Zensania.Reports.Universal
 
                 LTextField text1;
                 text1 = new LTextField(theSection, vmore);
-                text1.SetJustification(EJustification.kSSJustCentered);
+                text1.SetJustification(EJustification.Centre);
                 tbl1.SetCell(1, j, text1);
                 j = j + 1;
             } 
@@ -582,8 +582,8 @@ namespace Zensania.Reports.Universal
 
             GetCurrentPageAndPos(_object, theSection, ref pageNum, ref v);
 
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, tbl1,
-                LSection.EPosition.kSSPosBLeft, true, new Distance(0), v + new Distance(2));
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, tbl1,
+                LSection.EPosition.RelBL, true, new Distance(0), v + new Distance(2));
 
             return true;
         }
@@ -603,7 +603,7 @@ namespace Zensania.Reports.Universal
                     LTableField tbl = new LTableField(theSection, 1, gInfoWidth); 
                     LTextField text = new LTextField(theSection, vMain);
                     text.SetFont(gHeadingFont);
-                    text.SetJustification(EJustification.kSSJustLeft);
+                    text.SetJustification(EJustification.Left);
                     tbl.SetCell(1, 1, text);
 
                     String catman = _cat.CatManfName;
@@ -611,7 +611,7 @@ namespace Zensania.Reports.Universal
                     catman = gkPaddingStr + catman;
 
                     LTextField text1 = new LTextField(theSection, catman);
-                    text1.SetJustification(EJustification.kSSJustLeft);
+                    text1.SetJustification(EJustification.Left);
                     tbl.SetCell(1, 2, text1);
 
                     Int32 pageNum = 1;
@@ -623,7 +623,7 @@ namespace Zensania.Reports.Universal
                     tbl.SetBorders(true, false, true, false);
                     tbl.SetRowGap(1, gRowGap, new Distance(0));
                     tbl.SetRowGap(2, new Distance(0), gRowGap);
-                    theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, tbl, LSection.EPosition.kSSPosBLeft,
+                    theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, tbl, LSection.EPosition.RelBL,
                         true, new Distance(0), v);
                 }
             }
@@ -643,7 +643,7 @@ namespace Zensania.Reports.Universal
             LTableField t1 = new LTableField(theSection, 1, gInfoWidth);
             LTextField text1 = new LTextField(theSection, "  " + c1);
             text1.SetFont(gHeadingFont);
-            text1.SetJustification(EJustification.kSSJustLeft);
+            text1.SetJustification(EJustification.Left);
             t1.SetCell(1, 1, text1);
 
             String vf1 = vRange;
@@ -651,7 +651,7 @@ namespace Zensania.Reports.Universal
             vf1 = gkPaddingStr + vf1;
             LTextField frange = new LTextField(theSection, vf1);
 
-            frange.SetJustification(EJustification.kSSJustLeft);
+            frange.SetJustification(EJustification.Left);
             t1.SetCell(1, 2, frange);
 
             Int32 pageNum = 1;
@@ -663,7 +663,7 @@ namespace Zensania.Reports.Universal
             t1.SetBorders(true, false, true, false);
             t1.SetRowGap(1, gRowGap, new Distance(0));
             t1.SetRowGap(2, new Distance(0), gRowGap);
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, t1, LSection.EPosition.kSSPosBLeft,
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, t1, LSection.EPosition.RelBL,
                 true, new Distance(0), v);
 
             LTextField text2 = new LTextField(theSection, c2);
@@ -672,13 +672,13 @@ namespace Zensania.Reports.Universal
             LTableField t2 = new LTableField(theSection, 1, gInfoWidth);
             LTextField text3 = new LTextField(theSection, "  " + c2);
             text3.SetFont(gHeadingFont);
-            text3.SetJustification(EJustification.kSSJustLeft);
+            text3.SetJustification(EJustification.Left);
             t2.SetCell(1, 1, text3);
 
             String vf2 = vTrim;
             vf2 = gkPaddingStr + vf2;
             LTextField ftrim = new LTextField(theSection, vf2);
-            ftrim.SetJustification(EJustification.kSSJustLeft);
+            ftrim.SetJustification(EJustification.Left);
             t2.SetCell(1, 2, ftrim);
 
             GetCurrentPageAndPos(_object, theSection, ref pageNum, ref v);
@@ -688,7 +688,7 @@ namespace Zensania.Reports.Universal
             t2.SetBorders(true, false, true, false);
             t2.SetRowGap(1, gRowGap, new Distance(0));
             t2.SetRowGap(2, new Distance(0), gRowGap);
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, t2, LSection.EPosition.kSSPosBLeft,
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, t2, LSection.EPosition.RelBL,
                 true, new Distance(0), v);
 
             return true;
@@ -702,7 +702,7 @@ namespace Zensania.Reports.Universal
             LTableField t1 = new LTableField(theSection, 1, gInfoWidth);
             LTextField text1 = new LTextField(theSection, c1);
             text1.SetFont(gHeadingFont);
-            text1.SetJustification(EJustification.kSSJustLeft);
+            text1.SetJustification(EJustification.Left);
             t1.SetCell(1, 1, text1);
 
             String vf1 = _object.RoomTitle;
@@ -710,7 +710,7 @@ namespace Zensania.Reports.Universal
             vf1 = gkPaddingStr + vf1;
             LTextField frange = new LTextField(theSection, vf1);
 
-            frange.SetJustification(EJustification.kSSJustLeft);
+            frange.SetJustification(EJustification.Left);
             t1.SetCell(1, 2, frange);
 
             Int32 pageNum = 1;
@@ -722,7 +722,7 @@ namespace Zensania.Reports.Universal
             t1.SetBorders(true, false, true, false);
             t1.SetRowGap(1, gRowGap, new Distance(0));
             t1.SetRowGap(2, new Distance(0), gRowGap);
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, t1, LSection.EPosition.kSSPosBLeft,
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, t1, LSection.EPosition.RelBL,
                 true, new Distance(0), v);
 
             return true;
@@ -735,7 +735,7 @@ namespace Zensania.Reports.Universal
             LTableField t1 = new LTableField(theSection, 1, gInfoWidth);
             LTextField text1 = new LTextField(theSection, c1);
             text1.SetFont(gHeadingFont);
-            text1.SetJustification(EJustification.kSSJustLeft);
+            text1.SetJustification(EJustification.Left);
             t1.SetCell(1, 1, text1);
 
             String vf1 = gstrNameView;
@@ -743,7 +743,7 @@ namespace Zensania.Reports.Universal
             vf1 = gkPaddingStr + vf1;
             LTextField frange = new LTextField(theSection, vf1);
 
-            frange.SetJustification(EJustification.kSSJustLeft);
+            frange.SetJustification(EJustification.Left);
             t1.SetCell(1, 2, frange);
 
             Int32 pageNum = 1;
@@ -755,7 +755,7 @@ namespace Zensania.Reports.Universal
             t1.SetBorders(true, false, true, false);
             t1.SetRowGap(1, gRowGap, new Distance(0));
             t1.SetRowGap(2, new Distance(0), gRowGap);
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, t1, LSection.EPosition.kSSPosBLeft,
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, t1, LSection.EPosition.RelBL,
                 true, new Distance(0), v);
 
             return true;
@@ -774,7 +774,7 @@ namespace Zensania.Reports.Universal
             LTableField t1 = new LTableField(theSection, 1, gInfoWidth);
             LTextField text1 = new LTextField(theSection, c1);
             text1.SetFont(gHeadingFont);
-            text1.SetJustification(EJustification.kSSJustLeft);
+            text1.SetJustification(EJustification.Left);
             t1.SetCell(1, 1, text1);
 
             String vd = System.Convert.ToString(day) + " / " + System.Convert.ToString(month) + " / " + System.Convert.ToString(year);
@@ -783,7 +783,7 @@ namespace Zensania.Reports.Universal
             LTextField vdate = new LTextField(theSection, vd);
 
             vdate.SetFont(gBoldNormal);
-            vdate.SetJustification(EJustification.kSSJustLeft);
+            vdate.SetJustification(EJustification.Left);
             t1.SetCell(1, 2, vdate);
 
             Int32 pageNum = 1;
@@ -795,7 +795,7 @@ namespace Zensania.Reports.Universal
             t1.SetBorders(true, false, true, false);
             t1.SetRowGap(1, gRowGap);
             t1.SetRowGap(2, new Distance(0), gRowGap);
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, t1, LSection.EPosition.kSSPosBLeft,
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, t1, LSection.EPosition.RelBL,
                 true, new Distance(0), v);
 
             return true;
@@ -809,7 +809,7 @@ namespace Zensania.Reports.Universal
             LTableField t1 = new LTableField(theSection, 1, gInfoWidth - tableMoreWidth);
             LTextField text1 = new LTextField(theSection, c1);
             text1.SetFont(gHeadingFont);
-            text1.SetJustification(EJustification.kSSJustLeft);
+            text1.SetJustification(EJustification.Left);
             t1.SetCell(1, 1, text1);
 
             String vf1 = _object.GetGeneralText("Notes");
@@ -824,7 +824,7 @@ namespace Zensania.Reports.Universal
 
             t1.SetRowGap(1, gRowGap, new Distance(0));
             t1.SetRowGap(2, new Distance(0), gRowGap);
-            theSection.AddPageRelative(pageNum, LSection.EPosition.kSSPosBLeft, t1, LSection.EPosition.kSSPosBLeft, true, new Distance(0), v);
+            theSection.AddPageRelative(pageNum, LSection.EPosition.RelBL, t1, LSection.EPosition.RelBL, true, new Distance(0), v);
 
             return true;
         }
@@ -968,7 +968,7 @@ namespace Zensania.Reports.Universal
             Boolean bRetVal = false;
             String sPath = String.Empty;
             
-            kSystem.ScriptFileSpec.GetDetails(System.Convert.ToString(String.Empty), System.Convert.ToString(String.Empty), ref sPath);
+            ((FileSpec)kSystem.ScriptFileSpec).GetDetails(System.Convert.ToString(String.Empty), System.Convert.ToString(String.Empty), ref sPath);
 
             if (sPath != String.Empty)
             {
@@ -983,7 +983,7 @@ namespace Zensania.Reports.Universal
             Boolean bRetVal = false;
             String sPath = String.Empty;
             
-            kSystem.ApplicationFolder.GetDetails(System.Convert.ToString(String.Empty), System.Convert.ToString(String.Empty), ref sPath);
+            ((FileSpec)kSystem.ApplicationFolder).GetDetails(System.Convert.ToString(String.Empty), System.Convert.ToString(String.Empty), ref sPath);
 
             if (sPath != String.Empty)
             {
@@ -1017,7 +1017,7 @@ namespace Zensania.Reports.Universal
             Boolean bRetVal = false;
             String sPath = String.Empty;
             
-            kSystem.UserAppDataFolder.GetDetails(System.Convert.ToString(String.Empty), System.Convert.ToString(String.Empty), ref sPath);
+            ((FileSpec)kSystem.UserAppDataFolder).GetDetails(System.Convert.ToString(String.Empty), System.Convert.ToString(String.Empty), ref sPath);
 
             if (sPath != String.Empty)
             {

@@ -97,7 +97,7 @@ namespace Zensania.Reports.Universal
 		{
 			var created = false;
 			var appDir = new FileSpec();
-			appDir = kSystem.ApplicationFolder as FileSpec;
+			appDir = (FileSpec)kSystem.ApplicationFolder;
 			if(appDir != null)
 			{
 				string pluginDir = appDir.FilePath;

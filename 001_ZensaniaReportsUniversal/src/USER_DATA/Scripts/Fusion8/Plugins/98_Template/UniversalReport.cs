@@ -279,18 +279,18 @@ namespace Zensania.Reports.Universal
                 LegacyArray<double> percentagesToUse = new LegacyArray<double>();
 
                 int discountType = Convert.ToInt32(_object.DiscountType);
-                if (discountType == Convert.ToInt32(EDiscountType.kX_D_0_GlobalPrice))
+                if (discountType == Convert.ToInt32(EDiscountType.Global))
                 {
                     double globalDiscount = _object.GlobalDiscount;
                     if (globalDiscount != Convert.ToDouble(0))
                         percentagesToUse.AddItem(globalDiscount);
                 }
-                else if (discountType == Convert.ToInt32(EDiscountType.kX_D_1_ManufPrices))
+                else if (discountType == Convert.ToInt32(EDiscountType.ByManufacturer))
                 {
                     roomCatRefs = new LegacyArray<CatRef>();
                     _object.GetManfDiscounts(ref roomCatRefs, ref percentagesToUse);
                 }
-                else if (discountType == Convert.ToInt32(EDiscountType.kX_D_2_CategoryPrices))
+                else if (discountType == Convert.ToInt32(EDiscountType.ByCategory))
                 {
                     LegacyArray<int> reportCatArray = new LegacyArray<int>();
                     _object.GetCategoryDiscounts(ref reportCatArray, ref percentagesToUse);
@@ -428,12 +428,12 @@ namespace Zensania.Reports.Universal
             LegacyArray<double> percentagesToUse = new LegacyArray<double>();
 
             discountType = Convert.ToInt32(_object.DiscountType);
-            if (discountType == Convert.ToInt32(EDiscountType.kX_D_0_GlobalPrice))
+            if (discountType == Convert.ToInt32(EDiscountType.Global))
             {
                 double globalDiscount = _object.GlobalDiscount;
                 if (globalDiscount != Convert.ToDouble(0))
                 {
-                    discountAdded = ExportDiscounts(_object, exportFile, colWidths, colJusts, globalDiscount, addtotalReportPrices, addtotalTradePrices, manfCategoryDisplayNames, vatToDiscountValue, Convert.ToInt32(EDiscountType.kX_D_0_GlobalPrice), ref vatToDiscountValue, numberOfTableColumns);
+                    discountAdded = ExportDiscounts(_object, exportFile, colWidths, colJusts, globalDiscount, addtotalReportPrices, addtotalTradePrices, manfCategoryDisplayNames, vatToDiscountValue, Convert.ToInt32(EDiscountType.Global), ref vatToDiscountValue, numberOfTableColumns);
                     //Remove Discounted Amount From Category Values
                     if (discountAdded)
                     {
@@ -442,7 +442,7 @@ namespace Zensania.Reports.Universal
                     }
                 }
             }
-            else if (discountType == Convert.ToInt32(EDiscountType.kX_D_1_ManufPrices))
+            else if (discountType == Convert.ToInt32(EDiscountType.ByManufacturer))
             {
                 _object.GetManfDiscounts(ref roomCatRefs, ref percentagesToUse);
                 for (int index = 1; index <= roomCatRefs.Count(); index++)
@@ -472,7 +472,7 @@ namespace Zensania.Reports.Universal
                     }
                 }
             }
-            else if (discountType == Convert.ToInt32(EDiscountType.kX_D_2_CategoryPrices))
+            else if (discountType == Convert.ToInt32(EDiscountType.ByCategory))
             {
                 LegacyArray<int> reportCatArray = new LegacyArray<int>();
                 _object.GetCategoryDiscounts(ref reportCatArray, ref percentagesToUse);
@@ -521,15 +521,15 @@ namespace Zensania.Reports.Universal
             int varTotalPrice = 0;
             int varTotalVat = 0;
             int varTotalTrade = 0;
-            if (discountType == Convert.ToInt32(EDiscountType.kX_D_0_GlobalPrice))
+            if (discountType == Convert.ToInt32(EDiscountType.Global))
             {
                 Categories.GetObjReportPricesFromArrays(_object, ref varTotalPrice, ref varTotalVat, ref varTotalTrade);
             }
-            else if (discountType == Convert.ToInt32(EDiscountType.kX_D_1_ManufPrices))
+            else if (discountType == Convert.ToInt32(EDiscountType.ByManufacturer))
             {
                 Categories.GetObjManfPricesFromArrays(_object, manfCategoryColIndex, ref varTotalPrice, ref varTotalVat, ref varTotalTrade);
             }
-            else if (discountType == Convert.ToInt32(EDiscountType.kX_D_2_CategoryPrices))
+            else if (discountType == Convert.ToInt32(EDiscountType.ByCategory))
             {
                 Categories.GetTotalObjCategoryPrice(_object, categoryPriceIndex, ref varTotalPrice, ref varTotalVat, ref varTotalTrade);
             }
@@ -561,15 +561,15 @@ namespace Zensania.Reports.Universal
                     VARdiscountedValue = varTotalPrice;
                 }
 
-                if (discountType == Convert.ToInt32(EDiscountType.kX_D_0_GlobalPrice))
+                if (discountType == Convert.ToInt32(EDiscountType.Global))
                 {
                     Categories.SetObjReportPricesToArrays(_object, varTotalPrice, varTotalVat, varTotalTrade);
                 }
-                else if (discountType == Convert.ToInt32(EDiscountType.kX_D_1_ManufPrices))
+                else if (discountType == Convert.ToInt32(EDiscountType.ByManufacturer))
                 {
                     Categories.SetObjManfPricesToArrays(_object, manfCategoryColIndex, varTotalPrice, varTotalVat, varTotalTrade);
                 }
-                else if (discountType == Convert.ToInt32(EDiscountType.kX_D_2_CategoryPrices))
+                else if (discountType == Convert.ToInt32(EDiscountType.ByCategory))
                 {
                     Categories.SetObjCategoryPricesToArrays(_object, categoryPriceIndex, varTotalPrice, varTotalVat, varTotalTrade);
                 }
@@ -640,12 +640,12 @@ namespace Zensania.Reports.Universal
                 for (; numberOfColumnToUse > 1; numberOfColumnToUse--)
                 {
                     VARtableRowWidths.AddItem(priceColWidth);
-                    VARtableRowJusts.AddItem(EJustification.kCSJ_Right);
+                    VARtableRowJusts.AddItem(EJustification.Right);
                     widthToNot += priceColWidth;
                 }
 
                 VARtableRowWidths.InsertItem(gExportWidth - widthToNot, 1);
-                VARtableRowJusts.InsertItem(EJustification.kCSJ_Right, 1);
+                VARtableRowJusts.InsertItem(EJustification.Right, 1);
             }
 
             if (numberOfColumns > 1)
@@ -713,12 +713,12 @@ namespace Zensania.Reports.Universal
                 VARpaymentScheduleColWidths.AddItem(gExportWidth / 5);
                 VARpaymentScheduleColWidths.AddItem(gExportWidth / 5);
 
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
             }
             else
             {
@@ -728,11 +728,11 @@ namespace Zensania.Reports.Universal
                 VARpaymentScheduleColWidths.AddItem(gExportWidth / 5);
                 VARpaymentScheduleColWidths.AddItem(gExportWidth / 5);
 
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
-                VARpaymentScheduleColJusts.AddItem(EJustification.kCSJ_Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
+                VARpaymentScheduleColJusts.AddItem(EJustification.Left);
             } 
             //create the header information
             LegacyArray<string> tableRowStrings = new LegacyArray<string>();
@@ -823,7 +823,7 @@ namespace Zensania.Reports.Universal
             LegacyArray<EJustification> notesColJusts = new LegacyArray<EJustification>();
             LegacyArray<string> notesRowStrings = new LegacyArray<string>();
             notesColWidths.AddItem(gExportWidth);
-            notesColJusts.AddItem(EJustification.kCSJ_Left);
+            notesColJusts.AddItem(EJustification.Left);
             if (gExportTypeRTF)
             {
                 RTFLibrary.RTFNewLine(exportFile);

@@ -64,7 +64,7 @@ namespace Zensania.Reports.Universal
                 if (Categories.GetDisplayCategoryUnitList(_object, currentCatRef, categoryTitle, CF_ShowItemLists))
                 {
                     GetRealExportColumnWidths(_object, categoryColWidths, ref colWidths);
-                    TSystem.InitialiseArray(colJusts, EJustification.ejf_Left, colWidths.Count());
+                    TSystem.InitialiseArray(colJusts, EJustification.Left, colWidths.Count());
 
                     ExportUnitInfoHeadings(_object, exportFile, categoryTitle, columnDefs, columnHeaders, colWidths, colJusts);
 
@@ -544,8 +544,8 @@ namespace Zensania.Reports.Universal
                             catColWidths.AddItem(descColWidth);
 
                             LegacyArray<EJustification> catColJusts = new LegacyArray<EJustification>();
-                            catColJusts.AddItem(EJustification.ejf_Right);
-                            catColJusts.AddItem(EJustification.ejf_Right);
+                            catColJusts.AddItem(EJustification.Right);
+                            catColJusts.AddItem(EJustification.Right);
 
                             //Add space
                             RTFLibrary.RTFNewLine(exportFile);
@@ -653,7 +653,7 @@ namespace Zensania.Reports.Universal
                         //Make prices right justified
                         if (isPriceCol)
                         {
-                            colJusts[iCol] = EJustification.ejf_Right;
+                            colJusts[iCol] = EJustification.Right;
                         }
                     }
                 }

@@ -425,12 +425,12 @@ namespace Zensania.Reports.Universal
                                 LTextField tradeEx = new LTextField(theSection, tradeExPrice);
                                 LTextField tradeInc = new LTextField(theSection, tradeIncPrice);
                                 LTextField tradeDiscInc = new LTextField(theSection, tradeDiscIncPrice);
-                                retailEx.SetJustification(EJustification.eRight);
-                                retailInc.SetJustification(EJustification.eRight);
-                                retailDiscInc.SetJustification(EJustification.eRight);
-                                tradeEx.SetJustification(EJustification.eRight);
-                                tradeInc.SetJustification(EJustification.eRight);
-                                tradeDiscInc.SetJustification(EJustification.eRight);
+                                retailEx.SetJustification(EJustification.Right);
+                                retailInc.SetJustification(EJustification.Right);
+                                retailDiscInc.SetJustification(EJustification.Right);
+                                tradeEx.SetJustification(EJustification.Right);
+                                tradeInc.SetJustification(EJustification.Right);
+                                tradeDiscInc.SetJustification(EJustification.Right);
                                 LTextField vat2 = new LTextField(theSection, vatAsPercentage);
                                 LTextField widthField = new LTextField(theSection, widthAsString);
                                 LTextField depthField = new LTextField(theSection, depthAsString);
@@ -440,7 +440,7 @@ namespace Zensania.Reports.Universal
                                 if (CF_CubicCapacity == true)
                                 {
                                     cubicCapacityField = new LTextField(theSection, itemCubicCapacityString);
-                                    cubicCapacityField.SetJustification(EJustification.eRight);
+                                    cubicCapacityField.SetJustification(EJustification.Right);
                                 }
 
                                 LegacyArray<LTextField> unitDetailList = new LegacyArray<LTextField>();
@@ -523,7 +523,7 @@ namespace Zensania.Reports.Universal
                         result = true;
                     }
 
-                    theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrent), LSection.EPosition.eUnder, UnitTable, LSection.EPosition.eLeft, true, new Distance(0.0), new Distance(0.0));
+                    theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, UnitTable, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(0.0));
                 }
 
                 if (CF_CubicCapacity)
@@ -534,10 +534,10 @@ namespace Zensania.Reports.Universal
                         {
                             string subCubicCapturedTitle = "Sub Total";
                             LTextField subFieldHeading = new LTextField(theSection, categoryTitle + " " + subCubicCapturedTitle, gkBoldFont);
-                            subFieldHeading.SetJustification(EJustification.eRight);
+                            subFieldHeading.SetJustification(EJustification.Right);
                             string subTLas1r = totalCubicCapacity.FormatAsDecimal(3);
                             LTextField subField = new LTextField(theSection, subTLas1r, gkBoldFont);
-                            subField.SetJustification(EJustification.eRight);
+                            subField.SetJustification(EJustification.Right);
 
                             // Width
                             Distance subFieldwidth = new Distance(0.0);
@@ -555,7 +555,7 @@ namespace Zensania.Reports.Universal
                             subField2.SetCell(2, 1, subField);
                             subField2.SetColumnWidth(2, subFieldwidth);
                             subField2.SetBorders(true, true, true, true);
-                            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrent), LSection.EPosition.eUnder, subField2, LSection.EPosition.eLeft, true, new Distance(0.0), new Distance(3.0));
+                            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, subField2, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(3.0));
                         }
                     }
                 }
@@ -708,7 +708,7 @@ namespace Zensania.Reports.Universal
                 // Get the total width values
                 for (int c = 1; c <= colWidthCount; c++)
                 {
-                    Distance currentColWidth = new Distance(Distance.EUnit.eMillimeters, 0.0);
+                    Distance currentColWidth = new Distance(Distance.EUnit.MetricMM, 0.0);
 
                     currentColWidth = VARcolumnWidths[c];
 
@@ -740,7 +740,7 @@ namespace Zensania.Reports.Universal
         {
             // Add category headings
             LTextField catHeading = new LTextField(theSection, categoryTitle, gkBoldFont);
-            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrent), LSection.EPosition.eUnder, catHeading, LSection.EPosition.eLeft, true, new Distance(0.0), new Distance(2.0));
+            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, catHeading, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(2.0));
 
             // Get number of headings
             int numberOfHeadings = columnHeaders.Count();
@@ -782,7 +782,7 @@ namespace Zensania.Reports.Universal
 
                         if (price)
                         {
-                            headerField.SetJustification(EJustification.eRight);
+                            headerField.SetJustification(EJustification.Right);
                         }
 
                         VARheaderTable.SetCell(h, 1, headerField);
@@ -791,7 +791,7 @@ namespace Zensania.Reports.Universal
             }
 
             // Add header table to section
-            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrent), LSection.EPosition.eUnder, VARheaderTable, LSection.EPosition.eLeft, true, new Distance(0.0), new Distance(0.0));
+            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, VARheaderTable, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(0.0));
 
             return true;
         }
@@ -852,7 +852,7 @@ namespace Zensania.Reports.Universal
 
                 sectionTitleAndVatStr = sectionTitleAndVatStr + kSubtotalText + kSpacer + priceTypeString;
                 LTextField subField3 = new LTextField(theSection, sectionTitleAndVatStr, gkBoldFont);
-                subField3.SetJustification(EJustification.eRight);
+                subField3.SetJustification(EJustification.Right);
                 subField.SetCell(1, 1, subField3);
 
                 if (gkCurrentReportStyle == gkModernReportStyle)
@@ -864,7 +864,7 @@ namespace Zensania.Reports.Universal
                     subField.SetBorders(false, false, true, false);
                 }
 
-                theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrent), LSection.EPosition.eUnder, subField, LSection.EPosition.eLeft, true, new Distance(0.0), new Distance(3.0));
+                theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, subField, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(3.0));
             }
 
             return true;

@@ -2,9 +2,7 @@ using Fusion.Scripting;
 using System;
 using System.Data.SqlTypes;
 using System.Windows.Forms;
-using Zensania.Reports.Constants;
 using Zensania.Reports.Universal;
-using static Zensania.Reports.Universal.Globals;
 namespace Zensania.Reports.Universal
 {
     public static partial class UniversalReport
@@ -16,10 +14,10 @@ namespace Zensania.Reports.Universal
 
             if (isInteractive)
             {
-                if (TranslationLibrary.LoadTranslationStrings(Globals.gkScriptID, Globals.gkUniqueAppId, Globals.gkStringTransFileSpec))
+                if (TranslationLibrary.LoadTranslationStrings(gkScriptID, gkUniqueAppId, gkStringTransFileSpec))
                 {
                     var progress = new ProgressDialog(7);
-                    progress.ChangeMessage(TranslationLibrary.GetTranslatedString(Globals.kProgressMessageID));
+                    progress.ChangeMessage(TranslationLibrary.GetTranslatedString(kProgressMessageID));
                     progress.Next();
                     if (SetReportFlags(_object))
                     {
@@ -36,7 +34,7 @@ namespace Zensania.Reports.Universal
                             ScreenMain(_object, theSection);
                             progress.Next();
                             // call the main report processor and send it to export
-                            if (Globals.CF_DoExport && isInteractive)
+                            if (CF_DoExport && isInteractive)
                             {
                                 ExportMain(_object, reportName);
                             }
@@ -47,13 +45,13 @@ namespace Zensania.Reports.Universal
                     }
                     else
                     {
-                        _object.OK(TranslationLibrary.GetTranslatedString(Globals.kInvalidReportTypeMessageID));
+                        _object.OK(TranslationLibrary.GetTranslatedString(kInvalidReportTypeMessageID));
                     }
                 }
             }
             else
             {
-                if (TranslationLibrary.LoadTranslationStrings(Globals.gkScriptID, Globals.gkUniqueAppId, Globals.gkStringTransFileSpec))
+                if (TranslationLibrary.LoadTranslationStrings(gkScriptID, gkUniqueAppId, gkStringTransFileSpec))
                 {
                     if (SetReportFlags(_object))
                     {
@@ -68,7 +66,7 @@ namespace Zensania.Reports.Universal
                             // call the main report processor and send it to screen
                             ScreenMain(_object, theSection);
                             // call the main report processor and send it to export
-                            if (Globals.CF_DoExport && isInteractive)
+                            if (CF_DoExport && isInteractive)
                             {
                                 ExportMain(_object, reportName);
                             }
@@ -79,7 +77,7 @@ namespace Zensania.Reports.Universal
                     }
                     else
                     {
-                        _object.OK(TranslationLibrary.GetTranslatedString(Globals.kInvalidReportTypeMessageID));
+                        _object.OK(TranslationLibrary.GetTranslatedString(kInvalidReportTypeMessageID));
                     }
                 }
             }
@@ -467,22 +465,22 @@ namespace Zensania.Reports.Universal
                     if (marginCount >= 1)
                     {
                         var top = gReportPreferences.GetPrefInteger(kReportOutputStyleSection, kReportMarginsValue, 1, 1);
-                        gPageTopMargin = new Distance(Distance.EUnit.euPixels, top);
+                        gPageTopMargin = new Distance(Distance.EUnit.Points, top);
                     }
                     if (marginCount >= 2)
                     {
                         var left = gReportPreferences.GetPrefInteger(kReportOutputStyleSection, kReportMarginsValue, 2, 1);
-                        gPageLeftMargin = new Distance(Distance.EUnit.euPixels, left);
+                        gPageLeftMargin = new Distance(Distance.EUnit.Points, left);
                     }
                     if (marginCount >= 3)
                     {
                         var bottom = gReportPreferences.GetPrefInteger(kReportOutputStyleSection, kReportMarginsValue, 3, 1);
-                        gPageBottomMargin = new Distance(Distance.EUnit.euPixels, bottom);
+                        gPageBottomMargin = new Distance(Distance.EUnit.Points, bottom);
                     }
                     if (marginCount >= 4)
                     {
                         var right = gReportPreferences.GetPrefInteger(kReportOutputStyleSection, kReportMarginsValue, 4, 1);
-                        gPageRightMargin = new Distance(Distance.EUnit.euPixels, right);
+                        gPageRightMargin = new Distance(Distance.EUnit.Points, right);
                     }
                 }
 
@@ -596,7 +594,7 @@ namespace Zensania.Reports.Universal
             }
             else
             {
-                _object.OK(fileSpec.FullFileName + " " + TranslationLibrary.GetTranslatedString(Globals.kIniNotFoundTextID));
+                _object.OK(fileSpec.FullFileName + " " + TranslationLibrary.GetTranslatedString(kIniNotFoundTextID));
                 gkCurrentReportStyle = gkModernReportStyle;
             }
 
@@ -847,8 +845,8 @@ namespace Zensania.Reports.Universal
             // set page margins and page size
             theSection.SetPageMargins(gPageTopMargin, gPageLeftMargin, gPageBottomMargin, gPageRightMargin);
             theSection.GetAdjustedPageSize(ref gPageWidth, ref gPageHeight);
-            gPageWidth.SetDistanceUnits(Distance.EUnit.euPixels);
-            gPageHeight.SetDistanceUnits(Distance.EUnit.euPixels);
+            gPageWidth.SetDistanceUnits(Distance.EUnit.Points);
+            gPageHeight.SetDistanceUnits(Distance.EUnit.Points);
 
             return true;
         }

@@ -1,0 +1,485 @@
+// Host stand-in: the report layout the host gives a [ReportSection] entry (LSection and its fields: texts, tables,
+// boxes, pictures, page details, named views, fonts) and the host's own dialogs (UserDialog). The section keeps the
+// fields the report adds to it, by page, and prints them as text (FusionHost prints it after the run): a table one
+// line per row, its cells in padded columns; a picture or a named view as its name. Nothing is drawn. A dialog prints
+// what it shows and takes its answers (DialogStep) from the run's input file (SessionModel.Dialogs, by the dialog's
+// title), one control hit per answer; with no answer left it takes the default button.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace Fusion.Scripting {
+
+public partial class LSection {
+    private class Placed {
+        internal LLayField Field;
+        internal int Page;
+    }
+
+    private readonly List<Placed> fFields = new List<Placed>();
+    private readonly Dictionary<int, LTableField> fHeaders = new Dictionary<int, LTableField>();
+    private readonly Dictionary<int, LTableField> fFooters = new Dictionary<int, LTableField>();
+    private LTableField fDefaultHeader;
+    private LTableField fDefaultFooter;
+    private Distance fTop = new Distance(0), fLeft = new Distance(0), fBottom = new Distance(0), fRight = new Distance(0);
+    private bool fInteractive = true;
+
+    /** The section the host hands a report: interactive (the preview on screen) or not (printing). */
+    internal LSection(bool interactive) {
+        fInteractive = interactive;
+    }
+
+    public bool IsInteractive => fInteractive;
+
+    public int FieldCount => fFields.Count;
+
+    public int PageCount => fFields.Count == 0 ? 1 : fFields.Max(f => f.Page);
+
+    /** The page size (millimetres) of the host's printer page: the session's. */
+    public void GetPageSize(ref Distance width, ref Distance height) {
+        width = new Distance(Distance.EUnit.MetricMM, SessionModel.Current.PageWidth);
+        height = new Distance(Distance.EUnit.MetricMM, SessionModel.Current.PageHeight);
+    }
+
+    /** The page size inside the margins. */
+    public void GetAdjustedPageSize(ref Distance width, ref Distance height) {
+        GetPageSize(ref width, ref height);
+        width = width - fLeft - fRight;
+        height = height - fTop - fBottom;
+    }
+
+    public void SetPageMargins(Distance top, Distance left, Distance bottom, Distance right) {
+        fTop = top;
+        fLeft = left;
+        fBottom = bottom;
+        fRight = right;
+    }
+
+    public void GetPageMargins(ref Distance top, ref Distance left, ref Distance bottom, ref Distance right) {
+        top = fTop;
+        left = fLeft;
+        bottom = fBottom;
+        right = fRight;
+    }
+
+    public void SetDefaultFont(LFont font) {
+    }
+
+    public void SetDefaultHeaderTable(LTableField table) { fDefaultHeader = table; }
+    public void SetDefaultFooterTable(LTableField table) { fDefaultFooter = table; }
+    public void SetHeaderTableForPage(int page, LTableField table) { fHeaders[page] = table; }
+    public void SetFooterTableForPage(int page, LTableField table) { fFooters[page] = table; }
+
+    /** Adds a field placed by another field (its number, or LastFieldAdded): it goes on that field's page. */
+    public void AddFieldRelative(int field, LSection.EPosition fieldPosition, LLayField newField, LSection.EPosition newFieldPosition, bool keep, Distance x, Distance y) {
+        int at = field > 0 && field <= fFields.Count ? field : fFields.Count;
+        fFields.Add(new Placed { Field = newField, Page = at == 0 ? 1 : fFields[at - 1].Page });
+    }
+
+    /** Adds a field placed on a page. */
+    public void AddPageRelative(int page, LSection.EPosition pagePosition, LLayField newField, LSection.EPosition newFieldPosition, bool keep, Distance x, Distance y) {
+        fFields.Add(new Placed { Field = newField, Page = Math.Max(1, page) });
+    }
+
+    /** Where a field is: the field it was placed by and its page; the stand-in lays nothing out, so no place. */
+    public void GetFieldLoc(int field, ref int relativeTo, ref int page, ref Distance left, ref Distance top, ref Distance right, ref Distance bottom) {
+        int at = field > 0 && field <= fFields.Count ? field : fFields.Count;
+        relativeTo = at > 1 ? at - 1 : 0;
+        page = at == 0 ? 1 : fFields[at - 1].Page;
+    }
+
+    /** The section as text, page by page. */
+    internal string Print() {
+        var text = new StringBuilder();
+        int pages = PageCount;
+        for (int page = 1; page <= pages; page++) {
+            if (pages > 1) {
+                text.AppendLine("---- page " + page + " of " + pages + " ----");
+            }
+            LTableField header = fHeaders.ContainsKey(page) ? fHeaders[page] : fDefaultHeader;
+            LTableField footer = fFooters.ContainsKey(page) ? fFooters[page] : fDefaultFooter;
+            Append(text, header, page, pages);
+            foreach (Placed placed in fFields.Where(f => f.Page == page)) {
+                Append(text, placed.Field, page, pages);
+            }
+            Append(text, footer, page, pages);
+        }
+        return text.ToString();
+    }
+
+    private static void Append(StringBuilder text, LLayField field, int page, int pages) {
+        string shown = field == null ? "" : field.Text(page, pages);
+        if (shown.Trim() != "") {
+            text.AppendLine(shown.TrimEnd());
+        }
+    }
+}
+
+public partial class LLayField {
+    /** What the field shows, as text (one line, or the lines of a table). */
+    internal virtual string Text(int page, int pages) {
+        return "";
+    }
+
+    public void SetJustification(EJustification justification) {
+    }
+
+    public void SetBorders(bool left, bool top, bool right, bool bottom) {
+    }
+}
+
+public partial class LTextField {
+    internal string fText;
+    internal LFont fFont;
+
+    public LTextField(LSection section, string text) {
+        fText = text ?? "";
+    }
+
+    public LTextField(LSection section, string text, LFont font) : this(section, text) {
+        fFont = font;
+    }
+
+    public void SetFont(LFont font) {
+        fFont = font;
+    }
+
+    internal override string Text(int page, int pages) {
+        return fText;
+    }
+}
+
+public partial class LPageDetailsField {
+    /** A text with the page number (%pn) and the number of pages (%pt). */
+    public LPageDetailsField(LSection section, string text) : base(section, text) {
+    }
+
+    internal override string Text(int page, int pages) {
+        return fText.Replace(Constants.kssCurPageNum, page.ToString()).Replace(Constants.kssLastPageNum, pages.ToString());
+    }
+}
+
+public partial class LTableField {
+    private readonly int fColumns;
+    private readonly Dictionary<int, Dictionary<int, LLayField>> fRows = new Dictionary<int, Dictionary<int, LLayField>>();
+
+    public LTableField(LSection section, int columns) {
+        fColumns = columns;
+    }
+
+    public LTableField(LSection section, int columns, Distance width) : this(section, columns) {
+    }
+
+    /** Puts a field in a cell (column, row; from 1). */
+    public void SetCell(int column, int row, LLayField field) {
+        if (!fRows.ContainsKey(row)) {
+            fRows[row] = new Dictionary<int, LLayField>();
+        }
+        fRows[row][column] = field;
+    }
+
+    public void SetColumnWidth(int column, Distance width) { }
+    public void SetColumnGap(int column, Distance before, Distance after) { }
+    public void SetRowGap(int row, Distance before) { }
+    public void SetRowGap(int row, Distance before, Distance after) { }
+    public void SetBoxTable(bool box) { }
+    public void SetSplittable(bool splittable) { }
+    public void SetRowLine(int row, bool line) { }
+    public void SetColumnLine(int column, bool line) { }
+
+    /** One line per row that shows something, the cells in columns padded to their widest text. */
+    internal override string Text(int page, int pages) {
+        int columns = Math.Max(fColumns, fRows.Values.SelectMany(r => r.Keys).DefaultIfEmpty(0).Max());
+        var rows = new List<string[]>();
+        foreach (int row in fRows.Keys.OrderBy(r => r)) {
+            var cells = new string[columns];
+            for (int c = 1; c <= columns; c++) {
+                LLayField field;
+                cells[c - 1] = fRows[row].TryGetValue(c, out field) && field != null
+                    ? string.Join(" / ", field.Text(page, pages).Split('\n').Select(l => l.Trim()).Where(l => l != ""))
+                    : "";
+            }
+            if (cells.Any(c => c.Trim() != "")) {
+                rows.Add(cells);
+            }
+        }
+        var widths = new int[columns];
+        foreach (string[] cells in rows) {
+            for (int c = 0; c < columns; c++) {
+                widths[c] = Math.Max(widths[c], cells[c].Length);
+            }
+        }
+        var text = new StringBuilder();
+        foreach (string[] cells in rows) {
+            var line = new StringBuilder();
+            for (int c = 0; c < columns; c++) {
+                if (widths[c] > 0) {
+                    line.Append(cells[c].PadRight(widths[c])).Append("  ");
+                }
+            }
+            text.Append(line.ToString().TrimEnd()).Append('\n');
+        }
+        return text.ToString();
+    }
+}
+
+public partial class LBoxField {
+    public LBoxField(LSection section, Distance width, Distance height) {
+    }
+}
+
+public partial class LBitMapField {
+    private readonly string fFile;
+
+    public LBitMapField(LSection section, string file, Distance width, Distance height) {
+        fFile = file ?? "";
+    }
+
+    internal override string Text(int page, int pages) {
+        return "[picture " + Path.GetFileName(fFile) + "]";
+    }
+}
+
+public partial class LGraphicViewField {
+    private readonly EViewType fType;
+    private readonly string fName;
+
+    public LGraphicViewField(LSection section, Room room, Distance width, Distance height, EViewType type, string name) {
+        fType = type;
+        fName = name ?? "";
+    }
+
+    internal override string Text(int page, int pages) {
+        return "[" + fType + " view " + fName + "]";
+    }
+}
+
+public partial class LFont {
+    private string fFamily = "";
+    private int fSize;
+    private bool fBold, fItalic, fUnderlined;
+
+    public LFont(LSection section) {
+    }
+
+    public void SetFamily(string family) { fFamily = family; }
+    public void SetSize(int size) { fSize = size; }
+    public void SetBold(bool bold) { fBold = bold; }
+    public void SetItalic(bool italic) { fItalic = italic; }
+    public void SetUnderlined(bool underlined) { fUnderlined = underlined; }
+}
+
+/** A dialog of the host's own: built by the script, shown as text, answered from the run's input file. */
+public partial class UserDialog {
+    private class Control {
+        internal int Id;
+        internal string Kind;
+        internal string Caption = "";
+        internal List<string> Items = new List<string>();
+        internal List<int> Selected = new List<int>();
+        internal bool Multiple;
+        internal bool Checked;
+        internal double Value;
+        internal int Pressed;
+        internal HashSet<int> DisabledItems = new HashSet<int>();
+        internal bool Enabled = true;
+    }
+
+    private readonly string fTitle;
+    private readonly List<Control> fControls = new List<Control>();
+    private readonly Queue<DialogStep> fAnswers;
+    private int fDefaultButton;
+    private int fEscapeButton;
+
+    internal UserDialog(string title) {
+        fTitle = title;
+        List<DialogStep> answers;
+        fAnswers = new Queue<DialogStep>(SessionModel.Current.Dialogs.TryGetValue(title, out answers) ? answers : new List<DialogStep>());
+    }
+
+    private Control Add(string kind, string caption) {
+        var control = new Control { Id = fControls.Count + 1, Kind = kind, Caption = caption ?? "" };
+        fControls.Add(control);
+        return control;
+    }
+
+    private Control Find(int id) {
+        Control control = fControls.Find(c => c.Id == id);
+        if (control == null) {
+            throw new ArgumentException("dialog \"" + fTitle + "\" has no control " + id);
+        }
+        return control;
+    }
+
+    private static void Say(string text) {
+        Console.WriteLine("[dialog] " + text);
+    }
+
+    public int AddColumnToControlGroup(int group, bool framed, bool equalSize) => Add("group", "").Id;
+    public int AddRowToControlGroup(int group, bool framed, bool equalSize) => Add("group", "").Id;
+    public void AddLabel(int group, bool framed, string text) => Add("label", text);
+    public int AddPushButton(int group, bool framed, string caption) => Add("button", caption).Id;
+    public int AddCheckBox(int group, bool framed, string caption, bool isChecked) { Control c = Add("check", caption); c.Checked = isChecked; return c.Id; }
+    public int AddStringBox(int group, bool framed, string label, string value, int width) { Control c = Add("string", label); c.Items.Add(value); return c.Id; }
+    public int AddDistanceBox(int group, bool framed, string label, Distance value) { Control c = Add("distance", label); c.Value = value.GetDistanceAs(Distance.EUnit.MetricMM).Value; return c.Id; }
+
+    public int AddRadioButtonGroup(int group, bool framed, LegacyArray<string> labels, int pressed) {
+        Control c = Add("radio", "");
+        for (int i = 1; i <= labels.Count(); i++) {
+            c.Items.Add(labels[i]);
+        }
+        c.Pressed = pressed;
+        return c.Id;
+    }
+
+    /** A list of strings; selected is the item selected at first (0: none). */
+    public int AddStringList(int group, bool framed, LegacyArray<string> items, int selected, int width, int height, bool multiple) {
+        Control c = Add("list", "");
+        for (int i = 1; i <= items.Count(); i++) {
+            c.Items.Add(items[i]);
+        }
+        c.Multiple = multiple;
+        if (selected >= 1 && selected <= c.Items.Count) {
+            c.Selected.Add(selected);
+        }
+        return c.Id;
+    }
+
+    public void SetDefaultButton(int id) { fDefaultButton = id; }
+    public void SetEscapeButton(int id) { fEscapeButton = id; }
+    public void EnableControl(int id) { Find(id).Enabled = true; }
+    public void DisableControl(int id) { Find(id).Enabled = false; }
+
+    public void EnableNthRadioButton(int id, int n, bool enable) {
+        if (enable) {
+            Find(id).DisabledItems.Remove(n);
+        } else {
+            Find(id).DisabledItems.Add(n);
+        }
+    }
+
+    public bool GetCheckBoxPushed(int id) => Find(id).Checked;
+    public int GetRadioButtonPressed(int id) => Find(id).Pressed;
+    public Distance GetDistanceBoxValue(int id) => new Distance(Distance.EUnit.MetricMM, Find(id).Value);
+    public void SetStringBoxValue(int id, string value) { Find(id).Items.Clear(); Find(id).Items.Add(value); }
+
+    public int StringListCountItems(int id) => Find(id).Items.Count;
+    public string StringListGetItem(int id, int n) => n < 1 || n > Find(id).Items.Count ? "" : Find(id).Items[n - 1];
+    public void StringListAddItem(int id, string item) { Find(id).Items.Add(item); }
+
+    public void StringListDeleteItem(int id, int n) {
+        Control c = Find(id);
+        if (n >= 1 && n <= c.Items.Count) {
+            c.Items.RemoveAt(n - 1);
+            c.Selected = c.Selected.Where(s => s != n).Select(s => s > n ? s - 1 : s).ToList();
+        }
+    }
+
+    /** The first selected item (from 1), 0 when none is. */
+    public int GetStringListSelected(int id) => Find(id).Selected.Count == 0 ? 0 : Find(id).Selected.Min();
+
+    /** Selects the n-th item alone (0: none). */
+    public void SetStringListSelected(int id, int n) {
+        Control c = Find(id);
+        c.Selected.Clear();
+        if (n >= 1 && n <= c.Items.Count) {
+            c.Selected.Add(n);
+        }
+    }
+
+    public void StringListSelectAllItems(int id, bool select) {
+        Control c = Find(id);
+        c.Selected = select ? Enumerable.Range(1, c.Items.Count).ToList() : new List<int>();
+    }
+
+    public void StringListForceSelection(int id, bool force) {
+    }
+
+    public LegacyArray<string> StringListGetSelectedItems(int id) {
+        Control c = Find(id);
+        var items = new LegacyArray<string>();
+        foreach (int n in c.Selected.OrderBy(s => s)) {
+            items.AddItem(c.Items[n - 1]);
+        }
+        return items;
+    }
+
+    /** Shows the dialog: its title and what it offers. */
+    public void Open() {
+        Say(fTitle);
+        foreach (Control c in fControls) {
+            switch (c.Kind) {
+                case "label": Say("  " + c.Caption); break;
+                case "button": Say("  [" + c.Caption + "]"); break;
+                case "check": Say("  [" + (c.Checked ? "x" : " ") + "] " + c.Caption); break;
+                case "distance": Say("  " + c.Caption + ": " + c.Value); break;
+                case "radio": Say("  ( ) " + string.Join(" ( ) ", c.Items)); break;
+                case "list": Say("  list: " + string.Join(", ", c.Items)); break;
+            }
+        }
+    }
+
+    public void Close() {
+    }
+
+    /** The control the user works next: the next answer of the input file, else the default button. */
+    public int ControlHit() {
+        while (fAnswers.Count > 0) {
+            int hit = Answer(fAnswers.Dequeue());
+            if (hit != 0) {
+                return hit;
+            }
+        }
+        Say(fTitle + ": " + (fDefaultButton != 0 ? Find(fDefaultButton).Caption : "(no default button)"));
+        return fDefaultButton != 0 ? fDefaultButton : fEscapeButton;
+    }
+
+    /** Carries out one answer; the control it worked, 0 when it worked none that is enabled. */
+    private int Answer(DialogStep step) {
+        int hit = 0;
+        if (step.Select != null) {
+            List<Control> lists = fControls.FindAll(c => c.Kind == "list");
+            Control list = step.List >= 1 && step.List <= lists.Count ? lists[step.List - 1] : null;
+            if (list != null) {
+                list.Selected = step.Select.Select(item => list.Items.IndexOf(item) + 1).Where(n => n > 0).Take(list.Multiple ? int.MaxValue : 1).ToList();
+                Say(fTitle + ": select " + string.Join(", ", step.Select));
+                hit = list.Id;
+            }
+        }
+        foreach (KeyValuePair<string, double> value in step.Set ?? new Dictionary<string, double>()) {
+            Control box = fControls.Find(c => c.Kind == "distance" && c.Caption == value.Key);
+            if (box != null && box.Enabled) {
+                box.Value = value.Value;
+                Say(fTitle + ": " + value.Key + " = " + value.Value);
+                hit = box.Id;
+            }
+        }
+        foreach (KeyValuePair<string, bool> value in step.Check ?? new Dictionary<string, bool>()) {
+            Control box = fControls.Find(c => c.Kind == "check" && c.Caption == value.Key);
+            if (box != null && box.Enabled) {
+                box.Checked = value.Value;
+                Say(fTitle + ": " + value.Key + " " + (value.Value ? "ticked" : "cleared"));
+                hit = box.Id;
+            }
+        }
+        if (step.Press != null) {
+            Control button = fControls.Find(c => c.Kind == "button" && c.Caption == step.Press);
+            Control radio = fControls.Find(c => c.Kind == "radio" && c.Items.Contains(step.Press));
+            if (button != null && button.Enabled) {
+                Say(fTitle + ": press " + step.Press);
+                hit = button.Id;
+            } else if (radio != null && radio.Enabled && !radio.DisabledItems.Contains(radio.Items.IndexOf(step.Press) + 1)) {
+                radio.Pressed = radio.Items.IndexOf(step.Press) + 1;
+                Say(fTitle + ": choose " + step.Press);
+                hit = radio.Id;
+            } else {
+                Say(fTitle + ": " + step.Press + " cannot be pressed");
+            }
+        }
+        return hit;
+    }
+}
+
+} /* Namespace */
