@@ -256,7 +256,8 @@ public partial class RoomBase {
     public int Deposit => Model.Deposit;
     public string DepositDate => Model.DepositDate;
     public EDiscountType DiscountType => Model.DiscountType;
-    public double GlobalDiscount => Model.GlobalDiscount;
+    /** A room's discount is of one kind (DiscountType): the discounts of the other kinds read 0. */
+    public double GlobalDiscount => Model.DiscountType == EDiscountType.Global ? Model.GlobalDiscount : 0;
     public string RoomFileSpec => Model.FileSpec;
 
     /** The host saves the room to its file; the stand-in's room lives in the model file that FusionHost writes back. */
@@ -325,26 +326,31 @@ public partial class RoomBase {
         return Ties.Tie(new GenDataBlock(), Model.GeneralData);
     }
 
-    /** The room's manufacturer discounts: its catalogues that have one, and the percentages. */
+    /** The room's manufacturer discounts: each of its catalogues and its percentage (0 where it has none). */
     public void GetManfDiscounts(ref List<CatRef> catRefs, ref List<Double> percentages) {
         catRefs.Clear();
         percentages.Clear();
         for (int i = 1; i <= Model.CatRefs.Count; i++) {
-            double percent;
-            if (Model.ManfDiscounts.TryGetValue(Model.CatRefs[i - 1].LocalCatId, out percent)) {
-                catRefs.Add(GetCatRef(i));
-                percentages.Add(percent);
+            double percent = 0;
+            if (Model.DiscountType == EDiscountType.ByManufacturer) {
+                Model.ManfDiscounts.TryGetValue(Model.CatRefs[i - 1].LocalCatId, out percent);
             }
+            catRefs.Add(GetCatRef(i));
+            percentages.Add(percent);
         }
     }
 
-    /** The room's report category discounts: the categories that have one, and the percentages. */
+    /** The room's report category discounts: each report category and its percentage (0 where it has none). */
     public void GetCategoryDiscounts(ref List<EReportCategory> reportCats, ref List<Double> percentages) {
         reportCats.Clear();
         percentages.Clear();
-        foreach (KeyValuePair<EReportCategory, double> discount in Model.CategoryDiscounts) {
-            reportCats.Add(discount.Key);
-            percentages.Add(discount.Value);
+        foreach (EReportCategory category in Enum.GetValues(typeof(EReportCategory))) {
+            double percent = 0;
+            if (Model.DiscountType == EDiscountType.ByCategory) {
+                Model.CategoryDiscounts.TryGetValue(category, out percent);
+            }
+            reportCats.Add(category);
+            percentages.Add(percent);
         }
     }
 
@@ -986,10 +992,11 @@ public partial class ProgressDialog {
     }
 }
 
-/** A text file the script reads or writes line by line. */
+/** A text file the script reads or writes line by line (Windows-1252 text; each write goes to the file at once). */
 public partial class LegacyFile {
+    private static readonly Encoding gkText = Encoding.GetEncoding(1252);
     private StreamReader fReader;
-    private StreamWriter fWriter;
+    private string fWriting;
 
     /** Opens a file for reading. */
     public bool OpenFile(string fileName) {
@@ -997,7 +1004,7 @@ public partial class LegacyFile {
         if (!File.Exists(fileName)) {
             return false;
         }
-        fReader = new StreamReader(fileName, Encoding.Default);
+        fReader = new StreamReader(new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), gkText);
         return true;
     }
 
@@ -1005,7 +1012,8 @@ public partial class LegacyFile {
     public bool NewFile(string fileName) {
         CloseFile();
         try {
-            fWriter = new StreamWriter(fileName, false, Encoding.Default) { AutoFlush = true };
+            File.WriteAllText(fileName, "", gkText);
+            fWriting = fileName;
             return true;
         } catch (IOException) {
             return false;
@@ -1014,17 +1022,14 @@ public partial class LegacyFile {
         }
     }
 
-    public bool IsOpen() => fReader != null || fWriter != null;
+    public bool IsOpen() => fReader != null || fWriting != null;
 
     /** Writes a string, and a line end when asked to; false when the file is not open for writing. */
     public bool WriteString(string text, bool newLine) {
-        if (fWriter == null) {
+        if (fWriting == null) {
             return false;
         }
-        fWriter.Write(text);
-        if (newLine) {
-            fWriter.Write("\r\n");
-        }
+        File.AppendAllText(fWriting, newLine ? text + "\r\n" : text, gkText);
         return true;
     }
 
@@ -1040,9 +1045,8 @@ public partial class LegacyFile {
 
     public void CloseFile() {
         fReader?.Dispose();
-        fWriter?.Dispose();
         fReader = null;
-        fWriter = null;
+        fWriting = null;
     }
 }
 

@@ -33,7 +33,7 @@ internal partial class RoomModel {
     public string DepositDate = "";
     public EDiscountType DiscountType;
     public double GlobalDiscount;
-    /** Discount per catalogue (by its LocalCatId) and per report category, in percent. */
+    /** Discount per catalogue (by its LocalCatId) and per report category, in percent (none: 0). */
     public Dictionary<int, double> ManfDiscounts = new Dictionary<int, double>();
     public Dictionary<EReportCategory, double> CategoryDiscounts = new Dictionary<EReportCategory, double>();
     /** The room's general texts (title and value), in order. */

@@ -184,6 +184,13 @@ namespace Zensania.Reports.Universal
         //The general data block where all the propPay info is stored
         public static bool GetProposedPaymentsInfo(Room _object)
         {
+            // W3: the screen pass and the export pass of one run both read the payments: start from none
+            gNotesEntries.EmptyArray();
+            gEventEntries.EmptyArray();
+            gDateEntries.EmptyArray();
+            gNativePaymentEntries.EmptyArray();
+            gPaymentTypeEntries.EmptyArray();
+            gPercentageEntries.EmptyArray();
             GenDataBlock gdb = new GenDataBlock();
             gdb = _object.GetGeneralDataBlock(); 
             if (null !=  gdb)

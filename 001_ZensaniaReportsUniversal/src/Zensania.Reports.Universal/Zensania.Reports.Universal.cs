@@ -210,7 +210,7 @@ namespace Zensania.Reports.Universal
                 int totalDiscount = 0;
 
                 ScreenProcessDiscounts(_object, theSection, roomCatRefs, ref totalTable, ref totalsTableRowIndex, manfPrefLists,
-                                       manfCategoryDisplayNames, subTotalArray, totalDiscount, numberOfTableCols);
+                                       manfCategoryDisplayNames, subTotalArray, ref totalDiscount, numberOfTableCols);
 
 
 
@@ -369,7 +369,7 @@ namespace Zensania.Reports.Universal
                         DisplayPricesInTable(_object, theSection, ref totalTable, numberOfTableCols, totalsTableRowIndex, total, gkSubTotalDisplayColWidth);
                         totalsTableRowIndex += 1;
                         ScreenProcessDiscounts(_object, theSection, roomCatRefs, ref totalTable, ref totalsTableRowIndex, manfPrefLists,
-                                               manfCategoryDisplayNames, subTotalArray, totalDiscount, numberOfTableCols);
+                                               manfCategoryDisplayNames, subTotalArray, ref totalDiscount, numberOfTableCols);
                     }
 
                     retailTotal = total - totalDiscount;
@@ -425,7 +425,7 @@ namespace Zensania.Reports.Universal
         public static bool ScreenProcessDiscounts(Room _object, LSection theSection, LegacyArray<CatRef> roomCatRefs,
                                            ref LTableField VARtotalsTable, ref int VARrowCounter, LegacyArray<PrefList> manfPrefLists,
                                            PrefList manfCategoryDisplayNames, LegacyArray<int> categoryPrices,
-                                           int totalDiscount, int numberOfTableColumns)
+                                           ref int totalDiscount, int numberOfTableColumns)
         {
             bool success = false;
             int gkTotalDiscountText = 1;
@@ -445,7 +445,7 @@ namespace Zensania.Reports.Universal
                     if (currentCategory != null)
                     {
                         int manfRef = currentCategory.LocalCatId;
-                        int itemIsInManf = TSystem.IsItemInCatRefArray(roomCatRefs, manfRef);
+                        int itemIsInManf = TSystem.IsItemInCatRefArray(manfCategories, manfRef);
                         if (itemIsInManf > 0)
                         {
                             Double discount = discounts[itemIsInManf];
@@ -498,7 +498,7 @@ namespace Zensania.Reports.Universal
                 discounts.AddItem(globalDiscount);
                 int globalPointer = 1;
                 int globalDiscountAmount = 0;
-                Double currentDiscount = discounts[globalPointer];
+                Double currentDiscount = globalDiscount;
                 if (currentDiscount != Convert.ToDouble(0))
                 {
                     success = DisplayDiscounts(_object, theSection, ref VARtotalsTable, ref VARrowCounter, currentDiscount, gkDiscountTypeIndex, gkNoName, manfCategoryDisplayNames, gkManfCategoryColIndex, EDiscountType.Global, ref globalDiscountAmount, numberOfTableColumns);

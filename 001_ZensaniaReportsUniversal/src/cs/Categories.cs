@@ -918,8 +918,9 @@ namespace Zensania.Reports.Universal
                     for (int sectionCounter = 1; sectionCounter <= valueCount; sectionCounter++)
                     {
                         string section = prefSections[sectionCounter];
-                        int currentValue = _object.GetPrefInteger(section, entry, valueIndex, entryIndex);
-                        if (currentValue == value)
+                        // S13: a section lists its report categories as the values of one entry: look at each
+                        for (int valueCounter = valueIndex; valueCounter <= _object.CountPrefValues(section, entry, entryIndex); valueCounter++)
+                        if (_object.GetPrefInteger(section, entry, valueCounter, entryIndex) == value)
                         {
                             sectionName = section;
                             sectionCounter = valueCount;
@@ -1134,7 +1135,7 @@ namespace Zensania.Reports.Universal
             int discValue = 0;
             if (percentageDiscount > 0)
             {
-                discValue = Convert.ToInt32(((Convert.ToDouble(originalValue) * percentageDiscount) / Convert.ToDouble(100) + Convert.ToDouble(0.5)));
+                discValue = (int)(((Convert.ToDouble(originalValue) * percentageDiscount) / Convert.ToDouble(100) + Convert.ToDouble(0.5)));
             }
             return discValue;
         }

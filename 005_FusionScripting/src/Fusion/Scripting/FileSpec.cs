@@ -75,7 +75,7 @@ public partial class FileSpec {
     [return: MarshalAs(UnmanagedType.U1)]
     public bool SetFilePath(string theFilePath) {
         string name = Path.GetFileName(fFullFileName);
-        fFullFileName = string.Format("{0}\\{1}", theFilePath, name);
+        fFullFileName = Path.Combine(theFilePath, name);
 
         return true;
     }

@@ -95,7 +95,7 @@ namespace Zensania.Reports.Universal
 
                 //Export Discounts If Required
                 int discountRowIndexPosition = 0;
-                ExportProcessDiscounts(_object, exportFile, totalsTableColWidths, totalsTableColJusts, roomCatRefs, manfPrefLists, manfCategoryDisplayNames, requiredTotalArray, discountRowIndexPosition, numberOfTableColumns);
+                ExportProcessDiscounts(_object, exportFile, totalsTableColWidths, totalsTableColJusts, roomCatRefs, manfPrefLists, manfCategoryDisplayNames, requiredTotalArray, ref discountRowIndexPosition, numberOfTableColumns);
                 
                 
                 //Setup Balance Variables As Required To Output VAT
@@ -324,7 +324,7 @@ namespace Zensania.Reports.Universal
                         }
 
                         //Export Discounts If Required
-                        ExportProcessDiscounts(_object, exportFile, totalsTableColWidths, totalsTableColJusts, roomCatRefs, manfPrefLists, manfCategoryDisplayNames, requiredTotalArray, bufferDiscount, numberOfTableColumns);
+                        ExportProcessDiscounts(_object, exportFile, totalsTableColWidths, totalsTableColJusts, roomCatRefs, manfPrefLists, manfCategoryDisplayNames, requiredTotalArray, ref bufferDiscount, numberOfTableColumns);
                     }
 
                     //Export GrandTotal If Required
@@ -413,7 +413,7 @@ namespace Zensania.Reports.Universal
             LegacyArray<PrefList> manfPrefLists,
             PrefList manfCategoryDisplayNames,
             LegacyArray<int> categoryPrices,
-            int totalDiscount,
+            ref int totalDiscount,
             int numberOfTableColumns
         )
         {
@@ -444,7 +444,9 @@ namespace Zensania.Reports.Universal
             }
             else if (discountType == Convert.ToInt32(EDiscountType.ByManufacturer))
             {
-                _object.GetManfDiscounts(ref roomCatRefs, ref percentagesToUse);
+                // S4: the discounts in a list of their own; the report's catalogues keep their places (as on screen)
+                LegacyArray<CatRef> manfCatRefs = new LegacyArray<CatRef>();
+                _object.GetManfDiscounts(ref manfCatRefs, ref percentagesToUse);
                 for (int index = 1; index <= roomCatRefs.Count(); index++)
                 {
                     CatRef discountCatRef = null;
@@ -452,7 +454,7 @@ namespace Zensania.Reports.Universal
                     if (discountCatRef != null)
                     {
                         int manfCategoryRowIndex = discountCatRef.LocalCatId;
-                        int manfCategoryColIndex = TSystem.IsItemInCatRefArray(roomCatRefs, manfCategoryRowIndex);
+                        int manfCategoryColIndex = TSystem.IsItemInCatRefArray(manfCatRefs, manfCategoryRowIndex);
                         //If A Manf-Category Combination Has Been Detected Then Carry On
                         if (manfCategoryColIndex > 0)
                         {
@@ -460,7 +462,7 @@ namespace Zensania.Reports.Universal
                             if (discPerc != Convert.ToDouble(0))
                             {                                
                                 vatToDiscountValue = 0;
-                                discountAdded = ExportDiscounts(_object, exportFile, colWidths, colJusts, discPerc, addtotalReportPrices, addtotalTradePrices, manfCategoryDisplayNames, index, discountType, ref vatToDiscountValue, numberOfTableColumns);
+                                discountAdded = ExportDiscounts(_object, exportFile, colWidths, colJusts, discPerc, 1, index, manfCategoryDisplayNames, index, discountType, ref vatToDiscountValue, numberOfTableColumns);
                                 //Remove Discounted Amount From Category Values
                                 if (discountAdded)
                                 {

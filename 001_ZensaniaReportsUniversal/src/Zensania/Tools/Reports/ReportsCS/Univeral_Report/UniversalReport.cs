@@ -22,13 +22,16 @@ namespace Zensania.Reports.Universal
                     numberOfPriceColumnsUsed++;
                 }
 
-                if (Categories.GetDisplayCategoryUnitList(_object, currentCatRef, categoryTitle, CF_ShowItemLists))
+                bool showUnitList = Categories.GetDisplayCategoryUnitList(_object, currentCatRef, categoryTitle, CF_ShowItemLists);
+                // W6: the units' VAT is counted for the totals also where their list is not shown
+                if (showUnitList || CF_ShowTotals)
                 {
                     int unisize = numberOfColumns;
 
                     LTableField UnitTable = new LTableField(theSection, unisize, gPageWidth);
                     LTableField unitHeadTable = new LTableField(theSection, unisize, gPageWidth);
                     ConfigureUnitInfoCells(_object, theSection, ref UnitTable, ref unitHeadTable, categoryColWidths);
+                    if (showUnitList)
                     DisplayUnitInfoHeadings(_object, theSection, categoryTitle, ref unitHeadTable, columnDefs, columnHeaders);
 
                     int rowIndex = 1;
@@ -224,8 +227,9 @@ namespace Zensania.Reports.Universal
                                 int exclDiscountedPrice = overallDiscountedPrice.CurrencyConvert((EPriceType)gkAlternatePricing);
 
                                 double vat = info1.VAT;
-                                int salesPriceIncVat = info1.RetailIncVatDisplayPrice;
-                                int displaySalesPrice = info1.RetailDisplayPrice;
+                                // the VAT of collated component units goes with the unit that carries their price
+                                int salesPriceIncVat = info1.RetailIncVatDisplayPrice + salesPrice - info1.RealRetailIncVatPrice;
+                                int displaySalesPrice = info1.RetailDisplayPrice + cost - info1.RealRetailPrice;
                                 int UnitVatAmount = 0;
                                 LegacyArray<int> catsGroup1 = new LegacyArray<int>();
                                 LegacyArray<int> catsGroup2 = new LegacyArray<int>();
@@ -256,6 +260,8 @@ namespace Zensania.Reports.Universal
                                     displaySalesPrice = 0;
                                 }
 
+                                // the surcharge priced into the line (AddSurcharge below) bears VAT too
+                                Categories.AddSurcharge(info1, ref displaySalesPrice, ref salesPriceIncVat);
                                 UnitVatAmount = GetVatDiscountAmount(_object, salesPriceIncVat, displaySalesPrice, vat, info1, catgroup4);
                                 totalVatNonVatAmount += UnitVatAmount;
                                 CatRef tempCatRef = null;
@@ -523,6 +529,7 @@ namespace Zensania.Reports.Universal
                         result = true;
                     }
 
+                    if (showUnitList)
                     theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, UnitTable, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(0.0));
                 }
 
