@@ -93,6 +93,17 @@ namespace Zensania.Reports.Universal
                     gSmallFont = RTFLibrary.RTFNewFont(exportFile, gkModernSmallFontType, gkModernSmallFontSize, false, false, false);
                 }
             }
+            else if (gkCurrentReportStyle == gkFormalReportStyle)  // S6: Formal, with its fonts as on screen
+            {
+                string formalFontType = (gReportDefaultFontType != kEmptyString) ? gReportDefaultFontType : gkFormalDefaultFontType;
+                gDefaultFont = RTFLibrary.RTFNewFont(exportFile, formalFontType, gkFormalStandardFontSize, false, false, false);
+                RTFLibrary.RTFSetDefaultFont(exportFile, gDefaultFont);
+                gBoldFont = RTFLibrary.RTFNewFont(exportFile, formalFontType, gkFormalStandardFontSize, true, false, false);
+                gItalicFont = RTFLibrary.RTFNewFont(exportFile, formalFontType, gkFormalStandardFontSize, false, true, false);
+                gUnderlineFont = RTFLibrary.RTFNewFont(exportFile, formalFontType, gkFormalStandardFontSize, false, false, true);
+                gHeaderFont = RTFLibrary.RTFNewFont(exportFile, (gReportHeaderFontType != kEmptyString) ? gReportHeaderFontType : gkFormalHeaderFontType, gkFormalHeaderFontSize, true, false, false);
+                gSmallFont = RTFLibrary.RTFNewFont(exportFile, (gReportSmallFontType != kEmptyString) ? gReportSmallFontType : gkFormalSmallFontType, gkFormalSmallFontSize, false, false, false);
+            }
 
             return true;
         }
