@@ -137,6 +137,9 @@ public static class Program {
 
         HostFile model = JsonConvert.DeserializeObject<HostFile>(File.ReadAllText(modelFile), gkJson);
         SessionModel.Current = model.System ?? new SessionModel();
+        if (model.Room != null && model.Room.Dialogs.Count > 0) {
+            DialogAnswer.Current = model.Room.Dialogs;
+        }
         var host = new HostSubscriber();
         short[] objectTypes = manager.GetEntryObjectTypes(scriptFile, className, entryKind);
         var objects = new object[objectTypes.Length];

@@ -39,6 +39,8 @@ internal partial class RoomModel {
     /** The room's general texts (title and value), in order. */
     public List<GeneralTextModel> GeneralText = new List<GeneralTextModel>();
     public string FileSpec = "";
+    /** The answers to the host's own dialogs (UserDialog) during a run, by dialog title. */
+    public Dictionary<string, List<DialogAnswer>> Dialogs = new Dictionary<string, List<DialogAnswer>>();
 
     // (as 003)
     internal CatRefModel FindCatRef(int localCatId) {
@@ -230,8 +232,7 @@ internal class GenData {
 
 /**
  * The host session of a run: the user's currency and number settings, whether Fusion runs embedded or in test mode,
- * the date it is, and the answers to the host's own dialogs (UserDialog) by dialog title. FusionHost sets it from
- * the "System" part of its input file.
+ * the date it is and the printer page. FusionHost sets it from the "System" part of its input file.
  */
 internal class SessionModel {
     public string CurrencySymbol = "£";
@@ -247,21 +248,24 @@ internal class SessionModel {
     public bool TestMode;
     /** The date and time it is for the scripts (empty: now). */
     public string Now = "";
-    public Dictionary<string, List<DialogStep>> Dialogs = new Dictionary<string, List<DialogStep>>();
 
     internal static SessionModel Current = new SessionModel();
 }
 
+// (as 002; List and Select added)
 /**
- * One answer to a host dialog: values to set (list selections by the list's place in the dialog, distance boxes and
- * check boxes by their label) and the button (or radio button) to press.
+ * One answer to a host dialog: boxes to set and check boxes to tick (by name), items to select in the dialog's List-th
+ * string list, and the control to press.
  */
-internal class DialogStep {
+internal class DialogAnswer {
+    public Dictionary<string, string> Set = new Dictionary<string, string>();
+    public Dictionary<string, bool> Check = new Dictionary<string, bool>();
+    public string Press = "";
     public int List = 1;
-    public List<string> Select;
-    public Dictionary<string, double> Set;
-    public Dictionary<string, bool> Check;
-    public string Press;
+    public List<string> Select = new List<string>();
+
+    /** The answers of the catalogue file a run read last, by dialog title. */
+    internal static Dictionary<string, List<DialogAnswer>> Current = new Dictionary<string, List<DialogAnswer>>();
 }
 
 } /* Namespace */

@@ -2,12 +2,13 @@
 // boxes, pictures, page details, named views, fonts) and the host's own dialogs (UserDialog). The section keeps the
 // fields the report adds to it, by page, and prints them as text (FusionHost prints it after the run): a table one
 // line per row, its cells in padded columns; a picture or a named view as its name. Nothing is drawn. A dialog prints
-// what it shows and takes its answers (DialogStep) from the run's input file (SessionModel.Dialogs, by the dialog's
+// what it shows and takes its answers (DialogAnswer) from the run's input file (the room's "Dialogs", by the dialog's
 // title), one control hit per answer; with no answer left it takes the default button.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Globalization;
 using System.Text;
 
 namespace Fusion.Scripting {
@@ -271,44 +272,67 @@ public partial class LFont {
     public void SetUnderlined(bool underlined) { fUnderlined = underlined; }
 }
 
-/** A dialog of the host's own: built by the script, shown as text, answered from the run's input file. */
+// (as 002; lists, distance boxes, radio buttons and the escape button added)
+/**
+ * A dialog of the host's own: built by the script, printed, and answered from the run's input file (the catalogue's
+ * or the room's "Dialogs", by dialog title), one answer per user action: check boxes, string and distance boxes set
+ * by name, items of a string list (the n-th list of the dialog) selected, and the control hit. A control's name is
+ * its label, else the text of the first string box of its row (the row's caption). With no answer left the default
+ * button is hit once; a script that asks again is stopped.
+ */
 public partial class UserDialog {
     private class Control {
         internal int Id;
+        internal int Group;
         internal string Kind;
-        internal string Caption = "";
+        internal string Label = "";
+        internal string Value = "";
+        internal bool Checked;
+        internal bool Enabled = true;
         internal List<string> Items = new List<string>();
         internal List<int> Selected = new List<int>();
         internal bool Multiple;
-        internal bool Checked;
-        internal double Value;
         internal int Pressed;
         internal HashSet<int> DisabledItems = new HashSet<int>();
-        internal bool Enabled = true;
     }
 
     private readonly string fTitle;
     private readonly List<Control> fControls = new List<Control>();
-    private readonly Queue<DialogStep> fAnswers;
+    private readonly Queue<DialogAnswer> fAnswers;
     private int fDefaultButton;
-    private int fEscapeButton;
+    private bool fDefaultHit;
 
-    internal UserDialog(string title) {
+    public UserDialog(string title) {
         fTitle = title;
-        List<DialogStep> answers;
-        fAnswers = new Queue<DialogStep>(SessionModel.Current.Dialogs.TryGetValue(title, out answers) ? answers : new List<DialogStep>());
+        List<DialogAnswer> answers;
+        fAnswers = new Queue<DialogAnswer>(DialogAnswer.Current.TryGetValue(title, out answers) ? answers : new List<DialogAnswer>());
     }
 
-    private Control Add(string kind, string caption) {
-        var control = new Control { Id = fControls.Count + 1, Kind = kind, Caption = caption ?? "" };
-        fControls.Add(control);
-        return control;
+    private int Add(int group, string kind, string label, string value) {
+        fControls.Add(new Control { Id = fControls.Count + 1, Group = group, Kind = kind, Label = label ?? "", Value = value ?? "" });
+        return fControls.Count;
     }
 
     private Control Find(int id) {
-        Control control = fControls.Find(c => c.Id == id);
-        if (control == null) {
+        if (id < 1 || id > fControls.Count) {
             throw new ArgumentException("dialog \"" + fTitle + "\" has no control " + id);
+        }
+        return fControls[id - 1];
+    }
+
+    private string Name(Control control) {
+        if (control.Label.Trim().Length > 0) {
+            return control.Label.Trim();
+        }
+        Control caption = fControls.Find(c => c.Group == control.Group && c.Kind == "string");
+        return caption == null ? "" : caption.Value.Trim();
+    }
+
+    /** The enabled control of a kind that a name stands for. */
+    private Control Named(string name, string kind) {
+        Control control = fControls.Find(c => (kind == null || c.Kind == kind) && c.Enabled && c.Kind != "label" && Name(c) == name);
+        if (control == null) {
+            throw new ArgumentException("dialog \"" + fTitle + "\" has no enabled " + (kind ?? "control") + " \"" + name + "\"");
         }
         return control;
     }
@@ -317,40 +341,59 @@ public partial class UserDialog {
         Console.WriteLine("[dialog] " + text);
     }
 
-    public int AddColumnToControlGroup(int group, bool framed, bool equalSize) => Add("group", "").Id;
-    public int AddRowToControlGroup(int group, bool framed, bool equalSize) => Add("group", "").Id;
-    public void AddLabel(int group, bool framed, string text) => Add("label", text);
-    public int AddPushButton(int group, bool framed, string caption) => Add("button", caption).Id;
-    public int AddCheckBox(int group, bool framed, string caption, bool isChecked) { Control c = Add("check", caption); c.Checked = isChecked; return c.Id; }
-    public int AddStringBox(int group, bool framed, string label, string value, int width) { Control c = Add("string", label); c.Items.Add(value); return c.Id; }
-    public int AddDistanceBox(int group, bool framed, string label, Distance value) { Control c = Add("distance", label); c.Value = value.GetDistanceAs(Distance.EUnit.MetricMM).Value; return c.Id; }
+    public int AddColumnToControlGroup(int group, bool framed, bool equalSize) => Add(group, "group", "", "");
+    public int AddRowToControlGroup(int group, bool framed, bool equalSize) => Add(group, "group", "", "");
+    public int AddLabel(int group, bool framed, string text) => Add(group, "label", text, "");
+    public int AddStringBox(int group, bool framed, string label, string value, int width) => Add(group, "string", label, value);
+    public int AddPushButton(int group, bool framed, string caption) => Add(group, "button", caption, "");
 
-    public int AddRadioButtonGroup(int group, bool framed, LegacyArray<string> labels, int pressed) {
-        Control c = Add("radio", "");
-        for (int i = 1; i <= labels.Count(); i++) {
-            c.Items.Add(labels[i]);
-        }
-        c.Pressed = pressed;
-        return c.Id;
+    public int AddCheckBox(int group, bool framed, string caption, bool isChecked) {
+        int id = Add(group, "check", caption, "");
+        Find(id).Checked = isChecked;
+        return id;
     }
 
-    /** A list of strings; selected is the item selected at first (0: none). */
+    /** A distance box; its value in millimetres. */
+    public int AddDistanceBox(int group, bool framed, string label, Distance value) {
+        return Add(group, "distance", label, value.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString(CultureInfo.InvariantCulture));
+    }
+
+    /** A group of radio buttons, the pressed-th (from 1) pressed. */
+    public int AddRadioButtonGroup(int group, bool framed, LegacyArray<string> labels, int pressed) {
+        int id = Add(group, "radio", "", "");
+        for (int i = 1; i <= labels.Count(); i++) {
+            Find(id).Items.Add(labels[i]);
+        }
+        Find(id).Pressed = pressed;
+        return id;
+    }
+
+    /** A list of strings, the selected-th item (from 1; 0: none) selected; one or more items may be selected. */
     public int AddStringList(int group, bool framed, LegacyArray<string> items, int selected, int width, int height, bool multiple) {
-        Control c = Add("list", "");
+        int id = Add(group, "list", "", "");
         for (int i = 1; i <= items.Count(); i++) {
-            c.Items.Add(items[i]);
+            Find(id).Items.Add(items[i]);
         }
-        c.Multiple = multiple;
-        if (selected >= 1 && selected <= c.Items.Count) {
-            c.Selected.Add(selected);
-        }
-        return c.Id;
+        Find(id).Multiple = multiple;
+        SetStringListSelected(id, selected);
+        return id;
     }
 
     public void SetDefaultButton(int id) { fDefaultButton = id; }
-    public void SetEscapeButton(int id) { fEscapeButton = id; }
+    public void SetEscapeButton(int id) { }
+    public void SetInitialFocus(int id) { }
     public void EnableControl(int id) { Find(id).Enabled = true; }
     public void DisableControl(int id) { Find(id).Enabled = false; }
+    public bool GetCheckBoxPushed(int id) => Find(id).Checked;
+    public string GetStringBoxValue(int id) => Find(id).Value;
+    public void SetStringBoxValue(int id, string value) { Find(id).Value = value ?? ""; }
+    public int GetRadioButtonPressed(int id) => Find(id).Pressed;
+
+    public Distance GetDistanceBoxValue(int id) {
+        double mm;
+        double.TryParse(Find(id).Value, NumberStyles.Float, CultureInfo.InvariantCulture, out mm);
+        return new Distance(Distance.EUnit.MetricMM, mm);
+    }
 
     public void EnableNthRadioButton(int id, int n, bool enable) {
         if (enable) {
@@ -360,20 +403,15 @@ public partial class UserDialog {
         }
     }
 
-    public bool GetCheckBoxPushed(int id) => Find(id).Checked;
-    public int GetRadioButtonPressed(int id) => Find(id).Pressed;
-    public Distance GetDistanceBoxValue(int id) => new Distance(Distance.EUnit.MetricMM, Find(id).Value);
-    public void SetStringBoxValue(int id, string value) { Find(id).Items.Clear(); Find(id).Items.Add(value); }
-
     public int StringListCountItems(int id) => Find(id).Items.Count;
     public string StringListGetItem(int id, int n) => n < 1 || n > Find(id).Items.Count ? "" : Find(id).Items[n - 1];
     public void StringListAddItem(int id, string item) { Find(id).Items.Add(item); }
 
     public void StringListDeleteItem(int id, int n) {
-        Control c = Find(id);
-        if (n >= 1 && n <= c.Items.Count) {
-            c.Items.RemoveAt(n - 1);
-            c.Selected = c.Selected.Where(s => s != n).Select(s => s > n ? s - 1 : s).ToList();
+        Control list = Find(id);
+        if (n >= 1 && n <= list.Items.Count) {
+            list.Items.RemoveAt(n - 1);
+            list.Selected = list.Selected.Where(s => s != n).Select(s => s > n ? s - 1 : s).ToList();
         }
     }
 
@@ -382,26 +420,24 @@ public partial class UserDialog {
 
     /** Selects the n-th item alone (0: none). */
     public void SetStringListSelected(int id, int n) {
-        Control c = Find(id);
-        c.Selected.Clear();
-        if (n >= 1 && n <= c.Items.Count) {
-            c.Selected.Add(n);
+        Control list = Find(id);
+        list.Selected.Clear();
+        if (n >= 1 && n <= list.Items.Count) {
+            list.Selected.Add(n);
         }
     }
 
     public void StringListSelectAllItems(int id, bool select) {
-        Control c = Find(id);
-        c.Selected = select ? Enumerable.Range(1, c.Items.Count).ToList() : new List<int>();
+        Find(id).Selected = select ? Enumerable.Range(1, Find(id).Items.Count).ToList() : new List<int>();
     }
 
     public void StringListForceSelection(int id, bool force) {
     }
 
     public LegacyArray<string> StringListGetSelectedItems(int id) {
-        Control c = Find(id);
         var items = new LegacyArray<string>();
-        foreach (int n in c.Selected.OrderBy(s => s)) {
-            items.AddItem(c.Items[n - 1]);
+        foreach (int n in Find(id).Selected.OrderBy(s => s)) {
+            items.AddItem(Find(id).Items[n - 1]);
         }
         return items;
     }
@@ -411,74 +447,70 @@ public partial class UserDialog {
         Say(fTitle);
         foreach (Control c in fControls) {
             switch (c.Kind) {
-                case "label": Say("  " + c.Caption); break;
-                case "button": Say("  [" + c.Caption + "]"); break;
-                case "check": Say("  [" + (c.Checked ? "x" : " ") + "] " + c.Caption); break;
-                case "distance": Say("  " + c.Caption + ": " + c.Value); break;
+                case "label": if (c.Label.Trim().Length > 0) Say("  " + c.Label.Trim()); break;
+                case "button": Say("  [" + c.Label + "]"); break;
+                case "check": Say("  [" + (c.Checked ? "x" : " ") + "] " + Name(c)); break;
+                case "string": if (c.Enabled) Say("  " + Name(c) + ": " + c.Value); break;
+                case "distance": Say("  " + Name(c) + ": " + c.Value); break;
                 case "radio": Say("  ( ) " + string.Join(" ( ) ", c.Items)); break;
                 case "list": Say("  list: " + string.Join(", ", c.Items)); break;
             }
         }
     }
 
-    public void Close() {
-    }
-
-    /** The control the user works next: the next answer of the input file, else the default button. */
+    /**
+     * Waits for the user: applies the next answer (check boxes, string and distance boxes, then list items) and
+     * returns the control it hits: the one named by Press (a button, a radio button, else a string box), else the
+     * list it selects in, else the last check box it sets, else its last box.
+     */
     public int ControlHit() {
-        while (fAnswers.Count > 0) {
-            int hit = Answer(fAnswers.Dequeue());
-            if (hit != 0) {
-                return hit;
+        if (fAnswers.Count == 0) {
+            if (fDefaultHit || fDefaultButton == 0) {
+                throw new InvalidOperationException("dialog \"" + fTitle + "\" waits for an answer the input file does not give");
             }
+            fDefaultHit = true;
+            Say("(" + Find(fDefaultButton).Label + ")");
+            return fDefaultButton;
         }
-        Say(fTitle + ": " + (fDefaultButton != 0 ? Find(fDefaultButton).Caption : "(no default button)"));
-        return fDefaultButton != 0 ? fDefaultButton : fEscapeButton;
+        DialogAnswer answer = fAnswers.Dequeue();
+        Control hit = null;
+        foreach (var check in answer.Check) {
+            hit = Named(check.Key, "check");
+            hit.Checked = check.Value;
+            Say("[" + (check.Value ? "x" : " ") + "] " + check.Key);
+        }
+        foreach (var set in answer.Set) {
+            Control box = fControls.Find(c => c.Kind == "distance" && c.Enabled && Name(c) == set.Key) ?? Named(set.Key, "string");
+            box.Value = set.Value;
+            hit = hit != null && hit.Kind == "check" ? hit : box;
+            Say(set.Key + ": " + set.Value);
+        }
+        if (answer.Select.Count > 0) {
+            List<Control> lists = fControls.FindAll(c => c.Kind == "list");
+            if (answer.List < 1 || answer.List > lists.Count) {
+                throw new ArgumentException("dialog \"" + fTitle + "\" has no list " + answer.List);
+            }
+            Control list = lists[answer.List - 1];
+            list.Selected = answer.Select.Select(item => list.Items.IndexOf(item) + 1).Where(n => n > 0).Take(list.Multiple ? int.MaxValue : 1).ToList();
+            hit = list;
+            Say("select " + string.Join(", ", answer.Select));
+        }
+        if (answer.Press.Length > 0) {
+            Control radio = fControls.Find(c => c.Kind == "radio" && c.Items.Contains(answer.Press));
+            hit = fControls.Find(c => c.Kind == "button" && c.Label == answer.Press) ?? radio ?? Named(answer.Press, "string");
+            if (hit == radio) {
+                radio.Pressed = radio.Items.IndexOf(answer.Press) + 1;
+            }
+            Say("(" + answer.Press + ")");
+        }
+        if (hit == null) {
+            throw new ArgumentException("an answer to dialog \"" + fTitle + "\" hits no control");
+        }
+        return hit.Id;
     }
 
-    /** Carries out one answer; the control it worked, 0 when it worked none that is enabled. */
-    private int Answer(DialogStep step) {
-        int hit = 0;
-        if (step.Select != null) {
-            List<Control> lists = fControls.FindAll(c => c.Kind == "list");
-            Control list = step.List >= 1 && step.List <= lists.Count ? lists[step.List - 1] : null;
-            if (list != null) {
-                list.Selected = step.Select.Select(item => list.Items.IndexOf(item) + 1).Where(n => n > 0).Take(list.Multiple ? int.MaxValue : 1).ToList();
-                Say(fTitle + ": select " + string.Join(", ", step.Select));
-                hit = list.Id;
-            }
-        }
-        foreach (KeyValuePair<string, double> value in step.Set ?? new Dictionary<string, double>()) {
-            Control box = fControls.Find(c => c.Kind == "distance" && c.Caption == value.Key);
-            if (box != null && box.Enabled) {
-                box.Value = value.Value;
-                Say(fTitle + ": " + value.Key + " = " + value.Value);
-                hit = box.Id;
-            }
-        }
-        foreach (KeyValuePair<string, bool> value in step.Check ?? new Dictionary<string, bool>()) {
-            Control box = fControls.Find(c => c.Kind == "check" && c.Caption == value.Key);
-            if (box != null && box.Enabled) {
-                box.Checked = value.Value;
-                Say(fTitle + ": " + value.Key + " " + (value.Value ? "ticked" : "cleared"));
-                hit = box.Id;
-            }
-        }
-        if (step.Press != null) {
-            Control button = fControls.Find(c => c.Kind == "button" && c.Caption == step.Press);
-            Control radio = fControls.Find(c => c.Kind == "radio" && c.Items.Contains(step.Press));
-            if (button != null && button.Enabled) {
-                Say(fTitle + ": press " + step.Press);
-                hit = button.Id;
-            } else if (radio != null && radio.Enabled && !radio.DisabledItems.Contains(radio.Items.IndexOf(step.Press) + 1)) {
-                radio.Pressed = radio.Items.IndexOf(step.Press) + 1;
-                Say(fTitle + ": choose " + step.Press);
-                hit = radio.Id;
-            } else {
-                Say(fTitle + ": " + step.Press + " cannot be pressed");
-            }
-        }
-        return hit;
+    public void Close() {
+        Say("closed");
     }
 }
 

@@ -122,7 +122,7 @@ namespace Program.Tests
             {
                 string shown = Report(scratch, "Summary_Graphic");
                 Assert.Contains("Summary", shown);
-                Assert.Contains("[dialog] Select the views: press Add", shown);
+                Assert.Contains("[dialog] (Add)", shown);
                 Assert.Contains("View - Plan", shown);
                 Assert.Contains("[Plan view Plan 1]", shown);
                 Assert.DoesNotContain("KL-B600", shown);
@@ -162,7 +162,7 @@ namespace Program.Tests
             using (var scratch = new Scratch())
             {
                 string shown = Report(scratch, "Order");
-                Assert.Contains("[dialog] Select the manufacturers to order: press OK", shown);
+                Assert.Contains("[dialog] select Kitchens Ltd Classic, Appliance Co 2024", shown);
                 string[] pages = shown.Split(new[] { "---- page " }, StringSplitOptions.None);
                 Assert.Equal(3, pages.Length);
                 Assert.Contains("To:         Kitchens Ltd Classic", pages[1]);
