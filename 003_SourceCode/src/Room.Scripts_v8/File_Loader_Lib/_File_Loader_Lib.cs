@@ -90,7 +90,7 @@ public static class FileLoader // Methods for locating and loading files
         {
             FileSpec VARFS = new();
             VARFS = kSystem.ApplicationFolder;
-            _object.SetFilePath(kSystem.ApplicationFolder);
+            _object.SetFilePath(VARFS.FilePath);
 
             VARsuccess = _object.FileExists();
         }
