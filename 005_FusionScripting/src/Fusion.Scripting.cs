@@ -438,7 +438,7 @@ namespace Fusion.Scripting
             }
         }
     }
-    public class NamedViewSettings : Base, ISubscribable, IDisposable
+    public partial class NamedViewSettings : Base, ISubscribable, IDisposable
     {
         private unsafe CffSSNamedViewSettings* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;

@@ -10,7 +10,10 @@ using System.Text;
 
 namespace Fusion.Scripting {
 
-/** A preference (ini) file: [Section] lines and Entry=value,value lines; an entry may stand more than once. */
+/**
+ * A preference (ini) file: [Section] lines and Entry=value,value lines; an entry may stand more than once; a value in
+ * double quotes loses them. The setters say they set the value.
+ */
 public partial class PrefList {
     internal class Entry {
         internal string Name;
@@ -72,7 +75,8 @@ public partial class PrefList {
                 int equals = line.IndexOf('=');
                 var entry = new Entry { Name = line.Substring(0, equals).Trim() };
                 foreach (string value in line.Substring(equals + 1).Split(',')) {
-                    entry.Values.Add(value.Trim());
+                    string v = value.Trim();
+                    entry.Values.Add(v.Length >= 2 && v.StartsWith("\"") && v.EndsWith("\"") ? v.Substring(1, v.Length - 2) : v);
                 }
                 current.Entries.Add(entry);
             }
@@ -148,36 +152,37 @@ public partial class PrefList {
         return new Distance(Distance.EUnit.MetricMM, GetPrefReal(section, entry, valueNum, entryNum));
     }
 
-    public void SetPrefString(string value, string section, string entry, int valueNum, int entryNum) {
+    public bool SetPrefString(string value, string section, string entry, int valueNum, int entryNum) {
         Entry line = Line(section, entry, entryNum, true);
         while (line.Values.Count < valueNum) {
             line.Values.Add("");
         }
         line.Values[valueNum - 1] = value;
+        return true;
     }
 
-    public void SetPrefString(string value, string section, string entry) {
-        SetPrefString(value, section, entry, 1, 1);
+    public bool SetPrefString(string value, string section, string entry) {
+        return SetPrefString(value, section, entry, 1, 1);
     }
 
-    public void SetPrefInteger(int value, string section, string entry, int valueNum, int entryNum) {
-        SetPrefString(value.ToString(CultureInfo.InvariantCulture), section, entry, valueNum, entryNum);
+    public bool SetPrefInteger(int value, string section, string entry, int valueNum, int entryNum) {
+        return SetPrefString(value.ToString(CultureInfo.InvariantCulture), section, entry, valueNum, entryNum);
     }
 
-    public void SetPrefInteger(int value, string section, string entry) {
-        SetPrefInteger(value, section, entry, 1, 1);
+    public bool SetPrefInteger(int value, string section, string entry) {
+        return SetPrefInteger(value, section, entry, 1, 1);
     }
 
-    public void SetPrefReal(double value, string section, string entry, int valueNum, int entryNum) {
-        SetPrefString(value.ToString(CultureInfo.InvariantCulture), section, entry, valueNum, entryNum);
+    public bool SetPrefReal(double value, string section, string entry, int valueNum, int entryNum) {
+        return SetPrefString(value.ToString(CultureInfo.InvariantCulture), section, entry, valueNum, entryNum);
     }
 
-    public void SetPrefAngle(double value, string section, string entry, int valueNum, int entryNum) {
-        SetPrefReal(value, section, entry, valueNum, entryNum);
+    public bool SetPrefAngle(double value, string section, string entry, int valueNum, int entryNum) {
+        return SetPrefReal(value, section, entry, valueNum, entryNum);
     }
 
-    public void SetPrefBoolean(bool value, string section, string entry, int valueNum, int entryNum) {
-        SetPrefString(value ? "1" : "0", section, entry, valueNum, entryNum);
+    public bool SetPrefBoolean(bool value, string section, string entry, int valueNum, int entryNum) {
+        return SetPrefString(value ? "1" : "0", section, entry, valueNum, entryNum);
     }
 }
 

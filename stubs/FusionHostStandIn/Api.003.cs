@@ -27,20 +27,6 @@ internal static partial class Ties {
     }
 }
 
-/** A general data block: texts by id, held by a room, an object or a unit. */
-public partial class GenDataBlock {
-    internal Dictionary<int, string> Texts => Ties.Of<Dictionary<int, string>>(this) ?? Ties.Tie(this, new Dictionary<int, string>()).Texts;
-
-    public string GetGeneralTextValue(int id) {
-        string text;
-        return Texts.TryGetValue(id, out text) ? text : "";
-    }
-
-    public void SetGeneralTextValue(int id, string text) {
-        Texts[id] = text;
-    }
-}
-
 /** The sizes of a room object: graphic (as drawn) and order (as priced); the stand-in keeps one set. */
 public partial class ObjectDimensions {
     internal RoomObjModel Object => Ties.Of<RoomObjModel>(this);
@@ -180,10 +166,6 @@ public partial class RoomObjBase {
         return Ties.Tie(new ObjectDimensions(), Model);
     }
 
-    public GenDataBlock GetGeneralDataBlock() {
-        return Ties.Tie(new GenDataBlock(), Model.GenTexts);
-    }
-
     public unsafe Unit GetCatUnit() {
         UnitModel unit = Model.CatUnit;
         return unit == null ? null : new Unit(this, (CcgSSUnit*)unit.Native);
@@ -222,8 +204,8 @@ public partial class RoomObjBase {
     public void SetRetailPrice(int price) { Model.RetailPrice = price; }
     public void SetTradePrice(int price) { Model.TradePrice = price; }
 
-    /** Sets the retail price from a price that includes VAT; the stand-in keeps no VAT rates, so the two are one. */
-    public void SetRetailIncVatPrice(int price) { Model.RetailPrice = price; }
+    /** Sets the retail price from a price that includes the VAT of the object's VAT category. */
+    public void SetRetailIncVatPrice(int price) { Model.RetailPrice = (int)Math.Round(price * 100 / (100 + Model.VatRate), MidpointRounding.AwayFromZero); }
 
     public bool SetObjectsLayer(int layerId) {
         if (Model.Room.Layers.Find(l => l.Id == layerId) == null) {
@@ -231,11 +213,6 @@ public partial class RoomObjBase {
         }
         Model.Layer = layerId;
         return true;
-    }
-
-    public bool IsGraphicItem() {
-        UnitModel unit = Model.CatUnit;
-        return unit != null && unit.IsGraphicItem;
     }
 }
 
@@ -330,10 +307,6 @@ public partial class Unit {
     public int VatCat => Model.VatCat;
     public string DefaultLayerStr => Model.DefaultLayer;
     public bool IsGraphicItem => Model.IsGraphicItem;
-
-    public GenDataBlock GetGeneralDataBlock() {
-        return Ties.Tie(new GenDataBlock(), Model.GenTexts);
-    }
 
     /** The series the unit has entries in (the catalogue's default series when it names none). */
     public int CountSeriesEntries() {

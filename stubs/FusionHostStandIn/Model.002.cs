@@ -1,8 +1,8 @@
 // Host stand-in: the parts of the in-memory model (Model.cs) that the catalogue scripts of 002 read and change: a
 // catalogue's series, units (descriptions and flags per series, price tables with bands and date ranges, links), DLT
 // types and entries, colour strings, linked colours, materials, height categories, drawing groups with drawings,
-// surfaces and points, link lists, parameters, layers, factor groups and exchange marks, and the answers to the host's
-// own dialogs for a run. The public fields are the JSON format (see README); sizes are in millimetres.
+// surfaces and points, link lists, parameters, layers, factor groups and exchange marks, and the answer to a host
+// dialog (DialogAnswer). The public fields are the JSON format (see README); sizes are in millimetres.
 // The parts of the same classes that the room scripts of 003 read stand in Model.003.cs.
 using System;
 using System.Collections.Generic;
@@ -27,8 +27,6 @@ internal partial class CatalogueModel {
     public List<CatLayerModel> Layers = new List<CatLayerModel>();
     public Dictionary<int, string> FactorGroups = new Dictionary<int, string>();
     public List<ExchangeMarkModel> ExchangeMarks = new List<ExchangeMarkModel>();
-    /** The answers to the host's own dialogs (UserDialog) during a run, by dialog title. */
-    public Dictionary<string, List<DialogAnswer>> Dialogs = new Dictionary<string, List<DialogAnswer>>();
 
     internal DrawingGroupModel FindDrawingGroup(int id) {
         return DrawingGroups.Find(g => g.Id == id);
@@ -43,7 +41,6 @@ internal partial class CatalogueModel {
         return ColourStrings.Find(c => c.Ref == reference);
     }
 
-    /** A run's dialogs answer from the catalogue file it was read from. */
     [OnDeserialized]
     internal void OnDeserialized002(StreamingContext context) {
         foreach (DrawingGroupModel group in DrawingGroups) {
@@ -51,7 +48,6 @@ internal partial class CatalogueModel {
                 drawing.Group = group.Id;
             }
         }
-        DialogAnswer.Current = Dialogs;
     }
 }
 
@@ -293,14 +289,16 @@ internal partial class PriceTableModel {
     }
 }
 
-/** One answer to a host dialog: string boxes and check boxes to set (by their name, see UserDialog), the control hit. */
+/**
+ * One answer to a host dialog (see UserDialog): boxes to set and check boxes to tick (by name), items to select in the
+ * dialog's List-th string list, and the control to press. A run's answers stand in its session (SessionModel.Dialogs).
+ */
 internal class DialogAnswer {
     public Dictionary<string, string> Set = new Dictionary<string, string>();
     public Dictionary<string, bool> Check = new Dictionary<string, bool>();
     public string Press = "";
-
-    /** The answers of the catalogue file a run read last, by dialog title. */
-    internal static Dictionary<string, List<DialogAnswer>> Current = new Dictionary<string, List<DialogAnswer>>();
+    public int List = 1;
+    public List<string> Select = new List<string>();
 }
 
 } /* Namespace */

@@ -265,7 +265,7 @@ namespace Program.Tests
         [Fact]
         public void HandleDialogRefusesANumberOutOfItsRangeAndAnEnabledEmptyBox()
         {
-            JobRun run = Run("Auto Handle Creation", (c, folder) => c["Dialogs"]["Automated Handle Dialog"] = JArray.Parse(
+            JobRun run = Run("Auto Handle Creation", (c, folder) => c.Root["System"]["Dialogs"]["Automated Handle Dialog"] = JArray.Parse(
                 "[{'Check': {'Knobs': true}}, {'Set': {'Knobs': '1001'}}, {'Press': 'OK'}, {'Press': 'Cancel'}]"), "OK", "OK");
             Assert.Equal(new[] {
                 "Drawing Number entered in Knobs isn't valid, please enter a drawing number between 2 and 1000 or between 100002 and 101000",

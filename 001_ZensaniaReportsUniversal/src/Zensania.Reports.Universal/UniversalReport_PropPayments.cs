@@ -92,7 +92,7 @@ namespace Zensania.Reports.Universal
             {
                 int fieldId = gkPropPay_FirstProPayDateId - (nth * 3);
                 int day = 0, month = 0, year = 0;
-                date.GetCDate(out day, out month, out year);
+                date.GetCDate(ref day, ref month, ref year);
 
                 _object.SetGeneralNumValue(fieldId,year);
                 fieldId++;
@@ -122,7 +122,7 @@ namespace Zensania.Reports.Universal
         {
             int fieldId = gkPropPay_FirstInstallDateId;
             int day = 0, month = 0, year = 0;
-            installationDate.GetCDate(out day, out month, out year);
+            installationDate.GetCDate(ref day, ref month, ref year);
             _object.SetGeneralNumValue(fieldId,year);
             fieldId++;
             _object.SetGeneralNumValue(fieldId,month);
@@ -184,6 +184,13 @@ namespace Zensania.Reports.Universal
         //The general data block where all the propPay info is stored
         public static bool GetProposedPaymentsInfo(Room _object)
         {
+            // W3: the screen pass and the export pass of one run both read the payments: start from none
+            gNotesEntries.EmptyArray();
+            gEventEntries.EmptyArray();
+            gDateEntries.EmptyArray();
+            gNativePaymentEntries.EmptyArray();
+            gPaymentTypeEntries.EmptyArray();
+            gPercentageEntries.EmptyArray();
             GenDataBlock gdb = new GenDataBlock();
             gdb = _object.GetGeneralDataBlock(); 
             if (null !=  gdb)

@@ -1,5 +1,4 @@
 using Fusion.Scripting;
-using Fusion.Scripting.Framework.DataTypes;
 using System;
 using System.Linq;
 
@@ -94,6 +93,17 @@ namespace Zensania.Reports.Universal
                     gSmallFont = RTFLibrary.RTFNewFont(exportFile, gkModernSmallFontType, gkModernSmallFontSize, false, false, false);
                 }
             }
+            else if (gkCurrentReportStyle == gkFormalReportStyle)  // S6: Formal, with its fonts as on screen
+            {
+                string formalFontType = (gReportDefaultFontType != kEmptyString) ? gReportDefaultFontType : gkFormalDefaultFontType;
+                gDefaultFont = RTFLibrary.RTFNewFont(exportFile, formalFontType, gkFormalStandardFontSize, false, false, false);
+                RTFLibrary.RTFSetDefaultFont(exportFile, gDefaultFont);
+                gBoldFont = RTFLibrary.RTFNewFont(exportFile, formalFontType, gkFormalStandardFontSize, true, false, false);
+                gItalicFont = RTFLibrary.RTFNewFont(exportFile, formalFontType, gkFormalStandardFontSize, false, true, false);
+                gUnderlineFont = RTFLibrary.RTFNewFont(exportFile, formalFontType, gkFormalStandardFontSize, false, false, true);
+                gHeaderFont = RTFLibrary.RTFNewFont(exportFile, (gReportHeaderFontType != kEmptyString) ? gReportHeaderFontType : gkFormalHeaderFontType, gkFormalHeaderFontSize, true, false, false);
+                gSmallFont = RTFLibrary.RTFNewFont(exportFile, (gReportSmallFontType != kEmptyString) ? gReportSmallFontType : gkFormalSmallFontType, gkFormalSmallFontSize, false, false, false);
+            }
 
             return true;
         }
@@ -107,18 +117,18 @@ namespace Zensania.Reports.Universal
             if (gExportTypeRTF)
             {
                 string HeaderString = RTFLibrary.RTFSetFontString(gReportName, gHeaderFont);
-                var TitleJustification = EJustification.justifyLEFT;
+                var TitleJustification = EJustification.Left;
                 if (TString.CompareStrings(gkTitleAlign, gkLeftAlign))
                 {
-                    TitleJustification = EJustification.justifyLEFT;
+                    TitleJustification = EJustification.Left;
                 }
                 else if (TString.CompareStrings(gkTitleAlign, gkRightAlign))
                 {
-                    TitleJustification = EJustification.justifyRIGHT;
+                    TitleJustification = EJustification.Right;
                 }
                 else if (TString.CompareStrings(gkTitleAlign, gkCentreAlign))
                 {
-                    TitleJustification = EJustification.justifyCENTRE;
+                    TitleJustification = EJustification.Centre;
                 }
                 HeaderString = RTFLibrary.SetRTFJustification(HeaderString, TitleJustification);
                 _result = RTFLibrary.RTFWriteText(exportFile, HeaderString, false, true);
@@ -147,10 +157,10 @@ namespace Zensania.Reports.Universal
             ColWidths.AddItem(CellWidth);
             ColWidths.AddItem(CellWidth);
             ColWidths.AddItem(CellWidth);
-            ColJusts.AddItem(EJustification.justifyLEFT);
-            ColJusts.AddItem(EJustification.justifyLEFT);
-            ColJusts.AddItem(EJustification.justifyLEFT);
-            ColJusts.AddItem(EJustification.justifyLEFT);
+            ColJusts.AddItem(EJustification.Left);
+            ColJusts.AddItem(EJustification.Left);
+            ColJusts.AddItem(EJustification.Left);
+            ColJusts.AddItem(EJustification.Left);
 
             if (gOrder)
             {
@@ -439,7 +449,7 @@ namespace Zensania.Reports.Universal
             bool _result = false;
 
             // Load the Phone
-            string Temp = _object.GetCustomerPhoneNumber(RoomBase.EPhoneType.AP_TELEPHONE);
+            string Temp = _object.GetCustomerPhoneNumber(RoomBase.EPhoneType.Home);
             string DepDate = _object.DepositDate;
 
             LegacyArray<string> _array = new LegacyArray<string>();
@@ -561,10 +571,10 @@ namespace Zensania.Reports.Universal
                 ColWidths.AddItem(CellWidth);
                 ColWidths.AddItem(CellWidth);
                 ColWidths.AddItem(CellWidth);
-                ColJusts.AddItem(EJustification.justifyLEFT);
-                ColJusts.AddItem(EJustification.justifyLEFT);
-                ColJusts.AddItem(EJustification.justifyLEFT);
-                ColJusts.AddItem(EJustification.justifyLEFT);
+                ColJusts.AddItem(EJustification.Left);
+                ColJusts.AddItem(EJustification.Left);
+                ColJusts.AddItem(EJustification.Left);
+                ColJusts.AddItem(EJustification.Left);
 
                 LegacyArray<string> _array = new LegacyArray<string>();
 

@@ -1,13 +1,13 @@
 namespace Fusion.Scripting;
 
-public static class FileLoaderLib // Methods for locating and loading files
+public static class FileLoader // Methods for locating and loading files
 {
     static FusionSystem kSystem = new();
 
     //---------------------------------------------------------------------
     // Load a File
     // Resets read only status, checks file existence, and calls File.OpenFile method
-    public static bool FileLoader(FileSpec _object, ref LegacyFile VARfile)
+    public static bool RunFileLoader(FileSpec _object, ref LegacyFile VARfile)
     {
         bool VARsuccess = false;
 

@@ -22,13 +22,16 @@ namespace Zensania.Reports.Universal
                     numberOfPriceColumnsUsed++;
                 }
 
-                if (Categories.GetDisplayCategoryUnitList(_object, currentCatRef, categoryTitle, CF_ShowItemLists))
+                bool showUnitList = Categories.GetDisplayCategoryUnitList(_object, currentCatRef, categoryTitle, CF_ShowItemLists);
+                // W6: the units' VAT is counted for the totals also where their list is not shown
+                if (showUnitList || CF_ShowTotals)
                 {
                     int unisize = numberOfColumns;
 
                     LTableField UnitTable = new LTableField(theSection, unisize, gPageWidth);
                     LTableField unitHeadTable = new LTableField(theSection, unisize, gPageWidth);
                     ConfigureUnitInfoCells(_object, theSection, ref UnitTable, ref unitHeadTable, categoryColWidths);
+                    if (showUnitList)
                     DisplayUnitInfoHeadings(_object, theSection, categoryTitle, ref unitHeadTable, columnDefs, columnHeaders);
 
                     int rowIndex = 1;
@@ -224,8 +227,9 @@ namespace Zensania.Reports.Universal
                                 int exclDiscountedPrice = overallDiscountedPrice.CurrencyConvert((EPriceType)gkAlternatePricing);
 
                                 double vat = info1.VAT;
-                                int salesPriceIncVat = info1.RetailIncVatDisplayPrice;
-                                int displaySalesPrice = info1.RetailDisplayPrice;
+                                // the VAT of collated component units goes with the unit that carries their price
+                                int salesPriceIncVat = info1.RetailIncVatDisplayPrice + salesPrice - info1.RealRetailIncVatPrice;
+                                int displaySalesPrice = info1.RetailDisplayPrice + cost - info1.RealRetailPrice;
                                 int UnitVatAmount = 0;
                                 LegacyArray<int> catsGroup1 = new LegacyArray<int>();
                                 LegacyArray<int> catsGroup2 = new LegacyArray<int>();
@@ -256,6 +260,8 @@ namespace Zensania.Reports.Universal
                                     displaySalesPrice = 0;
                                 }
 
+                                // the surcharge priced into the line (AddSurcharge below) bears VAT too
+                                Categories.AddSurcharge(info1, ref displaySalesPrice, ref salesPriceIncVat);
                                 UnitVatAmount = GetVatDiscountAmount(_object, salesPriceIncVat, displaySalesPrice, vat, info1, catgroup4);
                                 totalVatNonVatAmount += UnitVatAmount;
                                 CatRef tempCatRef = null;
@@ -425,12 +431,12 @@ namespace Zensania.Reports.Universal
                                 LTextField tradeEx = new LTextField(theSection, tradeExPrice);
                                 LTextField tradeInc = new LTextField(theSection, tradeIncPrice);
                                 LTextField tradeDiscInc = new LTextField(theSection, tradeDiscIncPrice);
-                                retailEx.SetJustification(EJustification.eRight);
-                                retailInc.SetJustification(EJustification.eRight);
-                                retailDiscInc.SetJustification(EJustification.eRight);
-                                tradeEx.SetJustification(EJustification.eRight);
-                                tradeInc.SetJustification(EJustification.eRight);
-                                tradeDiscInc.SetJustification(EJustification.eRight);
+                                retailEx.SetJustification(EJustification.Right);
+                                retailInc.SetJustification(EJustification.Right);
+                                retailDiscInc.SetJustification(EJustification.Right);
+                                tradeEx.SetJustification(EJustification.Right);
+                                tradeInc.SetJustification(EJustification.Right);
+                                tradeDiscInc.SetJustification(EJustification.Right);
                                 LTextField vat2 = new LTextField(theSection, vatAsPercentage);
                                 LTextField widthField = new LTextField(theSection, widthAsString);
                                 LTextField depthField = new LTextField(theSection, depthAsString);
@@ -440,7 +446,7 @@ namespace Zensania.Reports.Universal
                                 if (CF_CubicCapacity == true)
                                 {
                                     cubicCapacityField = new LTextField(theSection, itemCubicCapacityString);
-                                    cubicCapacityField.SetJustification(EJustification.eRight);
+                                    cubicCapacityField.SetJustification(EJustification.Right);
                                 }
 
                                 LegacyArray<LTextField> unitDetailList = new LegacyArray<LTextField>();
@@ -523,7 +529,8 @@ namespace Zensania.Reports.Universal
                         result = true;
                     }
 
-                    theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrent), LSection.EPosition.eUnder, UnitTable, LSection.EPosition.eLeft, true, new Distance(0.0), new Distance(0.0));
+                    if (showUnitList)
+                    theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, UnitTable, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(0.0));
                 }
 
                 if (CF_CubicCapacity)
@@ -534,10 +541,10 @@ namespace Zensania.Reports.Universal
                         {
                             string subCubicCapturedTitle = "Sub Total";
                             LTextField subFieldHeading = new LTextField(theSection, categoryTitle + " " + subCubicCapturedTitle, gkBoldFont);
-                            subFieldHeading.SetJustification(EJustification.eRight);
+                            subFieldHeading.SetJustification(EJustification.Right);
                             string subTLas1r = totalCubicCapacity.FormatAsDecimal(3);
                             LTextField subField = new LTextField(theSection, subTLas1r, gkBoldFont);
-                            subField.SetJustification(EJustification.eRight);
+                            subField.SetJustification(EJustification.Right);
 
                             // Width
                             Distance subFieldwidth = new Distance(0.0);
@@ -555,7 +562,7 @@ namespace Zensania.Reports.Universal
                             subField2.SetCell(2, 1, subField);
                             subField2.SetColumnWidth(2, subFieldwidth);
                             subField2.SetBorders(true, true, true, true);
-                            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrent), LSection.EPosition.eUnder, subField2, LSection.EPosition.eLeft, true, new Distance(0.0), new Distance(3.0));
+                            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, subField2, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(3.0));
                         }
                     }
                 }
@@ -708,7 +715,7 @@ namespace Zensania.Reports.Universal
                 // Get the total width values
                 for (int c = 1; c <= colWidthCount; c++)
                 {
-                    Distance currentColWidth = new Distance(Distance.EUnit.eMillimeters, 0.0);
+                    Distance currentColWidth = new Distance(Distance.EUnit.MetricMM, 0.0);
 
                     currentColWidth = VARcolumnWidths[c];
 
@@ -740,7 +747,7 @@ namespace Zensania.Reports.Universal
         {
             // Add category headings
             LTextField catHeading = new LTextField(theSection, categoryTitle, gkBoldFont);
-            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrent), LSection.EPosition.eUnder, catHeading, LSection.EPosition.eLeft, true, new Distance(0.0), new Distance(2.0));
+            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, catHeading, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(2.0));
 
             // Get number of headings
             int numberOfHeadings = columnHeaders.Count();
@@ -782,7 +789,7 @@ namespace Zensania.Reports.Universal
 
                         if (price)
                         {
-                            headerField.SetJustification(EJustification.eRight);
+                            headerField.SetJustification(EJustification.Right);
                         }
 
                         VARheaderTable.SetCell(h, 1, headerField);
@@ -791,7 +798,7 @@ namespace Zensania.Reports.Universal
             }
 
             // Add header table to section
-            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrent), LSection.EPosition.eUnder, VARheaderTable, LSection.EPosition.eLeft, true, new Distance(0.0), new Distance(0.0));
+            theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, VARheaderTable, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(0.0));
 
             return true;
         }
@@ -852,7 +859,7 @@ namespace Zensania.Reports.Universal
 
                 sectionTitleAndVatStr = sectionTitleAndVatStr + kSubtotalText + kSpacer + priceTypeString;
                 LTextField subField3 = new LTextField(theSection, sectionTitleAndVatStr, gkBoldFont);
-                subField3.SetJustification(EJustification.eRight);
+                subField3.SetJustification(EJustification.Right);
                 subField.SetCell(1, 1, subField3);
 
                 if (gkCurrentReportStyle == gkModernReportStyle)
@@ -864,7 +871,7 @@ namespace Zensania.Reports.Universal
                     subField.SetBorders(false, false, true, false);
                 }
 
-                theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.eCurrent), LSection.EPosition.eUnder, subField, LSection.EPosition.eLeft, true, new Distance(0.0), new Distance(3.0));
+                theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, subField, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(3.0));
             }
 
             return true;
