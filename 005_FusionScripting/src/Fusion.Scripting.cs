@@ -1188,7 +1188,7 @@ namespace Fusion.Scripting
             }
         }
     }
-    public class UserDialog : Base, ISubscribable, IDisposable
+    public partial class UserDialog : Base, ISubscribable, IDisposable
     {
         private unsafe CssUserDialog* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;

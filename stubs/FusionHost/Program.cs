@@ -11,10 +11,11 @@ using Newtonsoft.Json.Converters;
 
 namespace FusionHost {
 
-/** The JSON file: a room, a catalogue, or both. */
+/** The JSON file: a room, a catalogue, or both; the session's answers to the host's dialogs. */
 internal class HostFile {
     public RoomModel Room;
     public CatalogueModel Catalogue;
+    public SessionModel System;
 }
 
 /** The host's own side of the subscriptions: what it hands to a script depends on it and it keeps them. */
@@ -134,6 +135,8 @@ public static class Program {
         }
 
         HostFile model = JsonConvert.DeserializeObject<HostFile>(File.ReadAllText(modelFile), gkJson);
+        SystemModel.Current = new SystemModel { Room = model.Room, Catalogue = model.Catalogue };
+        SessionModel.Current = model.System ?? new SessionModel();
         var host = new HostSubscriber();
         short[] objectTypes = manager.GetEntryObjectTypes(scriptFile, className, entryKind);
         var objects = new object[objectTypes.Length];
@@ -171,7 +174,7 @@ public static class Program {
             case kString:
                 return options.TryGetValue("--args", out string text) ? text : "";
             case kPPSystem:
-                return new PPSystem(host, (CffPPSystem*)new SystemModel { Room = model.Room, Catalogue = model.Catalogue }.Native);
+                return new PPSystem(host, (CffPPSystem*)SystemModel.Current.Native);
             case kCatalogue:
                 return new Catalogue(host, (CcgSSCatalogue*)Need(model.Catalogue, "a catalogue").Native);
             default:

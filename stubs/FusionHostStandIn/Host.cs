@@ -67,7 +67,6 @@ public partial class PPSystemBase {
 }
 public partial class PPSystem {
     public IntPtr CreatePalette(string name, int id) => throw Host.Missing();
-    public UserDialog CreateUserDialog(string title) => throw Host.Missing();
 }
 public partial class FusionSystemBase {
     public int SendEmail(string toAddress, string fromAddress, string subject, string mailServer, string bodyText, string zipName, IEnumerable<string> fileSpecArray, int mailPort, string accountName, string accountPassword) => throw Host.Missing();

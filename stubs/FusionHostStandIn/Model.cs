@@ -90,7 +90,7 @@ internal partial class CatalogueModel : ModelObject {
 }
 
 /** The host session a PPSystem entry sees: what is open. */
-internal class SystemModel : ModelObject {
+internal partial class SystemModel : ModelObject {
     public RoomModel Room;
     public CatalogueModel Catalogue;
 }

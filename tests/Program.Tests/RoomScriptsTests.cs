@@ -62,7 +62,10 @@ namespace Program.Tests
             }
         }
 
-        /** Runs an entry of a 003 script assembly on a model file with $FUSION_HOME at a copy of tests/data/003/home. */
+        /**
+         * Runs an entry of a 003 script assembly on a model file with $FUSION_HOME at a copy of tests/data/003/home;
+         * the saved model with "Home" (the copy) and "Output" (what FusionHost printed).
+         */
         private static JObject RunScript(string assembly, string entry, string model, params string[] more)
         {
             string home = Path.Combine(Path.GetTempPath(), "fh-" + Guid.NewGuid());
@@ -79,9 +82,9 @@ namespace Program.Tests
             Directory.SetCurrentDirectory(home);
             try {
                 Assert.Equal(0, HostRun.Run(out string output, out string errors, args.ToArray()));
-                Assert.EndsWith("returned True", output.Trim());
                 JObject result = JObject.Parse(File.ReadAllText(saved));
                 result["Home"] = home;
+                result["Output"] = output;
                 return result;
             } finally {
                 Directory.SetCurrentDirectory(previous);
@@ -92,7 +95,9 @@ namespace Program.Tests
         [Fact]
         public void EcoTaxReplacesTheSubItemsOfAResizedObjectWithItsEcoParticipation()
         {
-            JArray objects = (JArray)RunScript("EcoTaxChangedEvent.dll", "EcoTaxChangedEvent", "ecotax.json")["Room"]["Objects"];
+            JObject result = RunScript("EcoTaxChangedEvent.dll", "EcoTaxChangedEvent", "ecotax.json");
+            Assert.EndsWith("returned True", ((string)result["Output"]).Trim());
+            JArray objects = (JArray)result["Room"]["Objects"];
             Assert.Equal(2, objects.Count);
             Assert.Equal("800_560_720", (string)objects[0]["GenTexts"]["-10000000"]);
             Assert.Equal("20", (string)objects[0]["GenTexts"]["300"]);
@@ -107,6 +112,7 @@ namespace Program.Tests
         public void SolveTraExportWritesTheTwoCsvsAndAGeometryFilePerDrawnUnit()
         {
             JObject result = RunScript("SolveTraExport.dll", "SolveTraExport", "solvetra.json");
+            Assert.EndsWith("returned True", ((string)result["Output"]).Trim());
             string folder = Path.Combine((string)result["Home"], "Exports", "Kitchen");
             Assert.Empty((JArray)result["Room"]["Objects"]);
             Assert.Equal(new[] { "B600#2D.obj", "Kitchen_Products.csv", "Kitchen_UIMenuStructure.csv" },
@@ -115,6 +121,21 @@ namespace Program.Tests
             Assert.Equal("1_1,B600#2D,B600/D,B600D,\"Base 600, drawers\",Base unit 600 with 3 drawers,,Standard,250.5,Yes,600,560,720,B600#2D,0,", products[1]);
             Assert.Equal("1_1,VASE,VASE,VASE,Vase,,,DesignArtifact,,No,100,100,250,VASE,0,", products[2]);
             Assert.Equal("1_1,1_0,Drawers,1_1", File.ReadAllLines(Path.Combine(folder, "Kitchen_UIMenuStructure.csv"))[2]);
+        }
+
+        [Fact]
+        public void AutoDressAddsTheDecorUnitsOfItsIniAtTheirPositions()
+        {
+            JArray objects = (JArray)RunScript("AutoDress.dll", "AutoDress", "autodress.json")["Room"]["Objects"];
+            Assert.Equal(4, objects.Count);
+            // the vase stands centred on the base unit, the bowl on the 2nd of 3 shelves of the turned wall unit
+            Assert.Equal(new object[] { "VASE", 1250.0, 230.0, 720.0, 0.0 }, Place(objects[2]));
+            Assert.Equal(new object[] { "BOWL", 2950.0, 50.0, 1715.0, 90.0 }, Place(objects[3]));
+        }
+
+        private static object[] Place(JToken o)
+        {
+            return new object[] { (string)o["Name"], (double)o["PosX"], (double)o["PosY"], (double)o["PosZ"], (double)o["Orientation"] };
         }
 
         private static byte[] Head(string file, int count)

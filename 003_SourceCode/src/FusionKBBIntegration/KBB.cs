@@ -234,11 +234,11 @@ namespace Fusion.Scripting.KBBIntegration
 					Distance z = new Distance(0.0);
 					theDims.GetGraphic(ref x, ref y, ref z);
 
-					if (x.Units != Distance.EUnit.eDistMillimetres)
+					if (x.Units != Distance.EUnit.MetricMM)
 					{
-						x.SetDistanceUnits(Distance.EUnit.eDistMillimetres);
-						y.SetDistanceUnits(Distance.EUnit.eDistMillimetres);
-						z.SetDistanceUnits(Distance.EUnit.eDistMillimetres);
+						x.SetDistanceUnits(Distance.EUnit.MetricMM);
+						y.SetDistanceUnits(Distance.EUnit.MetricMM);
+						z.SetDistanceUnits(Distance.EUnit.MetricMM);
 						roomObj.SetSizes(x,y,z);
 						roomObj.ForceResolve();
 					}

@@ -10,9 +10,9 @@ namespace Fusion.Scripting
   {
     public static bool CF_Debug = false;
     public static bool gkShowClashDialogue = false;
-    public static Distance kDefaultShelfDepth = new Distance(Distance.EUnit.eDistMillimetres, 15);
+    public static Distance kDefaultShelfDepth = new Distance(Distance.EUnit.MetricMM, 15);
     public static double kRoundingErrorJustif = 0.001;
-    public static Distance kRoundingErrorDist = new Distance(Distance.EUnit.eDistMillimetres, 1);
+    public static Distance kRoundingErrorDist = new Distance(Distance.EUnit.MetricMM, 1);
     public static string kPrefFileNamePrefix = "AP";
     public static string kPrefFileType = "ini";
     public static string kMMNumPrompt = "MMNum:";
