@@ -438,7 +438,7 @@ namespace Fusion.Scripting
             }
         }
     }
-    public class NamedViewSettings : Base, ISubscribable, IDisposable
+    public partial class NamedViewSettings : Base, ISubscribable, IDisposable
     {
         private unsafe CffSSNamedViewSettings* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;
@@ -518,7 +518,7 @@ namespace Fusion.Scripting
             }
         }
     }
-    public class PlanNamedViewSettings : NamedViewSettings, ISubscribable, IDisposable
+    public partial class PlanNamedViewSettings : NamedViewSettings, ISubscribable, IDisposable
     {
         private unsafe CffSSPlanNamedViewSettings* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;
@@ -679,7 +679,7 @@ namespace Fusion.Scripting
             }
         }
     }
-    public class PerspectiveNamedViewSettings : NamedViewSettings, ISubscribable, IDisposable
+    public partial class PerspectiveNamedViewSettings : NamedViewSettings, ISubscribable, IDisposable
     {
         private unsafe CffSSPerspectiveNamedViewSettings* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;

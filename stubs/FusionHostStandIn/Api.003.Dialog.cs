@@ -10,35 +10,6 @@ using System.Globalization;
 
 namespace Fusion.Scripting {
 
-/** The host session of a run: the answers to the host's own dialogs by dialog title. */
-internal class SessionModel {
-    public Dictionary<string, List<DialogStep>> Dialogs = new Dictionary<string, List<DialogStep>>();
-
-    internal static SessionModel Current = new SessionModel();
-
-    /** How many answers of each dialog title were played. */
-    private readonly Dictionary<string, int> fPlayed = new Dictionary<string, int>();
-
-    /** The next answer for a dialog title, or null. */
-    internal DialogStep NextStep(string title) {
-        List<DialogStep> steps;
-        int played;
-        fPlayed.TryGetValue(title, out played);
-        if (!Dialogs.TryGetValue(title, out steps) || played >= steps.Count) {
-            return null;
-        }
-        fPlayed[title] = played + 1;
-        return steps[played];
-    }
-}
-
-/** One answer to a host dialog: values to set and boxes to tick by their label, then the button to press. */
-internal class DialogStep {
-    public Dictionary<string, string> Set;
-    public Dictionary<string, bool> Check;
-    public string Press;
-}
-
 public partial class PPSystem {
     public UserDialog CreateUserDialog(string title) {
         return new UserDialog { fTitle = title };
@@ -63,7 +34,9 @@ public partial class UserDialog {
     private const int kMostHits = 100;
 
     internal string fTitle = "";
-    private readonly SortedDictionary<int, Control> fControls = new SortedDictionary<int, Control>();
+    private readonly Dictionary<int, Control> fControls = new Dictionary<int, Control>();
+    /** The controls' numbers in the order they were added (the order they show in). */
+    private readonly List<int> fOrder = new List<int>();
     private int fNextControl = kFirstControl;
     private int fNextGroup = kFirstGroup;
     private int fDefaultButton;
@@ -73,6 +46,7 @@ public partial class UserDialog {
     private int Add(Control control) {
         int id = control.Kind == Kind.Group || control.Kind == Kind.Label || control.Kind == Kind.Image ? fNextGroup++ : fNextControl++;
         fControls.Add(id, control);
+        fOrder.Add(id);
         return id;
     }
 
@@ -153,8 +127,8 @@ public partial class UserDialog {
     /** Shows the dialog: prints its title and controls. */
     public void Open() {
         Console.WriteLine("[dialog] " + fTitle);
-        foreach (KeyValuePair<int, Control> c in fControls) {
-            Control control = c.Value;
+        foreach (int id in fOrder) {
+            Control control = fControls[id];
             switch (control.Kind) {
                 case Kind.Group:
                 case Kind.Image:
@@ -165,7 +139,7 @@ public partial class UserDialog {
                     }
                     break;
                 case Kind.PushButton:
-                    Console.WriteLine("[dialog]   [" + control.Label.Trim() + "]" + (c.Key == fDefaultButton ? " (default)" : ""));
+                    Console.WriteLine("[dialog]   [" + control.Label.Trim() + "]" + (id == fDefaultButton ? " (default)" : ""));
                     break;
                 case Kind.PopUp:
                 case Kind.Radio:
@@ -257,7 +231,8 @@ public partial class UserDialog {
         if (hash > 0 && int.TryParse(label.Substring(hash + 1), out n)) {
             label = label.Substring(0, hash);
         }
-        foreach (Control c in fControls.Values) {
+        foreach (int id in fOrder) {
+            Control c = fControls[id];
             if (c.Kind != Kind.Group && c.Kind != Kind.Label && Same(c.Label, label) && --n == 0) {
                 return c;
             }

@@ -16,6 +16,8 @@ internal partial class RoomModel {
     public double CursorY;
     public double CursorZ;
     public double CursorOrientation;
+    /** The file the room was opened from or saved to (as 001). */
+    public string FileSpec = "";
 
     /** The objects as they stood when a script began to walk them (RoomObjs): scripts add and delete while they walk. */
     internal List<RoomObjModel> Listed;
@@ -51,6 +53,9 @@ internal partial class RoomObjModel {
     public int SecondaryType;
     public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
     public Dictionary<int, int> DLTEntries = new Dictionary<int, int>();
+    /** The catalogue drawing of a non-standard object. */
+    public int DrawingBlock;
+    public int DrawingItem;
 
     /** The catalogue unit this object was made from, or null. */
     internal UnitModel CatUnit {
@@ -69,6 +74,13 @@ internal class CatRefModel : ModelObject {
     public int SeriesID;
 }
 
+internal partial class NamedViewModel {
+    /** (as 001) */
+    public EViewType Type = EViewType.Plan;
+    /** What its settings were set to, by setting (the stand-in draws nothing with them). */
+    public Dictionary<string, string> Settings = new Dictionary<string, string>();
+}
+
 /** A room layer. */
 internal class LayerModel {
     public int Id;
@@ -81,6 +93,13 @@ internal partial class CatalogueModel {
     public List<UnitModel> Units = new List<UnitModel>();
     public List<TypeModel> PrimaryTypes = new List<TypeModel>();
     public List<DLTTypeModel> DLTTypes = new List<DLTTypeModel>();
+    /** The unit-name link lists (by reference): the units a unit brings with it. */
+    public Dictionary<int, List<string>> LinkLists = new Dictionary<int, List<string>>();
+    public List<DrawingModel> Drawings = new List<DrawingModel>();
+    /** The catalogue's parameters (millimetres) by id. */
+    public Dictionary<int, double> Parameters = new Dictionary<int, double>();
+    /** The images of the catalogue's image manager (their descriptions). */
+    public List<string> Images = new List<string>();
 
     internal UnitModel FindUnit(string name) {
         return Units.Find(u => u.Name == name || u.OrderCode == name && name != "");
@@ -102,18 +121,49 @@ internal class TypeModel {
     public List<TypeModel> Secondary = new List<TypeModel>();
 }
 
-/** A DLT type of a catalogue and its entries. */
+/** A DLT type of a catalogue and its entries; PreviewBlock/PreviewItem the drawing that previews them. */
 internal class DLTTypeModel {
     public int Id;
     public string Description = "";
     public List<DLTEntryModel> Entries = new List<DLTEntryModel>();
+    public int PreviewBlock;
+    public int PreviewItem;
 }
 
-/** A DLT entry; DependTypes are the DLT types that depend on it. */
+/**
+ * A DLT entry; DependTypes are the DLT types that depend on it; DrawingOffset the offset of its drawings from the
+ * type's preview drawing; Illustrations the pictures (image descriptions) set for it by size.
+ */
 internal class DLTEntryModel : ModelObject {
     public int Id;
     public string Name = "";
     public List<int> DependTypes = new List<int>();
+    public int DrawingOffsetBlock;
+    public int DrawingOffsetItem;
+    public Dictionary<EIllustrationType, string> Illustrations = new Dictionary<EIllustrationType, string>();
+}
+
+/** A catalogue drawing (block and item number): its greatest sizes and its surfaces. */
+internal class DrawingModel : ModelObject {
+    public int Block;
+    public int Item;
+    public double Width;
+    public double Depth;
+    public double Height;
+    public List<SurfaceModel> Surfaces = new List<SurfaceModel>();
+}
+
+/** A surface of a drawing; an alias surface draws another drawing (AliasBlock, AliasItem). */
+internal class SurfaceModel : ModelObject {
+    public ESurfaceType Type;
+    public int AliasBlock;
+    public int AliasItem;
+}
+
+/** A link of a unit: its kind and the reference of its link list. */
+internal class LinkModel {
+    public ELinkListType Type = ELinkListType.UnitList;
+    public int Ref;
 }
 
 /** A catalogue unit. Width/Depth/Height are its suggested sizes; Prices are in cents. */
@@ -141,6 +191,11 @@ internal class UnitModel : ModelObject {
     public List<int> Series = new List<int>();
     public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
     public List<PriceTableModel> PriceTables = new List<PriceTableModel>();
+    public EHanding Handing;
+    /** The name its picture in the graphic-add palette goes by ("": its unit name). */
+    public string GraphicAddFileName = "";
+    public bool CanCallIn = true;
+    public List<LinkModel> Links = new List<LinkModel>();
 }
 
 /** A price table of a unit: its DLT type (or the multiple types it prices) and its prices (cents). */
@@ -154,6 +209,44 @@ internal class PriceTableModel : ModelObject {
 } /* Namespace */
 
 namespace Fusion.Scripting {
+
+/**
+ * The host session of a run (the model file's "System" part): the catalogue library and the catalogues selected in
+ * it, and the answers to the host's own dialogs (UserDialog) by dialog title.
+ */
+internal class SessionModel {
+    public List<CatalogueModel> Catalogues = new List<CatalogueModel>();
+    public List<int> CatalogueSelection = new List<int>();
+    public Dictionary<string, List<DialogStep>> Dialogs = new Dictionary<string, List<DialogStep>>();
+
+    internal static SessionModel Current = new SessionModel();
+
+    /** How many answers of each dialog title were played. */
+    private readonly Dictionary<string, int> fPlayed = new Dictionary<string, int>();
+
+    internal CatalogueModel FindCatalogue(int id) {
+        return Catalogues.Find(c => c.CatalogueUniqueID == id);
+    }
+
+    /** The next answer for a dialog title, or null. */
+    internal DialogStep NextStep(string title) {
+        List<DialogStep> steps;
+        int played;
+        fPlayed.TryGetValue(title, out played);
+        if (!Dialogs.TryGetValue(title, out steps) || played >= steps.Count) {
+            return null;
+        }
+        fPlayed[title] = played + 1;
+        return steps[played];
+    }
+}
+
+/** One answer to a host dialog: values to set and boxes to tick by their label, then the button to press. */
+internal class DialogStep {
+    public Dictionary<string, string> Set;
+    public Dictionary<string, bool> Check;
+    public string Press;
+}
 
 /** The host session of a run: the room open for editing and, for a room that asks, the session it is open in. */
 internal partial class SystemModel {

@@ -75,7 +75,7 @@ internal partial class RoomObjModel : ModelObject {
 }
 
 /** A named view of a room and the print areas drawn in it. */
-internal class NamedViewModel : ModelObject {
+internal partial class NamedViewModel : ModelObject {
     public string Name = "";
     public List<string> PrintAreas = new List<string>();
 }

@@ -172,6 +172,26 @@ internal unsafe partial class Module1
         return (ulong)room.Listed.Count;
     }
 
+    internal static CcgSSUnit* GetCatalogueUnit(CcgSSCatalogue* p0, ulong p1)
+    {
+        return (CcgSSUnit*)HostModel.Find<CatalogueModel>(p0).Units[(int)p1].Native;
+    }
+
+    internal static ulong GetCatalogueUnitCount(CcgSSCatalogue* p0)
+    {
+        return (ulong)HostModel.Find<CatalogueModel>(p0).Units.Count;
+    }
+
+    internal static CfnManf* GetRoomManufacturer(CfnRoom* p0, ulong p1)
+    {
+        return (CfnManf*)HostModel.Find<RoomModel>(p0).CatRefs[(int)p1].Native;
+    }
+
+    internal static ulong GetRoomManufacturerCount(CfnRoom* p0)
+    {
+        return (ulong)HostModel.Find<RoomModel>(p0).CatRefs.Count;
+    }
+
     internal static CcgSSTextureSpaceInfo* ConstructSSTextureSpaceInfo(CcgSSTextureSpaceInfo* p0)
     {
         return p0;

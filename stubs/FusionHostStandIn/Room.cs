@@ -9,7 +9,7 @@ using System.IO;
 namespace Fusion.Scripting {
 
 /** The kind of a room object (scripts compare RoomObj.ObjectClass with it). */
-public enum EObjectClass { Unit, Door, Window }
+public enum EObjectClass { Unit, Door, Window, eobject_NonStandard }
 
 public partial class RoomBase {
     unsafe internal RoomModel Model => HostModel.Find<RoomModel>(fScriptObj);

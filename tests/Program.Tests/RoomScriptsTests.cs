@@ -133,6 +133,46 @@ namespace Program.Tests
             Assert.Equal(new object[] { "BOWL", 2950.0, 50.0, 1715.0, 90.0 }, Place(objects[3]));
         }
 
+        [Fact]
+        public void GCatDumpWritesTheUnitLinksFileAndThePreviewImages()
+        {
+            // "Unit Preview Export", then "Yes": the unit links, saved where the save prompt proposes
+            JObject links;
+            string model = Answering("gcatdump.json", "Unit Graphic Export", "Unit Preview Export", "Yes");
+            using (new FormAnswerer(f => Click(f, "Save"))) {
+                links = RunScript("GCatDump.dll", "GCatDump", model);
+            }
+            File.Delete(model);
+            Assert.Equal(new[] { "B600\tHANDLE" }, File.ReadAllLines(Path.Combine((string)links["Home"], "Documents", "Unit Links Export.txt")));
+            // "Unit Preview Export", "No", the settings' OK: the previews made in the background (BMPs only small)
+            string previews = Path.Combine((string)RunScript("GCatDump.dll", "GCatDump", "gcatdump.json")["Home"], "Previews");
+            Assert.Equal(new[] { "L/B600 left_L.jpg", "L/B600_L.jpg", "L/HANDLE_L.jpg", "M/B600 left_M.jpg", "M/B600_M.jpg", "M/HANDLE_M.jpg",
+                                 "S/B600 left_S.bmp", "S/B600 left_S.jpg", "S/B600_S.bmp", "S/B600_S.jpg", "S/HANDLE_S.bmp", "S/HANDLE_S.jpg" },
+                Directory.GetFiles(previews, "*_*", SearchOption.AllDirectories).Select(f => f.Substring(previews.Length + 1)).OrderBy(f => f, StringComparer.Ordinal));
+        }
+
+        /** A copy of a model file whose host dialog of that title is answered with these presses. */
+        private static string Answering(string model, string title, params string[] presses)
+        {
+            JObject file = JObject.Parse(File.ReadAllText(HostRun.Data("003", model)));
+            file["System"]["Dialogs"][title] = new JArray(presses.Select(p => new JObject { ["Press"] = p }));
+            string copy = Path.Combine(Path.GetTempPath(), "answered-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(copy, file.ToString());
+            return copy;
+        }
+
+        /** Clicks the button of a form with that text. */
+        private static void Click(System.Windows.Forms.Control form, string text)
+        {
+            foreach (System.Windows.Forms.Control c in form.Controls) {
+                if (c is System.Windows.Forms.Button b && b.Text.Replace("&", "") == text) {
+                    b.PerformClick();
+                    return;
+                }
+                Click(c, text);
+            }
+        }
+
         private static object[] Place(JToken o)
         {
             return new object[] { (string)o["Name"], (double)o["PosX"], (double)o["PosY"], (double)o["PosZ"], (double)o["Orientation"] };

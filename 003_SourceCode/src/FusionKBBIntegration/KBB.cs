@@ -110,7 +110,7 @@ namespace Fusion.Scripting.KBBIntegration
 			string jpegName = path + "PlanView.jpg";
 
 			string viewId = "KBB";
-			var namedViews = fRoom.GetNamedViewSettings(EViewType.kPlan, ENVState.kEntireView);
+			var namedViews = fRoom.GetNamedViewSettings(EViewType.Plan, ENVState.kEntireView);
 			bool createView = true;
 
 			foreach (var namedView in namedViews)
@@ -150,7 +150,7 @@ namespace Fusion.Scripting.KBBIntegration
 			}
 
 			NamedViewExportSettings exportViewSettings = new NamedViewExportSettings();
-			exportViewSettings.SetExportType(EExportImageFormatType.kExIm_JPEG);
+			exportViewSettings.SetExportType(EExportImageFormatType.JPEG);
 			exportViewSettings.SetExportLocation(jpegName);
 			exportViewSettings.SetPixelsX(500);
 			exportViewSettings.SetPixelsY(500);
@@ -190,7 +190,7 @@ namespace Fusion.Scripting.KBBIntegration
 				MessageBox.Show("Cannot find the URL in the ini file.");
 
 			if (deleteView)
-				fRoom.DeleteNamedView(viewId, EViewType.kPlan);
+				fRoom.DeleteNamedView(viewId, EViewType.Plan);
 
 			if (System.IO.File.Exists(xmlName))
 				System.IO.File.Delete(xmlName);

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Fusion.Scripting;
 
 namespace Fusion.Scripting {
-    unsafe public class Image : Base, ISubscribable {
+    unsafe public partial class Image : Base, ISubscribable {
         unsafe CssImage *fScriptObj;
 
         public unsafe Image () : base((ulong)0) {

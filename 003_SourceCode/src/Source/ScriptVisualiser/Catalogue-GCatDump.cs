@@ -723,7 +723,7 @@ namespace Fusion.Scripting
                                                                             new Distance(exportPictureWidth1),
                                                                             new Distance(exportPictureHeight1), brightness);
                                             }
-                                            else if (viewType == Convert.ToInt32(EViewType.ViewPlan))
+                                            else if (viewType == Convert.ToInt32(EViewType.Plan))
                                             {
                                                 viewReturn = CreatePlanGraphViewForNonStandard(tempRoom, nsRoomObject, cat, namedViewName,
                                                                            renderSetting, fieldOfView,
@@ -754,7 +754,7 @@ namespace Fusion.Scripting
                                                              unitName + "_S" + kFileDelimiter + kBitmapFileType);
                                                 NamedViewExportSettings viewExportSettings =
                                                 new NamedViewExportSettings();
-                                                viewExportSettings.SetExportType(EExportImageFormatType.ExportBMP);
+                                                viewExportSettings.SetExportType(EExportImageFormatType.BMP);
                                                 viewExportSettings.SetExportLocation(bmpFileSpec.ToString());
                                                 viewExportSettings.SetPixelsX(exportPictureWidth1);
                                                 viewExportSettings.SetPixelsY(exportPictureHeight1);
@@ -782,7 +782,7 @@ namespace Fusion.Scripting
                                             {
                                                 NamedViewExportSettings viewExportSettingsJpg =
                                                 new NamedViewExportSettings();
-                                                viewExportSettingsJpg.SetExportType(EExportImageFormatType.ExportJPG);
+                                                viewExportSettingsJpg.SetExportType(EExportImageFormatType.JPEG);
                                                 viewExportSettingsJpg.SetExportLocation(fileSpecPlanBase.ToString());
                                                 viewExportSettingsJpg.SetPixelsX(exportPictureWidth1);
                                                 viewExportSettingsJpg.SetPixelsY(exportPictureHeight1);
@@ -867,7 +867,7 @@ namespace Fusion.Scripting
                                                                             new Distance(exportPictureWidth2),
                                                                             new Distance(exportPictureHeight2), brightness);
                                             }
-                                            else if (viewType == Convert.ToInt32(EViewType.ViewPlan))
+                                            else if (viewType == Convert.ToInt32(EViewType.Plan))
                                             {
                                                 viewReturn = CreatePlanGraphViewForNonStandard(tempRoom, nsRoomObject, cat, namedViewName,
                                                                            renderSetting, fieldOfView,
@@ -898,7 +898,7 @@ namespace Fusion.Scripting
                                                              unitName + "_M" + kFileDelimiter + kBitmapFileType);
                                                 NamedViewExportSettings viewExportSettings =
                                                 new NamedViewExportSettings();
-                                                viewExportSettings.SetExportType(EExportImageFormatType.ExportBMP);
+                                                viewExportSettings.SetExportType(EExportImageFormatType.BMP);
                                                 viewExportSettings.SetExportLocation(bmpFileSpec.ToString());
                                                 viewExportSettings.SetPixelsX(exportPictureWidth2);
                                                 viewExportSettings.SetPixelsY(exportPictureHeight2);
@@ -926,7 +926,7 @@ namespace Fusion.Scripting
                                             {
                                                 NamedViewExportSettings viewExportSettingsJpg =
                                                 new NamedViewExportSettings();
-                                                viewExportSettingsJpg.SetExportType(EExportImageFormatType.ExportJPG);
+                                                viewExportSettingsJpg.SetExportType(EExportImageFormatType.JPEG);
                                                 viewExportSettingsJpg.SetExportLocation(fileSpecPlanMed.ToString());
                                                 viewExportSettingsJpg.SetPixelsX(exportPictureWidth2);
                                                 viewExportSettingsJpg.SetPixelsY(exportPictureHeight2);
@@ -1011,7 +1011,7 @@ namespace Fusion.Scripting
                                                                             new Distance(exportPictureWidth3),
                                                                             new Distance(exportPictureHeight3), brightness);
                                             }
-                                            else if (viewType == Convert.ToInt32(EViewType.ViewPlan))
+                                            else if (viewType == Convert.ToInt32(EViewType.Plan))
                                             {
                                                 viewReturn = CreatePlanGraphViewForNonStandard(tempRoom, nsRoomObject, cat, namedViewName,
                                                                            renderSetting, fieldOfView,
@@ -1042,7 +1042,7 @@ namespace Fusion.Scripting
                                                              unitName + "_L" + kFileDelimiter + kBitmapFileType);
                                                 NamedViewExportSettings viewExportSettings =
                                                 new NamedViewExportSettings();
-                                                viewExportSettings.SetExportType(EExportImageFormatType.ExportBMP);
+                                                viewExportSettings.SetExportType(EExportImageFormatType.BMP);
                                                 viewExportSettings.SetExportLocation(bmpFileSpec.ToString());
                                                 viewExportSettings.SetPixelsX(exportPictureWidth3);
                                                 viewExportSettings.SetPixelsY(exportPictureHeight3);
@@ -1070,7 +1070,7 @@ namespace Fusion.Scripting
                                             {
                                                 NamedViewExportSettings viewExportSettingsJpg =
                                                 new NamedViewExportSettings();
-                                                viewExportSettingsJpg.SetExportType(EExportImageFormatType.ExportJPG);
+                                                viewExportSettingsJpg.SetExportType(EExportImageFormatType.JPEG);
                                                 viewExportSettingsJpg.SetExportLocation(fileSpecPlanLarge.ToString());
                                                 viewExportSettingsJpg.SetPixelsX(exportPictureWidth3);
                                                 viewExportSettingsJpg.SetPixelsY(exportPictureHeight3);
@@ -1172,7 +1172,7 @@ namespace Fusion.Scripting
                             DLTEntry entry = workingCat.GetDLTEntry(dltType, dltEntry);
                             if (entry != null)
                             {
-                                entry.SetIllustration(EIllustrationType.IllustrationBasePicture, imageReference);
+                                entry.SetIllustration(EIllustrationType.Small, imageReference);
                                 entry.Save();
                             }
                         }
@@ -1185,7 +1185,7 @@ namespace Fusion.Scripting
                             DLTEntry entry = workingCat.GetDLTEntry(dltType, dltEntry);
                             if (entry != null)
                             {
-                                entry.SetIllustration(EIllustrationType.IllustrationPreviewPicture, imageReference);
+                                entry.SetIllustration(EIllustrationType.Medium, imageReference);
                                 entry.Save();
                             }
                         }
@@ -1198,7 +1198,7 @@ namespace Fusion.Scripting
                             DLTEntry entry = workingCat.GetDLTEntry(dltType, dltEntry);
                             if (entry != null)
                             {
-                                entry.SetIllustration(EIllustrationType.IllustrationMultiViewPicture, imageReference);
+                                entry.SetIllustration(EIllustrationType.Large, imageReference);
                                 entry.Save();
                             }
                         }
@@ -3057,13 +3057,13 @@ namespace Fusion.Scripting
         public static Distance GetFinalDistance(Distance _object, Catalogue catalogue, int defaultIdSeries)
         {
             Distance resultDistance = new Distance(0);
-            if (_object.DistanceUnits == Distance.EUnit.kParm)
+            if (_object.DistanceUnits == Distance.EUnit.Index)
             {
-                Distance newDists = _object.GetDistanceAs(Distance.EUnit.kParm);
+                Distance newDists = _object.GetDistanceAs(Distance.EUnit.Index);
                 int paramID = Convert.ToInt32(newDists.DistanceValue);
                 resultDistance = catalogue.GetResolvedParameter(paramID, defaultIdSeries);
             }
-            else if (_object.DistanceUnits == Distance.EUnit.kSameAsSeries)
+            else if (_object.DistanceUnits == Distance.EUnit.Null)
             {
                 resultDistance = new Distance(0);
             }

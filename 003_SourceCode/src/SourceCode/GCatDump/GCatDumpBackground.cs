@@ -144,9 +144,9 @@ namespace Fusion.Scripting
                 obj = tempRoom.GetObjectByRef(newObjRef);
                 if (obj != null)
                 {
-                    if (unit.Handing == EHanding.HANDING_LEFT)
+                    if (unit.Handing == EHanding.Left)
                     {
-                        obj.SetHanding(EHanding.HANDING_LEFT);
+                        obj.SetHanding(EHanding.Left);
                     }
 
                     obj.ForceResolve();
@@ -158,11 +158,11 @@ namespace Fusion.Scripting
                     else
                     {
                         // Determine the view type for the new object view
-                        if (viewType == System.Convert.ToInt32(EViewType.VT_PERSPECTIVE))
+                        if (viewType == System.Convert.ToInt32(EViewType.ViewPerspective))
                         {
                             graphAdded = CreatePerspGraphView(tempRoom, obj, cat, unit, unitViewName, renderSetting, fieldOfView, longitude, latitude, new Distance(exportPictureWidth), new Distance(exportPictureHeight), brightness);
                         }
-                        else if (viewType == System.Convert.ToInt32(EViewType.VT_PLAN))
+                        else if (viewType == System.Convert.ToInt32(EViewType.Plan))
                         {
                             graphAdded = CreatePlanGraphView(tempRoom, obj, cat, unit, unitViewName, renderSetting, fieldOfView, new Distance(exportPictureWidth), new Distance(exportPictureHeight), brightness);
                         }
@@ -189,7 +189,7 @@ namespace Fusion.Scripting
                             + unitName + extension + kFileDelimiter + kBitmapFileType);
 
                         NamedViewExportSettings settings = new NamedViewExportSettings();
-                        settings.SetExportType(EExportImageFormatType.EXPORT_BITMAP_FORMAT);
+                        settings.SetExportType(EExportImageFormatType.BMP);
                         settings.SetExportLocation(bmpFilespec.ToString());
                         settings.SetPixelsX(exportPictureWidth);
                         settings.SetPixelsY(exportPictureHeight);
@@ -211,7 +211,7 @@ namespace Fusion.Scripting
 					if (exportJPG)
                     {
 						NamedViewExportSettings settings = new NamedViewExportSettings();
-						settings.SetExportType(EExportImageFormatType.EXPORT_JPEG_FORMAT);
+						settings.SetExportType(EExportImageFormatType.JPEG);
 						settings.SetExportLocation(jpgFilespec.ToString());
 						settings.SetPixelsX(exportPictureWidth);
 						settings.SetPixelsY(exportPictureHeight);
@@ -231,7 +231,7 @@ namespace Fusion.Scripting
 						}
 					}
 
-					tempRoom.DeleteNamedView(unitViewName, EViewType.VT_PERSPECTIVE, Convert.ToBoolean(true));
+					tempRoom.DeleteNamedView(unitViewName, EViewType.ViewPerspective, Convert.ToBoolean(true));
                 }
             }
 		}

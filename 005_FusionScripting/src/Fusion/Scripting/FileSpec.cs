@@ -75,7 +75,7 @@ public partial class FileSpec {
     [return: MarshalAs(UnmanagedType.U1)]
     public bool SetFilePath(string theFilePath) {
         string name = Path.GetFileName(fFullFileName);
-        fFullFileName = string.Format("{0}\\{1}", theFilePath, name);
+        fFullFileName = Path.Combine(theFilePath, name);
 
         return true;
     }
@@ -93,7 +93,7 @@ public partial class FileSpec {
     public void SetFileName(string theFileName, string theFileType) {
         if(!string.IsNullOrEmpty(fFullFileName)) {
             string path = Path.GetDirectoryName(fFullFileName);
-            fFullFileName = string.Format("{0}\\{1}", path, theFileName);
+            fFullFileName = Path.Combine(path, theFileName);
         }
         else {
             fFullFileName = theFileName;

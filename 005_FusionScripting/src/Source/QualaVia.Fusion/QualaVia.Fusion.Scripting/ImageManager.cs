@@ -6,7 +6,7 @@ namespace Fusion.Scripting
     /// <summary>
     /// Verwaltet die grafischen Oberflächen.
     /// </summary>
-    public class ImageManager : Base, ISubscribable, IDisposable
+    public partial class ImageManager : Base, ISubscribable, IDisposable
     {
         #region Unterstützung IDispose
 
