@@ -70,7 +70,6 @@ public partial class PPSystem {
 }
 public partial class FusionSystemBase {
     public int SendEmail(string toAddress, string fromAddress, string subject, string mailServer, string bodyText, string zipName, IEnumerable<string> fileSpecArray, int mailPort, string accountName, string accountPassword) => throw Host.Missing();
-    public bool SendEmailEx(string toAddress, string fromAddress, string subject, string mailServer, string bodyText, string zipName, IEnumerable<string> fileSpecArray, int mailPort, string accountName, string accountPassword, bool enableProtocols) => throw Host.Missing();
 
     /** The folder the host program runs from. */
     public string ApplicationFolder => AppDomain.CurrentDomain.BaseDirectory;

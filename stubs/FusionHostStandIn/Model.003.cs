@@ -18,6 +18,16 @@ internal partial class RoomModel {
     public double CursorOrientation;
     /** The file the room was opened from or saved to (as 001). */
     public string FileSpec = "";
+    // the customer's details: name, reference (as 001), addresses by kind (as 001), phones by kind (as 001)
+    public string CustomerName = "";
+    public string CustomerRef = "";
+    public Dictionary<RoomBase.EAddressType, List<string>> CustomerAddresses = new Dictionary<RoomBase.EAddressType, List<string>>();
+    public Dictionary<RoomBase.EPhoneType, string> CustomerPhones = new Dictionary<RoomBase.EPhoneType, string>();
+    public string CustomerSalesperson = "";
+    public string CustomerTelephone = "";
+    public Dictionary<RoomBase.EEmailType, string> CustomerEmails = new Dictionary<RoomBase.EEmailType, string>();
+    /** The resource profile (SessionModel.ResourceProfiles) of the room's sales person. */
+    public int SalesPersonUniqueID;
 
     /** The objects as they stood when a script began to walk them (RoomObjs): scripts add and delete while they walk. */
     internal List<RoomObjModel> Listed;
@@ -211,10 +221,13 @@ internal class PriceTableModel : ModelObject {
 namespace Fusion.Scripting {
 
 /**
- * The host session of a run (the model file's "System" part): the catalogue library and the catalogues selected in
- * it, and the answers to the host's own dialogs (UserDialog) by dialog title.
+ * The host session of a run (the model file's "System" part): the licence (dongle) number, the users' resource
+ * profiles, the catalogue library and the catalogues selected in it, and the answers to the host's own dialogs
+ * (UserDialog) by dialog title.
  */
 internal class SessionModel {
+    public string DongleLicenceNumber = "";
+    public List<ResourceProfileModel> ResourceProfiles = new List<ResourceProfileModel>();
     public List<CatalogueModel> Catalogues = new List<CatalogueModel>();
     public List<int> CatalogueSelection = new List<int>();
     public Dictionary<string, List<DialogStep>> Dialogs = new Dictionary<string, List<DialogStep>>();
@@ -239,6 +252,14 @@ internal class SessionModel {
         fPlayed[title] = played + 1;
         return steps[played];
     }
+}
+
+/** A user's resource profile: who they are and how to reach them. */
+internal class ResourceProfileModel : ModelObject {
+    public int Id;
+    public string Name = "";
+    public string EmailAddress = "";
+    public string PhoneNumber = "";
 }
 
 /** One answer to a host dialog: values to set and boxes to tick by their label, then the button to press. */

@@ -151,6 +151,33 @@ namespace Program.Tests
                 Directory.GetFiles(previews, "*_*", SearchOption.AllDirectories).Select(f => f.Substring(previews.Length + 1)).OrderBy(f => f, StringComparer.Ordinal));
         }
 
+        [Fact]
+        public void RemedialReportMailsTheRoomWithTheCustomerBlankedToTheOutbox()
+        {
+            JObject result;
+            using (var user = new FormAnswerer(f => {
+                ((System.Windows.Forms.TextBox)f.Controls["Error"]).Text = "The plinth disappears.";
+                Click(f, "Send");
+            })) {
+                result = RunScript("RemedialReport.dll", "RemedialReport", "remedial.json");
+                Assert.Equal(new[] { "The report has been sent." }, user.Messages);
+            }
+            string outbox = Path.Combine((string)result["Home"], "Outbox", "1");
+            string mail = File.ReadAllText(Path.Combine(outbox, "mail.txt"));
+            Assert.StartsWith("To: support@vendor.example\r\nFrom: report@vendor.example\r\nSubject: Remedial report D-31337", mail);
+            Assert.Contains("The plinth disappears.", mail);
+            Assert.Contains("Contact name:Ann Designer", mail);
+            Assert.Contains("Phone number:01632 960999", mail);
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(Path.Combine(outbox, "Files.zip"))) {
+                JObject copy = JObject.Parse(new StreamReader(zip.Entries.Single().Open()).ReadToEnd());
+                Assert.Equal(new[] { "", "", "", "" }, new[] { "CustomerName", "CustomerRef", "CustomerSalesperson", "CustomerTelephone" }.Select(k => (string)copy[k]));
+                Assert.All(copy["CustomerAddresses"]["Home"], line => Assert.Equal("", (string)line));
+                Assert.Single((JArray)copy["Objects"]);
+            }
+            Assert.Equal("Mr Smith", (string)result["Room"]["CustomerName"]);
+            Assert.Empty(Directory.GetFiles(Path.Combine((string)result["Home"], "Temp")));
+        }
+
         /** A copy of a model file whose host dialog of that title is answered with these presses. */
         private static string Answering(string model, string title, params string[] presses)
         {
