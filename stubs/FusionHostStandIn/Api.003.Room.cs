@@ -4,6 +4,7 @@
 // degrees.
 using System;
 using System.Collections.Generic;
+using System.Xml.Linq;
 
 namespace Fusion.Scripting {
 
@@ -16,6 +17,11 @@ public partial struct Distance {
     public static bool operator >(Distance first, Distance second) { return Mm(first) > Mm(second); }
     public static bool operator <=(Distance first, Distance second) { return Mm(first) <= Mm(second); }
     public static bool operator >=(Distance first, Distance second) { return Mm(first) >= Mm(second); }
+
+    /** Puts the distance in other units (its length kept). */
+    public void SetDistanceUnits(Distance.EUnit units) {
+        this = GetDistanceAs(units);
+    }
 }
 
 public partial class RoomBase {
@@ -50,6 +56,32 @@ public partial class RoomBase {
     public unsafe RoomObj GetNthObjectByCatRef(int n, CatRef catRef) {
         List<RoomObjModel> objects = ObjectsOf(catRef);
         return n < 1 || n > objects.Count ? null : new RoomObj(this, (CfnRoomObj*)objects[n - 1].Native);
+    }
+
+    public string RoomTitle => Model.Title;
+
+    /** The room's general data (its texts by id). */
+    public GenDataBlock GetGeneralDataBlock() {
+        return Ties.Tie(new GenDataBlock(), Model.GenTexts);
+    }
+
+    /**
+     * Exports the room as an XML order: its title and texts, and per object its unit, order code, description,
+     * sizes (mm), place and prices (cents).
+     */
+    public void ExportToXMLEx(string fileName, EXMLStreamType streamType) {
+        var room = new XElement("Room", new XAttribute("Title", Model.Title));
+        foreach (KeyValuePair<int, string> text in Model.GenTexts) {
+            room.Add(new XElement("GenText", new XAttribute("Id", text.Key), text.Value));
+        }
+        foreach (RoomObjModel o in Model.Objects) {
+            room.Add(new XElement("Object", new XAttribute("Id", o.Id), new XAttribute("Parent", o.Parent),
+                new XElement("Unit", o.Name), new XElement("OrderCode", o.OrderCode), new XElement("Description", o.Description),
+                new XElement("Width", o.X), new XElement("Depth", o.Y), new XElement("Height", o.Z),
+                new XElement("X", o.PosX), new XElement("Y", o.PosY), new XElement("Z", o.PosZ), new XElement("Orientation", o.Orientation),
+                new XElement("RetailPrice", o.RetailPrice), new XElement("TradePrice", o.TradePrice)));
+        }
+        new XDocument(room).Save(fileName);
     }
 
     /** The host session the room is open in. */

@@ -2,6 +2,7 @@
 // perspective view settings, the host's preview camera). The stand-in draws nothing: a view keeps what its settings
 // were set to, and its exports are blank placeholder files (Room.cs).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace Fusion.Scripting {
@@ -11,6 +12,9 @@ public enum EViewType { Plan = 1, ViewPerspective = 2, Elevation2 = 3 }
 
 /** How a view is rendered, in the order of the host's render pop-up (from 0). */
 public enum ERenderMode { kRM_WIREFRAME, kRM_COLOURFILL, kRM_WHITEFILL, kRM_DRAFT, kRM_PRESENTATION, kRM_PRESENTATIONPLUS }
+
+/** What a room's XML export holds. */
+public enum EXMLStreamType { kXML_FULL }
 
 /** Whether a perspective view's camera follows the cursor. */
 public enum ETrackingMode { TrackingNone }
@@ -61,6 +65,32 @@ public partial class PerspectiveNamedViewSettings {
     public void SetSceneLightIntensity(int intensity) { Keep("SceneLightIntensity", intensity.ToString(CultureInfo.InvariantCulture)); }
 }
 
+public partial class PlanNamedViewSettings {
+    /** New settings for a plan view of a room. */
+    public PlanNamedViewSettings(Room room) {
+        View.Type = EViewType.Plan;
+    }
+
+    public void SetScaleSelected(int scale) { Keep("ScaleSelected", scale.ToString(CultureInfo.InvariantCulture)); }
+    public void SetScaleBoxValue(int value) { Keep("ScaleBoxValue", value.ToString(CultureInfo.InvariantCulture)); }
+    public void SetGridOn(bool on) { Keep("GridOn", on.ToString()); }
+    public void SetGridSize(Distance size) { Keep("GridSize", size, new Distance(0), new Distance(0)); }
+    public void SetPrintInfoBlock(bool print) { Keep("PrintInfoBlock", print.ToString()); }
+
+    /** The view's dimension annotation settings. */
+    public DimAnnotSettings GetDimAnnotSettings() {
+        return new DimAnnotSettings { fView = this };
+    }
+}
+
+/** How a plan view dimensions the objects in it. */
+public class DimAnnotSettings {
+    internal NamedViewSettings fView;
+
+    /** Shows no dimensions at all. */
+    public void SetDimNone(bool none) { fView.Keep("DimNone", none.ToString()); }
+}
+
 public partial class NamedViewExportSettings {
     private bool fReuseExistingView;
     private bool fUseBackgroundProcess;
@@ -98,6 +128,20 @@ public partial class RoomBase {
         view.Type = type;
         Model.NamedViews.Add(view);
         return true;
+    }
+
+    /** The settings of the room's named views of a kind (the stand-in keeps each view's whole extent). */
+    public IEnumerable<NamedViewSettings> GetNamedViewSettings(EViewType type, ENVState state) {
+        var views = new List<NamedViewSettings>();
+        foreach (NamedViewModel view in Model.NamedViews.FindAll(v => v.Type == type)) {
+            views.Add(NamedViewSettings.Of<NamedViewSettings>(view));
+        }
+        return views;
+    }
+
+    /** Adds a plan view of the settings' name; false when the room has a view of that name. */
+    public bool AddPlanNamedView(PlanNamedViewSettings settings) {
+        return AddView(settings, EViewType.Plan);
     }
 
     /** Sets a perspective view of the room to these settings; false when the room has no view of that name. */

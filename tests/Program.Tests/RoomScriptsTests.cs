@@ -68,12 +68,7 @@ namespace Program.Tests
          */
         private static JObject RunScript(string assembly, string entry, string model, params string[] more)
         {
-            string home = Path.Combine(Path.GetTempPath(), "fh-" + Guid.NewGuid());
-            foreach (string file in Directory.GetFiles(HostRun.Data("003", "home"), "*", SearchOption.AllDirectories)) {
-                string copy = Path.Combine(home, file.Substring(HostRun.Data("003", "home").Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
+            string home = CopyHome();
             string saved = Path.Combine(home, "saved.json");
             var args = new System.Collections.Generic.List<string> { HostRun.Bin(assembly), entry, HostRun.Data("003", model), "--out", saved };
             args.AddRange(more);
@@ -121,6 +116,72 @@ namespace Program.Tests
             Assert.Equal("1_1,B600#2D,B600/D,B600D,\"Base 600, drawers\",Base unit 600 with 3 drawers,,Standard,250.5,Yes,600,560,720,B600#2D,0,", products[1]);
             Assert.Equal("1_1,VASE,VASE,VASE,Vase,,,DesignArtifact,,No,100,100,250,VASE,0,", products[2]);
             Assert.Equal("1_1,1_0,Drawers,1_1", File.ReadAllLines(Path.Combine(folder, "Kitchen_UIMenuStructure.csv"))[2]);
+        }
+
+        /** A copy of tests/data/003/home (the user's folders of the stand-in host). */
+        private static string CopyHome()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "fh-" + Guid.NewGuid());
+            foreach (string file in Directory.GetFiles(HostRun.Data("003", "home"), "*", SearchOption.AllDirectories)) {
+                string copy = Path.Combine(home, file.Substring(HostRun.Data("003", "home").Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            return home;
+        }
+
+        [Fact]
+        public void KBBPostsTheOrderAndPlanKeepsTheJobNumberAndOpensThePortal()
+        {
+            string home = CopyHome();
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/Uploads/Uploader1.ashx";
+            listener.Stop();
+            File.WriteAllText(Path.Combine(home, "Preferences", "KBBIntegration.ini"),
+                "[Login]\r\nUsername=kbbuser\r\nPassword=secret\r\n[Path]\r\nURL=" + url + "\r\nImageURL=" + url + "\r\n");
+            File.WriteAllText(Path.Combine(home, "users.txt"), "kbbuser:secret\n");
+            var server = new KBBServer.KbbServer(new Uri(url).Port, Path.Combine(home, "store"), Path.Combine(home, "users.txt"));
+            server.Start();
+            try {
+                // FusionHost in a process of its own: the host machine's URL opening is preloaded into it (urlopen.c)
+                var start = new System.Diagnostics.ProcessStartInfo("mono", string.Join(" ", "\"" + HostRun.Bin("FusionHost.exe") + "\"",
+                    "\"" + HostRun.Bin("KBBIntegration.dll") + "\"", "KBB", "\"" + HostRun.Data("003", "kbb.json") + "\"", "--out", "saved.json")) {
+                    UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = home
+                };
+                start.EnvironmentVariables["FUSION_HOME"] = home;
+                string stubs = Path.GetFullPath(Path.Combine(HostRun.Data("003", ""), "..", "..", "..", "stubs"));
+                string config = new DirectoryInfo(HostRun.Bin("")).Parent.Name;
+                start.EnvironmentVariables["PATH"] = Path.Combine(stubs, "xdg-open") + ":" + Environment.GetEnvironmentVariable("PATH");
+                start.EnvironmentVariables["XDG_OPEN_LOG"] = Path.Combine(home, "opened.txt");
+                start.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(stubs, "KBBServer", "bin", config, "net48", "liburlopen.so");
+                using (var host = System.Diagnostics.Process.Start(start)) {
+                    PressOK(host);
+                    Assert.Equal("KBB returned True", host.StandardOutput.ReadToEnd().Trim());
+                }
+            } finally {
+                server.Stop();
+            }
+            Assert.Equal(new[] { "PlanView.jpg", "XMLOrder.xml" }, Directory.GetFiles(Path.Combine(home, "store", "1001")).Select(Path.GetFileName).OrderBy(f => f));
+            Assert.Contains("<OrderCode>B600</OrderCode>", File.ReadAllText(Path.Combine(home, "store", "1001", "XMLOrder.xml")));
+            Assert.Equal("1001", (string)JObject.Parse(File.ReadAllText(Path.Combine(home, "saved.json")))["Room"]["GenTexts"]["1001"]);
+            Assert.Equal(new[] { "http://www.orders-portal.example/Portal/Portal.html?LOGIN=kbbuser&PASSWORD=secret&JOBNO=1001" },
+                File.ReadAllLines(Path.Combine(home, "opened.txt")));
+        }
+
+        /** Presses OK on the message box of a script run in a process of its own (the X display's, with xdotool). */
+        private static void PressOK(System.Diagnostics.Process host)
+        {
+            while (!host.WaitForExit(500)) {
+                var find = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "search --onlyvisible --name ^OK$") {
+                    UseShellExecute = false, RedirectStandardOutput = true
+                });
+                string button = find.StandardOutput.ReadToEnd().Split('\n')[0].Trim();
+                find.WaitForExit();
+                if (button != "") {
+                    System.Diagnostics.Process.Start("xdotool", "mousemove --window " + button + " 10 10 click 1").WaitForExit();
+                }
+            }
         }
 
         [Fact]

@@ -110,7 +110,7 @@ namespace Fusion.Scripting.KBBIntegration
 			string jpegName = path + "PlanView.jpg";
 
 			string viewId = "KBB";
-			var namedViews = fRoom.GetNamedViewSettings(EViewType.Plan, ENVState.kEntireView);
+			var namedViews = fRoom.GetNamedViewSettings(EViewType.Plan, ENVState.Full);
 			bool createView = true;
 
 			foreach (var namedView in namedViews)

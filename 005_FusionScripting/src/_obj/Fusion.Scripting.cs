@@ -244,6 +244,11 @@ namespace Fusion.Scripting
 		EditFlyoverShelves = 10,
 		EditGraphicFixtures = 11,
 		EditWorktop = 9,
-		Manual = 100
+		Manual = 100,
+		Full = 200,
+		Cutaway = 201,
+		N100 = 202,
+		N95 = 203,
+		N90 = 204
 	}
 }
