@@ -75,7 +75,7 @@ public partial class FileSpec {
     [return: MarshalAs(UnmanagedType.U1)]
     public bool SetFilePath(string theFilePath) {
         string name = Path.GetFileName(fFullFileName);
-        fFullFileName = Path.Combine(theFilePath, name);
+        fFullFileName = theFilePath + Path.DirectorySeparatorChar + name;
 
         return true;
     }
@@ -93,7 +93,7 @@ public partial class FileSpec {
     public void SetFileName(string theFileName, string theFileType) {
         if(!string.IsNullOrEmpty(fFullFileName)) {
             string path = Path.GetDirectoryName(fFullFileName);
-            fFullFileName = Path.Combine(path, theFileName);
+            fFullFileName = path + Path.DirectorySeparatorChar + theFileName;
         }
         else {
             fFullFileName = theFileName;
