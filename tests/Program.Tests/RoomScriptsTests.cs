@@ -68,7 +68,14 @@ namespace Program.Tests
          */
         private static JObject RunScript(string assembly, string entry, string model, params string[] more)
         {
+            return RunScript(assembly, entry, model, home => { }, more);
+        }
+
+        /** As RunScript, the home copy prepared first. */
+        private static JObject RunScript(string assembly, string entry, string model, Action<string> prepare, params string[] more)
+        {
             string home = CopyHome();
+            prepare(home);
             string saved = Path.Combine(home, "saved.json");
             var args = new System.Collections.Generic.List<string> { HostRun.Bin(assembly), entry, HostRun.Data("003", model), "--out", saved };
             args.AddRange(more);
@@ -242,9 +249,15 @@ namespace Program.Tests
         /** A copy of a model file whose host dialog of that title is answered with these presses. */
         private static string Answering(string model, string title, params string[] presses)
         {
+            return Changed(model, file => file["System"]["Dialogs"][title] = new JArray(presses.Select(p => new JObject { ["Press"] = p })));
+        }
+
+        /** A changed copy of a model file. */
+        private static string Changed(string model, Action<JObject> change)
+        {
             JObject file = JObject.Parse(File.ReadAllText(HostRun.Data("003", model)));
-            file["System"]["Dialogs"][title] = new JArray(presses.Select(p => new JObject { ["Press"] = p }));
-            string copy = Path.Combine(Path.GetTempPath(), "answered-" + Guid.NewGuid() + ".json");
+            change(file);
+            string copy = Path.Combine(Path.GetTempPath(), "model-" + Guid.NewGuid() + ".json");
             File.WriteAllText(copy, file.ToString());
             return copy;
         }
@@ -259,6 +272,74 @@ namespace Program.Tests
                 }
                 Click(c, text);
             }
+        }
+
+        // AutoDress rules: a section of AP100.ini for the base unit B600 (600 wide, at 1000,0,0, turned 0) of
+        // autodress.json; what it adds ("VASE x,y,z") or the script's message.
+        [Theory]
+        [InlineData("Name:B600", "Conditions=Width:500-599", "")]
+        [InlineData("MMNum:100", "Conditions=Handing:Left", "")]
+        [InlineData("MMNum:50-150", "Conditions=UnitExists:W600", "VASE 1250,230,720")]
+        [InlineData("Name:B600", "Conditions=UnitExists:TALL", "")]
+        [InlineData("Name:B600", "Conditions=UnitDoesn'tExist:W600", "")]
+        [InlineData("Name:B600", "XYPosition=Coords\nXCoord=100\nYCoord=50\nZPosition=Coords\nZCoord=900", "VASE 1050,0,900")]
+        [InlineData("Name:B600", "ZPosition=ShelfNum 3\nNumOfShelves=2", "")]
+        [InlineData("Name:B600", "ZPosition=Above\nAllowedUnits=Name:W600", "")]
+        [InlineData("Name:B600", "XYPosition=Middle", "Unrecognised XY position.")]
+        [InlineData("Name:B600", "ZPosition=Top", "Unrecognised Z position.")]
+        public void AutoDressAddsTheDecorUnitOnlyWhereItsConditionsAndPositionsHold(string section, string lines, string added)
+        {
+            var defaults = new[] { "DecorUnit=Name:VASE", "XYPosition=Central", "ZPosition=Above", "AllowedUnits=Name:B600" };
+            string ini = "[Config]\nClashDetection=1\n[Units]\nunits=" + section + "\n[" + section + "]\n" + lines + "\n"
+                + string.Join("\n", defaults.Where(d => !lines.Contains(d.Split('=')[0] + "="))) + "\n";
+            JObject result;
+            using (var user = new FormAnswerer()) {
+                result = RunScript("AutoDress.dll", "AutoDress", "autodress.json",
+                    home => File.WriteAllText(Path.Combine(home, "AppData", "AP100.ini"), ini));
+                JToken vase = result["Room"]["Objects"].FirstOrDefault(o => (string)o["Name"] == "VASE");
+                string got = vase == null ? "" : "VASE " + string.Join(",", (double)vase["PosX"], (double)vase["PosY"], (double)vase["PosZ"]);
+                Assert.Equal(added, user.Messages.Count > 0 ? string.Join("|", user.Messages) : got);
+            }
+        }
+
+        // Eco-tax weights of the resized B800 (800 x 560 x 720) of ecotax.json, unit weight 25: as its bands and weight
+        // dimension say, and the eco-participation item of its weight band.
+        [Theory]
+        [InlineData("", "0", "0", "0", "25", "06017010260")]
+        [InlineData("", "2", "1", "1", "11.2", "06017010250")]
+        [InlineData("1", "0", "0", "0", "20", "06017010260")]
+        [InlineData("3", "0", "0", "0", "8.06", "06017010240")]
+        public void EcoTaxWeighsTheObjectByItsBandsAndWeightDimension(string weightDimension, string bands, string bandX, string bandY, string weight, string ecoPart)
+        {
+            string model = Changed("ecotax.json", file => {
+                JObject texts = (JObject)file["Room"]["Objects"][0]["GenTexts"];
+                texts["9011"] = weightDimension;
+                texts["9012"] = bands;
+                texts["9013"] = bandX;
+                texts["9014"] = bandY;
+            });
+            JArray objects = (JArray)RunScript("EcoTaxChangedEvent.dll", "EcoTaxChangedEvent", model)["Room"]["Objects"];
+            File.Delete(model);
+            Assert.Equal(weight, (string)objects[0]["GenTexts"]["300"]);
+            Assert.Equal(ecoPart, (string)objects.Single(o => (int)o["Parent"] == 1)["Name"]);
+        }
+
+        [Theory]
+        [InlineData("0.49", "020")]
+        [InlineData("0.5", "021")]
+        [InlineData("19.99", "025")]
+        [InlineData("20", "026")]
+        [InlineData("59.9", "028")]
+        [InlineData("60", "029")]
+        [InlineData("1000", "041")]
+        [InlineData("FORF. 0-500g", "020")]
+        [InlineData("FORF. 1-2Kg", "022")]
+        [InlineData("FORF. 40-60Kg", "028")]
+        [InlineData("FORF.", "000")]
+        [InlineData("PLAC_LARG", "")]
+        public void EcoTaxWeightCodesFollowTheWeightBands(string weight, string code)
+        {
+            Assert.Equal(code, Zensania.Fusion.Scripting.EcoTaxChangedEvent.GetCodeDimension(weight));
         }
 
         private static object[] Place(JToken o)
