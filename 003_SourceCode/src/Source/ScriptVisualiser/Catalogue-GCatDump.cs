@@ -1131,7 +1131,7 @@ namespace Fusion.Scripting
 
                         ImageManager imageManager = new ImageManager(workingCat);
                         FileSpec fileSpecSmall =
-                        new FileSpec(exportPath1.FilePath + "\\");
+                        new FileSpec(exportPath1.FilePath + kBackSlashChar);
                         FileSystem fileSystem = new FileSystem();
                         foreach (string fileName in
                         fileSystem.GetFileList(fileSpecSmall.GetFullFileName()))
@@ -1143,7 +1143,7 @@ namespace Fusion.Scripting
                         }
 
                         FileSpec fileSpecMed =
-                        new FileSpec(exportPath2.FilePath + "\\");
+                        new FileSpec(exportPath2.FilePath + kBackSlashChar);
                         foreach (string fileName in
                         fileSystem.GetFileList(fileSpecMed.GetFullFileName()))
                         {
@@ -1154,7 +1154,7 @@ namespace Fusion.Scripting
                         }
 
                         FileSpec fileSpecLarge =
-                        new FileSpec(exportPath3.FilePath + "\\");
+                        new FileSpec(exportPath3.FilePath + kBackSlashChar);
                         foreach (string fileName in
                         fileSystem.GetFileList(fileSpecLarge.GetFullFileName()))
                         {
