@@ -11,7 +11,7 @@ using Newtonsoft.Json.Converters;
 
 namespace FusionHost {
 
-/** The JSON file: a room, a catalogue, or both. */
+/** The JSON file: a room, a catalogue, or both; the session's answers to the host's dialogs. */
 internal class HostFile {
     public RoomModel Room;
     public CatalogueModel Catalogue;
@@ -136,6 +136,7 @@ public static class Program {
         }
 
         HostFile model = JsonConvert.DeserializeObject<HostFile>(File.ReadAllText(modelFile), gkJson);
+        SystemModel.Current = new SystemModel { Room = model.Room, Catalogue = model.Catalogue };
         SessionModel.Current = model.System ?? new SessionModel();
         var host = new HostSubscriber();
         short[] objectTypes = manager.GetEntryObjectTypes(scriptFile, className, entryKind);
@@ -179,7 +180,7 @@ public static class Program {
             case kSection:
                 return new LSection(true);
             case kPPSystem:
-                return new PPSystem(host, (CffPPSystem*)new SystemModel { Room = model.Room, Catalogue = model.Catalogue }.Native);
+                return new PPSystem(host, (CffPPSystem*)SystemModel.Current.Native);
             case kCatalogue:
                 return new Catalogue(host, (CcgSSCatalogue*)Need(model.Catalogue, "a catalogue").Native);
             default:

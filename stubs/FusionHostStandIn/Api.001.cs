@@ -14,9 +14,6 @@ using System.Text;
 
 namespace Fusion.Scripting {
 
-/** The kinds of named view (plan, elevation, perspective). */
-public enum EViewType { Elevation2, ViewPerspective, Plan }
-
 /** Marks a script function by the name the host's script library knew it by; the host starts nothing by it. */
 [AttributeUsage(AttributeTargets.Method)]
 public class ScriptAttribute : Attribute {
@@ -154,10 +151,6 @@ public partial class RoomBase {
     public double GlobalDiscount => Model.DiscountType == EDiscountType.Global ? Model.GlobalDiscount : 0;
     public string RoomFileSpec => Model.FileSpec;
 
-    /** The host saves the room to its file; the stand-in's room lives in the model file that FusionHost writes back. */
-    public void SaveRoom() {
-    }
-
     private List<string> Address(RoomBase.EAddressType type) {
         List<string> lines;
         return Model.CustomerAddresses.TryGetValue(type, out lines) ? lines : new List<string>();
@@ -248,10 +241,6 @@ public partial class RoomBase {
         }
     }
 
-    public FusionSystem GetSystem() {
-        return new FusionSystem();
-    }
-
     public int NameViewsCount() => Model.NamedViews.Count;
 
     public int NameViewsCountOfType(EViewType type) => Model.NamedViews.FindAll(v => v.Type == type).Count;
@@ -261,18 +250,6 @@ public partial class RoomBase {
         List<NamedViewModel> views = Model.NamedViews.FindAll(v => v.Type == type);
         return n < 1 || n > views.Count ? "" : views[n - 1].Name;
     }
-
-    public IEnumerable<NamedViewSettings> GetNamedViewSettings(EViewType type, ENVState state) {
-        var settings = new List<NamedViewSettings>();
-        foreach (NamedViewModel view in Model.NamedViews.FindAll(v => v.Type == type && v.State == state)) {
-            settings.Add(Ties.Tie(new NamedViewSettings(), view));
-        }
-        return settings;
-    }
-}
-
-public partial class NamedViewSettings {
-    public string Name => Ties.Of<NamedViewModel>(this).Name;
 }
 
 public partial class RoomObjBase {
@@ -301,7 +278,6 @@ public partial class RoomObjBase {
     public double VAT => Model.VatRate;
 
     public bool IsFixture() => Model.Fixture;
-    public bool IsRoomObject() => Model.NSU;
     public bool IsSubItem() => Model.Parent != 0;
     public bool IsLeftHanded() => Model.Handing == EHanding.Left || Model.Handing == EHanding.Both;
     public bool IsRightHanded() => Model.Handing == EHanding.Right || Model.Handing == EHanding.Both;
@@ -452,17 +428,12 @@ public partial class FusionSystemBase {
         SessionModel.Current.Now == "" ? DateTime.Now : DateTime.Parse(SessionModel.Current.Now, CultureInfo.InvariantCulture);
 
     public bool RunningEmbedded() => SessionModel.Current.RunningEmbedded;
-    public bool GetTestMode() => SessionModel.Current.TestMode;
 
     /** The user's preferences: Fusion.ini in the user's preference folder (empty when there is none). */
     public PrefList GetDefaultPrefs() {
         var prefs = new PrefList();
         prefs.LoadPreferences(Path.Combine(UserPrefIniFolder, "Fusion.ini"));
         return prefs;
-    }
-
-    public UserDialog CreateUserDialog(string title) {
-        return new UserDialog(title);
     }
 
     /** Starts a program: the command line's first word (quoted or not) and the rest as its arguments. */
@@ -482,6 +453,11 @@ public partial class FusionSystemBase {
             return false;
         }
     }
+}
+
+/** The host session a script reaches through Room.GetSystem() (Api.003.Room.cs). */
+public partial class PPSystem {
+    public bool GetTestMode() => SessionModel.Current.TestMode;
 }
 
 public partial class PrefList {
@@ -623,6 +599,8 @@ public partial struct Distance {
 
     public static bool operator <(Distance a, Distance b) => a.Millimetres < b.Millimetres;
     public static bool operator >(Distance a, Distance b) => a.Millimetres > b.Millimetres;
+    public static bool operator <=(Distance a, Distance b) => a.Millimetres <= b.Millimetres;
+    public static bool operator >=(Distance a, Distance b) => a.Millimetres >= b.Millimetres;
     public static bool operator ==(Distance a, Distance b) => a.Millimetres == b.Millimetres;
     public static bool operator !=(Distance a, Distance b) => !(a == b);
 

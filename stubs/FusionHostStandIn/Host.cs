@@ -67,11 +67,9 @@ public partial class PPSystemBase {
 }
 public partial class PPSystem {
     public IntPtr CreatePalette(string name, int id) => throw Host.Missing();
-    public UserDialog CreateUserDialog(string title) => throw Host.Missing();
 }
 public partial class FusionSystemBase {
     public int SendEmail(string toAddress, string fromAddress, string subject, string mailServer, string bodyText, string zipName, IEnumerable<string> fileSpecArray, int mailPort, string accountName, string accountPassword) => throw Host.Missing();
-    public bool SendEmailEx(string toAddress, string fromAddress, string subject, string mailServer, string bodyText, string zipName, IEnumerable<string> fileSpecArray, int mailPort, string accountName, string accountPassword, bool enableProtocols) => throw Host.Missing();
 
     /** The folder the host program runs from. */
     public string ApplicationFolder => AppDomain.CurrentDomain.BaseDirectory;

@@ -51,13 +51,12 @@ internal partial class RoomObjModel {
     /** Place in the item list (0: the object's place in the room) and the link index of its item-list group. */
     public int ListPos;
     public string LinkIndex = "";
-    /** Objects without a price, priced by nothing, on a hidden layer, graphic-only, fixtures, room objects (NSU). */
+    /** Objects without a price, priced by nothing, on a hidden layer, graphic-only, fixtures. */
     public bool NoPrice;
     public bool NonPriced;
     public bool Hidden;
     public bool Graphic;
     public bool Fixture;
-    public bool NSU;
 
     /** The VAT rate (percent) of the object's VAT category in its catalogue; 0 for category 0. */
     internal double VatRate {
@@ -119,7 +118,7 @@ internal class GenData {
  * the date it is, the printer page and the answers to the host's own dialogs (UserDialog) by dialog title. FusionHost
  * sets it from the "System" part of its input file.
  */
-internal class SessionModel {
+internal partial class SessionModel {
     public string CurrencySymbol = "£";
     public string AlternateCurrencySymbol = "€";
     /** Alternate currency units per primary currency unit. */

@@ -57,11 +57,12 @@ internal class SeriesModel {
     public string Name = "";
 }
 
-/** A catalogue parameter and the series it has values in. */
+/** A catalogue parameter, the series it has values in and its value (millimetres; the stand-in keeps one for all). */
 internal class ParameterModel : ModelObject {
     public int Id;
     public string Description = "";
     public List<int> Series = new List<int>();
+    public double Value;
 }
 
 /** A colour string: its name, the material it shows and its sort code. */

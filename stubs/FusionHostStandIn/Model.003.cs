@@ -1,7 +1,8 @@
 // Host stand-in: the parts of the in-memory model (Model.cs) that the room scripts of 003 read and change: the
 // catalogues a room uses (CatRefs) with their units, types and DLT tables, the room's general texts, layers, cursor and
-// customer details, and per object its place, unit, catalogue, texts, prices and sub-items. The public fields are the
-// JSON format (see README). Sizes and positions are in millimetres, angles in degrees.
+// customer details, and per object its place, unit, catalogue, texts, prices and sub-items; the host session's
+// catalogue library, users and dongle. The public fields are the JSON format (see README). Sizes and positions are in
+// millimetres, angles in degrees.
 using System;
 using System.Collections.Generic;
 
@@ -16,6 +17,12 @@ internal partial class RoomModel {
     public double CursorY;
     public double CursorZ;
     public double CursorOrientation;
+    // the customer's details beside those of Model.001.cs
+    public string CustomerSalesperson = "";
+    public string CustomerTelephone = "";
+    public Dictionary<RoomBase.EEmailType, string> CustomerEmails = new Dictionary<RoomBase.EEmailType, string>();
+    /** The resource profile (SessionModel.ResourceProfiles) of the room's sales person. */
+    public int SalesPersonUniqueID;
 
     /** The objects as they stood when a script began to walk them (RoomObjs): scripts add and delete while they walk. */
     internal List<RoomObjModel> Listed;
@@ -51,6 +58,9 @@ internal partial class RoomObjModel {
     public int SecondaryType;
     public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
     public Dictionary<int, int> DLTEntries = new Dictionary<int, int>();
+    /** The catalogue drawing (group and number) of a non-standard object. */
+    public int DrawingGroup;
+    public int DrawingNumber;
 
     /** The catalogue unit this object was made from, or null. */
     internal UnitModel CatUnit {
@@ -68,6 +78,11 @@ internal class CatRefModel : ModelObject {
     public int SeriesID;
 }
 
+internal partial class NamedViewModel {
+    /** What its settings were set to, by setting (the stand-in draws nothing with them). */
+    public Dictionary<string, string> Settings = new Dictionary<string, string>();
+}
+
 /** A room layer. */
 internal class LayerModel {
     public int Id;
@@ -80,6 +95,8 @@ internal partial class CatalogueModel {
     public List<UnitModel> Units = new List<UnitModel>();
     public List<TypeModel> PrimaryTypes = new List<TypeModel>();
     public List<DLTTypeModel> DLTTypes = new List<DLTTypeModel>();
+    /** The images of the catalogue's image manager (their descriptions). */
+    public List<string> Images = new List<string>();
 
     internal UnitModel FindUnit(string name) {
         return Units.Find(u => u.Name == name || u.OrderCode == name && name != "");
@@ -101,18 +118,24 @@ internal class TypeModel {
     public List<TypeModel> Secondary = new List<TypeModel>();
 }
 
-/** A DLT type of a catalogue and its entries. */
+/** A DLT type of a catalogue and its entries; PreviewGroup/PreviewNumber the drawing that previews them. */
 internal partial class DLTTypeModel {
     public int Id;
     public string Description = "";
     public List<DLTEntryModel> Entries = new List<DLTEntryModel>();
+    public int PreviewGroup;
+    public int PreviewNumber;
 }
 
-/** A DLT entry; DependTypes are the DLT types that depend on it. */
+/**
+ * A DLT entry; DependTypes are the DLT types that depend on it; Illustrations the pictures (image descriptions) set
+ * for it by size.
+ */
 internal partial class DLTEntryModel : ModelObject {
     public int Id;
     public string Name = "";
     public List<int> DependTypes = new List<int>();
+    public Dictionary<EIllustrationType, string> Illustrations = new Dictionary<EIllustrationType, string>();
 }
 
 /**
@@ -138,6 +161,10 @@ internal partial class UnitModel : ModelObject {
     public List<int> Series = new List<int>();
     public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
     public List<PriceTableModel> PriceTables = new List<PriceTableModel>();
+    public EHanding Handing;
+    /** The name its picture in the graphic-add palette goes by ("": its unit name). */
+    public string GraphicAddFileName = "";
+    public bool CanCallIn = true;
 }
 
 /** A price table of a unit: its DLT type (or the multiple types it prices); its place and prices stand in Model.002.cs. */
@@ -145,6 +172,59 @@ internal partial class PriceTableModel : ModelObject {
     public int DLTType;
     public List<int> MultipleTypes = new List<int>();
     public bool PricesIncludeVat;
+}
+
+/**
+ * The host session's parts that the room scripts of 003 use: the licence (dongle) number, the users' resource
+ * profiles, the catalogue library and the catalogues selected in it; and which answers to the host's own dialogs
+ * (Dialogs, by dialog title) were played.
+ */
+internal partial class SessionModel {
+    public string DongleLicenceNumber = "";
+    public List<ResourceProfileModel> ResourceProfiles = new List<ResourceProfileModel>();
+    public List<CatalogueModel> Catalogues = new List<CatalogueModel>();
+    public List<int> CatalogueSelection = new List<int>();
+
+    /** How many answers of each dialog title were played. */
+    private readonly Dictionary<string, int> fPlayed = new Dictionary<string, int>();
+
+    internal CatalogueModel FindCatalogue(int id) {
+        return Catalogues.Find(c => c.CatalogueUniqueID == id);
+    }
+
+    /** The next answer for a dialog title (dialogs of one title take their answers in turn), or null. */
+    internal DialogAnswer NextAnswer(string title) {
+        List<DialogAnswer> answers;
+        int played;
+        fPlayed.TryGetValue(title, out played);
+        if (!Dialogs.TryGetValue(title, out answers) || played >= answers.Count) {
+            return null;
+        }
+        fPlayed[title] = played + 1;
+        return answers[played];
+    }
+}
+
+/** A user's resource profile: who they are and how to reach them. */
+internal class ResourceProfileModel : ModelObject {
+    public int Id;
+    public string Name = "";
+    public string EmailAddress = "";
+    public string PhoneNumber = "";
+}
+
+/** The host session of a run: the room open for editing and, for a room that asks, the session it is open in. */
+internal partial class SystemModel {
+    /** The session of the run; FusionHost makes it when it loads the model file. */
+    internal static SystemModel Current;
+
+    /** The session a room is open in: the run's (a room opened outside a run gets one of its own). */
+    internal static SystemModel Of(RoomModel room) {
+        if (Current == null) {
+            Current = new SystemModel { Room = room };
+        }
+        return Current;
+    }
 }
 
 } /* Namespace */

@@ -272,14 +272,26 @@ public partial class LFont {
     public void SetUnderlined(bool underlined) { fUnderlined = underlined; }
 }
 
+/** The host session's own dialogs, made through Room.GetSystem(). */
+public partial class PPSystem {
+    public UserDialog CreateUserDialog(string title) {
+        return new UserDialog(title);
+    }
+}
+
 /**
  * A dialog of the host's own: built by the script, printed, and answered from the run's input file (the session's
- * "Dialogs", by dialog title), one answer per user action: check boxes, string and distance boxes set
- * by name, items of a string list (the n-th list of the dialog) selected, and the control hit. A control's name is
- * its label, else the text of the first string box of its row (the row's caption). With no answer left the default
- * button is hit once; a script that asks again is stopped.
+ * "Dialogs", by dialog title; dialogs of one title take its answers in turn), one answer per user action: check boxes
+ * (and items of check-box lists), string, number and distance boxes and pop-up menus set by name, items of a string
+ * list (the n-th list of the dialog) selected, and the control hit. A control's name is its label, else the text of
+ * the first string box of its row (the row's caption); "name#2" is the second enabled control of that name. As in the
+ * host, the controls a user works are numbered from 8, groups, labels and pictures from 1000. With no answer left the
+ * default (else the escape) button is hit once; a script that asks again is stopped.
  */
 public partial class UserDialog {
+    private const int kFirstControl = 8;
+    private const int kFirstGroup = 1000;
+
     private class Control {
         internal int Id;
         internal int Group;
@@ -290,33 +302,37 @@ public partial class UserDialog {
         internal bool Enabled = true;
         internal List<string> Items = new List<string>();
         internal List<int> Selected = new List<int>();
+        internal List<bool> Ticks = new List<bool>();
         internal bool Multiple;
+        /** The pressed radio button or the pop-up item shown (from 1). */
         internal int Pressed;
         internal HashSet<int> DisabledItems = new HashSet<int>();
     }
 
     private readonly string fTitle;
     private readonly List<Control> fControls = new List<Control>();
-    private readonly Queue<DialogAnswer> fAnswers;
+    private int fNextControl = kFirstControl;
+    private int fNextGroup = kFirstGroup;
     private int fDefaultButton;
+    private int fEscapeButton;
     private bool fDefaultHit;
 
     public UserDialog(string title) {
         fTitle = title;
-        List<DialogAnswer> answers;
-        fAnswers = new Queue<DialogAnswer>(SessionModel.Current.Dialogs.TryGetValue(title, out answers) ? answers : new List<DialogAnswer>());
     }
 
     private int Add(int group, string kind, string label, string value) {
-        fControls.Add(new Control { Id = fControls.Count + 1, Group = group, Kind = kind, Label = label ?? "", Value = value ?? "" });
-        return fControls.Count;
+        int id = kind == "group" || kind == "label" || kind == "image" ? fNextGroup++ : fNextControl++;
+        fControls.Add(new Control { Id = id, Group = group, Kind = kind, Label = label ?? "", Value = value ?? "" });
+        return id;
     }
 
     private Control Find(int id) {
-        if (id < 1 || id > fControls.Count) {
+        Control control = fControls.Find(c => c.Id == id);
+        if (control == null) {
             throw new ArgumentException("dialog \"" + fTitle + "\" has no control " + id);
         }
-        return fControls[id - 1];
+        return control;
     }
 
     private string Name(Control control) {
@@ -327,11 +343,23 @@ public partial class UserDialog {
         return caption == null ? "" : caption.Value.Trim();
     }
 
-    /** The enabled control of a kind that a name stands for. */
-    private Control Named(string name, string kind) {
-        Control control = fControls.Find(c => (kind == null || c.Kind == kind) && c.Enabled && c.Kind != "label" && Name(c) == name);
+    /** The enabled control of one of the kinds (any kind when none is given) that a name ("name#n") stands for, or null. */
+    private Control Lookup(string name, params string[] kinds) {
+        int n;
+        int hash = name.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n)) {
+            name = name.Substring(0, hash);
+        } else {
+            n = 1;
+        }
+        List<Control> named = fControls.FindAll(c => (kinds.Length == 0 || kinds.Contains(c.Kind)) && c.Enabled && c.Kind != "label" && Name(c) == name);
+        return n >= 1 && n <= named.Count ? named[n - 1] : null;
+    }
+
+    private Control Named(string name, params string[] kinds) {
+        Control control = Lookup(name, kinds);
         if (control == null) {
-            throw new ArgumentException("dialog \"" + fTitle + "\" has no enabled " + (kind ?? "control") + " \"" + name + "\"");
+            throw new ArgumentException("dialog \"" + fTitle + "\" has no enabled " + (kinds.Length == 0 ? "control" : string.Join("/", kinds)) + " \"" + name + "\"");
         }
         return control;
     }
@@ -340,11 +368,22 @@ public partial class UserDialog {
         Console.WriteLine("[dialog] " + text);
     }
 
+    private int AddItems(int group, string kind, LegacyArray<string> items) {
+        int id = Add(group, kind, "", "");
+        for (int i = 1; i <= items.Count(); i++) {
+            Find(id).Items.Add(items[i]);
+        }
+        return id;
+    }
+
     public int AddColumnToControlGroup(int group, bool framed, bool equalSize) => Add(group, "group", "", "");
     public int AddRowToControlGroup(int group, bool framed, bool equalSize) => Add(group, "group", "", "");
     public int AddLabel(int group, bool framed, string text) => Add(group, "label", text, "");
+    public void AddImageControl(int group, string fileName, int width, int height, int border) { Add(group, "image", fileName, ""); }
     public int AddStringBox(int group, bool framed, string label, string value, int width) => Add(group, "string", label, value);
     public int AddPushButton(int group, bool framed, string caption) => Add(group, "button", caption, "");
+    public int AddIntegerBox(int group, bool framed, string label, int value) => Add(group, "integer", label, value.ToString(CultureInfo.InvariantCulture));
+    public int AddFloatBox(int group, bool framed, string label, double value) => Add(group, "float", label, value.ToString(CultureInfo.InvariantCulture));
 
     public int AddCheckBox(int group, bool framed, string caption, bool isChecked) {
         int id = Add(group, "check", caption, "");
@@ -359,27 +398,36 @@ public partial class UserDialog {
 
     /** A group of radio buttons, the pressed-th (from 1) pressed. */
     public int AddRadioButtonGroup(int group, bool framed, LegacyArray<string> labels, int pressed) {
-        int id = Add(group, "radio", "", "");
-        for (int i = 1; i <= labels.Count(); i++) {
-            Find(id).Items.Add(labels[i]);
-        }
+        int id = AddItems(group, "radio", labels);
         Find(id).Pressed = pressed;
+        return id;
+    }
+
+    /** A pop-up menu, its selected-th item (from 1) shown. */
+    public int AddPopUpMenu(int group, bool framed, string label, LegacyArray<string> items, int selected) {
+        int id = AddItems(group, "popup", items);
+        Find(id).Label = label ?? "";
+        Find(id).Pressed = selected;
+        return id;
+    }
+
+    /** A list of check boxes, none ticked. */
+    public int AddCheckBoxList(int group, bool framed, int width, int height, LegacyArray<string> items) {
+        int id = AddItems(group, "checklist", items);
+        Find(id).Items.ForEach(i => Find(id).Ticks.Add(false));
         return id;
     }
 
     /** A list of strings, the selected-th item (from 1; 0: none) selected; one or more items may be selected. */
     public int AddStringList(int group, bool framed, LegacyArray<string> items, int selected, int width, int height, bool multiple) {
-        int id = Add(group, "list", "", "");
-        for (int i = 1; i <= items.Count(); i++) {
-            Find(id).Items.Add(items[i]);
-        }
+        int id = AddItems(group, "list", items);
         Find(id).Multiple = multiple;
         SetStringListSelected(id, selected);
         return id;
     }
 
     public void SetDefaultButton(int id) { fDefaultButton = id; }
-    public void SetEscapeButton(int id) { }
+    public void SetEscapeButton(int id) { fEscapeButton = id; }
     public void SetInitialFocus(int id) { }
     public void EnableControl(int id) { Find(id).Enabled = true; }
     public void DisableControl(int id) { Find(id).Enabled = false; }
@@ -387,11 +435,37 @@ public partial class UserDialog {
     public string GetStringBoxValue(int id) => Find(id).Value;
     public void SetStringBoxValue(int id, string value) { Find(id).Value = value ?? ""; }
     public int GetRadioButtonPressed(int id) => Find(id).Pressed;
+    public void SetRadioButtonPressed(int id, int n) { Find(id).Pressed = n; }
+    public int GetPopUpMenuSelected(int id) => Find(id).Pressed;
+    public bool GetChecked(int id, int n) => Find(id).Ticks[n - 1];
+    public void SetChecked(int id, int n, bool isChecked) { Find(id).Ticks[n - 1] = isChecked; }
+
+    public int GetIntegerBoxValue(int id) {
+        int value;
+        int.TryParse(Find(id).Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out value);
+        return value;
+    }
+
+    public double GetFloatBoxValue(int id) {
+        double value;
+        double.TryParse(Find(id).Value, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+        return value;
+    }
 
     public Distance GetDistanceBoxValue(int id) {
         double mm;
         double.TryParse(Find(id).Value, NumberStyles.Float, CultureInfo.InvariantCulture, out mm);
         return new Distance(Distance.EUnit.MetricMM, mm);
+    }
+
+    /** Gives a pop-up menu other items, the selected-th (from 1) shown. */
+    public void ResetPopUpMenu(int id, LegacyArray<string> items, int selected) {
+        Control popUp = Find(id);
+        popUp.Items.Clear();
+        for (int i = 1; i <= items.Count(); i++) {
+            popUp.Items.Add(items[i]);
+        }
+        popUp.Pressed = selected;
     }
 
     public void EnableNthRadioButton(int id, int n, bool enable) {
@@ -441,6 +515,8 @@ public partial class UserDialog {
         return items;
     }
 
+    private static string Shown(Control c) => c.Pressed >= 1 && c.Pressed <= c.Items.Count ? c.Items[c.Pressed - 1] : "";
+
     /** Shows the dialog: its title and what it offers. */
     public void Open() {
         Say(fTitle);
@@ -450,38 +526,53 @@ public partial class UserDialog {
                 case "button": Say("  [" + c.Label + "]"); break;
                 case "check": Say("  [" + (c.Checked ? "x" : " ") + "] " + Name(c)); break;
                 case "string": if (c.Enabled) Say("  " + Name(c) + ": " + c.Value); break;
-                case "distance": Say("  " + Name(c) + ": " + c.Value); break;
+                case "distance":
+                case "integer":
+                case "float": Say("  " + Name(c) + ": " + c.Value); break;
                 case "radio": Say("  ( ) " + string.Join(" ( ) ", c.Items)); break;
+                case "popup": Say("  " + Name(c) + " (" + string.Join("|", c.Items) + "): " + Shown(c)); break;
+                case "checklist": for (int i = 0; i < c.Items.Count; i++) Say("  [" + (c.Ticks[i] ? "x" : " ") + "] " + c.Items[i]); break;
                 case "list": Say("  list: " + string.Join(", ", c.Items)); break;
             }
         }
     }
 
     /**
-     * Waits for the user: applies the next answer (check boxes, string and distance boxes, then list items) and
-     * returns the control it hits: the one named by Press (a button, a radio button, else a string box), else the
-     * list it selects in, else the last check box it sets, else its last box.
+     * Waits for the user: applies the next answer (check boxes and check-list items, boxes and pop-up menus, then list
+     * items) and returns the control it hits: the one named by Press (a button, a radio button, else a string box),
+     * else the list it selects in, else the last check box it sets, else its last box.
      */
     public int ControlHit() {
-        if (fAnswers.Count == 0) {
-            if (fDefaultHit || fDefaultButton == 0) {
+        DialogAnswer answer = SessionModel.Current.NextAnswer(fTitle);
+        if (answer == null) {
+            int button = fDefaultButton != 0 ? fDefaultButton : fEscapeButton;
+            if (fDefaultHit || button == 0) {
                 throw new InvalidOperationException("dialog \"" + fTitle + "\" waits for an answer the input file does not give");
             }
             fDefaultHit = true;
-            Say("(" + Find(fDefaultButton).Label + ")");
-            return fDefaultButton;
+            Say("(" + Find(button).Label + ")");
+            return button;
         }
-        DialogAnswer answer = fAnswers.Dequeue();
         Control hit = null;
         foreach (var check in answer.Check) {
-            hit = Named(check.Key, "check");
-            hit.Checked = check.Value;
+            Control list = fControls.Find(c => c.Kind == "checklist" && c.Enabled && c.Items.Contains(check.Key));
+            if (list != null) {
+                list.Ticks[list.Items.IndexOf(check.Key)] = check.Value;
+                hit = list;
+            } else {
+                hit = Named(check.Key, "check");
+                hit.Checked = check.Value;
+            }
             Say("[" + (check.Value ? "x" : " ") + "] " + check.Key);
         }
         foreach (var set in answer.Set) {
-            Control box = fControls.Find(c => c.Kind == "distance" && c.Enabled && Name(c) == set.Key) ?? Named(set.Key, "string");
-            box.Value = set.Value;
-            hit = hit != null && hit.Kind == "check" ? hit : box;
+            Control box = Lookup(set.Key, "distance", "integer", "float", "popup") ?? Named(set.Key, "string");
+            if (box.Kind == "popup") {
+                box.Pressed = box.Items.IndexOf(set.Value) + 1;
+            } else {
+                box.Value = set.Value;
+            }
+            hit = hit != null && (hit.Kind == "check" || hit.Kind == "checklist") ? hit : box;
             Say(set.Key + ": " + set.Value);
         }
         if (answer.Select.Count > 0) {
@@ -496,7 +587,7 @@ public partial class UserDialog {
         }
         if (answer.Press.Length > 0) {
             Control radio = fControls.Find(c => c.Kind == "radio" && c.Items.Contains(answer.Press));
-            hit = fControls.Find(c => c.Kind == "button" && c.Label == answer.Press) ?? radio ?? Named(answer.Press, "string");
+            hit = fControls.Find(c => c.Kind == "button" && c.Label.Trim() == answer.Press) ?? radio ?? Named(answer.Press, "string");
             if (hit == radio) {
                 radio.Pressed = radio.Items.IndexOf(answer.Press) + 1;
             }

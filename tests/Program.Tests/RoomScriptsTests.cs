@@ -62,15 +62,20 @@ namespace Program.Tests
             }
         }
 
-        /** Runs an entry of a 003 script assembly on a model file with $FUSION_HOME at a copy of tests/data/003/home. */
+        /**
+         * Runs an entry of a 003 script assembly on a model file with $FUSION_HOME at a copy of tests/data/003/home;
+         * the saved model with "Home" (the copy) and "Output" (what FusionHost printed).
+         */
         private static JObject RunScript(string assembly, string entry, string model, params string[] more)
         {
-            string home = Path.Combine(Path.GetTempPath(), "fh-" + Guid.NewGuid());
-            foreach (string file in Directory.GetFiles(HostRun.Data("003", "home"), "*", SearchOption.AllDirectories)) {
-                string copy = Path.Combine(home, file.Substring(HostRun.Data("003", "home").Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
+            return RunScript(assembly, entry, model, home => { }, more);
+        }
+
+        /** As RunScript, the home copy prepared first. */
+        private static JObject RunScript(string assembly, string entry, string model, Action<string> prepare, params string[] more)
+        {
+            string home = CopyHome();
+            prepare(home);
             string saved = Path.Combine(home, "saved.json");
             var args = new System.Collections.Generic.List<string> { HostRun.Bin(assembly), entry, HostRun.Data("003", model), "--out", saved };
             args.AddRange(more);
@@ -79,9 +84,9 @@ namespace Program.Tests
             Directory.SetCurrentDirectory(home);
             try {
                 Assert.Equal(0, HostRun.Run(out string output, out string errors, args.ToArray()));
-                Assert.EndsWith("returned True", output.Trim());
                 JObject result = JObject.Parse(File.ReadAllText(saved));
                 result["Home"] = home;
+                result["Output"] = output;
                 return result;
             } finally {
                 Directory.SetCurrentDirectory(previous);
@@ -92,7 +97,9 @@ namespace Program.Tests
         [Fact]
         public void EcoTaxReplacesTheSubItemsOfAResizedObjectWithItsEcoParticipation()
         {
-            JArray objects = (JArray)RunScript("EcoTaxChangedEvent.dll", "EcoTaxChangedEvent", "ecotax.json")["Room"]["Objects"];
+            JObject result = RunScript("EcoTaxChangedEvent.dll", "EcoTaxChangedEvent", "ecotax.json");
+            Assert.EndsWith("returned True", ((string)result["Output"]).Trim());
+            JArray objects = (JArray)result["Room"]["Objects"];
             Assert.Equal(2, objects.Count);
             Assert.Equal("800_560_720", (string)objects[0]["GenTexts"]["-10000000"]);
             Assert.Equal("20", (string)objects[0]["GenTexts"]["300"]);
@@ -107,6 +114,7 @@ namespace Program.Tests
         public void SolveTraExportWritesTheTwoCsvsAndAGeometryFilePerDrawnUnit()
         {
             JObject result = RunScript("SolveTraExport.dll", "SolveTraExport", "solvetra.json");
+            Assert.EndsWith("returned True", ((string)result["Output"]).Trim());
             string folder = Path.Combine((string)result["Home"], "Exports", "Kitchen");
             Assert.Empty((JArray)result["Room"]["Objects"]);
             Assert.Equal(new[] { "B600#2D.obj", "Kitchen_Products.csv", "Kitchen_UIMenuStructure.csv" },
@@ -115,6 +123,228 @@ namespace Program.Tests
             Assert.Equal("1_1,B600#2D,B600/D,B600D,\"Base 600, drawers\",Base unit 600 with 3 drawers,,Standard,250.5,Yes,600,560,720,B600#2D,0,", products[1]);
             Assert.Equal("1_1,VASE,VASE,VASE,Vase,,,DesignArtifact,,No,100,100,250,VASE,0,", products[2]);
             Assert.Equal("1_1,1_0,Drawers,1_1", File.ReadAllLines(Path.Combine(folder, "Kitchen_UIMenuStructure.csv"))[2]);
+        }
+
+        /** A copy of tests/data/003/home (the user's folders of the stand-in host). */
+        private static string CopyHome()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "fh-" + Guid.NewGuid());
+            foreach (string file in Directory.GetFiles(HostRun.Data("003", "home"), "*", SearchOption.AllDirectories)) {
+                string copy = Path.Combine(home, file.Substring(HostRun.Data("003", "home").Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            return home;
+        }
+
+        [Fact]
+        public void KBBPostsTheOrderAndPlanKeepsTheJobNumberAndOpensThePortal()
+        {
+            string home = CopyHome();
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/Uploads/Uploader1.ashx";
+            listener.Stop();
+            File.WriteAllText(Path.Combine(home, "Preferences", "KBBIntegration.ini"),
+                "[Login]\r\nUsername=kbbuser\r\nPassword=secret\r\n[Path]\r\nURL=" + url + "\r\nImageURL=" + url + "\r\n");
+            File.WriteAllText(Path.Combine(home, "users.txt"), "kbbuser:secret\n");
+            var server = new KBBServer.KbbServer(new Uri(url).Port, Path.Combine(home, "store"), Path.Combine(home, "users.txt"));
+            server.Start();
+            try {
+                // FusionHost in a process of its own: the host machine's URL opening is preloaded into it (urlopen.c)
+                var start = new System.Diagnostics.ProcessStartInfo("mono", string.Join(" ", "\"" + HostRun.Bin("FusionHost.exe") + "\"",
+                    "\"" + HostRun.Bin("KBBIntegration.dll") + "\"", "KBB", "\"" + HostRun.Data("003", "kbb.json") + "\"", "--out", "saved.json")) {
+                    UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = home
+                };
+                start.EnvironmentVariables["FUSION_HOME"] = home;
+                string stubs = Path.GetFullPath(Path.Combine(HostRun.Data("003", ""), "..", "..", "..", "stubs"));
+                string config = new DirectoryInfo(HostRun.Bin("")).Parent.Name;
+                start.EnvironmentVariables["PATH"] = Path.Combine(stubs, "xdg-open") + ":" + Environment.GetEnvironmentVariable("PATH");
+                start.EnvironmentVariables["XDG_OPEN_LOG"] = Path.Combine(home, "opened.txt");
+                start.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(stubs, "KBBServer", "bin", config, "net48", "liburlopen.so");
+                using (var host = System.Diagnostics.Process.Start(start)) {
+                    PressOK(host);
+                    Assert.Equal("KBB returned True", host.StandardOutput.ReadToEnd().Trim());
+                }
+            } finally {
+                server.Stop();
+            }
+            Assert.Equal(new[] { "PlanView.jpg", "XMLOrder.xml" }, Directory.GetFiles(Path.Combine(home, "store", "1001")).Select(Path.GetFileName).OrderBy(f => f));
+            Assert.Contains("<OrderCode>B600</OrderCode>", File.ReadAllText(Path.Combine(home, "store", "1001", "XMLOrder.xml")));
+            Assert.Equal("1001", (string)JObject.Parse(File.ReadAllText(Path.Combine(home, "saved.json")))["Room"]["GenTexts"]["1001"]);
+            Assert.Equal(new[] { "http://www.orders-portal.example/Portal/Portal.html?LOGIN=kbbuser&PASSWORD=secret&JOBNO=1001" },
+                File.ReadAllLines(Path.Combine(home, "opened.txt")));
+        }
+
+        /** Presses OK on the message box of a script run in a process of its own (the X display's, with xdotool). */
+        private static void PressOK(System.Diagnostics.Process host)
+        {
+            while (!host.WaitForExit(500)) {
+                var find = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "search --onlyvisible --name ^OK$") {
+                    UseShellExecute = false, RedirectStandardOutput = true
+                });
+                string button = find.StandardOutput.ReadToEnd().Split('\n')[0].Trim();
+                find.WaitForExit();
+                if (button != "") {
+                    System.Diagnostics.Process.Start("xdotool", "mousemove --window " + button + " 10 10 click 1").WaitForExit();
+                }
+            }
+        }
+
+        [Fact]
+        public void AutoDressAddsTheDecorUnitsOfItsIniAtTheirPositions()
+        {
+            JArray objects = (JArray)RunScript("AutoDress.dll", "AutoDress", "autodress.json")["Room"]["Objects"];
+            Assert.Equal(4, objects.Count);
+            // the vase stands centred on the base unit, the bowl on the 2nd of 3 shelves of the turned wall unit
+            Assert.Equal(new object[] { "VASE", 1250.0, 230.0, 720.0, 0.0 }, Place(objects[2]));
+            Assert.Equal(new object[] { "BOWL", 2950.0, 50.0, 1715.0, 90.0 }, Place(objects[3]));
+        }
+
+        [Fact]
+        public void GCatDumpWritesTheUnitLinksFileAndThePreviewImages()
+        {
+            // "Unit Preview Export", then "Yes": the unit links, saved where the save prompt proposes
+            JObject links;
+            string model = Answering("gcatdump.json", "Unit Graphic Export", "Unit Preview Export", "Yes");
+            using (new FormAnswerer(f => Click(f, "Save"))) {
+                links = RunScript("GCatDump.dll", "GCatDump", model);
+            }
+            File.Delete(model);
+            Assert.Equal(new[] { "B600\tHANDLE" }, File.ReadAllLines(Path.Combine((string)links["Home"], "Documents", "Unit Links Export.txt")));
+            // "Unit Preview Export", "No", the settings' OK: the previews made in the background (BMPs only small)
+            string previews = Path.Combine((string)RunScript("GCatDump.dll", "GCatDump", "gcatdump.json")["Home"], "Previews");
+            Assert.Equal(new[] { "L/B600 left_L.jpg", "L/B600_L.jpg", "L/HANDLE_L.jpg", "M/B600 left_M.jpg", "M/B600_M.jpg", "M/HANDLE_M.jpg",
+                                 "S/B600 left_S.bmp", "S/B600 left_S.jpg", "S/B600_S.bmp", "S/B600_S.jpg", "S/HANDLE_S.bmp", "S/HANDLE_S.jpg" },
+                Directory.GetFiles(previews, "*_*", SearchOption.AllDirectories).Select(f => f.Substring(previews.Length + 1)).OrderBy(f => f, StringComparer.Ordinal));
+        }
+
+        [Fact]
+        public void RemedialReportMailsTheRoomWithTheCustomerBlankedToTheOutbox()
+        {
+            JObject result;
+            using (var user = new FormAnswerer(f => {
+                ((System.Windows.Forms.TextBox)f.Controls["Error"]).Text = "The plinth disappears.";
+                Click(f, "Send");
+            })) {
+                result = RunScript("RemedialReport.dll", "RemedialReport", "remedial.json");
+                Assert.Equal(new[] { "The report has been sent." }, user.Messages);
+            }
+            string outbox = Path.Combine((string)result["Home"], "Outbox", "1");
+            string mail = File.ReadAllText(Path.Combine(outbox, "mail.txt"));
+            Assert.StartsWith("To: support@vendor.example\r\nFrom: report@vendor.example\r\nSubject: Remedial report D-31337", mail);
+            Assert.Contains("The plinth disappears.", mail);
+            Assert.Contains("Contact name:Ann Designer", mail);
+            Assert.Contains("Phone number:01632 960999", mail);
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(Path.Combine(outbox, "Files.zip"))) {
+                JObject copy = JObject.Parse(new StreamReader(zip.Entries.Single().Open()).ReadToEnd());
+                Assert.Equal(new[] { "", "", "", "" }, new[] { "CustomerName", "CustomerRef", "CustomerSalesperson", "CustomerTelephone" }.Select(k => (string)copy[k]));
+                Assert.All(copy["CustomerAddresses"]["Home"], line => Assert.Equal("", (string)line));
+                Assert.Single((JArray)copy["Objects"]);
+            }
+            Assert.Equal("Mr Smith", (string)result["Room"]["CustomerName"]);
+            Assert.Empty(Directory.GetFiles(Path.Combine((string)result["Home"], "Temp")));
+        }
+
+        /** A copy of a model file whose host dialog of that title is answered with these presses. */
+        private static string Answering(string model, string title, params string[] presses)
+        {
+            return Changed(model, file => file["System"]["Dialogs"][title] = new JArray(presses.Select(p => new JObject { ["Press"] = p })));
+        }
+
+        /** A changed copy of a model file. */
+        private static string Changed(string model, Action<JObject> change)
+        {
+            JObject file = JObject.Parse(File.ReadAllText(HostRun.Data("003", model)));
+            change(file);
+            string copy = Path.Combine(Path.GetTempPath(), "model-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(copy, file.ToString());
+            return copy;
+        }
+
+        /** Clicks the button of a form with that text. */
+        private static void Click(System.Windows.Forms.Control form, string text)
+        {
+            foreach (System.Windows.Forms.Control c in form.Controls) {
+                if (c is System.Windows.Forms.Button b && b.Text.Replace("&", "") == text) {
+                    b.PerformClick();
+                    return;
+                }
+                Click(c, text);
+            }
+        }
+
+        // AutoDress rules: a section of AP100.ini for the base unit B600 (600 wide, at 1000,0,0, turned 0) of
+        // autodress.json; what it adds ("VASE x,y,z") or the script's message.
+        [Theory]
+        [InlineData("Name:B600", "Conditions=Width:500-599", "")]
+        [InlineData("MMNum:100", "Conditions=Handing:Left", "")]
+        [InlineData("MMNum:50-150", "Conditions=UnitExists:W600", "VASE 1250,230,720")]
+        [InlineData("Name:B600", "Conditions=UnitExists:TALL", "")]
+        [InlineData("Name:B600", "Conditions=UnitDoesn'tExist:W600", "")]
+        [InlineData("Name:B600", "XYPosition=Coords\nXCoord=100\nYCoord=50\nZPosition=Coords\nZCoord=900", "VASE 1050,0,900")]
+        [InlineData("Name:B600", "ZPosition=ShelfNum 3\nNumOfShelves=2", "")]
+        [InlineData("Name:B600", "ZPosition=Above\nAllowedUnits=Name:W600", "")]
+        [InlineData("Name:B600", "XYPosition=Middle", "Unrecognised XY position.")]
+        [InlineData("Name:B600", "ZPosition=Top", "Unrecognised Z position.")]
+        public void AutoDressAddsTheDecorUnitOnlyWhereItsConditionsAndPositionsHold(string section, string lines, string added)
+        {
+            var defaults = new[] { "DecorUnit=Name:VASE", "XYPosition=Central", "ZPosition=Above", "AllowedUnits=Name:B600" };
+            string ini = "[Config]\nClashDetection=1\n[Units]\nunits=" + section + "\n[" + section + "]\n" + lines + "\n"
+                + string.Join("\n", defaults.Where(d => !lines.Contains(d.Split('=')[0] + "="))) + "\n";
+            JObject result;
+            using (var user = new FormAnswerer()) {
+                result = RunScript("AutoDress.dll", "AutoDress", "autodress.json",
+                    home => File.WriteAllText(Path.Combine(home, "AppData", "AP100.ini"), ini));
+                JToken vase = result["Room"]["Objects"].FirstOrDefault(o => (string)o["Name"] == "VASE");
+                string got = vase == null ? "" : "VASE " + string.Join(",", (double)vase["PosX"], (double)vase["PosY"], (double)vase["PosZ"]);
+                Assert.Equal(added, user.Messages.Count > 0 ? string.Join("|", user.Messages) : got);
+            }
+        }
+
+        // Eco-tax weights of the resized B800 (800 x 560 x 720) of ecotax.json, unit weight 25: as its bands and weight
+        // dimension say, and the eco-participation item of its weight band.
+        [Theory]
+        [InlineData("", "0", "0", "0", "25", "06017010260")]
+        [InlineData("", "2", "1", "1", "11.2", "06017010250")]
+        [InlineData("1", "0", "0", "0", "20", "06017010260")]
+        [InlineData("3", "0", "0", "0", "8.06", "06017010240")]
+        public void EcoTaxWeighsTheObjectByItsBandsAndWeightDimension(string weightDimension, string bands, string bandX, string bandY, string weight, string ecoPart)
+        {
+            string model = Changed("ecotax.json", file => {
+                JObject texts = (JObject)file["Room"]["Objects"][0]["GenTexts"];
+                texts["9011"] = weightDimension;
+                texts["9012"] = bands;
+                texts["9013"] = bandX;
+                texts["9014"] = bandY;
+            });
+            JArray objects = (JArray)RunScript("EcoTaxChangedEvent.dll", "EcoTaxChangedEvent", model)["Room"]["Objects"];
+            File.Delete(model);
+            Assert.Equal(weight, (string)objects[0]["GenTexts"]["300"]);
+            Assert.Equal(ecoPart, (string)objects.Single(o => (int)o["Parent"] == 1)["Name"]);
+        }
+
+        [Theory]
+        [InlineData("0.49", "020")]
+        [InlineData("0.5", "021")]
+        [InlineData("19.99", "025")]
+        [InlineData("20", "026")]
+        [InlineData("59.9", "028")]
+        [InlineData("60", "029")]
+        [InlineData("1000", "041")]
+        [InlineData("FORF. 0-500g", "020")]
+        [InlineData("FORF. 1-2Kg", "022")]
+        [InlineData("FORF. 40-60Kg", "028")]
+        [InlineData("FORF.", "000")]
+        [InlineData("PLAC_LARG", "")]
+        public void EcoTaxWeightCodesFollowTheWeightBands(string weight, string code)
+        {
+            Assert.Equal(code, Zensania.Fusion.Scripting.EcoTaxChangedEvent.GetCodeDimension(weight));
+        }
+
+        private static object[] Place(JToken o)
+        {
+            return new object[] { (string)o["Name"], (double)o["PosX"], (double)o["PosY"], (double)o["PosZ"], (double)o["Orientation"] };
         }
 
         private static byte[] Head(string file, int count)

@@ -110,7 +110,7 @@ namespace Fusion.Scripting.KBBIntegration
 			string jpegName = path + "PlanView.jpg";
 
 			string viewId = "KBB";
-			var namedViews = fRoom.GetNamedViewSettings(EViewType.kPlan, ENVState.kEntireView);
+			var namedViews = fRoom.GetNamedViewSettings(EViewType.Plan, ENVState.Full);
 			bool createView = true;
 
 			foreach (var namedView in namedViews)
@@ -150,7 +150,7 @@ namespace Fusion.Scripting.KBBIntegration
 			}
 
 			NamedViewExportSettings exportViewSettings = new NamedViewExportSettings();
-			exportViewSettings.SetExportType(EExportImageFormatType.kExIm_JPEG);
+			exportViewSettings.SetExportType(EExportImageFormatType.JPEG);
 			exportViewSettings.SetExportLocation(jpegName);
 			exportViewSettings.SetPixelsX(500);
 			exportViewSettings.SetPixelsY(500);
@@ -190,7 +190,7 @@ namespace Fusion.Scripting.KBBIntegration
 				MessageBox.Show("Cannot find the URL in the ini file.");
 
 			if (deleteView)
-				fRoom.DeleteNamedView(viewId, EViewType.kPlan);
+				fRoom.DeleteNamedView(viewId, EViewType.Plan);
 
 			if (System.IO.File.Exists(xmlName))
 				System.IO.File.Delete(xmlName);
@@ -234,11 +234,11 @@ namespace Fusion.Scripting.KBBIntegration
 					Distance z = new Distance(0.0);
 					theDims.GetGraphic(ref x, ref y, ref z);
 
-					if (x.Units != Distance.EUnit.eDistMillimetres)
+					if (x.Units != Distance.EUnit.MetricMM)
 					{
-						x.SetDistanceUnits(Distance.EUnit.eDistMillimetres);
-						y.SetDistanceUnits(Distance.EUnit.eDistMillimetres);
-						z.SetDistanceUnits(Distance.EUnit.eDistMillimetres);
+						x.SetDistanceUnits(Distance.EUnit.MetricMM);
+						y.SetDistanceUnits(Distance.EUnit.MetricMM);
+						z.SetDistanceUnits(Distance.EUnit.MetricMM);
 						roomObj.SetSizes(x,y,z);
 						roomObj.ForceResolve();
 					}

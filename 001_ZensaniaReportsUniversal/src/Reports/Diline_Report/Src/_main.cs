@@ -868,7 +868,7 @@ namespace Zensania.Reports.Universal
         {
             for (Int32 j = 1, loopTo = _object.NameViewsCount(); j <= loopTo; j = j + 1)
             {
-                for (EViewType v = EViewType.Elevation2; v <= EViewType.Plan; v = v + 1)
+                for (EViewType v = EViewType.Elevation2; v >= EViewType.Plan; v = v - 1)
                 {
                     if (_object.NameViewsGetNthNameOfType(j, v) == gstrNameView)
                     {
