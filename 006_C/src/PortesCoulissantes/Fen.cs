@@ -1513,7 +1513,7 @@ namespace PortesCoulissantes
 
         private int gLocalCatId = 0;
         private RoomObj facadeObj = null;
-        private Distance zero = new Distance(0, 0);
+        private Distance zero = new Distance(0);
         private Distance epPorte = new Distance(20);
         private string gNomElement = string.Empty;
         private int gNbRaccordToAdd = 0;
@@ -1911,7 +1911,7 @@ namespace PortesCoulissantes
             this.txtB_HautPorte.Text = "2600";
             this.txtB_HautPorte.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtB_HautPorte.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtB_HautPorte_KeyPress);
-            this.txtB_HautPorte.Validating += new System.ComponentModel.CancelEventHandler(this.txtB_HautFacade_Validating);
+            this.txtB_HautPorte.Validating += new System.ComponentModel.CancelEventHandler(this.txtB_HautPorte_Validating);
             // 
             // txtB_LargPorte
             // 
