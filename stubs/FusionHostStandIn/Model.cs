@@ -43,7 +43,7 @@ internal static unsafe class HostModel {
 }
 
 /** A room design: its objects and named views. */
-internal class RoomModel : ModelObject {
+internal partial class RoomModel : ModelObject {
     public string Title = "";
     public List<RoomObjModel> Objects = new List<RoomObjModel>();
     public List<NamedViewModel> NamedViews = new List<NamedViewModel>();
@@ -61,7 +61,7 @@ internal class RoomModel : ModelObject {
 }
 
 /** An object placed in a room. Sizes in millimetres; Parent is the Id of the object it belongs to (0: none). */
-internal class RoomObjModel : ModelObject {
+internal partial class RoomObjModel : ModelObject {
     public int Id;
     public string Name = "";
     public EObjectClass Class;
@@ -81,7 +81,7 @@ internal class NamedViewModel : ModelObject {
 }
 
 /** A catalogue as its file describes it. */
-internal class CatalogueModel : ModelObject {
+internal partial class CatalogueModel : ModelObject {
     public string CatLongName = "";
     public int CatalogueUniqueID;
     public string CatalogueFileSpec = "";

@@ -21,6 +21,6 @@ public delegate void MenuEventHandler(object sender, MenuEventArgs e);
 public enum UserFoldersMode { LegacyFolders }
 public enum RoomOpenCreateReason { }
 public enum EPriceType { }
-public enum EReportCategory { }
+public enum EReportCategory { Control }
 
 } /* Namespace */

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Fusion.Scripting;
 
 namespace Fusion.Scripting {
-    unsafe public class PrefList : Base, ISubscribable {
+    unsafe public partial class PrefList : Base, ISubscribable {
         unsafe CssPrefList *fScriptObj;
 
         public unsafe PrefList () : base((ulong)0) {

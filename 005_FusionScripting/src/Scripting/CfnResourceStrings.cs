@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Fusion.Scripting;
 
 namespace Fusion.Scripting {
-    unsafe public class ResourceStrings : Base, ISubscribable {
+    unsafe public partial class ResourceStrings : Base, ISubscribable {
         unsafe CssTranslationFile *fScriptObj;
 
         public unsafe ResourceStrings () : base((ulong)0) {

@@ -739,7 +739,7 @@ namespace PortesCoulissantes
 
             facadeObj.ForceResolve();
             gUtil.gMyRoom.DocumentReset();
-            Close();
+            DialogResult = DialogResult.OK;
         }
 
         private void UpdateDessin()
@@ -1480,7 +1480,7 @@ namespace PortesCoulissantes
 
         private void butAnnuler_Click(object sender, EventArgs e)
         {
-            Close();
+            DialogResult = DialogResult.Cancel;
         }
 
         private void AddInfoFrein()

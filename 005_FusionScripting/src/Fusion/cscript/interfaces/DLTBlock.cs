@@ -9,7 +9,7 @@ using FusionCommon;
 
 
 namespace Fusion.Scripting {
-	public class DLTBlock : Base, ISubscribable, IDisposable {
+	public partial class DLTBlock : Base, ISubscribable, IDisposable {
 		private unsafe CfnDLTTable* fScriptObj;
 		private Dictionary<IntPtr, IDisposable> fDependencies;
 		private ISubscribable fSubscriber;
