@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
-using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -38,12 +36,7 @@ namespace Program.Tests
          */
         private static JobRun Run(string entry, Action<JObject, string> edit, params string[] answers)
         {
-            return Run(entry, JObject.Parse(System.IO.File.ReadAllText(HostRun.Data("002", "catalogue.json"))), edit, answers);
-        }
-
-        /** Runs an entry on a catalogue file's contents. */
-        private static JobRun Run(string entry, JObject model, Action<JObject, string> edit, params string[] answers)
-        {
+            JObject model = JObject.Parse(System.IO.File.ReadAllText(HostRun.Data("002", "catalogue.json")));
             var run = new JobRun { Folder = Path.Combine(Path.GetTempPath(), "c-" + Guid.NewGuid()) };
             Directory.CreateDirectory(run.Folder);
             model["Catalogue"]["CatalogueFileSpec"] = run.File("TestKitchens.cat");
@@ -51,7 +44,7 @@ namespace Program.Tests
             string input = run.File("in.json");
             System.IO.File.WriteAllText(input, model.ToString());
             Environment.SetEnvironmentVariable("FUSION_HOME", run.Folder);
-            using (var user = new WinFormsUser(answers.Select(a => a.StartsWith("./") ? run.File(a.Substring(2)) : a).ToArray()))
+            using (var user = new FormAnswerer(answers.Select(a => a.StartsWith("./") ? run.File(a.Substring(2)) : a).ToArray<object>()))
             {
                 int code = HostRun.Run(out run.Output, out string errors, gkScripts, entry, input, "--out", run.File("out.json"));
                 Assert.True(code == 0, errors);
@@ -171,9 +164,8 @@ namespace Program.Tests
         [Fact]
         public void C11_C12_PriceTablesExportedAreImportedBackToTheSameTables()
         {
-            JObject start = JObject.Parse(System.IO.File.ReadAllText(HostRun.Data("002", "catalogue.json")));
             JobRun export = Run("MultiPriceTableExport", null, "./prices.txt");
-            JobRun import = Run("MultiPriceTableImport", start, (c, folder) => {
+            JobRun import = Run("MultiPriceTableImport", (c, folder) => {
                 foreach (JObject table in c["Units"].SelectMany(u => u["PriceTables"] ?? new JArray())) {
                     table["TablePrices"] = new JObject();
                     table.Remove("Bands");
@@ -281,71 +273,6 @@ namespace Program.Tests
             Assert.Equal("Operation cancelled...", run.Messages.Last());
             Assert.Empty(run.Catalogue["LinkLists"]);
             Assert.Equal(3, run.Unit("B600")["PriceTables"].Count());
-        }
-
-        /**
-         * Answers the WinForms dialogs a script opens, in order, as a user would: a path typed into a file dialog and
-         * Open/Save pressed, or a button pressed (a file dialog's Cancel, a message box's Yes ...). A dialog with no
-         * answer left gets its first button (a file dialog: Cancel). Keeps the text each dialog showed.
-         */
-        private sealed class WinFormsUser : IDisposable
-        {
-            private readonly Queue<string> fAnswers;
-            private readonly HashSet<Form> fAnswered = new HashSet<Form>();
-            internal readonly List<string> Messages = new List<string>();
-
-            internal WinFormsUser(string[] answers)
-            {
-                fAnswers = new Queue<string>(answers);
-                Application.Idle += OnIdle;
-            }
-
-            internal List<string> Unused => fAnswers.ToList();
-
-            public void Dispose()
-            {
-                Application.Idle -= OnIdle;
-            }
-
-            private static IEnumerable<Control> All(Control parent)
-            {
-                foreach (Control child in parent.Controls)
-                {
-                    yield return child;
-                    foreach (Control grandChild in All(child))
-                    {
-                        yield return grandChild;
-                    }
-                }
-            }
-
-            private static Button Button(Form form, string text) =>
-                All(form).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text.Replace("&", "").Trim() == text);
-
-            private void OnIdle(object sender, EventArgs e)
-            {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !fAnswered.Contains(f));
-                if (form == null)
-                {
-                    return;
-                }
-                fAnswered.Add(form);
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                Messages.Add(text != null ? (string)text.GetValue(form)
-                             : form.Text + string.Concat(All(form).OfType<ListBox>().SelectMany(l => l.Items.Cast<object>()).Select(i => "\n" + i)));
-                string answer = fAnswers.Count > 0 ? fAnswers.Dequeue() : null;
-                ComboBox fileName = All(form).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
-                if (fileName != null && answer != null && answer.Contains(Path.DirectorySeparatorChar))
-                {
-                    fileName.Text = answer;
-                    (Button(form, "Open") ?? Button(form, "Save")).PerformClick();
-                }
-                else
-                {
-                    (answer == null ? (fileName != null ? Button(form, "Cancel") : All(form).OfType<Button>().First(b => b.Visible))
-                                    : Button(form, answer)).PerformClick();
-                }
-            }
         }
     }
 }

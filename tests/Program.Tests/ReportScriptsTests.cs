@@ -3,8 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
-using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -285,25 +283,13 @@ namespace Program.Tests
                 File.Copy(gkReports, scripts);
                 File.Copy(Path.Combine(Path.GetDirectoryName(gkReports), "UniversalReportStrings.txt"), Path.Combine(scratch.Folder, "UniversalReportStrings.txt"));
                 File.WriteAllText(Path.Combine(scratch.Folder, "room.json"), Room().ToString());
-                string message = null;
-                var answer = new Thread(() => {
-                    for (int i = 0; i < 300 && message == null; i++)
-                    {
-                        Thread.Sleep(100);
-                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault();
-                        if (box != null && box.IsHandleCreated)
-                        {
-                            message = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
-                            box.BeginInvoke(new Action(box.Close));
-                        }
-                    }
-                });
-                answer.Start();
-                Assert.Equal(0, HostRun.Run(out string shown, out string errors, scripts, "QuotePricedExVat", Path.Combine(scratch.Folder, "room.json"),
-                    "--out", Path.Combine(scratch.Folder, "saved.json")));
-                answer.Join();
-                Assert.EndsWith("UniversalReport.ini not found", message);
-                Assert.Contains("Grand Total Inc VAT    £954.45", shown);
+                using (var user = new FormAnswerer())
+                {
+                    Assert.Equal(0, HostRun.Run(out string shown, out string errors, scripts, "QuotePricedExVat", Path.Combine(scratch.Folder, "room.json"),
+                        "--out", Path.Combine(scratch.Folder, "saved.json")));
+                    Assert.EndsWith("UniversalReport.ini not found", user.Messages.Single());
+                    Assert.Contains("Grand Total Inc VAT    £954.45", shown);
+                }
             }
         }
     }

@@ -207,7 +207,7 @@ namespace Program.Tests
             // "Unit Preview Export", then "Yes": the unit links, saved where the save prompt proposes
             JObject links;
             string model = Answering("gcatdump.json", "Unit Graphic Export", "Unit Preview Export", "Yes");
-            using (new FormAnswerer(f => Click(f, "Save"))) {
+            using (new FormAnswerer("Save")) {
                 links = RunScript("GCatDump.dll", "GCatDump", model);
             }
             File.Delete(model);
@@ -223,12 +223,12 @@ namespace Program.Tests
         public void RemedialReportMailsTheRoomWithTheCustomerBlankedToTheOutbox()
         {
             JObject result;
-            using (var user = new FormAnswerer(f => {
+            using (var user = new FormAnswerer((Action<System.Windows.Forms.Form>)(f => {
                 ((System.Windows.Forms.TextBox)f.Controls["Error"]).Text = "The plinth disappears.";
-                Click(f, "Send");
-            })) {
+                FormAnswerer.Button(f, "Send").PerformClick();
+            }))) {
                 result = RunScript("RemedialReport.dll", "RemedialReport", "remedial.json");
-                Assert.Equal(new[] { "The report has been sent." }, user.Messages);
+                Assert.Equal(new[] { "Remedial report", "The report has been sent." }, user.Messages);
             }
             string outbox = Path.Combine((string)result["Home"], "Outbox", "1");
             string mail = File.ReadAllText(Path.Combine(outbox, "mail.txt"));
@@ -260,18 +260,6 @@ namespace Program.Tests
             string copy = Path.Combine(Path.GetTempPath(), "model-" + Guid.NewGuid() + ".json");
             File.WriteAllText(copy, file.ToString());
             return copy;
-        }
-
-        /** Clicks the button of a form with that text. */
-        private static void Click(System.Windows.Forms.Control form, string text)
-        {
-            foreach (System.Windows.Forms.Control c in form.Controls) {
-                if (c is System.Windows.Forms.Button b && b.Text.Replace("&", "") == text) {
-                    b.PerformClick();
-                    return;
-                }
-                Click(c, text);
-            }
         }
 
         // AutoDress rules: a section of AP100.ini for the base unit B600 (600 wide, at 1000,0,0, turned 0) of
