@@ -13,8 +13,6 @@ namespace Program.Tests
     // design API stand-in stubs/DesignApi; google.com is pointed at 127.0.0.1 through a private hosts file.
     public class CodeSenderTests
     {
-        private static readonly string gkRoot = FindRoot();
-        private static readonly string gkConfig = new DirectoryInfo(Path.GetDirectoryName(typeof(CodeSenderTests).Assembly.Location)).Parent.Name;
 
         [Fact]
         public void UploadsDesignThenItemsAndUser_WrongPasswordSendsNothing()
@@ -27,7 +25,7 @@ namespace Program.Tests
             string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/api/";
             listener.Stop();
             string record = Path.Combine(dir, "requests.txt");
-            Process api = Start("mono", Exe("stubs/DesignApi", "DesignApi.exe") + " " + url + " user secret " + record, null, true);
+            Process api = Start("mono", HostRun.Exe("stubs/DesignApi", "DesignApi.exe") + " " + url + " user secret " + record, null, true);
             try
             {
                 Assert.StartsWith("Listening", api.StandardOutput.ReadLine());
@@ -83,7 +81,7 @@ namespace Program.Tests
             string arg = data + Path.DirectorySeparatorChar + "," + parent.Id.ToString("x") + ",v1,500,user," + password + "," + url;
             string display = String.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")) ? "xvfb-run -a " : "";
             Process sender = Start("unshare", "--mount sh -c 'mount --bind \"$0\" /etc/hosts && exec " + display + "mono \"$1\" \"$2\"' " +
-                                   Path.Combine(dir, "hosts") + " " + Exe("004_CodeSender", "RenreRix.exe") + " '" + arg + "'", home, false);
+                                   Path.Combine(dir, "hosts") + " " + HostRun.Exe("004_CodeSender", "RenreRix.exe") + " '" + arg + "'", home, false);
             string log = String.Empty;
             for (DateTime end = DateTime.Now.AddSeconds(25); DateTime.Now < end && !done(log); Thread.Sleep(200))
             {
@@ -105,7 +103,7 @@ namespace Program.Tests
             string data = Directory.CreateDirectory(Path.Combine(dir, name)).FullName;
             foreach (string file in files)
             {
-                File.Copy(Path.Combine(gkRoot, "tests/data/004", file), Path.Combine(dir, file));
+                File.Copy(HostRun.Data("004", file), Path.Combine(dir, file));
                 File.Move(Path.Combine(dir, file), Path.Combine(data, file));
             }
             return data;
@@ -129,21 +127,6 @@ namespace Program.Tests
                 info.EnvironmentVariables["HOME"] = home;
             }
             return Process.Start(info);
-        }
-
-        private static string Exe(string project, string name)
-        {
-            return Path.Combine(gkRoot, project, "bin", gkConfig, "net48", name);
-        }
-
-        private static string FindRoot()
-        {
-            string dir = Path.GetDirectoryName(typeof(CodeSenderTests).Assembly.Location);
-            while (!File.Exists(Path.Combine(dir, "Program.sln")))
-            {
-                dir = Path.GetDirectoryName(dir);
-            }
-            return dir;
         }
     }
 }

@@ -15,20 +15,7 @@ namespace Program.Tests
     // PCSAuto (007) run as Fusion starts it: `mono PCSAuto.exe <parameter file>`; A3 through stubs/PCSHarness.
     public class PCSAutoTests
     {
-        private static readonly string sRoot = FindRoot();
-        private static readonly string sExe = Directory.GetFiles(Path.Combine(sRoot, "007_PCSAuto", "bin"), "PCSAuto.exe", SearchOption.AllDirectories)
-            .OrderByDescending(File.GetLastWriteTimeUtc).First();
-        private static readonly string sData = Path.Combine(sRoot, "tests", "data", "007");
-
-        private static string FindRoot()
-        {
-            string dir = Path.GetDirectoryName(typeof(PCSAutoTests).Assembly.Location);
-            while (!Directory.Exists(Path.Combine(dir, "007_PCSAuto")))
-            {
-                dir = Path.GetDirectoryName(dir);
-            }
-            return dir;
-        }
+        private static readonly string sExe = HostRun.Exe("007_PCSAuto", "PCSAuto.exe");
 
         private static string NewDir(string name)
         {
@@ -77,7 +64,7 @@ namespace Program.Tests
             File.WriteAllLines(errData, new[]
             {
                 "4242", "Fusion", "/opt/fusion/Fusion.exe", "7.1.0", "LIC-42", dir, dir + "/user.pref", dir + "/catlib.cat",
-                Path.Combine(sData, "crashhandler.sh"), "False", dir + "/machine.txt", "2", dir + "/room.kit", dir + "/dump.txt", dir + "/actions.log"
+                HostRun.Data("007", "crashhandler.sh"), "False", dir + "/machine.txt", "2", dir + "/room.kit", dir + "/dump.txt", dir + "/actions.log"
             });
 
             Process pcsAuto = Start("mono", "\"" + sExe + "\" \"" + errData + "\"", dir);
@@ -197,7 +184,7 @@ namespace Program.Tests
                 string dir = NewDir("A3");
                 WriteConfig(dir, url);
                 int exitCode;
-                List<string> messages = Harness.Run(sExe, dir, File.ReadAllLines(Path.Combine(sData, script)), url, out exitCode);
+                List<string> messages = Harness.Run(sExe, dir, File.ReadAllLines(HostRun.Data("007", script)), url, out exitCode);
                 return (messages, exitCode, dir, requests);
             }
             finally

@@ -18,8 +18,7 @@ namespace Program.Tests
     public class ReportScriptsTests
     {
         /** The report scripts, in their own output folder (the data files beside them) of the tests' configuration. */
-        private static readonly string gkReports = Path.GetFullPath(Path.Combine(HostRun.Bin(""), "../../../../../001_ZensaniaReportsUniversal/bin",
-            new DirectoryInfo(HostRun.Bin("")).Parent.Name, "net48", "Zensania.Reports.Universal.dll"));
+        private static readonly string gkReports = HostRun.Exe("001_ZensaniaReportsUniversal", "Zensania.Reports.Universal.dll");
 
         private static readonly Encoding gkAnsi = Encoding.GetEncoding(1252);
 
@@ -42,12 +41,7 @@ namespace Program.Tests
         {
             string roomFile = Path.Combine(scratch.Folder, "room.json");
             File.WriteAllText(roomFile, (room ?? Room()).ToString());
-            var start = new ProcessStartInfo("mono", string.Join(" ", new[] { HostRun.Bin("FusionHost.exe"), scripts ?? gkReports, entry,
-                roomFile, "--out", Path.Combine(scratch.Folder, "saved.json") }.Select(a => "\"" + a + "\""))) {
-                UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = scratch.Folder
-            };
-            start.EnvironmentVariables["FUSION_HOME"] = scratch.Folder;
-            using (Process host = Process.Start(start))
+            using (Process host = Process.Start(HostRun.Process(scratch.Folder, scripts ?? gkReports, entry, roomFile, "--out", Path.Combine(scratch.Folder, "saved.json"))))
             {
                 string output = host.StandardOutput.ReadToEnd();
                 Assert.True(host.WaitForExit(120000), entry + " did not end");

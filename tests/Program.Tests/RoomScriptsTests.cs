@@ -9,24 +9,18 @@ namespace Program.Tests
     /** The first room scripts (003 M7-M9) run by FusionHost on tests/data/003/room.json. */
     public class RoomScriptsTests
     {
-        private static readonly string gkScripts = HostRun.Bin("Zensania.Room.Scripts.dll");
-
-        private static JArray RunOnRoom(string entry, params string[] more)
+        /** Runs an entry of the first room scripts (M7-M9) on room.json; the saved model as RunScript gives it. */
+        private static JObject RunOnRoom(string entry, params string[] more)
         {
-            string saved = Path.Combine(Path.GetTempPath(), "m-" + Guid.NewGuid() + ".json");
-            var args = new System.Collections.Generic.List<string> { gkScripts, entry, HostRun.Data("003", "room.json"), "--out", saved };
-            args.AddRange(more);
-            Assert.Equal(0, HostRun.Run(out string output, out string errors, args.ToArray()));
-            Assert.Equal(entry + " returned True", output.Trim());
-            JArray objects = (JArray)JObject.Parse(File.ReadAllText(saved))["Room"]["Objects"];
-            File.Delete(saved);
-            return objects;
+            JObject result = RunScript("Zensania.Room.Scripts.dll", entry, "room.json", null, more);
+            Assert.Equal(entry + " returned True", ((string)result["Output"]).Trim());
+            return result;
         }
 
         [Fact]
         public void ModifyLengthSetsTheParentsLengthTo1200()
         {
-            JArray objects = RunOnRoom("ModifyLength", "--object", "2", "--modifier-type", "1");
+            JToken objects = RunOnRoom("ModifyLength", "--object", "2", "--modifier-type", "1")["Room"]["Objects"];
             Assert.Equal(1200.0, (double)objects[0]["X"]);
             Assert.Equal(560.0, (double)objects[0]["Y"]);
             Assert.Equal(720.0, (double)objects[0]["Z"]);
@@ -36,7 +30,7 @@ namespace Program.Tests
         [Fact]
         public void TestRmObjectLeavesEveryIsInternalAsItWas()
         {
-            JArray objects = RunOnRoom("TestRmObject");
+            JToken objects = RunOnRoom("TestRmObject")["Room"]["Objects"];
             Assert.Equal(new[] { false, false, true, false }, new[] {
                 (bool)objects[0]["IsInternal"], (bool)objects[1]["IsInternal"], (bool)objects[2]["IsInternal"], (bool)objects[3]["IsInternal"] });
         }
@@ -44,38 +38,24 @@ namespace Program.Tests
         [Fact]
         public void ExportPrintAreasWritesItsExportsWhereItNamesThem()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "m8-" + Guid.NewGuid());
-            Directory.CreateDirectory(folder);
-            string previous = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(folder);
-            try {
-                RunOnRoom("ExportPrintAreas");
-                string exports = Path.Combine(folder, "C:", "Exports");
-                Assert.Equal(new byte[] { (byte)'B', (byte)'M' }, Head(Path.Combine(exports, "ExportTwoPrintAreas", "TestRoom_Plan.BMP"), 2));
-                Assert.Equal(new byte[] { 0xFF, 0xD8 }, Head(Path.Combine(exports, "ExportWrongPrintAreas", "TestRoom_Plan.JPEG"), 2));
-                Assert.Equal(new byte[] { (byte)'%', (byte)'P', (byte)'D', (byte)'F' }, Head(Path.Combine(exports, "ExportAllWrongPrintAreas", "TestRoom_Plan.PDF"), 4));
-                Assert.True(File.Exists(Path.Combine(exports, "ExportNothing", "TestRoom_Plan.PNG")));
-                Assert.True(File.Exists(Path.Combine(exports, "ExportEntireView", "TestRoom_Plan.PNG")));
-            } finally {
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(folder, true);
-            }
+            // the exports go to C:\Exports, under Linux a folder "C:" in the working folder (the run's home)
+            string exports = Path.Combine((string)RunOnRoom("ExportPrintAreas")["Home"], "C:", "Exports");
+            Assert.Equal(new byte[] { (byte)'B', (byte)'M' }, Head(Path.Combine(exports, "ExportTwoPrintAreas", "TestRoom_Plan.BMP"), 2));
+            Assert.Equal(new byte[] { 0xFF, 0xD8 }, Head(Path.Combine(exports, "ExportWrongPrintAreas", "TestRoom_Plan.JPEG"), 2));
+            Assert.Equal(new byte[] { (byte)'%', (byte)'P', (byte)'D', (byte)'F' }, Head(Path.Combine(exports, "ExportAllWrongPrintAreas", "TestRoom_Plan.PDF"), 4));
+            Assert.True(File.Exists(Path.Combine(exports, "ExportNothing", "TestRoom_Plan.PNG")));
+            Assert.True(File.Exists(Path.Combine(exports, "ExportEntireView", "TestRoom_Plan.PNG")));
         }
 
         /**
-         * Runs an entry of a 003 script assembly on a model file with $FUSION_HOME at a copy of tests/data/003/home;
-         * the saved model with "Home" (the copy) and "Output" (what FusionHost printed).
+         * Runs an entry of a 003 script assembly on a model file with $FUSION_HOME and the working folder at a copy of
+         * tests/data/003/home (prepared first, if asked); the saved model with "Home" (the copy) and "Output" (what
+         * FusionHost printed).
          */
-        private static JObject RunScript(string assembly, string entry, string model, params string[] more)
-        {
-            return RunScript(assembly, entry, model, home => { }, more);
-        }
-
-        /** As RunScript, the home copy prepared first. */
-        private static JObject RunScript(string assembly, string entry, string model, Action<string> prepare, params string[] more)
+        private static JObject RunScript(string assembly, string entry, string model, Action<string> prepare = null, params string[] more)
         {
             string home = CopyHome();
-            prepare(home);
+            prepare?.Invoke(home);
             string saved = Path.Combine(home, "saved.json");
             var args = new System.Collections.Generic.List<string> { HostRun.Bin(assembly), entry, HostRun.Data("003", model), "--out", saved };
             args.AddRange(more);
@@ -152,16 +132,10 @@ namespace Program.Tests
             server.Start();
             try {
                 // FusionHost in a process of its own: the host machine's URL opening is preloaded into it (urlopen.c)
-                var start = new System.Diagnostics.ProcessStartInfo("mono", string.Join(" ", "\"" + HostRun.Bin("FusionHost.exe") + "\"",
-                    "\"" + HostRun.Bin("KBBIntegration.dll") + "\"", "KBB", "\"" + HostRun.Data("003", "kbb.json") + "\"", "--out", "saved.json")) {
-                    UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = home
-                };
-                start.EnvironmentVariables["FUSION_HOME"] = home;
-                string stubs = Path.GetFullPath(Path.Combine(HostRun.Data("003", ""), "..", "..", "..", "stubs"));
-                string config = new DirectoryInfo(HostRun.Bin("")).Parent.Name;
-                start.EnvironmentVariables["PATH"] = Path.Combine(stubs, "xdg-open") + ":" + Environment.GetEnvironmentVariable("PATH");
+                var start = HostRun.Process(home, HostRun.Bin("KBBIntegration.dll"), "KBB", HostRun.Data("003", "kbb.json"), "--out", "saved.json");
+                start.EnvironmentVariables["PATH"] = Path.Combine(HostRun.Root, "stubs", "xdg-open") + ":" + Environment.GetEnvironmentVariable("PATH");
                 start.EnvironmentVariables["XDG_OPEN_LOG"] = Path.Combine(home, "opened.txt");
-                start.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(stubs, "KBBServer", "bin", config, "net48", "liburlopen.so");
+                start.EnvironmentVariables["LD_PRELOAD"] = HostRun.Exe("stubs/KBBServer", "liburlopen.so");
                 using (var host = System.Diagnostics.Process.Start(start)) {
                     PressOK(host);
                     Assert.Equal("KBB returned True", host.StandardOutput.ReadToEnd().Trim());
