@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 
@@ -20,10 +18,7 @@ namespace Program.Tests
             string dir = Path.Combine(Path.GetTempPath(), "S1_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "hosts"), "127.0.0.1 localhost\n127.0.0.1 google.com\n");
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/api/";
-            listener.Stop();
+            string url = "http://127.0.0.1:" + HostRun.FreePort() + "/api/";
             string record = Path.Combine(dir, "requests.txt");
             Process api = Start("mono", HostRun.Exe("stubs/DesignApi", "DesignApi.exe") + " " + url + " user secret " + record, null, true);
             try

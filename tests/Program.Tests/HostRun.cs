@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 
 namespace Program.Tests
 {
@@ -20,6 +22,16 @@ namespace Program.Tests
         /** A file of a project's build output in the tests' configuration. */
         internal static string Exe(string project, string file) =>
             Path.Combine(Root, project, "bin", new DirectoryInfo(gkBin).Parent.Name, "net48", file);
+
+        /** A TCP port free on this machine, for a local server. */
+        internal static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
 
         internal static int Run(out string output, out string errors, params string[] args)
         {

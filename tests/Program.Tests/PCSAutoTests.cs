@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Threading;
 using PCSHarness;
@@ -149,11 +148,7 @@ namespace Program.Tests
         // The host's commands through stubs/PCSHarness, with a local server for textures and the internet test.
         private static (List<string> Messages, int ExitCode, string Dir, List<string> Served) RunHarness(string script)
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string url = "http://127.0.0.1:" + port + "/";
+            string url = "http://127.0.0.1:" + HostRun.FreePort() + "/";
             HttpListener server = new HttpListener();
             server.Prefixes.Add(url);
             server.Start();

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using PanoramicSender.PublishLive;
 using PublishService;
@@ -15,10 +13,7 @@ namespace Program.Tests
         [Fact]
         public void UploadBinaryFileStoresTheBytes()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = HostRun.FreePort();
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             var service = new PublishServiceHost(port, folder);
             service.Start();

@@ -121,10 +121,7 @@ namespace Program.Tests
         public void KBBPostsTheOrderAndPlanKeepsTheJobNumberAndOpensThePortal()
         {
             string home = CopyHome();
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/Uploads/Uploader1.ashx";
-            listener.Stop();
+            string url = "http://127.0.0.1:" + HostRun.FreePort() + "/Uploads/Uploader1.ashx";
             File.WriteAllText(Path.Combine(home, "Preferences", "KBBIntegration.ini"),
                 "[Login]\r\nUsername=kbbuser\r\nPassword=secret\r\n[Path]\r\nURL=" + url + "\r\nImageURL=" + url + "\r\n");
             File.WriteAllText(Path.Combine(home, "users.txt"), "kbbuser:secret\n");
