@@ -1,6 +1,6 @@
 // Host stand-in: the catalogue API members that the catalogue scripts of 002 call and 005 does not hold, working on
 // the model (Model.cs, Model.002.cs). Units, price tables and DLT entries are made on their model object's engine
-// address (as b003 does); the other wrappers are tied to the model object they show (Ties). GetDrawing and
+// address; the other wrappers are tied to the model object they show (Ties). GetDrawing and
 // GetPriceTables hand back copies: a script's changes reach the catalogue through RepladDrawing / SetPriceTables.
 // The members of the same classes that the room scripts of 003 call stand in Api.003.cs.
 using System;

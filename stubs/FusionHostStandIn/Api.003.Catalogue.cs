@@ -2,7 +2,6 @@
 // handing, DLT types with their preview drawings, entries' illustrations, link list items, resolved parameters, the
 // catalogue's image manager, objects made with their linked units or as non-standard units. Working on the model
 // (Model.003.cs; the units' links, link lists, parameters, drawings and surfaces are 002's: Model.002.cs, Api.002.cs).
-using System;
 using System.Collections.Generic;
 using System.IO;
 

@@ -1,6 +1,7 @@
 // Host stand-in: the host services that the room scripts of 003 call and 005 does not hold: preference (ini) files,
 // the user's folders, user strings, the progress bar, and the string helpers of the host's script library.
-// The user's folders lie under $FUSION_HOME (else the working folder): AppData/, Preferences/, Temp/, Documents/.
+// The user's folders lie under $FUSION_HOME (else the working folder): AppData/, Preferences/, Temp/, Documents/,
+// Logs/ (002 and 006 log there).
 // User strings come from $FUSION_HOME/UserStrings.ini: section "<app id>_<script id>", entry "<string id>".
 using System;
 using System.Collections.Generic;
@@ -226,6 +227,7 @@ public partial class FusionSystemBase {
     public string UserPrefIniFolder => UserFolder("Preferences");
     public string UserAppTempFolder => UserFolder("Temp");
     public string UserDocumentsFolder => UserFolder("Documents");
+    public string UserLogFileFolder => UserFolder("Logs");
 
     /** A string of the user strings file, "" when it holds none. */
     public string GetUserString(int appId, int scriptId, int stringId) {

@@ -1,7 +1,6 @@
 // Host stand-in: the room, object and session members that the room scripts of 003 call and 005 does not hold (the
 // cursor, the room's XML order, an object's place, sizes, orientation, bounding points and kind, the session a room
 // belongs to), working on the model (Model.cs, Model.003.cs). Positions and sizes in millimetres, angles in degrees.
-using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 

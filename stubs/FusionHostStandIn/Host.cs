@@ -28,6 +28,7 @@ public partial class PanelCollection {
     public partial class PanelEnumerator {
         unsafe internal PanelEnumerator(CffPPSystem* system, Category category) => throw Host.Missing();
     }
+    public int Count => throw Host.Missing();
 }
 public partial class CustomButtonCollection {
     public partial class CustomButtonEnumerator {
@@ -113,10 +114,4 @@ public partial class UnitList {
     public void GetNthUnitApplicableWorktops(int nth, ref List<int> ids) => throw Host.Missing();
 }
 
-} /* Namespace */
-
-namespace Fusion.Scripting {
-public partial class PanelCollection {
-    public int Count => throw Host.Missing();
-}
 } /* Namespace */
