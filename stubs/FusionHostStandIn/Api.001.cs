@@ -465,7 +465,7 @@ public partial class PrefList {
     }
 
     public bool SetPrefDistance(Distance value, string section, string entry, int valueNum, int entryNum) {
-        return SetPrefReal(value.GetDistanceAs(Distance.EUnit.MetricMM).Value, section, entry, valueNum, entryNum);
+        return SetPrefReal(value.Millimetres, section, entry, valueNum, entryNum);
     }
 
     public bool SetPrefFileSpec(string value, string section, string entry, int valueNum, int entryNum) {
@@ -588,7 +588,8 @@ public static partial class StringExtensions {
 }
 
 public partial struct Distance {
-    private double Millimetres => GetDistanceAs(Distance.EUnit.MetricMM).fValue;
+    /** The length in millimetres, the unit the stand-in model keeps its sizes in. */
+    internal double Millimetres => GetDistanceAs(Distance.EUnit.MetricMM).fValue;
 
     /** Converts the distance to other units (its length stays). */
     public void SetDistanceUnits(Distance.EUnit units) {

@@ -680,7 +680,7 @@ public partial class PriceTable {
 
     public void SetDLTType(int dltType) { Model.DLTType = dltType; }
     public void AddMultipleType(int dltType) { Model.MultipleTypes.Add(dltType); }
-    public void SetRoundingSize(Distance size) { Model.RoundingSize = size.GetDistanceAs(Distance.EUnit.MetricMM).Value; }
+    public void SetRoundingSize(Distance size) { Model.RoundingSize = size.Millimetres; }
     public void SetFactorGroup(int factorGroup) { Model.FactorGroup = factorGroup; }
     public void SetPricesIncludeVatFlag(bool includeVat) { Model.PricesIncludeVat = includeVat; }
     public void SetNumPriceGroups(int groups) { Model.NumPriceGroups = groups; }
@@ -712,7 +712,7 @@ public partial class PriceTable {
         if (!Model.Bands.ContainsKey(direction)) {
             Model.Bands[direction] = new List<double>();
         }
-        Model.Bands[direction].Add(size.GetDistanceAs(Distance.EUnit.MetricMM).Value);
+        Model.Bands[direction].Add(size.Millimetres);
     }
 
     public void DeleteNthPriceBand(EDirection direction, int n) {
@@ -899,9 +899,9 @@ public partial class Drawing {
     }
 
     public void SetMaxDims(Distance x, Distance y, Distance z) {
-        Model.MaxX = x.GetDistanceAs(Distance.EUnit.MetricMM).Value;
-        Model.MaxY = y.GetDistanceAs(Distance.EUnit.MetricMM).Value;
-        Model.MaxZ = z.GetDistanceAs(Distance.EUnit.MetricMM).Value;
+        Model.MaxX = x.Millimetres;
+        Model.MaxY = y.Millimetres;
+        Model.MaxZ = z.Millimetres;
     }
 
     public int CountSurfaces() {
@@ -967,8 +967,7 @@ public partial class Surface {
     }
 
     public void SetMaxDims(Distance x, Distance y, Distance z) {
-        Model.MaxDims = new[] { x.GetDistanceAs(Distance.EUnit.MetricMM).Value, y.GetDistanceAs(Distance.EUnit.MetricMM).Value,
-                                z.GetDistanceAs(Distance.EUnit.MetricMM).Value };
+        Model.MaxDims = new[] { x.Millimetres, y.Millimetres, z.Millimetres };
     }
 
     public PointsList GetPointsList() {
@@ -980,16 +979,12 @@ public partial class Surface {
 public partial class PointsList {
     private List<PointModel> Points => Ties.Of<List<PointModel>>(this);
 
-    private static double Mm(Distance d) {
-        return d.GetDistanceAs(Distance.EUnit.MetricMM).Value;
-    }
-
     public int CountPoints() {
         return Points.Count;
     }
 
     public void AddPoint(Distance d1, Distance d2, Distance d3, Distance d4, Distance d5, Distance d6, bool flag) {
-        Points.Add(new PointModel { D = new[] { Mm(d1), Mm(d2), Mm(d3), Mm(d4), Mm(d5), Mm(d6) }, Flag = flag });
+        Points.Add(new PointModel { D = new[] { d1.Millimetres, d2.Millimetres, d3.Millimetres, d4.Millimetres, d5.Millimetres, d6.Millimetres }, Flag = flag });
     }
 
     public void GetNthPoint(int n, ref Distance d1, ref Distance d2, ref Distance d3, ref Distance d4, ref Distance d5, ref Distance d6, ref bool flag) {
@@ -1004,7 +999,7 @@ public partial class PointsList {
     }
 
     public void SetNthPoint(int n, Distance d1, Distance d2, Distance d3, Distance d4, Distance d5, Distance d6, bool flag) {
-        Points[n - 1] = new PointModel { D = new[] { Mm(d1), Mm(d2), Mm(d3), Mm(d4), Mm(d5), Mm(d6) }, Flag = flag };
+        Points[n - 1] = new PointModel { D = new[] { d1.Millimetres, d2.Millimetres, d3.Millimetres, d4.Millimetres, d5.Millimetres, d6.Millimetres }, Flag = flag };
     }
 }
 

@@ -16,9 +16,9 @@ public partial class RoomBase {
     public double CursorOrientation => Model.CursorOrientation;
 
     public void SetCursorPosition(Distance x, Distance y, Distance z) {
-        Model.CursorX = Mm(x, 0);
-        Model.CursorY = Mm(y, 0);
-        Model.CursorZ = Mm(z, 0);
+        Model.CursorX = x.Millimetres;
+        Model.CursorY = y.Millimetres;
+        Model.CursorZ = z.Millimetres;
     }
 
     public void SetCursorOrientation(double orientation) {

@@ -41,7 +41,7 @@ public partial class NamedViewSettings {
     }
 
     private static string Mm(Distance d) {
-        return d.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString(CultureInfo.InvariantCulture);
+        return d.Millimetres.ToString(CultureInfo.InvariantCulture);
     }
 
     /** Settings over a copy of a room's view (changes reach the room when the script sets them back). */

@@ -86,7 +86,7 @@ public partial class RoomBase {
         var o = new RoomObjModel {
             Id = Model.NextObjectId(), Name = unit.Name, CatRef = localCatId, Room = Model,
             X = Mm(x, unit.Width), Y = Mm(y, unit.Depth), Z = Mm(z, unit.Height),
-            PosX = Mm(posX, 0), PosY = Mm(posY, 0), PosZ = Mm(posZ, 0), Orientation = orientation,
+            PosX = posX.Millimetres, PosY = posY.Millimetres, PosZ = posZ.Millimetres, Orientation = orientation,
             OrderCode = unit.OrderCode, Description = unit.Description(catRef.SeriesID, EDescriptionType.Short), RetailPrice = unit.RetailPrice, TradePrice = unit.RetailPrice,
             VATCategory = unit.VatCat, PrimaryType = unit.PrimaryType, SecondaryType = unit.SecondaryType
         };
@@ -94,9 +94,9 @@ public partial class RoomBase {
         return o.Id;
     }
 
+    /** A size in millimetres, else (zero) the unit's. */
     private static double Mm(Distance d, double whenZero) {
-        double mm = d.GetDistanceAs(Distance.EUnit.MetricMM).Value;
-        return mm == 0 ? whenZero : mm;
+        return d.Millimetres == 0 ? whenZero : d.Millimetres;
     }
 
     public int CountLayers() {

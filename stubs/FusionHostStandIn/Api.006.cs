@@ -83,18 +83,14 @@ public partial class RoomObjBase {
     }
 
     public void AddParameterReplacement(int parameter, Distance value) {
-        Model.ParameterReplacements[parameter] = value.GetDistanceAs(Distance.EUnit.MetricMM).Value;
+        Model.ParameterReplacements[parameter] = value.Millimetres;
     }
 }
 
 public partial class ObjectDimensions {
     /** Sets the sizes this set holds; a room object takes them with SetDimensions. */
     public void SetGraphic(Distance x, Distance y, Distance z) {
-        Ties.Tie(this, new RoomObjModel {
-            X = x.GetDistanceAs(Distance.EUnit.MetricMM).Value,
-            Y = y.GetDistanceAs(Distance.EUnit.MetricMM).Value,
-            Z = z.GetDistanceAs(Distance.EUnit.MetricMM).Value
-        });
+        Ties.Tie(this, new RoomObjModel { X = x.Millimetres, Y = y.Millimetres, Z = z.Millimetres });
     }
 }
 

@@ -393,7 +393,7 @@ public partial class UserDialog {
 
     /** A distance box; its value in millimetres. */
     public int AddDistanceBox(int group, bool framed, string label, Distance value) {
-        return Add(group, "distance", label, value.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString(CultureInfo.InvariantCulture));
+        return Add(group, "distance", label, value.Millimetres.ToString(CultureInfo.InvariantCulture));
     }
 
     /** A group of radio buttons, the pressed-th (from 1) pressed. */

@@ -52,9 +52,9 @@ public partial class RoomObjBase {
     }
 
     public void SetSizes(Distance x, Distance y, Distance z) {
-        Model.X = x.GetDistanceAs(Distance.EUnit.MetricMM).Value;
-        Model.Y = y.GetDistanceAs(Distance.EUnit.MetricMM).Value;
-        Model.Z = z.GetDistanceAs(Distance.EUnit.MetricMM).Value;
+        Model.X = x.Millimetres;
+        Model.Y = y.Millimetres;
+        Model.Z = z.Millimetres;
     }
 
     public EObjectClass ObjectClass => Model.Class;
