@@ -5,7 +5,6 @@
 // The members of the same classes that the room scripts of 003 call stand in Api.003.cs.
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 
 namespace Fusion.Scripting {
 
@@ -17,13 +16,6 @@ public enum EPriceStageType { eStandardStage, eTradeStage, eRetailStage }
 public enum ESurfaceType { ESurface_Alias = 1 }
 /** The kinds of material a catalogue holds: its own (local) ones. */
 public enum EShaderType { ST_LOCAL }
-
-internal static partial class Ties {
-    /** A wrapper of the stand-in's making (no engine object behind it) tied to a model object. */
-    internal static T Make<T>(object model) where T : class {
-        return model == null ? null : Tie((T)FormatterServices.GetUninitializedObject(typeof(T)), model);
-    }
-}
 
 public partial class CatalogueBase {
     public int BaseCatalogueFileID => Model.BaseCatalogueFileID;
@@ -595,7 +587,7 @@ public partial class Unit {
             return null;
         }
         List<PriceTableModel> tables = Model.PriceTables.FindAll(t => t.Series == seriesId && t.Type == tableType && t.Stage == stageType && t.DateRange == dateId);
-        return Ties.Tie(PriceTableList.Make(), tables.ConvertAll(t => t.Copy()));
+        return Ties.Make<PriceTableList>(tables.ConvertAll(t => t.Copy()));
     }
 
     /** Makes a list's tables the unit's price tables of a series, kind, stage and date range. */

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
-using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
@@ -169,7 +168,7 @@ public partial class ResourceProfileManager {
     /** The resource profile of that id, or null. */
     public ResourceProfile GetResourceProfileByID(int id) {
         ResourceProfileModel profile = SessionModel.Current.ResourceProfiles.Find(p => p.Id == id);
-        return profile == null ? null : Ties.Tie((ResourceProfile)FormatterServices.GetUninitializedObject(typeof(ResourceProfile)), profile);
+        return Ties.Make<ResourceProfile>(profile);
     }
 }
 

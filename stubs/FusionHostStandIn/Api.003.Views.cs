@@ -50,8 +50,7 @@ public partial class NamedViewSettings {
         foreach (var setting in view.Settings) {
             copy.Settings[setting.Key] = setting.Value;
         }
-        var settings = (T)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(T));
-        return Ties.Tie(settings, copy);
+        return Ties.Make<T>(copy);
     }
 }
 

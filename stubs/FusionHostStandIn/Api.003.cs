@@ -21,6 +21,11 @@ internal static partial class Ties {
         return wrapper;
     }
 
+    /** A wrapper of the stand-in's making (no engine object behind it) tied to a model object; null for none. */
+    internal static T Make<T>(object model) where T : class {
+        return model == null ? null : Tie((T)FormatterServices.GetUninitializedObject(typeof(T)), model);
+    }
+
     internal static M Of<M>(object wrapper) where M : class {
         object model;
         return fTies.TryGetValue(wrapper, out model) ? model as M : null;
@@ -179,7 +184,7 @@ public partial class RoomObjBase {
     /** The object's DLT block: its catalogue's DLT tables with the entries chosen for this object. */
     public DLTBlock GetObjectDLTBlockObj() {
         CatRefModel catRef = Model.Room.FindCatRef(Model.CatRef);
-        return catRef == null ? null : DLTBlock.Of(this, catRef, Model.DLTEntries);
+        return catRef == null ? null : DLTBlock.Of(catRef, Model.DLTEntries);
     }
 
     public unsafe ReadOnlyCollection<RoomObj> GetSubItems() {
@@ -239,7 +244,7 @@ public partial class CatRef {
 
     /** The catalogue's n-th DLT block: the stand-in keeps one, of the catalogue's series, with each type's first entry. */
     public DLTBlock GetNthDLTBlockObj(int n) {
-        return n == 1 ? DLTBlock.Of(this, Model, new Dictionary<int, int>()) : null;
+        return n == 1 ? DLTBlock.Of(Model, new Dictionary<int, int>()) : null;
     }
 }
 
@@ -330,10 +335,6 @@ public partial class Unit {
 
 /** The price tables of a unit. */
 public partial class PriceTableList {
-    internal static PriceTableList Make() {
-        return (PriceTableList)FormatterServices.GetUninitializedObject(typeof(PriceTableList));
-    }
-
     internal List<PriceTableModel> Tables => Ties.Of<List<PriceTableModel>>(this);
 
     public int Count() {
@@ -372,9 +373,8 @@ public partial class DLTBlock {
 
     internal Block Model => Ties.Of<Block>(this);
 
-    internal static DLTBlock Of(object owner, CatRefModel catRef, Dictionary<int, int> chosen) {
-        var block = (DLTBlock)FormatterServices.GetUninitializedObject(typeof(DLTBlock));
-        return Ties.Tie(block, new Block { CatRef = catRef, Chosen = chosen });
+    internal static DLTBlock Of(CatRefModel catRef, Dictionary<int, int> chosen) {
+        return Ties.Make<DLTBlock>(new Block { CatRef = catRef, Chosen = chosen });
     }
 
     public int SeriesID => Model.CatRef.SeriesID;

@@ -97,7 +97,7 @@ public partial class ObjectDimensions {
 public partial class CatRef {
     /** A new DLT block of the catalogue with its default entries (each type's first). */
     public DLTBlock DuplicateDefaultDLTBlock() {
-        return DLTBlock.Of(this, Model, new Dictionary<int, int>());
+        return DLTBlock.Of(Model, new Dictionary<int, int>());
     }
 }
 
