@@ -11,7 +11,8 @@ using Newtonsoft.Json.Converters;
 
 namespace FusionHost {
 
-/** The JSON file: a room, a catalogue, or both; the session's answers to the host's dialogs. */
+/** The JSON file: a room, a catalogue, or both; the session (the user's settings, the catalogue library, the answers
+ *  to the host's dialogs). */
 internal class HostFile {
     public RoomModel Room;
     public CatalogueModel Catalogue;
@@ -136,8 +137,8 @@ public static class Program {
         }
 
         HostFile model = JsonConvert.DeserializeObject<HostFile>(File.ReadAllText(modelFile), gkJson);
-        SystemModel.Current = new SystemModel { Room = model.Room, Catalogue = model.Catalogue };
         SessionModel.Current = model.System ?? new SessionModel();
+        SessionModel.Current.Room = model.Room;
         var host = new HostSubscriber();
         short[] objectTypes = manager.GetEntryObjectTypes(scriptFile, className, entryKind);
         var objects = new object[objectTypes.Length];
@@ -180,7 +181,7 @@ public static class Program {
             case kSection:
                 return new LSection(true);
             case kPPSystem:
-                return new PPSystem(host, (CffPPSystem*)SystemModel.Current.Native);
+                return new PPSystem(host, (CffPPSystem*)SessionModel.Current.Native);
             case kCatalogue:
                 return new Catalogue(host, (CcgSSCatalogue*)Need(model.Catalogue, "a catalogue").Native);
             default:

@@ -46,7 +46,7 @@ public partial class RoomBase {
 
     /** The host session the room is open in. */
     public unsafe PPSystem GetSystem() {
-        return new PPSystem(this, (CffPPSystem*)SystemModel.Of(Model).Native);
+        return new PPSystem(this, (CffPPSystem*)SessionModel.Current.Native);
     }
 }
 
@@ -96,7 +96,7 @@ public partial class RoomObjBase {
 }
 
 public partial class PPSystem {
-    unsafe internal SystemModel Model => HostModel.Find<SystemModel>(GetScriptObj());
+    unsafe internal SessionModel Model => HostModel.Find<SessionModel>(GetScriptObj());
 
     /** The room open for editing, or null. */
     public unsafe Room GetCurrentEditedRoom() {

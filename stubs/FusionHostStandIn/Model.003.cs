@@ -213,18 +213,4 @@ internal class ResourceProfileModel : ModelObject {
     public string PhoneNumber = "";
 }
 
-/** The host session of a run: the room open for editing and, for a room that asks, the session it is open in. */
-internal partial class SystemModel {
-    /** The session of the run; FusionHost makes it when it loads the model file. */
-    internal static SystemModel Current;
-
-    /** The session a room is open in: the run's (a room opened outside a run gets one of its own). */
-    internal static SystemModel Of(RoomModel room) {
-        if (Current == null) {
-            Current = new SystemModel { Room = room };
-        }
-        return Current;
-    }
-}
-
 } /* Namespace */

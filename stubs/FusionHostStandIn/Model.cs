@@ -89,10 +89,9 @@ internal partial class CatalogueModel : ModelObject {
     public int ParentCatalogueUniqueID;
 }
 
-/** The host session a PPSystem entry sees: what is open. */
-internal partial class SystemModel : ModelObject {
-    public RoomModel Room;
-    public CatalogueModel Catalogue;
+/** The host session a PPSystem entry sees: the room open for editing (FusionHost opens the model file's room). */
+internal partial class SessionModel : ModelObject {
+    internal RoomModel Room;
 }
 
 } /* Namespace */
