@@ -93,12 +93,10 @@ public class DimAnnotSettings {
     public void SetDimNone(bool none) { fView.Keep("DimNone", none.ToString()); }
 }
 
+/** How the host made an export; the stand-in writes every export at once. */
 public partial class NamedViewExportSettings {
-    private bool fReuseExistingView;
-    private bool fUseBackgroundProcess;
-
-    public void SetReuseExistingView(bool reuse) { fReuseExistingView = reuse; }
-    public void SetUseBackgroundProcess(bool use) { fUseBackgroundProcess = use; }
+    public void SetReuseExistingView(bool reuse) { }
+    public void SetUseBackgroundProcess(bool use) { }
 }
 
 public partial class RoomBase {

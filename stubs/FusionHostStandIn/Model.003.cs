@@ -12,7 +12,6 @@ internal partial class RoomModel {
     public List<CatRefModel> CatRefs = new List<CatRefModel>();
     public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
     public List<LayerModel> Layers = new List<LayerModel>();
-    public int DefaultSeriesID;
     public double CursorX;
     public double CursorY;
     public double CursorZ;

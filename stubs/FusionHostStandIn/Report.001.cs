@@ -133,18 +133,15 @@ public partial class LLayField {
 
 public partial class LTextField {
     internal string fText;
-    internal LFont fFont;
 
     public LTextField(LSection section, string text) {
         fText = text ?? "";
     }
 
     public LTextField(LSection section, string text, LFont font) : this(section, text) {
-        fFont = font;
     }
 
     public void SetFont(LFont font) {
-        fFont = font;
     }
 
     internal override string Text(int page, int pages) {
@@ -257,19 +254,16 @@ public partial class LGraphicViewField {
     }
 }
 
+/** A font: the text the stand-in prints has none. */
 public partial class LFont {
-    private string fFamily = "";
-    private int fSize;
-    private bool fBold, fItalic, fUnderlined;
-
     public LFont(LSection section) {
     }
 
-    public void SetFamily(string family) { fFamily = family; }
-    public void SetSize(int size) { fSize = size; }
-    public void SetBold(bool bold) { fBold = bold; }
-    public void SetItalic(bool italic) { fItalic = italic; }
-    public void SetUnderlined(bool underlined) { fUnderlined = underlined; }
+    public void SetFamily(string family) { }
+    public void SetSize(int size) { }
+    public void SetBold(bool bold) { }
+    public void SetItalic(bool italic) { }
+    public void SetUnderlined(bool underlined) { }
 }
 
 /** The host session's own dialogs, made through Room.GetSystem(). */

@@ -74,26 +74,22 @@ public partial class NamedViewExportSettings {
     private string fExportLocation = "";
     private int fPixelsX = 1024;
     private int fPixelsY = 768;
-    private bool fIncludeBorder;
-    private bool fIncludeInfoBlock;
-    private int fQuality = 100;
-    private bool fIncludeLegendList;
     private int fDPI = 72;
-    private bool fUsePrintAreas;
-    private readonly List<string> fPrintAreaNames = new List<string>();
 
     public void SetExportType(EExportImageFormatType exportType) { fExportType = exportType; }
     public void SetExportLocation(string location) { fExportLocation = location; }
     public void SetPixelsX(int pixels) { fPixelsX = pixels; }
     public void SetPixelsY(int pixels) { fPixelsY = pixels; }
-    public void SetIncludeBorder(bool include) { fIncludeBorder = include; }
-    public void SetIncludeInfoBlock(bool include) { fIncludeInfoBlock = include; }
-    public void SetQuality(int quality) { fQuality = quality; }
-    public void SetIncludeLegendList(bool include) { fIncludeLegendList = include; }
     public void SetDPI(int dpi) { fDPI = dpi; }
-    public void SetUsePrintAreas(bool use) { fUsePrintAreas = use; }
-    public void AddPrintAreaName(string name) { fPrintAreaNames.Add(name); }
-    public void ClearPrintAreaNames() { fPrintAreaNames.Clear(); }
+
+    // What a blank export does not show: border, info block, quality, legend, print areas.
+    public void SetIncludeBorder(bool include) { }
+    public void SetIncludeInfoBlock(bool include) { }
+    public void SetQuality(int quality) { }
+    public void SetIncludeLegendList(bool include) { }
+    public void SetUsePrintAreas(bool use) { }
+    public void AddPrintAreaName(string name) { }
+    public void ClearPrintAreaNames() { }
 
     /** Writes a blank export of the set type and size at the set location (its folder made as needed). */
     internal void WriteBlankExport() {
