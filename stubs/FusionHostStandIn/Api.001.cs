@@ -47,8 +47,6 @@ public partial class GenDataBlock {
     /** The values shown; a block made by a script gets tables of its own. */
     internal GenData Data => Ties.Of<GenData>(this) ?? Ties.Tie(this, new GenData()).Data;
 
-    internal Dictionary<int, string> Texts => Data.Texts;
-
     private static V Get<V>(Dictionary<int, V> values, int id, V none) {
         V value;
         return values.TryGetValue(id, out value) ? value : none;
@@ -66,20 +64,12 @@ public partial class GenDataBlock {
         return true;
     }
 
-    public string GetGeneralTextValue(int id) {
-        string text;
-        return Texts.TryGetValue(id, out text) ? text : "";
-    }
-
-    public bool SetGeneralTextValue(int id, string text) {
-        Texts[id] = text;
-        return true;
-    }
-
+    public string GetGeneralTextValue(int id) => Get(Data.Texts, id, "");
     public int GetGeneralNumValue(int id) => Get(Data.Nums, id, 0);
     public double GetGeneralFloatValue(int id) => Get(Data.Floats, id, 0.0);
     public bool GetGeneralBoolValue(int id) => Get(Data.Bools, id, false);
 
+    public bool SetGeneralTextValue(int id, string text) { Data.Texts[id] = text; return true; }
     public bool SetGeneralNumValue(int id, int value) { Data.Nums[id] = value; return true; }
     public bool SetGeneralFloatValue(int id, double value) { Data.Floats[id] = value; return true; }
     public bool SetGeneralBoolValue(int id, bool value) { Data.Bools[id] = value; return true; }

@@ -546,8 +546,8 @@ public partial class Unit {
 
     /** Stores a general data block's texts as the unit's. */
     public void SetGeneralDataBlock(GenDataBlock block) {
-        if (!ReferenceEquals(block.Texts, Model.GenTexts)) {
-            Model.GenTexts = new Dictionary<int, string>(block.Texts);
+        if (!ReferenceEquals(block.Data.Texts, Model.GenTexts)) {
+            Model.GenTexts = new Dictionary<int, string>(block.Data.Texts);
         }
     }
 

@@ -189,7 +189,7 @@ public partial class RoomObjBase {
 
     public unsafe ReadOnlyCollection<RoomObj> GetSubItems() {
         var subItems = new List<RoomObj>();
-        foreach (RoomObjModel o in Model.Room.Objects.FindAll(o => o.Parent == Model.Id)) {
+        foreach (RoomObjModel o in SubItems) {
             subItems.Add(new RoomObj(fSubscriber, (CfnRoomObj*)o.Native));
         }
         return subItems.AsReadOnly();
