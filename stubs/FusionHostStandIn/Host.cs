@@ -1,7 +1,6 @@
 // Host stand-in: what the Fusion host itself did for members that 005's wrappers call and the host alone held
 // (its ribbon and menus, its printing, mail and catalogue library services, the model queries that no job of this
-// program uses yet). A call to one of those says so. The later parts replace a seam here by model members
-// (Model.cs) when a job of theirs needs it.
+// program uses). A call to one of those says so.
 using System;
 using System.Collections.Generic;
 using System.IO;

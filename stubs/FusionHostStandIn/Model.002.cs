@@ -42,7 +42,7 @@ internal partial class CatalogueModel {
     }
 
     [OnDeserialized]
-    internal void OnDeserialized002(StreamingContext context) {
+    internal void OnDeserialized(StreamingContext context) {
         foreach (DrawingGroupModel group in DrawingGroups) {
             foreach (DrawingModel drawing in group.Drawings) {
                 drawing.Group = group.Id;

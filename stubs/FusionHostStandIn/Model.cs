@@ -2,8 +2,8 @@
 // session). FusionHost reads it from and writes it back to a JSON file (the public fields are the JSON format; see
 // README). Each model object gets an engine address (a block from utBaseAllocPtr) when a wrapper first needs it:
 // 005's wrappers hold that address as their native object, and the API members in Room.cs, Catalogue.cs ... find
-// the model object from it. A later part grows the model by adding public fields to these classes (or new model
-// classes registered the same way) and the API members that read and change them.
+// the model object from it. The fields the scripts of 001, 002, 003 and 006 need besides stand in Model.001.cs,
+// Model.002.cs, Model.003.cs and Api.006.cs.
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
