@@ -1,11 +1,10 @@
 // Host stand-in: the catalogue API members that the catalogue scripts of 002 call and 005 does not hold, working on
 // the model (Model.cs, Model.002.cs). Units, price tables and DLT entries are made on their model object's engine
-// address (as b003 does); the other wrappers are tied to the model object they show (Ties). GetDrawing and
+// address; the other wrappers are tied to the model object they show (Ties). GetDrawing and
 // GetPriceTables hand back copies: a script's changes reach the catalogue through RepladDrawing / SetPriceTables.
 // The members of the same classes that the room scripts of 003 call stand in Api.003.cs.
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 
 namespace Fusion.Scripting {
 
@@ -17,13 +16,6 @@ public enum EPriceStageType { eStandardStage, eTradeStage, eRetailStage }
 public enum ESurfaceType { ESurface_Alias = 1 }
 /** The kinds of material a catalogue holds: its own (local) ones. */
 public enum EShaderType { ST_LOCAL }
-
-internal static partial class Ties {
-    /** A wrapper of the stand-in's making (no engine object behind it) tied to a model object. */
-    internal static T Make<T>(object model) where T : class {
-        return model == null ? null : Tie((T)FormatterServices.GetUninitializedObject(typeof(T)), model);
-    }
-}
 
 public partial class CatalogueBase {
     public int BaseCatalogueFileID => Model.BaseCatalogueFileID;
@@ -554,8 +546,8 @@ public partial class Unit {
 
     /** Stores a general data block's texts as the unit's. */
     public void SetGeneralDataBlock(GenDataBlock block) {
-        if (!ReferenceEquals(block.Texts, Model.GenTexts)) {
-            Model.GenTexts = new Dictionary<int, string>(block.Texts);
+        if (!ReferenceEquals(block.Data.Texts, Model.GenTexts)) {
+            Model.GenTexts = new Dictionary<int, string>(block.Data.Texts);
         }
     }
 
@@ -595,7 +587,7 @@ public partial class Unit {
             return null;
         }
         List<PriceTableModel> tables = Model.PriceTables.FindAll(t => t.Series == seriesId && t.Type == tableType && t.Stage == stageType && t.DateRange == dateId);
-        return Ties.Tie(PriceTableList.Make(), tables.ConvertAll(t => t.Copy()));
+        return Ties.Make<PriceTableList>(tables.ConvertAll(t => t.Copy()));
     }
 
     /** Makes a list's tables the unit's price tables of a series, kind, stage and date range. */
@@ -680,7 +672,7 @@ public partial class PriceTable {
 
     public void SetDLTType(int dltType) { Model.DLTType = dltType; }
     public void AddMultipleType(int dltType) { Model.MultipleTypes.Add(dltType); }
-    public void SetRoundingSize(Distance size) { Model.RoundingSize = size.GetDistanceAs(Distance.EUnit.MetricMM).Value; }
+    public void SetRoundingSize(Distance size) { Model.RoundingSize = size.Millimetres; }
     public void SetFactorGroup(int factorGroup) { Model.FactorGroup = factorGroup; }
     public void SetPricesIncludeVatFlag(bool includeVat) { Model.PricesIncludeVat = includeVat; }
     public void SetNumPriceGroups(int groups) { Model.NumPriceGroups = groups; }
@@ -712,7 +704,7 @@ public partial class PriceTable {
         if (!Model.Bands.ContainsKey(direction)) {
             Model.Bands[direction] = new List<double>();
         }
-        Model.Bands[direction].Add(size.GetDistanceAs(Distance.EUnit.MetricMM).Value);
+        Model.Bands[direction].Add(size.Millimetres);
     }
 
     public void DeleteNthPriceBand(EDirection direction, int n) {
@@ -899,9 +891,9 @@ public partial class Drawing {
     }
 
     public void SetMaxDims(Distance x, Distance y, Distance z) {
-        Model.MaxX = x.GetDistanceAs(Distance.EUnit.MetricMM).Value;
-        Model.MaxY = y.GetDistanceAs(Distance.EUnit.MetricMM).Value;
-        Model.MaxZ = z.GetDistanceAs(Distance.EUnit.MetricMM).Value;
+        Model.MaxX = x.Millimetres;
+        Model.MaxY = y.Millimetres;
+        Model.MaxZ = z.Millimetres;
     }
 
     public int CountSurfaces() {
@@ -967,8 +959,7 @@ public partial class Surface {
     }
 
     public void SetMaxDims(Distance x, Distance y, Distance z) {
-        Model.MaxDims = new[] { x.GetDistanceAs(Distance.EUnit.MetricMM).Value, y.GetDistanceAs(Distance.EUnit.MetricMM).Value,
-                                z.GetDistanceAs(Distance.EUnit.MetricMM).Value };
+        Model.MaxDims = new[] { x.Millimetres, y.Millimetres, z.Millimetres };
     }
 
     public PointsList GetPointsList() {
@@ -980,16 +971,12 @@ public partial class Surface {
 public partial class PointsList {
     private List<PointModel> Points => Ties.Of<List<PointModel>>(this);
 
-    private static double Mm(Distance d) {
-        return d.GetDistanceAs(Distance.EUnit.MetricMM).Value;
-    }
-
     public int CountPoints() {
         return Points.Count;
     }
 
     public void AddPoint(Distance d1, Distance d2, Distance d3, Distance d4, Distance d5, Distance d6, bool flag) {
-        Points.Add(new PointModel { D = new[] { Mm(d1), Mm(d2), Mm(d3), Mm(d4), Mm(d5), Mm(d6) }, Flag = flag });
+        Points.Add(new PointModel { D = new[] { d1.Millimetres, d2.Millimetres, d3.Millimetres, d4.Millimetres, d5.Millimetres, d6.Millimetres }, Flag = flag });
     }
 
     public void GetNthPoint(int n, ref Distance d1, ref Distance d2, ref Distance d3, ref Distance d4, ref Distance d5, ref Distance d6, ref bool flag) {
@@ -1004,7 +991,7 @@ public partial class PointsList {
     }
 
     public void SetNthPoint(int n, Distance d1, Distance d2, Distance d3, Distance d4, Distance d5, Distance d6, bool flag) {
-        Points[n - 1] = new PointModel { D = new[] { Mm(d1), Mm(d2), Mm(d3), Mm(d4), Mm(d5), Mm(d6) }, Flag = flag };
+        Points[n - 1] = new PointModel { D = new[] { d1.Millimetres, d2.Millimetres, d3.Millimetres, d4.Millimetres, d5.Millimetres, d6.Millimetres }, Flag = flag };
     }
 }
 

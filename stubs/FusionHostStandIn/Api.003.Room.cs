@@ -1,7 +1,6 @@
 // Host stand-in: the room, object and session members that the room scripts of 003 call and 005 does not hold (the
 // cursor, the room's XML order, an object's place, sizes, orientation, bounding points and kind, the session a room
 // belongs to), working on the model (Model.cs, Model.003.cs). Positions and sizes in millimetres, angles in degrees.
-using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 
@@ -17,9 +16,9 @@ public partial class RoomBase {
     public double CursorOrientation => Model.CursorOrientation;
 
     public void SetCursorPosition(Distance x, Distance y, Distance z) {
-        Model.CursorX = Mm(x, 0);
-        Model.CursorY = Mm(y, 0);
-        Model.CursorZ = Mm(z, 0);
+        Model.CursorX = x.Millimetres;
+        Model.CursorY = y.Millimetres;
+        Model.CursorZ = z.Millimetres;
     }
 
     public void SetCursorOrientation(double orientation) {
@@ -47,7 +46,7 @@ public partial class RoomBase {
 
     /** The host session the room is open in. */
     public unsafe PPSystem GetSystem() {
-        return new PPSystem(this, (CffPPSystem*)SystemModel.Of(Model).Native);
+        return new PPSystem(this, (CffPPSystem*)SessionModel.Current.Native);
     }
 }
 
@@ -97,7 +96,7 @@ public partial class RoomObjBase {
 }
 
 public partial class PPSystem {
-    unsafe internal SystemModel Model => HostModel.Find<SystemModel>(GetScriptObj());
+    unsafe internal SessionModel Model => HostModel.Find<SessionModel>(GetScriptObj());
 
     /** The room open for editing, or null. */
     public unsafe Room GetCurrentEditedRoom() {

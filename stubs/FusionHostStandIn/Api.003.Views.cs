@@ -41,7 +41,7 @@ public partial class NamedViewSettings {
     }
 
     private static string Mm(Distance d) {
-        return d.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString(CultureInfo.InvariantCulture);
+        return d.Millimetres.ToString(CultureInfo.InvariantCulture);
     }
 
     /** Settings over a copy of a room's view (changes reach the room when the script sets them back). */
@@ -50,8 +50,7 @@ public partial class NamedViewSettings {
         foreach (var setting in view.Settings) {
             copy.Settings[setting.Key] = setting.Value;
         }
-        var settings = (T)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(T));
-        return Ties.Tie(settings, copy);
+        return Ties.Make<T>(copy);
     }
 }
 
@@ -94,12 +93,10 @@ public class DimAnnotSettings {
     public void SetDimNone(bool none) { fView.Keep("DimNone", none.ToString()); }
 }
 
+/** How the host made an export; the stand-in writes every export at once. */
 public partial class NamedViewExportSettings {
-    private bool fReuseExistingView;
-    private bool fUseBackgroundProcess;
-
-    public void SetReuseExistingView(bool reuse) { fReuseExistingView = reuse; }
-    public void SetUseBackgroundProcess(bool use) { fUseBackgroundProcess = use; }
+    public void SetReuseExistingView(bool reuse) { }
+    public void SetUseBackgroundProcess(bool use) { }
 }
 
 public partial class RoomBase {

@@ -1,7 +1,6 @@
 // Host stand-in: what the Fusion host itself did for members that 005's wrappers call and the host alone held
 // (its ribbon and menus, its printing, mail and catalogue library services, the model queries that no job of this
-// program uses yet). A call to one of those says so. The later parts replace a seam here by model members
-// (Model.cs) when a job of theirs needs it.
+// program uses). A call to one of those says so.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +27,7 @@ public partial class PanelCollection {
     public partial class PanelEnumerator {
         unsafe internal PanelEnumerator(CffPPSystem* system, Category category) => throw Host.Missing();
     }
+    public int Count => throw Host.Missing();
 }
 public partial class CustomButtonCollection {
     public partial class CustomButtonEnumerator {
@@ -113,10 +113,4 @@ public partial class UnitList {
     public void GetNthUnitApplicableWorktops(int nth, ref List<int> ids) => throw Host.Missing();
 }
 
-} /* Namespace */
-
-namespace Fusion.Scripting {
-public partial class PanelCollection {
-    public int Count => throw Host.Missing();
-}
 } /* Namespace */

@@ -12,7 +12,6 @@ internal partial class RoomModel {
     public List<CatRefModel> CatRefs = new List<CatRefModel>();
     public Dictionary<int, string> GenTexts = new Dictionary<int, string>();
     public List<LayerModel> Layers = new List<LayerModel>();
-    public int DefaultSeriesID;
     public double CursorX;
     public double CursorY;
     public double CursorZ;
@@ -211,20 +210,6 @@ internal class ResourceProfileModel : ModelObject {
     public string Name = "";
     public string EmailAddress = "";
     public string PhoneNumber = "";
-}
-
-/** The host session of a run: the room open for editing and, for a room that asks, the session it is open in. */
-internal partial class SystemModel {
-    /** The session of the run; FusionHost makes it when it loads the model file. */
-    internal static SystemModel Current;
-
-    /** The session a room is open in: the run's (a room opened outside a run gets one of its own). */
-    internal static SystemModel Of(RoomModel room) {
-        if (Current == null) {
-            Current = new SystemModel { Room = room };
-        }
-        return Current;
-    }
 }
 
 } /* Namespace */
