@@ -33,17 +33,6 @@ internal class HostSubscriber : ISubscribable {
 }
 
 public static class Program {
-    // The host's numbers for ScriptManager's errors and object types (its copy of the engine's ess codes).
-    private const int kAssemblyNotLoaded = 60;
-    private const int kNoMainMethod = 61;
-    private const short kInt = 2;
-    private const short kString = 4;
-    private const short kSection = 200;
-    private const short kRoom = 1001;
-    private const short kRoomObj = 1003;
-    private const short kPPSystem = 1801;
-    private const short kCatalogue = 5000;
-
     /** The entry kinds the host offers, in the order it looks for an entry. */
     private static readonly essEntryPoint[] gkEntryKinds = {
         essEntryPoint.MAIN, essEntryPoint.MODIFIER, essEntryPoint.MAIN_WITH_ARGS, essEntryPoint.REPORTSECTION,
@@ -103,7 +92,7 @@ public static class Program {
         foreach (essEntryPoint kind in gkEntryKinds) {
             List<string>[] entries = manager.GetMethods(scriptFile, kind, culture);
             if (entries == null) {
-                errors.WriteLine(manager.GetErrorMessage(kAssemblyNotLoaded));
+                errors.WriteLine(manager.GetErrorMessage(ScriptManager.ESS_ASSEMBLY_NOT_LOADED));
                 return 1;
             }
             for (int i = 0; i < entries[0].Count; i++) {
@@ -121,7 +110,7 @@ public static class Program {
         foreach (essEntryPoint kind in gkEntryKinds) {
             List<string>[] entries = manager.GetMethods(scriptFile, kind, culture);
             if (entries == null) {
-                errors.WriteLine(manager.GetErrorMessage(kAssemblyNotLoaded));
+                errors.WriteLine(manager.GetErrorMessage(ScriptManager.ESS_ASSEMBLY_NOT_LOADED));
                 return 1;
             }
             int at = entries[0].IndexOf(entry) >= 0 ? entries[0].IndexOf(entry) : entries[1].IndexOf(entry);
@@ -132,7 +121,7 @@ public static class Program {
             }
         }
         if (className == null) {
-            errors.WriteLine(manager.GetErrorMessage(kNoMainMethod) + ": " + entry);
+            errors.WriteLine(manager.GetErrorMessage(ScriptManager.ESS_NO_MAIN_METHOD) + ": " + entry);
             return 1;
         }
 
@@ -166,23 +155,23 @@ public static class Program {
     /** The object the host hands over for one parameter type; null for a type it has none of. */
     private static unsafe object HostObject(short objectType, HostFile model, HostSubscriber host, Dictionary<string, string> options) {
         switch (objectType) {
-            case kRoom:
+            case ScriptManager.ESS_ROOM_OBJ:
                 return new Room(host, (CfnRoom*)Need(model.Room, "a room").Native);
-            case kRoomObj:
+            case ScriptManager.ESS_ROOMOBJ_OBJ:
                 if (!options.TryGetValue("--object", out string id)) {
                     throw new ArgumentException("this entry takes a room object: name it with --object ID");
                 }
                 RoomObjModel o = Need(model.Room, "a room").FindObject(int.Parse(id));
                 return new RoomObj(host, (CfnRoomObj*)Need(o, "object " + id).Native);
-            case kInt:
+            case ScriptManager.ESS_INT:
                 return options.TryGetValue("--modifier-type", out string type) ? int.Parse(type) : 0;
-            case kString:
+            case ScriptManager.ESS_STRING:
                 return options.TryGetValue("--args", out string text) ? text : "";
-            case kSection:
+            case ScriptManager.ESS_SECTION_OBJ:
                 return new LSection(true);
-            case kPPSystem:
+            case ScriptManager.ESS_PMSYSTEM_OBJ:
                 return new PPSystem(host, (CffPPSystem*)SessionModel.Current.Native);
-            case kCatalogue:
+            case ScriptManager.ESS_CATALOGUE_OBJ:
                 return new Catalogue(host, (CcgSSCatalogue*)Need(model.Catalogue, "a catalogue").Native);
             default:
                 return null;

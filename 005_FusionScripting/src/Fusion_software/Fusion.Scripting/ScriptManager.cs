@@ -5,22 +5,22 @@ namespace Fusion.Scripting {
   internal partial class ScriptManager : Manager {
     private const Int32 ESS_BAD_ENTRY_PARAM_NAME = 7;
     private const Int32 ESS_SCRIPT_ERROR = 20;
-    private const Int32 ESS_ASSEMBLY_NOT_LOADED = 60;
-    private const Int32 ESS_NO_MAIN_METHOD = 61;
+    internal const Int32 ESS_ASSEMBLY_NOT_LOADED = 60;
+    internal const Int32 ESS_NO_MAIN_METHOD = 61;
     private const Int32 ESS_MAIN_METHOD_INVALID = 62;
     private const Int32 ESS_MISSING_MAIN_METHOD = 63;
 
     private const Int16 ESS_UNDEFINED = 0;
-    private const Int16 ESS_INT = 2;
-    private const Int16 ESS_STRING = 4;
+    internal const Int16 ESS_INT = 2;
+    internal const Int16 ESS_STRING = 4;
     private const Int16 ESS_OBJARRAY = 5;
-    private const Int16 ESS_SECTION_OBJ = 200;
+    internal const Int16 ESS_SECTION_OBJ = 200;
     private const Int16 ESS_OBJVARNAME = 302;
-    private const Int16 ESS_ROOM_OBJ = 1001;
-    private const Int16 ESS_ROOMOBJ_OBJ = 1003;
+    internal const Int16 ESS_ROOM_OBJ = 1001;
+    internal const Int16 ESS_ROOMOBJ_OBJ = 1003;
     private const Int16 ESS_ROOMORDER_OBJ = 1019;
-    private const Int16 ESS_PMSYSTEM_OBJ = 1801;
-    private const Int16 ESS_CATALOGUE_OBJ = 5000;
+    internal const Int16 ESS_PMSYSTEM_OBJ = 1801;
+    internal const Int16 ESS_CATALOGUE_OBJ = 5000;
     private const Int16 ESS_DATABASECON_OBJ = 6000;
 
     private String fErrorMessage;
