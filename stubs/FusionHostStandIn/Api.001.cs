@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace Fusion.Scripting {
@@ -253,14 +254,30 @@ public partial class RoomObjBase {
     public bool HasValidPrice => !Model.NoPrice;
     public bool IsNonPricedItem => Model.NonPriced;
 
-    /** Prices in pence: retail without and with VAT, trade, surcharge; the display prices are the same. */
+    /** Prices in pence: retail without and with VAT, trade, surcharge. */
     public int RealRetailPrice => Model.RetailPrice;
     public int RealRetailIncVatPrice => Model.RetailIncVatPrice;
     public int RealTradePrice => Model.TradePrice;
-    public int RetailDisplayPrice => Model.RetailPrice;
+    public int RetailDisplayPrice => DisplayPrice(o => o.RetailPrice);
     public int RetailIncVatPrice => Model.RetailIncVatPrice;
-    public int RetailIncVatDisplayPrice => Model.RetailIncVatPrice;
+    public int RetailIncVatDisplayPrice => DisplayPrice(o => o.RetailIncVatPrice);
     public int SurchargePrice => Model.Surcharge;
+
+    /** The host's N/A price. */
+    private const int kNAPrice = -2147483647;
+
+    /** A display price: the object's own plus those of its component sub-items; N/A for a component sub-item. */
+    private int DisplayPrice(Func<RoomObjModel, int> price) {
+        if (IsComponent(Model)) {
+            return kNAPrice;
+        }
+        return price(Model) + SubItems.FindAll(IsComponent).Sum(price);
+    }
+
+    /** A component sub-item: of the component-unit report category, with no sub-items of its own. */
+    private static bool IsComponent(RoomObjModel o) {
+        return o.Parent != 0 && o.ReportCategory == EReportCategory.cComponentUnit && !o.Room.Objects.Exists(s => s.Parent == o.Id);
+    }
 
     /** The VAT rate (percent) of the object's VAT category. */
     public double VAT => Model.VatRate;

@@ -184,7 +184,7 @@ namespace Zensania.Reports.Universal
         //The general data block where all the propPay info is stored
         public static bool GetProposedPaymentsInfo(Room _object)
         {
-            // W3: the screen pass and the export pass of one run both read the payments: start from none
+            // the screen pass and the export pass of one run both read the payments: start from none
             gNotesEntries.EmptyArray();
             gEventEntries.EmptyArray();
             gDateEntries.EmptyArray();

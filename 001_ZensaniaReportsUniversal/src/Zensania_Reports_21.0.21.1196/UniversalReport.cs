@@ -93,7 +93,7 @@ namespace Zensania.Reports.Universal
                     gSmallFont = RTFLibrary.RTFNewFont(exportFile, gkModernSmallFontType, gkModernSmallFontSize, false, false, false);
                 }
             }
-            else if (gkCurrentReportStyle == gkFormalReportStyle)  // S6: Formal, with its fonts as on screen
+            else if (gkCurrentReportStyle == gkFormalReportStyle)  // Formal, with its fonts as on screen
             {
                 string formalFontType = (gReportDefaultFontType != kEmptyString) ? gReportDefaultFontType : gkFormalDefaultFontType;
                 gDefaultFont = RTFLibrary.RTFNewFont(exportFile, formalFontType, gkFormalStandardFontSize, false, false, false);

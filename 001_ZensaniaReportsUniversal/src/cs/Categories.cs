@@ -918,13 +918,13 @@ namespace Zensania.Reports.Universal
                     for (int sectionCounter = 1; sectionCounter <= valueCount; sectionCounter++)
                     {
                         string section = prefSections[sectionCounter];
-                        // S13: a section lists its report categories as the values of one entry: look at each
+                        // a section lists its report categories as the values of one entry: look at each
                         for (int valueCounter = valueIndex; valueCounter <= _object.CountPrefValues(section, entry, entryIndex); valueCounter++)
-                        if (_object.GetPrefInteger(section, entry, valueCounter, entryIndex) == value)
-                        {
-                            sectionName = section;
-                            sectionCounter = valueCount;
-                        }
+                            if (_object.GetPrefInteger(section, entry, valueCounter, entryIndex) == value)
+                            {
+                                sectionName = section;
+                                sectionCounter = valueCount;
+                            }
                     }
                 }
             }

@@ -444,7 +444,7 @@ namespace Zensania.Reports.Universal
             }
             else if (discountType == Convert.ToInt32(EDiscountType.ByManufacturer))
             {
-                // S4: the discounts in a list of their own; the report's catalogues keep their places (as on screen)
+                // the discounts in a list of their own; the report's catalogues keep their places (as on screen)
                 LegacyArray<CatRef> manfCatRefs = new LegacyArray<CatRef>();
                 _object.GetManfDiscounts(ref manfCatRefs, ref percentagesToUse);
                 for (int index = 1; index <= roomCatRefs.Count(); index++)

@@ -704,7 +704,7 @@ namespace Zensania.Reports.Universal
                     }
                 }
                 VARcolWidthValue = gExportWidth - varsExist;
-                if (varIndex > 0)  // S7: only a variable-width column takes the rest (as on screen)
+                if (varIndex > 0)  // only a variable-width column takes the rest (as on screen)
                 VARcolWidths[varIndex] = VARcolWidthValue;
             }
             return true;

@@ -23,7 +23,7 @@ namespace Zensania.Reports.Universal
                 }
 
                 bool showUnitList = Categories.GetDisplayCategoryUnitList(_object, currentCatRef, categoryTitle, CF_ShowItemLists);
-                // W6: the units' VAT is counted for the totals also where their list is not shown
+                // the units' VAT is counted for the totals also where their list is not shown
                 if (showUnitList || CF_ShowTotals)
                 {
                     int unisize = numberOfColumns;
@@ -32,7 +32,7 @@ namespace Zensania.Reports.Universal
                     LTableField unitHeadTable = new LTableField(theSection, unisize, gPageWidth);
                     ConfigureUnitInfoCells(_object, theSection, ref UnitTable, ref unitHeadTable, categoryColWidths);
                     if (showUnitList)
-                    DisplayUnitInfoHeadings(_object, theSection, categoryTitle, ref unitHeadTable, columnDefs, columnHeaders);
+                        DisplayUnitInfoHeadings(_object, theSection, categoryTitle, ref unitHeadTable, columnDefs, columnHeaders);
 
                     int rowIndex = 1;
 
@@ -227,9 +227,8 @@ namespace Zensania.Reports.Universal
                                 int exclDiscountedPrice = overallDiscountedPrice.CurrencyConvert((EPriceType)gkAlternatePricing);
 
                                 double vat = info1.VAT;
-                                // the VAT of collated component units goes with the unit that carries their price
-                                int salesPriceIncVat = info1.RetailIncVatDisplayPrice + salesPrice - info1.RealRetailIncVatPrice;
-                                int displaySalesPrice = info1.RetailDisplayPrice + cost - info1.RealRetailPrice;
+                                int salesPriceIncVat = info1.RetailIncVatDisplayPrice;
+                                int displaySalesPrice = info1.RetailDisplayPrice;
                                 int UnitVatAmount = 0;
                                 LegacyArray<int> catsGroup1 = new LegacyArray<int>();
                                 LegacyArray<int> catsGroup2 = new LegacyArray<int>();
@@ -530,7 +529,7 @@ namespace Zensania.Reports.Universal
                     }
 
                     if (showUnitList)
-                    theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, UnitTable, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(0.0));
+                        theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded), LSection.EPosition.RelBL, UnitTable, LSection.EPosition.RelTL, true, new Distance(0.0), new Distance(0.0));
                 }
 
                 if (CF_CubicCapacity)
