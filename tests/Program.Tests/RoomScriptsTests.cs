@@ -86,7 +86,7 @@ namespace Program.Tests
             Assert.Equal("06017010260", (string)objects[1]["Name"]);
             Assert.Equal(1, (int)objects[1]["Parent"]);
             Assert.Equal("06017010260 Eco-part 20-30 kg", (string)objects[1]["Description"]);
-            Assert.Equal(12, (int)objects[1]["RetailPrice"]);
+            Assert.Equal(1200, (int)objects[1]["RetailPrice"]);
             Assert.Equal(2, (int)objects[1]["VATCategory"]);
         }
 

@@ -489,7 +489,7 @@ namespace Zensania.Fusion.Scripting
                 if (p_bPricesIncludeVatFlag)
                 {
                     theSubItem.SetVATCategory(vatCategory);
-                    theSubItem.SetRetailIncVatPrice(StringToInt(FloatToString(_nRetailPrice)));
+                    theSubItem.SetRetailIncVatPrice(System.Convert.ToInt32(_nRetailPrice * 100));
                     theSubItem.SetTradePrice(theSubItem.RetailPrice);
                     if ((roomObj.VATCategory != vatCategory))
                     {
@@ -500,8 +500,8 @@ namespace Zensania.Fusion.Scripting
                 }
                 else
                 {
-                    theSubItem.SetTradePrice(StringToInt(FloatToString(_nRetailPrice)));
-                    theSubItem.SetRetailPrice(StringToInt(FloatToString(_nRetailPrice)));
+                    theSubItem.SetTradePrice(System.Convert.ToInt32(_nRetailPrice * 100));
+                    theSubItem.SetRetailPrice(System.Convert.ToInt32(_nRetailPrice * 100));
                     theSubItem.SetVATCategory(roomObj.VATCategory);
                 }
 
