@@ -102,7 +102,8 @@ namespace Program.Tests
             string[] products = File.ReadAllLines(Path.Combine(folder, "Kitchen_Products.csv"));
             Assert.Equal("1_1,B600#2D,B600/D,B600D,\"Base 600, drawers\",Base unit 600 with 3 drawers,,Standard,250.5,Yes,600,560,720,B600#2D,0,", products[1]);
             Assert.Equal("1_1,VASE,VASE,VASE,Vase,,,DesignArtifact,,No,100,100,250,VASE,0,", products[2]);
-            Assert.Equal("1_1,1_0,Drawers,1_1", File.ReadAllLines(Path.Combine(folder, "Kitchen_UIMenuStructure.csv"))[2]);
+            Assert.Equal(new[] { "Code,Parent,DisplayName,ProductGroup", "0_0,,,", "1_0,0_0,Base units,", "1_1,1_0,Drawers,1_1" },
+                File.ReadAllLines(Path.Combine(folder, "Kitchen_UIMenuStructure.csv")));
         }
 
         /** A copy of tests/data/003/home (the user's folders of the stand-in host). */

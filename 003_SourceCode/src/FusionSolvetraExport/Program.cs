@@ -124,6 +124,7 @@ namespace Fusion.Scripting.SolvetraExport
 
                         if (primaryUsed)
                         {
+                            ExportType(theOutputFile, cat, primaryType, 0, usedTypes);
                             for (int secondaryIndex = 1; secondaryIndex <= noOfSecondaryTypes; secondaryIndex++)
                             {
                                 int secondaryType = cat.GetNthSecondaryType(secondaryIndex, primaryType);
