@@ -184,8 +184,15 @@ namespace Program.Tests
             }
             File.Delete(model);
             Assert.Equal(new[] { "B600\tHANDLE" }, File.ReadAllLines(Path.Combine((string)links["Home"], "Documents", "Unit Links Export.txt")));
-            // "Unit Preview Export", "No", the settings' OK: the previews made in the background (BMPs only small)
-            string previews = Path.Combine((string)RunScript("GCatDump.dll", "GCatDump", "gcatdump.json")["Home"], "Previews");
+            // "Unit Preview Export", "No", the S and L folders typed without a separator, the settings' OK: the previews made in
+            // the background (BMPs only small) and the folders kept in the ini
+            model = Changed("gcatdump.json", file => ((JArray)file["System"]["Dialogs"]["Unit Graphic Export"]).Merge(
+                JArray.Parse("[ { \"Set\": { \"Path#2\": \"Previews/S\" } }, { \"Set\": { \"Path#4\": \"Previews/L\" } } ]")));
+            string home = (string)RunScript("GCatDump.dll", "GCatDump", model)["Home"];
+            File.Delete(model);
+            Assert.Equal(new[] { "Path1=Previews/S", "Path2=Previews/M", "Path3=Previews/L" },
+                File.ReadAllLines(Path.Combine(home, "Preferences", "gcatdump.ini")).Where(l => l.StartsWith("Path")));
+            string previews = Path.Combine(home, "Previews");
             Assert.Equal(new[] { "L/B600 left_L.jpg", "L/B600_L.jpg", "L/HANDLE_L.jpg", "M/B600 left_M.jpg", "M/B600_M.jpg", "M/HANDLE_M.jpg",
                                  "S/B600 left_S.bmp", "S/B600 left_S.jpg", "S/B600_S.bmp", "S/B600_S.jpg", "S/HANDLE_S.bmp", "S/HANDLE_S.jpg" },
                 Directory.GetFiles(previews, "*_*", SearchOption.AllDirectories).Select(f => f.Substring(previews.Length + 1)).OrderBy(f => f, StringComparer.Ordinal));

@@ -2092,6 +2092,18 @@ namespace Fusion.Scripting
                             SetDirUserDocFolder(lExportPath);
                             prefs.exportPath.Item3 = lExportPath.FilePath + kBackSlashChar;
                         }
+                        if (!prefs.exportPath.Item1.EndsWith(kBackSlashChar))
+                        {
+                            prefs.exportPath.Item1 += kBackSlashChar;
+                        }
+                        if (!prefs.exportPath.Item2.EndsWith(kBackSlashChar))
+                        {
+                            prefs.exportPath.Item2 += kBackSlashChar;
+                        }
+                        if (!prefs.exportPath.Item3.EndsWith(kBackSlashChar))
+                        {
+                            prefs.exportPath.Item3 += kBackSlashChar;
+                        }
                         if (gkExportLinks)
                         {
                             importFile = GCatDump_dialog.GetStringBoxValue(importPath);
