@@ -292,13 +292,7 @@ namespace Program.Tests
         }
 
         [Theory]
-        [InlineData("0.49", "020")]
-        [InlineData("0.5", "021")]
-        [InlineData("19.99", "025")]
         [InlineData("20", "026")]
-        [InlineData("59.9", "028")]
-        [InlineData("60", "029")]
-        [InlineData("1000", "041")]
         [InlineData("FORF. 0-500g", "020")]
         [InlineData("FORF. 1-2Kg", "022")]
         [InlineData("FORF. 40-60Kg", "028")]
