@@ -489,7 +489,7 @@ namespace Zensania.Fusion.Scripting
                 if (p_bPricesIncludeVatFlag)
                 {
                     theSubItem.SetVATCategory(vatCategory);
-                    theSubItem.SetRetailIncVatPrice(System.Convert.ToInt32(_nRetailPrice * 100));
+                    theSubItem.SetRetailIncVatPrice(Convert.ToInt32(_nRetailPrice * 100));
                     theSubItem.SetTradePrice(theSubItem.RetailPrice);
                     if ((roomObj.VATCategory != vatCategory))
                     {
@@ -500,8 +500,8 @@ namespace Zensania.Fusion.Scripting
                 }
                 else
                 {
-                    theSubItem.SetTradePrice(System.Convert.ToInt32(_nRetailPrice * 100));
-                    theSubItem.SetRetailPrice(System.Convert.ToInt32(_nRetailPrice * 100));
+                    theSubItem.SetTradePrice(Convert.ToInt32(_nRetailPrice * 100));
+                    theSubItem.SetRetailPrice(Convert.ToInt32(_nRetailPrice * 100));
                     theSubItem.SetVATCategory(roomObj.VATCategory);
                 }
 
