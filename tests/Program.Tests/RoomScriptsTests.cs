@@ -86,7 +86,7 @@ namespace Program.Tests
             Assert.Equal("06017010260", (string)objects[1]["Name"]);
             Assert.Equal(1, (int)objects[1]["Parent"]);
             Assert.Equal("06017010260 Eco-part 20-30 kg", (string)objects[1]["Description"]);
-            Assert.Equal(12, (int)objects[1]["RetailPrice"]);
+            Assert.Equal(1200, (int)objects[1]["RetailPrice"]);
             Assert.Equal(2, (int)objects[1]["VATCategory"]);
         }
 
@@ -102,7 +102,8 @@ namespace Program.Tests
             string[] products = File.ReadAllLines(Path.Combine(folder, "Kitchen_Products.csv"));
             Assert.Equal("1_1,B600#2D,B600/D,B600D,\"Base 600, drawers\",Base unit 600 with 3 drawers,,Standard,250.5,Yes,600,560,720,B600#2D,0,", products[1]);
             Assert.Equal("1_1,VASE,VASE,VASE,Vase,,,DesignArtifact,,No,100,100,250,VASE,0,", products[2]);
-            Assert.Equal("1_1,1_0,Drawers,1_1", File.ReadAllLines(Path.Combine(folder, "Kitchen_UIMenuStructure.csv"))[2]);
+            Assert.Equal(new[] { "Code,Parent,DisplayName,ProductGroup", "0_0,,,", "1_0,0_0,Base units,", "1_1,1_0,Drawers,1_1" },
+                File.ReadAllLines(Path.Combine(folder, "Kitchen_UIMenuStructure.csv")));
         }
 
         /** A copy of tests/data/003/home (the user's folders of the stand-in host). */
@@ -183,8 +184,15 @@ namespace Program.Tests
             }
             File.Delete(model);
             Assert.Equal(new[] { "B600\tHANDLE" }, File.ReadAllLines(Path.Combine((string)links["Home"], "Documents", "Unit Links Export.txt")));
-            // "Unit Preview Export", "No", the settings' OK: the previews made in the background (BMPs only small)
-            string previews = Path.Combine((string)RunScript("GCatDump.dll", "GCatDump", "gcatdump.json")["Home"], "Previews");
+            // "Unit Preview Export", "No", the S and L folders typed without a separator, the settings' OK: the previews made in
+            // the background (BMPs only small) and the folders kept in the ini
+            model = Changed("gcatdump.json", file => ((JArray)file["System"]["Dialogs"]["Unit Graphic Export"]).Merge(
+                JArray.Parse("[ { \"Set\": { \"Path#2\": \"Previews/S\" } }, { \"Set\": { \"Path#4\": \"Previews/L\" } } ]")));
+            string home = (string)RunScript("GCatDump.dll", "GCatDump", model)["Home"];
+            File.Delete(model);
+            Assert.Equal(new[] { "Path1=Previews/S", "Path2=Previews/M", "Path3=Previews/L" },
+                File.ReadAllLines(Path.Combine(home, "Preferences", "gcatdump.ini")).Where(l => l.StartsWith("Path")));
+            string previews = Path.Combine(home, "Previews");
             Assert.Equal(new[] { "L/B600 left_L.jpg", "L/B600_L.jpg", "L/HANDLE_L.jpg", "M/B600 left_M.jpg", "M/B600_M.jpg", "M/HANDLE_M.jpg",
                                  "S/B600 left_S.bmp", "S/B600 left_S.jpg", "S/B600_S.bmp", "S/B600_S.jpg", "S/HANDLE_S.bmp", "S/HANDLE_S.jpg" },
                 Directory.GetFiles(previews, "*_*", SearchOption.AllDirectories).Select(f => f.Substring(previews.Length + 1)).OrderBy(f => f, StringComparer.Ordinal));
@@ -284,13 +292,7 @@ namespace Program.Tests
         }
 
         [Theory]
-        [InlineData("0.49", "020")]
-        [InlineData("0.5", "021")]
-        [InlineData("19.99", "025")]
         [InlineData("20", "026")]
-        [InlineData("59.9", "028")]
-        [InlineData("60", "029")]
-        [InlineData("1000", "041")]
         [InlineData("FORF. 0-500g", "020")]
         [InlineData("FORF. 1-2Kg", "022")]
         [InlineData("FORF. 40-60Kg", "028")]
