@@ -33,15 +33,15 @@ namespace Program.Tests
                 Assert.True(File.Exists(Path.Combine(data, "K1_design.data")));
                 File.Delete(record);
 
-                // Design first (GetFiles is not sorted on Linux), then the items (PATCHed: the design is held) and the user file,
-                // picked up by the timer.
-                data = Drop(dir, "sent", "K1_design.data");
+                // The design, its items (PATCHed: the design is held) and the user file dropped together, picked up by the
+                // timer: sent in name order.
+                data = Drop(dir, "sent");
                 bool dropped = false;
                 string log = RunUntil(dir, "sent", data, url, "secret", l =>
                 {
-                    if (!dropped && Records(record).Length == 3)
+                    if (!dropped && l.Contains("No files found to send"))
                     {
-                        Drop(dir, "sent", "K1_items.data", "K1_user.data");
+                        Drop(dir, "sent", "K1_design.data", "K1_items.data", "K1_user.data");
                         dropped = true;
                     }
                     return Count(l, "Server response OK") >= 3;
@@ -50,14 +50,12 @@ namespace Program.Tests
                 Assert.Equal("POST\t/api/Auth\t\t{\"id\":\"user\",\"password\":\"secret\"}", r7[0]);
                 string bearer = r7[1].Split('\t')[2];
                 Assert.StartsWith("Bearer ", bearer);
-                Assert.Equal("GET\t/api/v1/Design/K1\t" + bearer + "\t", r7[1]);
-                Assert.Equal("POST\t/api/v1/Design\t" + bearer + "\t{\"name\":\"K1\", \"customer\":\"Smith\",\"rooms\":1}", r7[2]);
+                string get = "GET\t/api/v1/Design/K1\t" + bearer + "\t";
                 Assert.Equal(new[] {
-                        "GET\t/api/v1/Design/K1\t" + bearer + "\t",
-                        "GET\t/api/v1/Design/K1\t" + bearer + "\t",
-                        "PATCH\t/api/v1/Design/Items\t" + bearer + "\t{\"design\":\"K1\",\"items\":\"[{\\\"code\\\":\\\"DS-10\\\",\\\"qty\\\":2}]\"}",
-                        "POST\t/api/v1/Design/Users\t" + bearer + "\t{\"design\":\"K1\",\"user\":\"jdoe\"}" },
-                    r7.Skip(3).OrderBy(x => x, StringComparer.Ordinal));
+                        get, "POST\t/api/v1/Design\t" + bearer + "\t{\"name\":\"K1\", \"customer\":\"Smith\",\"rooms\":1}",
+                        get, "PATCH\t/api/v1/Design/Items\t" + bearer + "\t{\"design\":\"K1\",\"items\":\"[{\\\"code\\\":\\\"DS-10\\\",\\\"qty\\\":2}]\"}",
+                        get, "POST\t/api/v1/Design/Users\t" + bearer + "\t{\"design\":\"K1\",\"user\":\"jdoe\"}" },
+                    r7.Skip(1));
                 Assert.Empty(Directory.GetFiles(data));
                 Assert.DoesNotContain("Server exception", log);
                 Directory.Delete(dir, true);

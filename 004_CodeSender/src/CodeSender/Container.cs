@@ -376,6 +376,7 @@ namespace RenreRix
                         DirectoryInfo diTemp = new DirectoryInfo(fTempPath);
 
                         FileInfo[] tempFiles = diTemp.GetFiles("*.data", SearchOption.TopDirectoryOnly);
+                        Array.Sort(tempFiles, (a, b) => String.Compare(a.Name, b.Name, StringComparison.OrdinalIgnoreCase));
 
                         string currEntry = String.Empty;
 
