@@ -57,6 +57,7 @@ namespace Program.Tests
                         get, "POST\t/api/v1/Design/Users\t" + bearer + "\t{\"design\":\"K1\",\"user\":\"jdoe\"}" },
                     r7.Skip(1));
                 Assert.Empty(Directory.GetFiles(data));
+                Assert.Equal(1, Count(log, "Searching for existing token"));
                 Assert.DoesNotContain("Server exception", log);
                 Directory.Delete(dir, true);
             }

@@ -200,20 +200,21 @@ namespace Program.Tests
             List<string> messages = run.Messages;
 
             Assert.Equal(0, run.ExitCode);
+            Assert.Single(Payloads(messages, "StartUp"));
             Assert.Equal("D1", Payloads(messages, "SuccessfulOpenDocument").Single());
             Assert.Equal("{\"Item1\":\"D1-1\",\"Item2\":1}", Payloads(messages, "ProductSyncComplete").Single());
             string texture = Path.Combine(run.Dir, "temp", "BASE600.png");
             Assert.Contains("/textures/BASE600.png", run.Served);
             Assert.Equal("texture of /textures/BASE600.png", File.ReadAllText(texture));
             Assert.Contains("\\\"url\\\":\\\"" + texture + "\\\"", Payloads(messages, "GotGraphicalAsset2").Single());
-            string report = Payloads(messages, "ReportCompleted").First();
+            string report = Payloads(messages, "ReportCompleted").Single();
             Assert.Contains("{\"ProductUID\":\"U1\",\"Price\":250.5,", report);
             Assert.Contains("\"Name\":\"Base unit 600\"", report);
             Assert.Contains("\"Catalogs\":\"CAT1\"", report);
-            Assert.StartsWith("{\"Item1\":true,\"Item2\":[{\"SessionId\":\"S1\",\"UUID\":\"U1\",\"Code\":\"BASE600\"", Payloads(messages, "SearchedProductsReturned").First());
-            Assert.Equal("{\"Success\":true,\"Id\":\"pref-1\"}", Payloads(messages, "PreferenceCreated").First());
-            Assert.Equal("{\"Success\":true,\"Value\":\"compact\"}", Payloads(messages, "PreferenceGotten").First());
-            Assert.Equal("[]", Payloads(messages, "UpdateDocState").First());
+            Assert.StartsWith("{\"Item1\":true,\"Item2\":[{\"SessionId\":\"S1\",\"UUID\":\"U1\",\"Code\":\"BASE600\"", Payloads(messages, "SearchedProductsReturned").Single());
+            Assert.Equal("{\"Success\":true,\"Id\":\"pref-1\"}", Payloads(messages, "PreferenceCreated").Single());
+            Assert.Equal("{\"Success\":true,\"Value\":\"compact\"}", Payloads(messages, "PreferenceGotten").Single());
+            Assert.Equal("[]", Payloads(messages, "UpdateDocState").Single());
         }
 
         [Fact]
@@ -236,11 +237,8 @@ namespace Program.Tests
             List<string> messages = run.Messages;
 
             Assert.Equal(0, run.ExitCode);
-            // Mono raises Form.Load twice, so each answer of the SDK is handled twice: compare distinct successive states
-            List<string> all = Payloads(messages, "UpdateDocState");
-            List<string> states = all.Where((s, i) => i == 0 || s != all[i - 1]).ToList();
             string u1 = "[{\"SessionId\":\"S1\",\"UUID\":\"U1\",\"Code\":\"BASE600\"}]";
-            Assert.Equal(new[] { u1, "[]", u1 }, states);
+            Assert.Equal(new[] { u1, "[]", u1 }, Payloads(messages, "UpdateDocState"));
             // the add after the redo emptied the redo stack: the redo of D1-2 made no change
             Assert.True(messages.FindLastIndex(m => m.StartsWith("UpdateDocState ")) < messages.FindIndex(m => m.Contains("\"Item1\":\"D1-3\"")));
         }

@@ -35,6 +35,7 @@ namespace RenreRix
         {
             try
             {
+                ShowInTaskbar = false;
                 fLoginName = loginName.Replace(" ", "");
                 fLoginPassword = loginPassword.Replace(" ", "");
                 fTimerInterval = timerInterval;
@@ -155,7 +156,6 @@ namespace RenreRix
 
                 Visible = false;
                 FormBorderStyle = FormBorderStyle.FixedToolWindow;
-                ShowInTaskbar = false;
 
                 NetworkChange.NetworkAvailabilityChanged += new NetworkAvailabilityChangedEventHandler(NetworkAvailabilityChanged);
 

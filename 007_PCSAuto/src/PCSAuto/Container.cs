@@ -168,6 +168,7 @@ namespace Zensania.SOLVETRA.PCS
         {
             try
             {
+                ShowInTaskbar = false;
 				//56474
                 fParent = parent;
                 fControl = PCS.GetPCS(posType, posVersion, cultureCode, logDirPath, configFile, "");
@@ -301,7 +302,6 @@ namespace Zensania.SOLVETRA.PCS
 
                 Visible = false;
                 FormBorderStyle = FormBorderStyle.FixedToolWindow;
-                ShowInTaskbar = false;
 
                 PostWindowMessage(ermTaskMessage.StartUp, 0, false, Handle);
 
