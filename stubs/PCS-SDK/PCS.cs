@@ -6,9 +6,12 @@
 //   the JSON of its products (an Open with an empty unit list takes its products from the state it is given);
 // - GetReport builds the report JSON from the focused document's products, GetGraphicalAssets a mesh and an outline
 //   asset whose mesh texture is served by "ServiceUrl" of the config file, searches look over the products it holds,
-//   user preferences are kept for the session, the soft-key (dynamic profiles) service refuses.
-// The config file (JSON) gives "ServiceUrl" and "ItemTypes". Product fields other than SessionId/UUID/Code are
-// read from what the host sent with the product: Name, Description, CatalogId, ProductType, Price, Width, Depth,
+//   user preferences are kept for the session, the soft-key (dynamic profiles) service refuses;
+// - GetSwitchItemReport reports each product of the focused document whose code the config file's "Switches" maps as an
+//   Upgrade to the code it maps to (every other product: NoSwitch); SwitchItems gives a product that code, as one
+//   undoable change (raising DocumentStateChanged), and fails for any other identifier.
+// The config file (JSON) gives "ServiceUrl", "ItemTypes" and "Switches". Product fields other than SessionId/UUID/Code
+// are read from what the host sent with the product: Name, Description, CatalogId, ProductType, Price, Width, Depth,
 // Height, ItemType, Features.
 using System;
 using System.Collections.Generic;
@@ -276,9 +279,7 @@ namespace Zensania.SOLVETRA.PCS
                 undoId = fFocusedDocID + "-" + (++fChange);
                 if (ermSynchronizeProductType.Copying != type)
                 {
-                    doc.History.RemoveRange(doc.Done, doc.History.Count - doc.Done);
-                    doc.History.Add(new Change { Id = undoId, Before = before, After = new List<Product>(doc.Products) });
-                    doc.Done = doc.History.Count;
+                    Record(doc, before, undoId);
                 }
             }
             Raise(SynchronizationCompleted, new SynchronizationEventArgs
@@ -287,6 +288,13 @@ namespace Zensania.SOLVETRA.PCS
                 UndoTransactionId = undoId
             });
             return transaction;
+        }
+
+        private static void Record(Document doc, List<Product> before, string undoId)
+        {
+            doc.History.RemoveRange(doc.Done, doc.History.Count - doc.Done);
+            doc.History.Add(new Change { Id = undoId, Before = before, After = new List<Product>(doc.Products) });
+            doc.Done = doc.History.Count;
         }
 
         public void ConfigureProducts(Product[] products)
@@ -474,24 +482,55 @@ namespace Zensania.SOLVETRA.PCS
 
         public void SetLicenseId(string licenceId) { fLicenceID = licenceId; }
 
-        // The stand-in knows no other catalogue versions: nothing can be switched.
+        private string SwitchTo(Product product)
+        {
+            return (string)fConfig["Switches"]?[product.Code];
+        }
+
         public void GetSwitchItemReport(SwitchMode mode)
         {
             Dictionary<string, SwitchItemContextInfo> report = new Dictionary<string, SwitchItemContextInfo>();
             foreach (Product product in Focused?.Products ?? new List<Product>())
             {
-                report[product.SessionId] = new SwitchItemContextInfo { Status = SwitchStatus.NoSwitch, ItemIdentifiers = new List<string>() };
+                string to = SwitchTo(product);
+                report[product.SessionId] = new SwitchItemContextInfo
+                {
+                    Status = to == null ? SwitchStatus.NoSwitch : SwitchStatus.Upgrade, ItemIdentifiers = to == null ? new List<string>() : new List<string> { to }
+                };
             }
             Raise(SwitchItemReportCompleted, new SwitchItemReportEventArgs { Result = ApiCallResult.Success, SwitchInfo = report });
         }
 
         public void SwitchItems(Dictionary<string, SwitchItemInfo> items)
         {
-            Dictionary<string, SwitchItemResultInfo> result = items.ToDictionary(i => i.Key, i => new SwitchItemResultInfo
+            Document doc = Focused;
+            List<Product> before = doc == null ? null : new List<Product>(doc.Products);
+            Dictionary<string, SwitchItemResultInfo> result = new Dictionary<string, SwitchItemResultInfo>();
+            foreach (KeyValuePair<string, SwitchItemInfo> item in items)
             {
-                Result = SwitchResult.Failed, Item = Focused?.Products.Find(p => p.SessionId == i.Key), SubStatusReturn = SwitchSubStatus.None
-            });
-            Raise(SwitchItemCompleted, new SwitchItemEventArgs { Result = ApiCallResult.Success, SwitchInfo = result });
+                int index = doc == null ? -1 : doc.Products.FindIndex(p => p.SessionId == item.Key);
+                bool ok = index >= 0 && SwitchTo(doc.Products[index]) == item.Value.Identifier;
+                if (ok)
+                {
+                    Product held = doc.Products[index];
+                    doc.Products[index] = new Product { SessionId = held.SessionId, UUID = held.UUID, Code = item.Value.Identifier, Data = held.Data };
+                }
+                result[item.Key] = new SwitchItemResultInfo
+                {
+                    Result = ok ? SwitchResult.Succeeded : SwitchResult.Failed, Item = index >= 0 ? doc.Products[index] : null, SubStatusReturn = SwitchSubStatus.None
+                };
+            }
+            Raise(SwitchItemCompleted, new SwitchItemEventArgs { Result = Result(doc != null), SwitchInfo = result });
+            if (result.Values.Any(r => SwitchResult.Succeeded == r.Result))
+            {
+                string undoId = fFocusedDocID + "-" + (++fChange);
+                Record(doc, before, undoId);
+                Raise(DocumentStateChanged, new DocumentStateArgs
+                {
+                    Result = ApiCallResult.Success, DocumentUID = fFocusedDocID, DocumentState = State(doc), UndoTransactionId = undoId,
+                    ChangeSource = (int)UndoActionType.SwitchItem
+                });
+            }
         }
 
         // The soft-key token service is a licence service: here it always refuses.

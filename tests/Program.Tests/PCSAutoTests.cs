@@ -25,7 +25,7 @@ namespace Program.Tests
         private static string WriteConfig(string dir, string serviceUrl)
         {
             string config = Path.Combine(dir, "pcs.config");
-            File.WriteAllText(config, "{\"ServiceUrl\":\"" + serviceUrl + "\",\"ItemTypes\":[\"Base\",\"Wall\"]}");
+            File.WriteAllText(config, "{\"ServiceUrl\":\"" + serviceUrl + "\",\"ItemTypes\":[\"Base\",\"Wall\"],\"Switches\":{\"BASE600\":\"BASE600-V2\"}}");
             using (SHA256 sha = SHA256.Create())
             {
                 File.WriteAllText(Path.Combine(dir, "PCSdcf.dat"), string.Concat(sha.ComputeHash(File.ReadAllBytes(config)).Select(b => b.ToString("x2"))));
@@ -207,14 +207,20 @@ namespace Program.Tests
             Assert.Contains("/textures/BASE600.png", run.Served);
             Assert.Equal("texture of /textures/BASE600.png", File.ReadAllText(texture));
             Assert.Contains("\\\"url\\\":\\\"" + texture + "\\\"", Payloads(messages, "GotGraphicalAsset2").Single());
+            Assert.Equal("[{\"SessionID\":\"S1\",\"Status\":1}]", Payloads(messages, "SwitchItemProducts").Single());
+            Assert.StartsWith("[{\"SessionID\":\"S1\",\"Status\":1,\"SubStatus\":0,\"To\":{\"SessionId\":\"S1\",\"UUID\":\"U1\",\"Code\":\"BASE600-V2\"", Payloads(messages, "GotChangedProducts2").Single());
             string report = Payloads(messages, "ReportCompleted").Single();
             Assert.Contains("{\"ProductUID\":\"U1\",\"Price\":250.5,", report);
+            Assert.Contains("\"OrderCode\":\"BASE600-V2\"", report);
             Assert.Contains("\"Name\":\"Base unit 600\"", report);
             Assert.Contains("\"Catalogs\":\"CAT1\"", report);
-            Assert.StartsWith("{\"Item1\":true,\"Item2\":[{\"SessionId\":\"S1\",\"UUID\":\"U1\",\"Code\":\"BASE600\"", Payloads(messages, "SearchedProductsReturned").Single());
+            Assert.StartsWith("{\"Item1\":true,\"Item2\":[{\"SessionId\":\"S1\",\"UUID\":\"U1\",\"Code\":\"BASE600-V2\"", Payloads(messages, "SearchedProductsReturned").Single());
             Assert.Equal("{\"Success\":true,\"Id\":\"pref-1\"}", Payloads(messages, "PreferenceCreated").Single());
             Assert.Equal("{\"Success\":true,\"Value\":\"compact\"}", Payloads(messages, "PreferenceGotten").Single());
-            Assert.Equal("[]", Payloads(messages, "UpdateDocState").Single());
+            List<string> states = Payloads(messages, "UpdateDocState");
+            Assert.Equal(2, states.Count);
+            Assert.StartsWith("[{\"SessionId\":\"S1\",\"UUID\":\"U1\",\"Code\":\"BASE600\",", states[0]);
+            Assert.Equal("[]", states[1]);
         }
 
         [Fact]
