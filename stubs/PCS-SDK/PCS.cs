@@ -143,7 +143,8 @@ namespace Zensania.SOLVETRA.PCS
         public PCSUserControl ConfigurationView { get; }
         public string DragDropIdentifier { get { return "PCSDragDrop:"; } }
 
-#pragma warning disable CS0067 // the events of the SDK's browser views and sign-in service: nothing here raises them
+#pragma warning disable CS0067 // nothing here raises ReplaceProduct, UserLogged, TokenRenewed, HighlightProductChanged,
+        // LanConnected, ContentSelection, ConsoleMessage, SessionRenewalRequested, SessionRenewalCompleted, PreferenceDeleted
         public event EventHandler<ProductEventArgs> AddProduct;
         public event EventHandler<ProductEventArgs> ReplaceProduct;
         public event EventHandler<GraphicalAssetsEventArgs> GraphicalAssetsCompleted;

@@ -31,9 +31,9 @@ namespace Zensania.SOLVETRA.PCS
     public enum ReportType { COMPLETE_REPORT }
     public enum ProductType { Generic, Generic3Drawer, Generic4Drawer, GenericAppCategory, GenericMenu }
     public enum RollbackActionType { Undo, Redo }
-    public enum ConfigurationChangeType { Begin, Change }
+    public enum ConfigurationChangeType { Begin }
     public enum LoginMode { Normal, SessionRenewal }
-    public enum GraphicalAssetState { Valid, Invalid }
+    public enum GraphicalAssetState { Valid }
     public enum SwitchStatus { NoSwitch, Upgrade, Downgrade, Equivalent, NonVwUpgrade }
     public enum SwitchSubStatus { None }
     public enum SwitchResult { Succeeded, Failed }
