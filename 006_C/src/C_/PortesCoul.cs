@@ -89,7 +89,7 @@ namespace PortesCoulissantes
             }
             if (lanceApp)
             {
-                var fen = new Fen(gUtil);
+                using var fen = new Fen(gUtil);
                 if (fen.Initialize(obj, modif))
                     fen.ShowDialog();
             }
