@@ -159,25 +159,9 @@ namespace Fusion.Scripting
         public static string GetExcludedGroupFile(Catalogue _object)
         {
             string iniFile = kSystem.UserPrefIniFolder + kIniFile;
-            string section = "";
-            if (System.IO.File.Exists(iniFile))
-            {
-                foreach (string line in System.IO.File.ReadAllLines(iniFile))
-                {
-                    string text = line.Trim();
-                    if (text.StartsWith("[") && text.EndsWith("]"))
-                    {
-                        section = text.Substring(1, text.Length - 2).Trim();
-                    }
-                    else if (section.Equals(kSecImport, StringComparison.OrdinalIgnoreCase) && text.Contains("=")
-                             && text.Substring(0, text.IndexOf('=')).Trim().Equals(kEntExcludeDrawingGroups, StringComparison.OrdinalIgnoreCase))
-                    {
-                        string value = text.Substring(text.IndexOf('=') + 1).Trim();
-                        return (value.Length > 0) ? System.IO.Path.Combine(System.IO.Path.GetDirectoryName(iniFile), value) : "";
-                    }
-                }
-            }
-            return "";
+            PrefList prefs = new PrefList();
+            string value = prefs.LoadPreferences(iniFile) ? prefs.GetPrefString(kSecImport, kEntExcludeDrawingGroups) : "";
+            return (value.Length > 0) ? System.IO.Path.Combine(System.IO.Path.GetDirectoryName(iniFile), value) : "";
         }
 
         public static bool IsGroupExcluded(Catalogue _object,
