@@ -840,7 +840,7 @@ namespace Fusion.Scripting
             }
         }
     }
-    public class NamedViewDimAnnotSettings : Base, ISubscribable, IDisposable
+    public partial class NamedViewDimAnnotSettings : Base, ISubscribable, IDisposable
     {
         private unsafe CffSSNamedViewDimensionSettings* fScriptObj;
         private Dictionary<IntPtr, IDisposable> fDependencies;

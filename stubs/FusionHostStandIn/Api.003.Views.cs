@@ -80,17 +80,15 @@ public partial class PlanNamedViewSettings {
     public void SetPrintInfoBlock(bool print) { Keep("PrintInfoBlock", print.ToString()); }
 
     /** The view's dimension annotation settings. */
-    public DimAnnotSettings GetDimAnnotSettings() {
-        return new DimAnnotSettings { fView = this };
+    public NamedViewDimAnnotSettings GetDimAnnotSettings() {
+        return Ties.Make<NamedViewDimAnnotSettings>(View);
     }
 }
 
 /** How a plan view dimensions the objects in it. */
-public class DimAnnotSettings {
-    internal NamedViewSettings fView;
-
+public partial class NamedViewDimAnnotSettings {
     /** Shows no dimensions at all. */
-    public void SetDimNone(bool none) { fView.Keep("DimNone", none.ToString()); }
+    public void SetDimNone(bool none) { Ties.Of<NamedViewModel>(this).Settings["DimNone"] = none.ToString(); }
 }
 
 /** How the host made an export; the stand-in writes every export at once. */
