@@ -276,7 +276,7 @@ public partial class RoomObjBase {
 
     /** A component sub-item: of the component-unit report category, with no sub-items of its own. */
     private static bool IsComponent(RoomObjModel o) {
-        return o.Parent != 0 && o.ReportCategory == EReportCategory.cComponentUnit && !o.Room.Objects.Exists(s => s.Parent == o.Id);
+        return o.Parent != 0 && o.ReportCategory == EReportCategory.cComponentUnit && o.SubItems.Count == 0;
     }
 
     /** The VAT rate (percent) of the object's VAT category. */
@@ -293,7 +293,7 @@ public partial class RoomObjBase {
         return Model.Graphic || unit != null && unit.IsGraphicItem;
     }
 
-    private List<RoomObjModel> SubItems => Model.Room.Objects.FindAll(o => o.Parent == Model.Id);
+    private List<RoomObjModel> SubItems => Model.SubItems;
 
     public int CountSubItems() => SubItems.Count;
 

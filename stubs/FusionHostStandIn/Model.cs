@@ -72,6 +72,9 @@ internal partial class RoomObjModel : ModelObject {
     public int Parent;
 
     internal RoomModel Room;
+
+    /** The objects that belong to this one. */
+    internal List<RoomObjModel> SubItems => Room.Objects.FindAll(o => o.Parent == Id);
 }
 
 /** A named view of a room and the print areas drawn in it. */
