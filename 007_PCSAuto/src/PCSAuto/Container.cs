@@ -1003,7 +1003,7 @@ namespace Zensania.SOLVETRA.PCS
                                 fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                                 fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
                                 //56882
-                                for (int i = 0; i < undoStack.Count; i++)
+                                while (undoStack.Count > 0)
                                 {
                                     trmUndoActionInfo theVal = undoStack.Peek();
                                     trmUndoActionInfo popedVal = undoStack.Pop();
@@ -1058,7 +1058,7 @@ namespace Zensania.SOLVETRA.PCS
                                 fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
                                 fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                                 //56882
-                                for (int i = 0; i < redoStack.Count; i++)
+                                while (redoStack.Count > 0)
                                 {
                                     trmUndoActionInfo theVal = redoStack.Peek();
                                     trmUndoActionInfo popedVal = redoStack.Pop();
@@ -3206,7 +3206,7 @@ namespace Zensania.SOLVETRA.PCS
                             fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                             fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
                             //56882
-                            for (int i = 0; i < undoStack.Count; i++)
+                            while (undoStack.Count > 0)
                             {
                                 trmUndoActionInfo theVal = undoStack.Peek();
                                 trmUndoActionInfo popedVal = undoStack.Pop();
@@ -3263,7 +3263,7 @@ namespace Zensania.SOLVETRA.PCS
                             fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
                             fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                             //56882
-                            for (int i = 0; i < redoStack.Count; i++)
+                            while (redoStack.Count > 0)
                             {
                                 trmUndoActionInfo theVal = redoStack.Peek();
                                 trmUndoActionInfo popedVal = redoStack.Pop();
