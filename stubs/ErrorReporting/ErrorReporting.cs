@@ -1,7 +1,6 @@
 // Stand-in of the maker's error-report library used by PCSAuto's crash-report launch (errData.txt):
 // MngErrorReportingData writes the crash data it is given as XML, ProcessLauncher starts the crash handler and
 // hands it that data on its standard input. Only the members PCSAuto uses. See README, stubs/.
-using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;

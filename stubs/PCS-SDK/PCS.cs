@@ -125,7 +125,6 @@ namespace Zensania.SOLVETRA.PCS
         private string fFocusedDocID = string.Empty;
         private uint fTransaction;
         private int fChange;
-        private string fLicenceID;
         private bool fShutDown;
 
         public PCSControl(string configFile)
@@ -481,7 +480,7 @@ namespace Zensania.SOLVETRA.PCS
             return fConfig["ItemTypes"]?.ToObject<List<string>>() ?? new List<string>();
         }
 
-        public void SetLicenseId(string licenceId) { fLicenceID = licenceId; }
+        public void SetLicenseId(string licenceId) { }
 
         private string SwitchTo(Product product)
         {

@@ -135,7 +135,7 @@ namespace PCSHarness
                 bool closed = false;
                 try
                 {
-                    // PCSAuto's window: the HWND of its StartUp message (on Mono its OnLoad runs twice: the last one holds);
+                    // PCSAuto's window: the HWND of its StartUp message;
                     // the login view's answer comes after OnLoad.
                     waitFor("LoginViewReady");
                     IntPtr window = (IntPtr)Convert.ToInt64(posted.Last(m => m[2] == "StartUp")[5], 16);

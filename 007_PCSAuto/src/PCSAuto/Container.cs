@@ -60,7 +60,7 @@ namespace Zensania.SOLVETRA.PCS
         private const int bottomCutSize = 40;
         private const string kTaskExMessageName = "Tech.2020.PCS.PCSAuto";
 
-        private static int fTaskMessage;
+        private static int fTaskMessage = RegisterWindowMessage(kTaskExMessageName);
         private IPCS fControl;
         private IntPtr fParent;
         private string fLogPath;
@@ -174,7 +174,6 @@ namespace Zensania.SOLVETRA.PCS
                 fControl = PCS.GetPCS(posType, posVersion, cultureCode, logDirPath, configFile, "");
                 fPosType = posType;
                 fPosVersion = posVersion;
-                fTaskMessage = RegisterWindowMessage(kTaskExMessageName);
                 fLogPath = logDirPath;
                 fTempPath = tempDirPath;
                 fProductIndex = 1;
@@ -1332,7 +1331,6 @@ namespace Zensania.SOLVETRA.PCS
 
             var lp = Marshal.AllocHGlobal(Marshal.SizeOf(tm));
             Marshal.StructureToPtr(tm, lp, false);
-            fTaskMessage = RegisterWindowMessage(kTaskExMessageName); // also when no Container registered it yet (licence failure)
             PostMessage(parent, fTaskMessage, lp, (IntPtr)data);
         }
 
