@@ -145,16 +145,8 @@ public partial class RoomBase {
         return Model.CustomerAddresses.TryGetValue(type, out lines) ? lines : new List<string>();
     }
 
-    private static LegacyArray<string> Lines(List<string> lines) {
-        var array = new LegacyArray<string>();
-        foreach (string line in lines) {
-            array.AddItem(line);
-        }
-        return array;
-    }
-
-    public LegacyArray<string> GetCustomerAddress() => Lines(Address(RoomBase.EAddressType.Home));
-    public LegacyArray<string> GetDeliveryAddress() => Lines(Address(RoomBase.EAddressType.Delivery));
+    public LegacyArray<string> GetCustomerAddress() => new LegacyArray<string>(Address(RoomBase.EAddressType.Home));
+    public LegacyArray<string> GetDeliveryAddress() => new LegacyArray<string>(Address(RoomBase.EAddressType.Delivery));
     public int CountAddressLines(RoomBase.EAddressType type) => Address(type).Count;
 
     /** The n-th line (from 1) of a customer address, "" past the last. */
@@ -386,17 +378,12 @@ public partial class DLTBlock {
     public int GetNthDLTTypeID(int n) => Nth(ShownTypes, n)?.Id ?? 0;
     public int GetTotalNthDLTType(int n) => Nth(AllTypes, n)?.Id ?? 0;
     public string GetNthDLTTypeDescription(int n) => Nth(ShownTypes, n)?.Description ?? "";
-    public string GetNthDLTEntryName(int n) => Nth(ShownTypes, n) == null ? "" : Entry(Nth(ShownTypes, n).Id).Name;
+    public string GetNthDLTEntryName(int n) => Nth(ShownTypes, n) is DLTTypeModel type ? Entry(type.Id).Name : "";
     public bool IsTypeValid(int dltType) => AllTypes.Exists(t => t.Id == dltType);
 
     /** The ids of the types that hold an entry (the hidden ones too when asked). */
-    public LegacyArray<int> GetTypesWithValidEntries(bool includeHidden) {
-        var ids = new LegacyArray<int>();
-        foreach (DLTTypeModel type in includeHidden ? AllTypes : ShownTypes) {
-            ids.AddItem(type.Id);
-        }
-        return ids;
-    }
+    public LegacyArray<int> GetTypesWithValidEntries(bool includeHidden) =>
+        new LegacyArray<int>((includeHidden ? AllTypes : ShownTypes).Select(t => t.Id));
 
     public int CountDLTColourLinks(int dltType) => ColourLinksOf(dltType).Count;
     public int GetNthDLTColourLink(int dltType, int n) => NthId(ColourLinksOf(dltType), n);
@@ -404,13 +391,13 @@ public partial class DLTBlock {
     public string GetDLTMaterialDescription(int colourLink) => MaterialDescription(colourLink);
 
     /** The colour links of the n-th shown type: how many, and the n-th one's description and material. */
-    public int CountColoursForNthDLTType(int n) => Nth(ShownTypes, n) == null ? 0 : ColourLinksOf(Nth(ShownTypes, n).Id).Count;
+    public int CountColoursForNthDLTType(int n) => Nth(ShownTypes, n) is DLTTypeModel type ? ColourLinksOf(type.Id).Count : 0;
 
     public string GetNthColourTypeForNthDLTType(int colour, int n) =>
-        Nth(ShownTypes, n) == null ? "" : ColourLinkDescription(NthId(ColourLinksOf(Nth(ShownTypes, n).Id), colour));
+        Nth(ShownTypes, n) is DLTTypeModel type ? ColourLinkDescription(NthId(ColourLinksOf(type.Id), colour)) : "";
 
     public string GetNthColourDescForNthDLTType(int colour, int n) =>
-        Nth(ShownTypes, n) == null ? "" : MaterialDescription(NthId(ColourLinksOf(Nth(ShownTypes, n).Id), colour));
+        Nth(ShownTypes, n) is DLTTypeModel type ? MaterialDescription(NthId(ColourLinksOf(type.Id), colour)) : "";
 }
 
 public partial class DLTEntry {
@@ -571,7 +558,7 @@ public static partial class StringExtensions {
     public static string GetAsCurrency(this int value, EPriceType currencyType, bool withSymbol, bool withThousands) {
         var session = SessionModel.Current;
         var format = (NumberFormatInfo)CultureInfo.InvariantCulture.NumberFormat.Clone();
-        format.NumberDecimalSeparator = new FusionSystem().DecimalDelimiter;
+        format.NumberDecimalSeparator = FusionSystemBase.CurrentDecimalDelimiter;
         format.NumberGroupSeparator = withThousands ? session.ThousandDelimiter : "";
         string amount = (Math.Abs(value) / 100.0).ToString("N2", format);
         string symbol = !withSymbol ? "" : (int)currencyType == session.PrimaryPricing ? session.CurrencySymbol : session.AlternateCurrencySymbol;

@@ -92,10 +92,7 @@ public partial class CatalogueBase {
 
     /** Sets a secondary type's description; secondary type 0 stands for its primary type. */
     public void SetSecondaryTypeDescription(int primaryType, int secondaryType, string description) {
-        TypeModel type = Model.FindPrimaryType(primaryType);
-        if (type != null && secondaryType != 0) {
-            type = type.Secondary.Find(t => t.Id == secondaryType);
-        }
+        TypeModel type = Model.FindType(primaryType, secondaryType);
         if (type != null) {
             type.Description = description;
         }
@@ -460,16 +457,12 @@ public partial class Unit {
     }
 
     public bool HasDataForSeries(int seriesId) {
-        return GetSeriesIndex(seriesId) > 0;
-    }
-
-    private int GetSeriesIndex(int seriesId) {
         for (int n = 1; n <= CountSeriesEntries(); n++) {
             if (GetNthSeriesEntryID(n) == seriesId) {
-                return n;
+                return true;
             }
         }
-        return 0;
+        return false;
     }
 
     /** Gives the unit an entry in a series (data of its own there). */

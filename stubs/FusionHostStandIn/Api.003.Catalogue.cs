@@ -63,14 +63,12 @@ public partial class ImageManager {
 }
 
 public partial class Image {
-    internal string fFileName = "";
     internal string fDescription = "";
 
     public void LoadFromFile(string fileName) {
         if (!File.Exists(fileName)) {
             throw new FileNotFoundException("no image file " + fileName, fileName);
         }
-        fFileName = fileName;
     }
 
     public void SetDescription(string description) {

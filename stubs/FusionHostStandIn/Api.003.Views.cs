@@ -46,11 +46,7 @@ public partial class NamedViewSettings {
 
     /** Settings over a copy of a room's view (changes reach the room when the script sets them back). */
     internal static T Of<T>(NamedViewModel view) where T : NamedViewSettings {
-        var copy = new NamedViewModel { Name = view.Name, Type = view.Type, State = view.State };
-        foreach (var setting in view.Settings) {
-            copy.Settings[setting.Key] = setting.Value;
-        }
-        return Ties.Make<T>(copy);
+        return Ties.Make<T>(view.Copy());
     }
 }
 
@@ -98,18 +94,18 @@ public partial class NamedViewExportSettings {
 }
 
 public partial class RoomBase {
-    /** The room's live views ("*Plan", "*Perspective") are always there; the others are its named views. */
-    private NamedViewModel FindView(string name, EViewType type) {
+    /** The room's live perspective view ("*Perspective") is always there; the others are its named views. */
+    private NamedViewModel FindView(string name) {
         NamedViewModel view = Model.NamedViews.Find(v => v.Name == name);
-        if (view == null && name == (type == EViewType.Plan ? "*Plan" : "*Perspective")) {
-            view = new NamedViewModel { Name = name, Type = type };
+        if (view == null && name == "*Perspective") {
+            view = new NamedViewModel { Name = name, Type = EViewType.ViewPerspective };
         }
         return view;
     }
 
     /** The settings of a perspective view, or null when the room has none of that name. */
     public PerspectiveNamedViewSettings GetPerspectiveNamedViewSettings(string name) {
-        NamedViewModel view = FindView(name, EViewType.ViewPerspective);
+        NamedViewModel view = FindView(name);
         return view == null ? null : NamedViewSettings.Of<PerspectiveNamedViewSettings>(view);
     }
 
@@ -122,7 +118,7 @@ public partial class RoomBase {
         if (Model.NamedViews.Exists(v => v.Name == settings.Name)) {
             return false;
         }
-        NamedViewModel view = NamedViewSettings.Of<NamedViewSettings>(settings.View).View;
+        NamedViewModel view = settings.View.Copy();
         view.Type = type;
         Model.NamedViews.Add(view);
         return true;
@@ -148,7 +144,7 @@ public partial class RoomBase {
         if (at < 0) {
             return false;
         }
-        NamedViewModel view = NamedViewSettings.Of<NamedViewSettings>(settings.View).View;
+        NamedViewModel view = settings.View.Copy();
         view.Type = Model.NamedViews[at].Type;
         view.PrintAreas = Model.NamedViews[at].PrintAreas;
         Model.NamedViews[at] = view;

@@ -291,12 +291,8 @@ public partial class CatalogueBase {
 
     /** The description of a secondary type; of secondary type 0, its primary type's. */
     public string GetSecondaryTypeDescription(int primaryType, int secondaryType) {
-        TypeModel type = Model.FindPrimaryType(primaryType);
-        if (type == null || secondaryType == 0) {
-            return GetPrimaryTypeDescription(primaryType);
-        }
-        TypeModel secondary = type.Secondary.Find(t => t.Id == secondaryType);
-        return secondary == null ? "" : secondary.Description;
+        TypeModel type = Model.FindType(primaryType, secondaryType);
+        return type == null ? "" : type.Description;
     }
 }
 
@@ -424,7 +420,8 @@ public partial class DLTEntry {
 
 public partial class FusionSystemBase {
     /** The user's settings of the stand-in host (decimal delimiter and places of prices). */
-    public string DecimalDelimiter => CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+    public string DecimalDelimiter => CurrentDecimalDelimiter;
+    internal static string CurrentDecimalDelimiter => CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
     public int NumOfDecimalPlaces => 2;
 }

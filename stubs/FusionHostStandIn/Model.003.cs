@@ -80,6 +80,14 @@ internal class CatRefModel : ModelObject {
 internal partial class NamedViewModel {
     /** What its settings were set to, by setting (the stand-in draws nothing with them). */
     public Dictionary<string, string> Settings = new Dictionary<string, string>();
+
+    internal NamedViewModel Copy() {
+        var copy = new NamedViewModel { Name = Name, Type = Type, State = State };
+        foreach (var setting in Settings) {
+            copy.Settings[setting.Key] = setting.Value;
+        }
+        return copy;
+    }
 }
 
 /** A room layer. */
@@ -103,6 +111,12 @@ internal partial class CatalogueModel {
 
     internal TypeModel FindPrimaryType(int id) {
         return PrimaryTypes.Find(t => t.Id == id);
+    }
+
+    /** A secondary type of a primary type; secondary type 0 stands for the primary type. */
+    internal TypeModel FindType(int primaryType, int secondaryType) {
+        TypeModel type = FindPrimaryType(primaryType);
+        return type == null || secondaryType == 0 ? type : type.Secondary.Find(t => t.Id == secondaryType);
     }
 
     internal DLTTypeModel FindDLTType(int id) {

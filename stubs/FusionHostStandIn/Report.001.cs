@@ -300,7 +300,6 @@ public partial class UserDialog {
         internal bool Multiple;
         /** The pressed radio button or the pop-up item shown (from 1). */
         internal int Pressed;
-        internal HashSet<int> DisabledItems = new HashSet<int>();
     }
 
     private readonly string fTitle;
@@ -364,9 +363,7 @@ public partial class UserDialog {
 
     private int AddItems(int group, string kind, LegacyArray<string> items) {
         int id = Add(group, kind, "", "");
-        for (int i = 1; i <= items.Count(); i++) {
-            Find(id).Items.Add(items[i]);
-        }
+        Find(id).Items.AddRange(items);
         return id;
     }
 
@@ -456,19 +453,12 @@ public partial class UserDialog {
     public void ResetPopUpMenu(int id, LegacyArray<string> items, int selected) {
         Control popUp = Find(id);
         popUp.Items.Clear();
-        for (int i = 1; i <= items.Count(); i++) {
-            popUp.Items.Add(items[i]);
-        }
+        popUp.Items.AddRange(items);
         popUp.Pressed = selected;
     }
 
-    public void EnableNthRadioButton(int id, int n, bool enable) {
-        if (enable) {
-            Find(id).DisabledItems.Remove(n);
-        } else {
-            Find(id).DisabledItems.Add(n);
-        }
-    }
+    /** The stand-in does not keep which radio buttons are disabled. */
+    public void EnableNthRadioButton(int id, int n, bool enable) { Find(id); }
 
     public int StringListCountItems(int id) => Find(id).Items.Count;
     public string StringListGetItem(int id, int n) => n < 1 || n > Find(id).Items.Count ? "" : Find(id).Items[n - 1];
@@ -502,11 +492,8 @@ public partial class UserDialog {
     }
 
     public LegacyArray<string> StringListGetSelectedItems(int id) {
-        var items = new LegacyArray<string>();
-        foreach (int n in Find(id).Selected.OrderBy(s => s)) {
-            items.AddItem(Find(id).Items[n - 1]);
-        }
-        return items;
+        Control list = Find(id);
+        return new LegacyArray<string>(list.Selected.OrderBy(s => s).Select(n => list.Items[n - 1]));
     }
 
     private static string Shown(Control c) => c.Pressed >= 1 && c.Pressed <= c.Items.Count ? c.Items[c.Pressed - 1] : "";
