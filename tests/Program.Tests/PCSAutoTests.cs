@@ -33,6 +33,17 @@ namespace Program.Tests
             return config;
         }
 
+        // The host's parameter file (13 lines, README 007) of a run under the live parent.
+        private static string WriteParameters(string dir, Process parent, string config, string isTempForChecking, string key)
+        {
+            string parameters = Path.Combine(dir, "params.txt");
+            File.WriteAllLines(parameters, new[]
+            {
+                parent.Id.ToString("x"), "1f2e", "Fusion", "en-GB", dir + "/", dir + "/", config, "False", "http://127.0.0.1:1/", isTempForChecking, key, "0", "True"
+            });
+            return parameters;
+        }
+
         private static Process Start(string fileName, string arguments, string dir, string postLog = null)
         {
             ProcessStartInfo info = new ProcessStartInfo(fileName, arguments) { UseShellExecute = false, WorkingDirectory = dir, RedirectStandardOutput = true };
@@ -91,11 +102,7 @@ namespace Program.Tests
                 string config = WriteConfig(dir, "http://127.0.0.1:1/");
                 string postLog = Path.Combine(dir, "post.log");
                 Process parent = Start("sleep", "60", dir);
-                string parameters = Path.Combine(dir, "params.txt");
-                File.WriteAllLines(parameters, new[]
-                {
-                    parent.Id.ToString("x"), "1f2e", "Fusion", "en-GB", dir + "/", dir + "/", config, "False", "http://127.0.0.1:1/", "True", key, "0", "True"
-                });
+                string parameters = WriteParameters(dir, parent, config, "True", key);
 
                 Process pcsAuto = Start("mono", "\"" + sExe + "\" \"" + parameters + "\"", dir, postLog);
                 if (key != "")
@@ -131,11 +138,7 @@ namespace Program.Tests
             string config = WriteConfig(dir, "http://127.0.0.1:1/");
             File.AppendAllText(config, " ");
             Process parent = Start("sleep", "60", dir);
-            string parameters = Path.Combine(dir, "params.txt");
-            File.WriteAllLines(parameters, new[]
-            {
-                parent.Id.ToString("x"), "1f2e", "Fusion", "en-GB", dir + "/", dir + "/", config, "False", "http://127.0.0.1:1/", "False", "", "0", "True"
-            });
+            string parameters = WriteParameters(dir, parent, config, "False", "");
 
             Process pcsAuto = Start("mono", "\"" + sExe + "\" \"" + parameters + "\"", dir);
             Assert.True(pcsAuto.WaitForExit(30000));

@@ -110,8 +110,9 @@ namespace Program.Tests
         private static string CopyHome()
         {
             string home = Path.Combine(Path.GetTempPath(), "fh-" + Guid.NewGuid());
-            foreach (string file in Directory.GetFiles(HostRun.Data("003", "home"), "*", SearchOption.AllDirectories)) {
-                string copy = Path.Combine(home, file.Substring(HostRun.Data("003", "home").Length + 1));
+            string source = HostRun.Data("003", "home");
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories)) {
+                string copy = Path.Combine(home, file.Substring(source.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
             }
