@@ -495,8 +495,6 @@ namespace Zensania.Reports.Universal
             Double globalDiscount = _object.GlobalDiscount;
             if (globalDiscount != Convert.ToDouble(0))
             {
-                discounts.AddItem(globalDiscount);
-                int globalPointer = 1;
                 int globalDiscountAmount = 0;
                 Double currentDiscount = globalDiscount;
                 if (currentDiscount != Convert.ToDouble(0))

@@ -303,10 +303,7 @@ namespace Zensania.Fusion.Scripting
                         {
                             WriteTabString(exportFile, "", true);
                         }
-                        WriteTabString(exportFile, priceTable.RoundingSize.GetDistanceAsStr(), true);
-                        WriteTabString(exportFile, BoolToString(priceTable.PricesIndexedFlag), true);
-                        WriteTabString(exportFile, priceTable.FactorGroup.ToString(), true);
-                        WriteTabString(exportFile, Math.Max(priceTable.ExchangeMarkOverride, 0).ToString(), true);
+                        ExportPriceTableSettings(exportFile, priceTable);
                         int bandLoop = 1;
                         ExportPriceTable(catalogue, exportFile, unit, priceTable, tableLoop, priceTableTypeString, priceTableStageString, bandLoop);
 
@@ -470,31 +467,7 @@ namespace Zensania.Fusion.Scripting
                                 WriteTabString(exportFile, "", true);
                             }
 
-                            Distance roundingSize = priceTable.RoundingSize;
-                            WriteTabString(exportFile, roundingSize.GetDistanceAsStr(), true);
-
-                            bool PricesIndexedStatus = priceTable.PricesIndexedFlag;
-                            string PricesIndexed = "";
-                            if (PricesIndexedStatus == true)
-                            {
-                                PricesIndexed = "Y";
-                            }
-                            else
-                            {
-                                PricesIndexed = "N";
-                            }
-                            WriteTabString(exportFile, PricesIndexed, true);
-
-
-                            int factorGroup = priceTable.FactorGroup;
-                            WriteTabString(exportFile, factorGroup.ToString(), true);
-                            int exchangeMarkOverride = priceTable.ExchangeMarkOverride;
-                            string theResult = exchangeMarkOverride.ToString();
-                            if (exchangeMarkOverride < 0)
-                            {
-                                theResult = "0";
-                            }
-                            WriteTabString(exportFile, theResult, true);
+                            ExportPriceTableSettings(exportFile, priceTable);
 
                             ExportPriceTable(catalogue, exportFile, unit, priceTable, tableLoop, priceTableTypeString, priceTableStageString, bandLoop);
                             exportFile.WriteLine();
@@ -505,6 +478,22 @@ namespace Zensania.Fusion.Scripting
         }
 
         
+
+        // The table's rounding size, prices indexed (Y/N), factor group and exchange mark override (0 when none).
+        static private void ExportPriceTableSettings(StreamWriter exportFile, PriceTable priceTable)
+        {
+            Distance roundingSize = priceTable.RoundingSize;
+            WriteTabString(exportFile, roundingSize.GetDistanceAsStr(), true);
+            WriteTabString(exportFile, BoolToString(priceTable.PricesIndexedFlag), true);
+            WriteTabString(exportFile, priceTable.FactorGroup.ToString(), true);
+            int exchangeMarkOverride = priceTable.ExchangeMarkOverride;
+            string theResult = exchangeMarkOverride.ToString();
+            if (exchangeMarkOverride < 0)
+            {
+                theResult = "0";
+            }
+            WriteTabString(exportFile, theResult, true);
+        }
 
         static private bool PriceTablesHaveMultipleBands(PriceTableList priceTableList)
         {
