@@ -98,10 +98,6 @@ public partial class Table {
 }
 
 public partial class Factor {
-    internal Factor() {
-        fDependencies = new Dictionary<IntPtr, IDisposable>();
-    }
-
     unsafe internal Factor(IntPtr scriptObj) : base(scriptObj) {
         fScriptObj = (CcgFMFFactor*)scriptObj;
         fDependencies = new Dictionary<IntPtr, IDisposable>();

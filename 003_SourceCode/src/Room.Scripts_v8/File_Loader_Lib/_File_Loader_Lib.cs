@@ -81,7 +81,6 @@ public static class FileLoader // Methods for locating and loading files
             var path = string.Empty;
             VARFS.GetDetails(ref shortName, ref baseName, ref path);
 
-            FileSpec VARFilePath = new FileSpec();
             _object.SetFilePath(path);
             VARsuccess = _object.FileExists();
         }

@@ -199,7 +199,6 @@ public static class ExportLinks
         kSystem.UserDocumentsFolder.GetDetails(ref VARshortName, ref VARbaseName, ref VARpath);
         if (VARpath != string.Empty)
         {
-            FileSpec TempFileSpec = new();
             _ = _object.SetFilePath(VARpath);
             VARsuccess = true;
         }

@@ -179,9 +179,7 @@ namespace Fusion.Scripting
                 }
                 else
                 {
-                    FileSpec lExportPath = output.exportPath.Item1;
-                    SetDirUserDocFolder(lExportPath);
-                    output.exportPath.Item1 = lExportPath.FilePath;
+                    output.exportPath.Item1 = UserDocFolderFor(output.exportPath.Item1);
                 }
                 if(!output.exportPath.Item1.EndsWith(kBackSlashChar))
                 {
@@ -193,9 +191,7 @@ namespace Fusion.Scripting
                 }
                 else
                 {
-                    FileSpec lExportPath = output.exportPath.Item2;
-                    SetDirUserDocFolder(lExportPath);
-                    output.exportPath.Item2 = lExportPath.FilePath;
+                    output.exportPath.Item2 = UserDocFolderFor(output.exportPath.Item2);
                 }
                 if(!output.exportPath.Item2.EndsWith(kBackSlashChar))
                 {
@@ -207,9 +203,7 @@ namespace Fusion.Scripting
                 }
                 else
                 {
-                    FileSpec lExportPath = output.exportPath.Item3;
-                    SetDirUserDocFolder(lExportPath);
-                    output.exportPath.Item3 = lExportPath.FilePath;
+                    output.exportPath.Item3 = UserDocFolderFor(output.exportPath.Item3);
                 }
                 if(!output.exportPath.Item3.EndsWith(kBackSlashChar))
                 {
@@ -2068,9 +2062,7 @@ namespace Fusion.Scripting
                             string newLine = string.Empty;
                             newLine = '\n'.ToString();
                             _object.OK(kInvalidDirectory + exportText+newLine + kRevertDirectory + path1);
-                            FileSpec lExportPath = prefs.exportPath.Item1;
-                            SetDirUserDocFolder(lExportPath);
-                            prefs.exportPath.Item1 = lExportPath.FilePath + kBackSlashChar;
+                            prefs.exportPath.Item1 = UserDocFolderFor(prefs.exportPath.Item1);
                         }
                         if (!Directory.Exists(prefs.exportPath.Item2))
                         {
@@ -2078,9 +2070,7 @@ namespace Fusion.Scripting
                             string newLine = string.Empty;
                             newLine = '\n'.ToString();
                             _object.OK(kInvalidDirectory + exportText + newLine + kRevertDirectory + path1);
-                            FileSpec lExportPath = prefs.exportPath.Item2;
-                            SetDirUserDocFolder(lExportPath);
-                            prefs.exportPath.Item2 = lExportPath.FilePath + kBackSlashChar;
+                            prefs.exportPath.Item2 = UserDocFolderFor(prefs.exportPath.Item2);
                         }
                         if (!Directory.Exists(prefs.exportPath.Item3))
                         {
@@ -2088,9 +2078,7 @@ namespace Fusion.Scripting
                             string newLine = string.Empty;
                             newLine = '\n'.ToString();
                             _object.OK(kInvalidDirectory + exportText + newLine + kRevertDirectory + path1);
-                            FileSpec lExportPath = prefs.exportPath.Item3;
-                            SetDirUserDocFolder(lExportPath);
-                            prefs.exportPath.Item3 = lExportPath.FilePath + kBackSlashChar;
+                            prefs.exportPath.Item3 = UserDocFolderFor(prefs.exportPath.Item3);
                         }
                         if (!prefs.exportPath.Item1.EndsWith(kBackSlashChar))
                         {
@@ -2116,26 +2104,6 @@ namespace Fusion.Scripting
                             }
                             else
                             {
-                                int numberofDirectories = importFile.CountDelimitedFields(kBackSlashChar);
-
-                                string dirString = string.Empty;
-                                string fileString = string.Empty;
-                                if (numberofDirectories > 1)
-                                {
-                                    //Separate file name from the directory name
-                                    dirString = importFile.NthDelimitedField(kBackSlashChar, numberofDirectories);
-                                    fileString = importFile.MidString(1, importFile.StringLength() - dirString.StringLength());
-                                }
-                                else
-                                {
-                                    dirString = importFile;
-                                    FileSpec fileSpecUserDocs = new FileSpec();
-                                    SetDirUserDocFolder(fileSpecUserDocs);
-                                    fileString = fileSpecUserDocs.FilePath;
-                                }
-
-                                FileSpec testFileSpec = new FileSpec();
-                                testFileSpec.SetFilePath(fileString);
                                 prefs.importFile = importFile;
                             }
                         }
@@ -3267,6 +3235,13 @@ namespace Fusion.Scripting
                 output = _object;
             }
             return output;
+        }
+        // The folder SetDirUserDocFolder gives the path (the user's documents folder).
+        public static string UserDocFolderFor(string path)
+        {
+            FileSpec fileSpec = path;
+            SetDirUserDocFolder(fileSpec);
+            return fileSpec.FilePath;
         }
         public static bool SetDirUserDocFolder(FileSpec _object)
         {
