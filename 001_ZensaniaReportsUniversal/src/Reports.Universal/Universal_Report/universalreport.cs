@@ -241,7 +241,7 @@ namespace Zensania.Reports.Universal
 
 			LTextField spacerField = new LTextField(theSection, kEmptyString);
 			Distance spacerGap = new Distance(10d);
-			theSection.AddPageRelative(page, LSection.EPosition.RelTL, spacerField, LSection.EPosition.RelTL, true, new Distance(0d), headerBottom - spacerGap);
+			theSection.AddPageRelative(page, LSection.EPosition.RelTL, spacerField, LSection.EPosition.RelTL, true, new Distance(0d), headerBottom + spacerGap);
 			return true;
 		}
 
