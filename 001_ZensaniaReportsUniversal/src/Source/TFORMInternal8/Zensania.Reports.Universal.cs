@@ -511,7 +511,7 @@ namespace Zensania.Reports.Universal
 				{
 					VARisPercent = false;
 					if (currencyIndex > 1)
-						returnDiscountAmount = System.Convert.ToInt32(discountValue.NthDelimitedField(currency, 2)) * 100;
+						returnDiscountAmount = System.Convert.ToInt32(System.Convert.ToDouble(discountValue.NthDelimitedField(currency, 2)) * 100);
 					else
 						returnDiscountAmount = System.Convert.ToInt32(discountValue) * 100;
 
@@ -824,6 +824,7 @@ namespace Zensania.Reports.Universal
 										}
 
 										TSystem.EmptySuppliedArray(dltRowContents);
+										TSystem.EmptySuppliedArray(dltLongDescRowContents);
 									}
 								}
 								else
