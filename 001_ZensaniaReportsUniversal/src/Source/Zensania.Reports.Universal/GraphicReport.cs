@@ -38,6 +38,8 @@ namespace Fusion.Scripting
                 bool isPlanViewAnnotated = false;
 
                 fPlanViewName = aPlanViewName;
+                gRowIndex = 1;
+                gCurrentPage = 1;
 
                 if (InitialiseReport(_object, theSection))
                 {
