@@ -287,8 +287,8 @@ namespace Zensania.Reports.Universal
                 }
                 else if (discountType == Convert.ToInt32(EDiscountType.ByManufacturer))
                 {
-                    roomCatRefs = new LegacyArray<CatRef>();
-                    _object.GetManfDiscounts(ref roomCatRefs, ref percentagesToUse);
+                    LegacyArray<CatRef> manfCatRefs = new LegacyArray<CatRef>();
+                    _object.GetManfDiscounts(ref manfCatRefs, ref percentagesToUse);
                 }
                 else if (discountType == Convert.ToInt32(EDiscountType.ByCategory))
                 {
