@@ -255,10 +255,11 @@ namespace Zensania
                 /// <returns></returns>
                 public static bool GetStringItemsFromRow(PrefList _object, ref LegacyArray<string> VARrowStrings, int row)
                 {
-                    int columnMax = CountRowItems(_object, row);
+                    int columnMax = _object.CountPrefValues(gkArraySectionName, gkArrayItemEntryName, row);
                     for (int columnCount = 1; columnCount <= columnMax; columnCount++)
                     {
-                        VARrowStrings.AddItem(GetStringItem(_object, row, columnCount));
+                        if (GetStringItem(_object, row, columnCount) != string.Empty)
+                            VARrowStrings.AddItem(GetStringItem(_object, row, columnCount));
                     }
                     return true;
                 }
@@ -272,10 +273,11 @@ namespace Zensania
                 /// <returns></returns>
                 public static bool GetStringItemsFromColumn(PrefList _object, ref LegacyArray<string> VARcolumnStrings, int column)
                 {
-                    int rowMax = CountColumnItems(_object, column);
+                    int rowMax = _object.CountPrefEntries(gkArraySectionName, gkArrayItemEntryName);
                     for (int rowCount = 1; rowCount <= rowMax; rowCount++)
                     {
-                        VARcolumnStrings.AddItem(GetStringItem(_object, rowCount, column));
+                        if (GetStringItem(_object, rowCount, column) != string.Empty)
+                            VARcolumnStrings.AddItem(GetStringItem(_object, rowCount, column));
                     }
                     return true;
                 }
@@ -395,10 +397,11 @@ namespace Zensania
                 /// <returns></returns>
                 public static bool GetIntegerItemsFromRow(PrefList _object, ref LegacyArray<int> VARrowIntegers, int row)
                 {
-                    int columnMax = CountRowItems(_object, row);
+                    int columnMax = _object.CountPrefValues(gkArraySectionName, gkArrayItemEntryName, row);
                     for (int columnCount = 1; columnCount <= columnMax; columnCount++)
                     {
-                        VARrowIntegers.AddItem(GetIntegerItem(_object, row, columnCount));
+                        if (GetStringItem(_object, row, columnCount) != string.Empty)
+                            VARrowIntegers.AddItem(GetIntegerItem(_object, row, columnCount));
                     }
                     return true;
                 }
@@ -412,10 +415,11 @@ namespace Zensania
                 /// <returns></returns>
                 public static bool GetIntegerItemsFromColumn(PrefList _object, ref LegacyArray<int> VARcolumnIntegers, int column)
                 {
-                    int rowMax = CountColumnItems(_object, column);
+                    int rowMax = _object.CountPrefEntries(gkArraySectionName, gkArrayItemEntryName);
                     for (int rowCount = 1; rowCount <= rowMax; rowCount++)
                     {
-                        VARcolumnIntegers.AddItem(GetIntegerItem(_object, rowCount, column));
+                        if (GetStringItem(_object, rowCount, column) != string.Empty)
+                            VARcolumnIntegers.AddItem(GetIntegerItem(_object, rowCount, column));
                     }
                     return true;
                 }
