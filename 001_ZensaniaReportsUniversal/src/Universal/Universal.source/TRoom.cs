@@ -43,6 +43,10 @@ namespace Zensania.Reports.Universal
                                     k++;
                                 }
                             }
+                            else
+                            {
+                                k++;
+                            }
                         }
                     }
                 }
@@ -85,9 +89,9 @@ namespace Zensania.Reports.Universal
                 {
                     RoomObj roomObj = null;
                     roomObj = VARobjectsArray[i];
+                    VARobjQtys.AddItem(1);
                     if (roomObj != null)
                     {
-                        VARobjQtys.AddItem(1);
                         int num2 = i + 1;
                         while (num2 <= num)
                         {
@@ -398,6 +402,10 @@ namespace Zensania.Reports.Universal
                     int objectListPos = roomObj.ObjectListPos;
                     legacyArray.AddItem(objectListPos);
                 }
+                else
+                {
+                    legacyArray.AddItem(0);
+                }
             }
             TRoom_QuickSort<RoomObj>(_object, legacyArray, array, 1, num);
             return true;
@@ -415,6 +423,10 @@ namespace Zensania.Reports.Universal
                 {
                     int num2 = TRoom_ConvertToAscii(_object, roomObj.Annotation);
                     legacyArray.AddItem(num2);
+                }
+                else
+                {
+                    legacyArray.AddItem(0);
                 }
             }
             TRoom_QuickSort<RoomObj>(_object, legacyArray, array, 1, num);
@@ -435,6 +447,10 @@ namespace Zensania.Reports.Universal
                     int num2 = TRoom_ConvertToAscii(_object, orderCode);
                     legacyArray.AddItem(num2);
                 }
+                else
+                {
+                    legacyArray.AddItem(0);
+                }
             }
             TRoom_QuickSort<RoomObj>(_object, legacyArray, array, 1, num);
             return true;
@@ -453,6 +469,10 @@ namespace Zensania.Reports.Universal
                     string unitName = roomObj.UnitName;
                     int num2 = TRoom_ConvertToAscii(_object, unitName);
                     legacyArray.AddItem(num2);
+                }
+                else
+                {
+                    legacyArray.AddItem(0);
                 }
             }
             TRoom_QuickSort<RoomObj>(_object, legacyArray, array, 1, num);
@@ -509,7 +529,10 @@ namespace Zensania.Reports.Universal
                     int padChar = StringExtensions.Ascii(StringExtensions.MidString(stringToConvert, i, 1));
                     text += Convert.ToString(padChar);
                 }
-                num = Convert.ToInt32(text);
+                if (!int.TryParse(text, out num))
+                {
+                    num = int.MaxValue;
+                }
             }
             return num;
         }
