@@ -205,7 +205,7 @@ namespace Zensania.Reports.Universal
                 }
 
                 double numberAmt = Convert.ToDouble(tString);
-                floatValue = decimalAmt + numberAmt;
+                floatValue = tString.Trim().StartsWith("-") ? numberAmt - decimalAmt : decimalAmt + numberAmt;
             }
             else if ((numOfDelimiters == 1))    // no decimal place
             {
@@ -521,6 +521,7 @@ namespace Zensania.Reports.Universal
             {
                 LegacyArray<CatRef> VARmanfArray = new LegacyArray<CatRef>();
                 _object.GetManfDiscounts(ref VARmanfArray, ref VARmanfDiscPercentArray);
+                result = unitPriceWithVAT - unitPriceWithoutVAT;
 
                 for (int i = 1, loopCount = VARmanfArray.Count(); i <= loopCount; i++)
                 {
@@ -566,6 +567,7 @@ namespace Zensania.Reports.Universal
             {
                 LegacyArray<int> VARcategoryArray = new LegacyArray<int>();
                 _object.GetCategoryDiscounts(ref VARcategoryArray, ref VARmanfDiscPercentArray);
+                result = unitPriceWithVAT - unitPriceWithoutVAT;
 
                 for (int i = 1, loopCount = categoryPrices.Count(); i <= loopCount; i++)
                 {
