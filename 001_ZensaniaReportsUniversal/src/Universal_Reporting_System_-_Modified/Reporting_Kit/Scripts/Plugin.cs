@@ -60,8 +60,10 @@ namespace Zensania.Reports.Universal
 			}
 			else
 			{
-				CreatePluginSystem(_object);
-				InstallPlugin(_object, newPluginScriptFileSpec);
+				if(CreatePluginSystem(_object))
+				{
+					installedIndex = InstallPlugin(_object, newPluginScriptFileSpec);
+				}
 			}
 			return installedIndex;
 		}
@@ -76,6 +78,7 @@ namespace Zensania.Reports.Universal
 				if(pluginScriptIndex <= installedCount)
 				{
 					pluginInfo.DeletePrefValue(gkProcessRunSection, gkProcessNameEntry, pluginScriptIndex, 1);
+					pluginInfo.SavePreferences(gkPluginParamsFileSpec.ToString());
 					removed = true;
 				}
 			}
@@ -399,7 +402,7 @@ namespace Zensania.Reports.Universal
 			if(processParamType != gkProcessParamTypeInvalid)
 			{
 				var count = CountProcessParamsBlock(_object, processParamType);
-				for(var i = 1; i <= count; i++)
+				for(var i = count; i >= 1; i--)
 				{
 					if(processParamType == gkProcessParamTypeInteger || processParamType == gkProcessParamTypeId)
 					{
@@ -438,7 +441,7 @@ namespace Zensania.Reports.Universal
 			if(processParamType != gkProcessParamTypeInvalid)
 			{
 				var count = CountProcessParamsPref(_object, processParamType);
-				for(var i = 1; i <= count; i++)
+				for(var i = count; i >= 1; i--)
 				{
 					if(processParamType == gkProcessParamTypeInteger || processParamType == gkProcessParamTypeId)
 					{
