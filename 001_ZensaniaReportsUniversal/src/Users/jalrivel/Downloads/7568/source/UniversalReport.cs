@@ -171,7 +171,7 @@ namespace Zensania.Reports.Universal
                                     }
                                     else
                                     {
-                                        exportColumnOrder.AddItem(gkEurIncColumnID);
+                                        exportColumnOrder.AddItem(gkEurExcColumnID);
                                     }
                                 }
                                 else
@@ -226,7 +226,6 @@ namespace Zensania.Reports.Universal
                             TRoom.TRoom_QuantifyObjsByDifferences(_object, ref units, ref unitCounts);
                             numberOfUnitsToReport = units.Count();
                         }
-                        numberOfPriceColumnsUsed = 1;
                         for (; iUnit <= numberOfUnitsToReport; iUnit++)
                         {
                             RoomObj CurrentUnit = default(RoomObj);
