@@ -653,6 +653,10 @@ namespace Zensania.Reports.Universal
                         }
 
                         // extract that chunk
+                        if (strLength <= 0)
+                        {
+                            strLength = stringLength;
+                        }
                         chunk = pString.MidString(1, strLength);
                         strLength = stringLength;
                     }
@@ -662,12 +666,16 @@ namespace Zensania.Reports.Universal
                         chunk = pString;
                     }
                 }
+                else
+                {
+                    chunk = pString.MidString(1, strLength);
+                }
 
                 // put it in the array
                 VARlengthArray.AddItem(chunk);
 
-                // use the string replace function to zap this word
-                pString = Replace(pString, chunk, string.Empty);
+                // cut this chunk from the front of the string
+                pString = pString.MidString(chunk.StringLength() + 1, pString.StringLength() - chunk.StringLength());
             }
 
             return true;
@@ -828,7 +836,8 @@ namespace Zensania.Reports.Universal
             }
 
             // convert the new string to integer
-            int returnValue = System.Convert.ToInt32(newString);
+            int returnValue = 0;
+            int.TryParse(newString, out returnValue);
 
             return returnValue;
         }
@@ -872,7 +881,8 @@ namespace Zensania.Reports.Universal
             }
 
             // convert the new string to double
-            double returnValue = System.Convert.ToDouble(newString);
+            double returnValue = 0;
+            double.TryParse(newString, out returnValue);
 
             return returnValue;
         }
