@@ -54,7 +54,7 @@ namespace Zensania.Reports.Universal
                 // how many rows are there (array items divided by number of items in a row)
                 int arrayItems = theArray.Count();
 
-                int rowQty = arrayItems / numberOfCols;
+                int rowQty = (arrayItems + numberOfCols - 1) / numberOfCols;
 
                 {
                     // loop through and populate each row
@@ -67,7 +67,7 @@ namespace Zensania.Reports.Universal
                         LegacyArray<string> rowArray = new LegacyArray<string>();
 
                         // populate the array for the row with the right number of bits
-                        for (; item <= numberOfCols; item++)
+                        for (; item <= numberOfCols && arrayPosition <= arrayItems; item++)
                         {
                             // add it to this row's array
                             rowArray.AddItem(theArray[arrayPosition]);
