@@ -45,7 +45,7 @@ namespace Zensania.Reports.Universal
             {
                 // Only do this once per script, leaves the gTrans_TranslationStrings array in memory so that we 
                 // don't need to do a string compare ( which is where we lose all the speed gains ) twice per println.
-                if (!gTrans_TranslationStringsLoaded)
+                if (!gTrans_TranslationStringsLoaded || gTrans_gNestingCount > 1)
                 {
                     gTrans_TranslationStringsLoaded = GetTranslationStrings(filePointer, 4, 4, (Integer)uniqueScriptId);
                 }
@@ -159,7 +159,7 @@ namespace Zensania.Reports.Universal
                         if (gotLayoutRequest)
                         {
                             Integer paramNumber;
-                            paramNumber = Convert.ToInt32(c);
+                            Int32.TryParse(c, out paramNumber);
                             if ((paramNumber > 0) && (paramNumber < 9))
                             {
                                 if (paramNumber <= paramCount)
@@ -267,7 +267,7 @@ namespace Zensania.Reports.Universal
                         if (seenLayoutRequest)
                         {
                             Integer paramNumber;
-                            paramNumber = Convert.ToInt32(c);
+                            Int32.TryParse(c, out paramNumber);
                             if ((paramNumber > 0) && (paramNumber < 9))
                             {
                                 // Is it the highest param number so far
