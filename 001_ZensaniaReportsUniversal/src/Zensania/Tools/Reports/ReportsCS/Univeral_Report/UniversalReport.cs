@@ -141,7 +141,7 @@ namespace Zensania.Reports.Universal
                                     }
                                     else
                                     {
-                                        outputFieldTypes.AddItem(gkEurIncColumnID);
+                                        outputFieldTypes.AddItem(gkEurExcColumnID);
                                     }
                                 }
                                 else
