@@ -588,7 +588,10 @@ namespace Zensania.Reports.Universal
                     gUserDefinedFormatString = gReportPreferences.GetPrefString(kReportOutputStyleSection, kCustomerNameFormatSection, 1, 1);
                 }
                 // read export text control character delimiter option
-                kScriptFileOptionDelimiter = gReportPreferences.GetPrefString(kTxtExportSection, kTxtControlDelimiterCharValue, 1, 1);
+                if (gReportPreferences.CountPrefEntries(kTxtExportSection, kTxtControlDelimiterCharValue) > 0)
+                {
+                    kScriptFileOptionDelimiter = gReportPreferences.GetPrefString(kTxtExportSection, kTxtControlDelimiterCharValue, 1, 1);
+                }
                 
 
             }
