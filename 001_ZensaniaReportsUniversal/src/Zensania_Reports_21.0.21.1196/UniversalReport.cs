@@ -247,7 +247,7 @@ namespace Zensania.Reports.Universal
                     TXTLibrary.TXTCreateRow(exportFile, _array, gkExportDelimChar);
                 }
 
-                for (kAddressLine = 1; kAddressLine <= kMaxAddressLines; kAddressLine++)
+                for (kAddressLine = 1; kAddressLine <= kMaxAddressLines + 1; kAddressLine++)
                 {
                     LegacyArray<string> _addressArray = new LegacyArray<string>();
                     string thisAddress = string.Empty; ;
