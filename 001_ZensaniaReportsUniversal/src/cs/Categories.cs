@@ -216,6 +216,7 @@ namespace Zensania.Reports.Universal
                 {
                     int roomObjReportCategory = Convert.ToInt32(currentRoomObj.ReportCategory);
                     VARcatRefObjs.AddItem(currentRoomObj);
+                    VARcatRefObjCategories.AddItem(roomObjReportCategory);
                 }
             }
             return (VARcatRefObjs.Count() > 0);
@@ -534,7 +535,6 @@ namespace Zensania.Reports.Universal
             gManufacturerExVatPrices[manufacturerNum] += exVatValue;
             gManufacturerIncVatPrices[manufacturerNum] += incVatValue;
             gManufacturerTradePrices[manufacturerNum] += tradeValue;
-            AddSurcharge(_object, ref exVatValue, ref incVatValue);
             int vatCat = y.VATCategory;
             if (vatCat > gCatVatTotals.Count())
             {
@@ -745,7 +745,8 @@ namespace Zensania.Reports.Universal
                 {
                     // Search for section #2 and if found, populate these arrays
                     string incrementedSectionName = compareSections + UniversalReport.kCategoryInstanceDelimiter + Convert.ToString(currentSectionNumber + 1);
-                    colCount = Categories.GetColumnsBasedOnCategory(_object, categoryPrefs, incrementedSectionName, ref VARcolumnTypeDefinitions, ref VARcolumnHeaders, ref VARcolumnWidths, reportTradePrices, reportProfitLossPrices, reportEuroPrices, reportEuroAfterNative);
+                    if (SectionHasColumnEntries(categoryPrefs, incrementedSectionName))
+                        colCount = Categories.GetColumnsBasedOnCategory(_object, categoryPrefs, incrementedSectionName, ref VARcolumnTypeDefinitions, ref VARcolumnHeaders, ref VARcolumnWidths, reportTradePrices, reportProfitLossPrices, reportEuroPrices, reportEuroAfterNative);
                 }
                 else if (currentSectionNumber > 1)
                 {
@@ -804,6 +805,16 @@ namespace Zensania.Reports.Universal
                 }
             }
             return colCount;
+        }
+
+        static private bool SectionHasColumnEntries(PrefList categoryPrefs, string section)
+        {
+            LegacyArray<string> defs = new LegacyArray<string>();
+            LegacyArray<string> headers = new LegacyArray<string>();
+            LegacyArray<Distance> widths = new LegacyArray<Distance>();
+            return GetAllStrValuesForEntry(categoryPrefs, section, gkColumnDefsEntry, ref defs)
+                && GetAllStrValuesForEntry(categoryPrefs, section, gkColumnHeadersEntry, ref headers)
+                && GetAllDstValuesForEntry(categoryPrefs, section, gkColumnWidthsEntry, ref widths);
         }
 
         static public string GetDiscountStringForCategory(Room _object, PrefList categoryPrefs, string section)
