@@ -371,7 +371,7 @@ namespace Zensania.Reports.Universal
         	numberOfColumns = columnWidths.Count();
         	
         	if(numberOfColumns > 0){
-               	numberOfRows = ( Int32)(((Decimal)theUnitRTFArray.Count())/
+               	numberOfRows = ( Int32)Math.Ceiling(((Decimal)theUnitRTFArray.Count())/
         			((Decimal)numberOfColumns));
                	
                	VAROrigQuantityItemIndex = 1;
@@ -381,7 +381,7 @@ namespace Zensania.Reports.Universal
                		columnCount = 1;
                		theRowArray = new LegacyArray<String>();
                		
-               		while(columnCount <= numberOfColumns){
+               		while(columnCount <= numberOfColumns && VAROrigQuantityItemIndex <= theUnitRTFArray.Count()){
                			theRowArray.AddItem(theUnitRTFArray[VAROrigQuantityItemIndex]);
                			VAROrigQuantityItemIndex = VAROrigQuantityItemIndex + 1;
                			columnCount = columnCount + 1;
@@ -464,6 +464,19 @@ namespace Zensania.Reports.Universal
         			
         		noOfDiffFooterLines = firstPageFooter.Count();
 
+        		if(noOfDiffHeaderLines > 0 || noOfDiffFooterLines > 0){
+        			_object.WriteString("\\titlepg ",false);
+        			// a page-one header or footer not given stays the regular one, as on screen
+        			if(noOfDiffHeaderLines == 0){
+        				firstPageHeader = headerArray;
+        				noOfDiffHeaderLines = noOfHeaderLines;
+        			}
+        			if(noOfDiffFooterLines == 0){
+        				firstPageFooter = footerArray;
+        				noOfDiffFooterLines = noOfFooterLines;
+        			}
+        		}
+
         		
         		if(noOfHeaderLines > 0){
         			_object.WriteString("{\\header \\pard\\plain \\s15\\ql \\li0\\ri0\\widctlpar",false);
@@ -515,7 +528,7 @@ namespace Zensania.Reports.Universal
 
 
         		if(noOfDiffHeaderLines > 0){
-        			_object.WriteString("{\\header \\pard\\plain \\s15\\ql \\li0\\ri0\\widctlpar",false);
+        			_object.WriteString("{\\headerf \\pard\\plain \\s15\\ql \\li0\\ri0\\widctlpar",false);
           			_object.WriteString("\\tqc\\tx4153\\tqr\\tx8306\\aspalpha\\aspnum\\faauto\\adjustright\\rin0\\lin0\\itap0 \\fs24\\lang2057" +
    					"\\langfe1033\\cgrid\\langnp2057\\langfenp1033 {\\insrsid677413",false);
 
@@ -539,7 +552,7 @@ namespace Zensania.Reports.Universal
         		}
 
         		if(noOfDiffFooterLines > 0){
-        			_object.WriteString("{\\footer \\pard\\plain \\s16\\ql \\li0\\ri0\\widctlpar",false);
+        			_object.WriteString("{\\footerf \\pard\\plain \\s16\\ql \\li0\\ri0\\widctlpar",false);
          			_object.WriteString("\\tqc\\tx4153\\tqr\\tx8306\\aspalpha\\aspnum\\faauto\\adjustright\\rin0\\lin0\\itap0 \\fs24\\lang2057" +
    					"\\langfe1033\\cgrid\\langnp2057\\langfenp1033 {\\insrsid14813741 ",false);
 
