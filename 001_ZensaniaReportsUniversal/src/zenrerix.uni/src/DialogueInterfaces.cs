@@ -85,10 +85,10 @@ namespace Zensania.Reports.Universal
 						LegacyArray<int> catRefIDArray = new LegacyArray<int>();
 						GetIntegerInfo(roomGenData, ref catRefIDArray, ref genDataIntegerIndex);		//generalised index for GenDataIntegers
 						GetCatRefsUsingIDs(_object, ref gDialog_SelectedCatRefs, catRefIDArray);
-						dialogDisplayResult = gDialog_SelectedCatRefs.Count() > 0;	//rejection rule for lack of catalogue.
+						dialogDisplayResult &= gDialog_SelectedCatRefs.Count() > 0;	//rejection rule for lack of catalogue.
 					}
 					else {		//do the choice dialogue
-						dialogDisplayResult = GetUserCatalogueChoice(_object);			//pops up an optional catalogue choice
+						dialogDisplayResult &= GetUserCatalogueChoice(_object);			//pops up an optional catalogue choice
 					}
 					if (!isInteractive) {
 						//store the finished info in roomGenData
@@ -100,25 +100,29 @@ namespace Zensania.Reports.Universal
 					}
 				}	//End of OrderReport exceptions
 				if (UniversalReport.CF_ShowRoomGraphic) {
+					int genDataStringIndex = gkGenDataStringStartIndex;
+					int genDataIntegerIndex = gkGenDataIntegerStartIndex;
+					int genDataDistanceIndex = gkGenDataDistanceStartIndex;
+					int genDataBooleanIndex = gkGenDataBooleanStartIndex;
 					if (isPrinting) {
-						GetStringInfo(roomGenData, ref gSelectedNamedViews, ref gkGenDataStringStartIndex);
-						GetIntegerInfo(roomGenData, ref gSelectedNamedViewTypes, ref gkGenDataIntegerStartIndex);
-						GetDistanceInfo(roomGenData, ref gSelectedNamedViewWidths, ref gkGenDataDistanceStartIndex);
-						GetDistanceInfo(roomGenData, ref gSelectedNamedViewHeights, ref gkGenDataDistanceStartIndex);
-						GetBooleanInfo(roomGenData, ref gShowBorderOnGraphic, ref gkGenDataBooleanStartIndex);
+						GetStringInfo(roomGenData, ref gSelectedNamedViews, ref genDataStringIndex);
+						GetIntegerInfo(roomGenData, ref gSelectedNamedViewTypes, ref genDataIntegerIndex);
+						GetDistanceInfo(roomGenData, ref gSelectedNamedViewWidths, ref genDataDistanceIndex);
+						GetDistanceInfo(roomGenData, ref gSelectedNamedViewHeights, ref genDataDistanceIndex);
+						GetBooleanInfo(roomGenData, ref gShowBorderOnGraphic, ref genDataBooleanIndex);
 					}
 					else {
-						dialogDisplayResult = GetNamedViewInfo(_object, ref gSelectedNamedViews, ref gSelectedNamedViewTypes, ref gSelectedNamedViewWidths, ref gSelectedNamedViewHeights, ref gShowBorderOnGraphic);
+						dialogDisplayResult &= GetNamedViewInfo(_object, ref gSelectedNamedViews, ref gSelectedNamedViewTypes, ref gSelectedNamedViewWidths, ref gSelectedNamedViewHeights, ref gShowBorderOnGraphic);
 					}
 					if (!isInteractive) {
 						//store the finished info in roomGenData
 						Boolean hasGenDataBool = true;
 						roomGenData.SetGeneralBoolValue(gkHasGenDataBoolIndex, hasGenDataBool);
-						StoreStringInfo(roomGenData, gSelectedNamedViews, ref gkGenDataStringStartIndex);
-						StoreIntegerInfo(roomGenData, gSelectedNamedViewTypes, ref gkGenDataIntegerStartIndex);
-						StoreDistanceInfo(roomGenData, gSelectedNamedViewWidths, ref gkGenDataDistanceStartIndex);
-						StoreDistanceInfo(roomGenData, gSelectedNamedViewHeights, ref gkGenDataDistanceStartIndex);
-						StoreBooleanInfo(roomGenData, gShowBorderOnGraphic, ref gkGenDataBooleanStartIndex);
+						StoreStringInfo(roomGenData, gSelectedNamedViews, ref genDataStringIndex);
+						StoreIntegerInfo(roomGenData, gSelectedNamedViewTypes, ref genDataIntegerIndex);
+						StoreDistanceInfo(roomGenData, gSelectedNamedViewWidths, ref genDataDistanceIndex);
+						StoreDistanceInfo(roomGenData, gSelectedNamedViewHeights, ref genDataDistanceIndex);
+						StoreBooleanInfo(roomGenData, gShowBorderOnGraphic, ref genDataBooleanIndex);
 					}
 				}	//End of Graphics Features exceptions
 			}	// End of GenDataBlock check
@@ -443,6 +447,9 @@ namespace Zensania.Reports.Universal
 					String planLabel = TranslationLibrary.GetTranslatedString(UniversalReport.kPlanLabelID);
 					String elevationLabel = TranslationLibrary.GetTranslatedString(UniversalReport.kElevationLabelID);
 					LegacyArray<String> addedViews = new LegacyArray<String>();  //used for current list contents;
+					for (int i = 1; i <= VARselectedNamedViews.Count(); i++) {
+						addedViews.AddItem(VARselectedNamedViews[i] + Convert.ToString(",") + UniversalReport.kSpacer + VARwidths[i].DistanceAsStr + UniversalReport.kSpacer + Convert.ToString("*") + UniversalReport.kSpacer + VARheights[i].DistanceAsStr);
+					}
 					LegacyArray<String> currentSelectionList = new LegacyArray<String>();
 					LegacyArray<String> perspList = new LegacyArray<String>();
 					LegacyArray<String> planList = new LegacyArray<String>();
@@ -486,7 +493,7 @@ namespace Zensania.Reports.Universal
 					int selectedNamedViewButtons = graphicViewDialogue.AddRowToControlGroup(mainControlGroup, false, false);
 					int listWidth = 25;
 					int listHeight = 25;
-					int selectedNamedViewsListControlId = graphicViewDialogue.AddStringList(selectedNamedViewButtons, false, VARselectedNamedViews, 1, listWidth, listHeight, false);
+					int selectedNamedViewsListControlId = graphicViewDialogue.AddStringList(selectedNamedViewButtons, false, addedViews, 1, listWidth, listHeight, false);
 					graphicViewDialogue.StringListForceSelection(selectedNamedViewsListControlId, false);
 					int namedViewButtonRow = graphicViewDialogue.AddRowToControlGroup(mainControlGroup, false, false);
 					int addNamedViewButtonId = graphicViewDialogue.AddPushButton(namedViewButtonRow, false, TranslationLibrary.GetTranslatedString(kAddViewLabelID));
