@@ -173,7 +173,7 @@ namespace Fusion.Scripting
                             delimStr = theStr.NthDelimitedField(fieldDelimStr, j);
                             qtyStr = theStr.NthDelimitedField(fieldDelimStr, j + 1);
 
-                            qty = Convert.ToInt32(qtyStr);
+                            qty = string.IsNullOrEmpty(qtyStr) ? 0 : Convert.ToInt32(qtyStr);
 
                             if (theStr.NthDelimitedField(fieldDelimStr, j + 2) == "C") { s = LLUnitName.ELinkStatus.Compulsary;   }
                             if (theStr.NthDelimitedField(fieldDelimStr, j + 2) == "P") { s = LLUnitName.ELinkStatus.Prompted;       }
