@@ -220,8 +220,8 @@ namespace Zensania.Fusion.Scripting
         public static int FindBestUnitMatch(string unitCode, string analysesCode)
         {
             int headerCountMatchScore = 0;
-            string[] inCode = unitCode.Split(comboStrDelimiter);
-            string[] analysesCodes = analysesCode.Split(comboStrDelimiter);
+            string[] inCode = NormaliseCodes(unitCode.Split(comboStrDelimiter));
+            string[] analysesCodes = NormaliseCodes(analysesCode.Split(comboStrDelimiter));
 
             string[] headerTypedata =  inCode[0].Split(':');
             string[] headerTypedataAnlyses = analysesCodes[0].Split(':');
@@ -606,6 +606,17 @@ namespace Zensania.Fusion.Scripting
 
             return headerCountMatchScore;
 
+        }
+
+        private static string[] NormaliseCodes(string[] codes)
+        {
+            string[] result = new string[Math.Max(codes.Length, 42)];
+            for (int i = 0; i < result.Length; i++)
+            {
+                string field = i < codes.Length ? codes[i] : "";
+                result[i] = field.Contains(colon) ? field : colon;
+            }
+            return result;
         }
 
     }
