@@ -81,10 +81,10 @@ namespace Zensania.Fusion.Scripting
                                 #endregion                              
                                 #region OTHER VARS
                                 Distance fwX5 = fwZ1 / 2.0;
-                                Distance fwX6 = fwX5;
-                                Distance fwX7 = fwX5 - fwX1;
+                                Distance fwX6 = fwX1 / 2.0;
+                                Distance fwX7 = fwX6 - fwX1;
                                 Distance fwX8 = fwY1;
-                                Distance fwX9 = fwX6 - fwZ1; 
+                                Distance fwX9 = fwX5 - fwZ1; 
                                 #endregion
                                 #region Border points
                                 if (drawingnumber2PointsListNumber == 1)
@@ -207,7 +207,7 @@ namespace Zensania.Fusion.Scripting
                                 #endregion
                                 #region OTHER VARS
                                 Distance tvX5 = tvX1 / 2.0;
-                                Distance tvX6 = tvX5;
+                                Distance tvX6 = tvZ1 / 2.0;
                                 Distance tvX7 = tvX5 - tvX1;
                                 Distance tvX8 = tvY1;
                                 Distance tvX9 = tvX6 - tvZ1;
