@@ -103,8 +103,8 @@ namespace Zensania.Fusion.Scripting
 
 							Distance szh = mxDz;
 
-							Distance phvh = (hszw);
-							Distance phvy = (hszw - szh);
+							Distance phvh = (szh / 2);
+							Distance phvy = (phvh - szh);
 
 							if (i == 1)
 							{
@@ -239,7 +239,7 @@ namespace Zensania.Fusion.Scripting
 							Distance szw = mxDx;
 							
 
-							Distance hszw = mxDz / 2;
+							Distance hszw = szw / 2;
 							Distance phdhx = hszw - szw;
 							Distance phdh = hszw;        // placing of the handle
 
@@ -248,7 +248,7 @@ namespace Zensania.Fusion.Scripting
 
 							Distance szh = mxDz;
 
-							Distance phvy = phdh - szh;
+							Distance phvy = szh / 2 - szh;
 
 							if (i == 1)
 							{
@@ -284,7 +284,7 @@ namespace Zensania.Fusion.Scripting
 								pz0 = new Distance(600);
 								px1 = phdhx;
 								py1 = new Distance(0);
-								pz1 = phdh;
+								pz1 = szh / 2;
 							}
 							surfaceptlst.SetNthPoint(i, px0, py0, pz0, px1, py1, pz1, isarc);
 
@@ -378,7 +378,7 @@ namespace Zensania.Fusion.Scripting
 
 							Distance szw = mxDx;
 
-							Distance hszw = mxDz / 2;
+							Distance hszw = szw / 2;
 							Distance phdhx = hszw - szw;
 							Distance phdh = hszw;        // placing of the handle
 
