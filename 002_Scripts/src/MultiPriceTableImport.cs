@@ -296,8 +296,9 @@ namespace Zensania.Fusion.Scripting
                 string dayTwoStr = string.Empty;
  
  
-                DeleteDelimiters(startStr, ref yearOneStr, ref monthOneStr, ref dayOneStr);
-                DeleteDelimiters(endStr, ref yearTwoStr, ref monthTwoStr, ref dayTwoStr);
+                if (!DeleteDelimiters(startStr, ref yearOneStr, ref monthOneStr, ref dayOneStr) || !DeleteDelimiters(endStr, ref yearTwoStr, ref monthTwoStr, ref dayTwoStr)) {
+                    return (Constants.kcgNonDatedTableID);
+                }
  
                 //add year stubs
                 yearOneStr = "20" + yearOneStr;
@@ -381,7 +382,9 @@ namespace Zensania.Fusion.Scripting
  
                     if (total > 6) {
  
-                        seriesID = Convert.ToInt32(values[3]);
+                        if (!Int32.TryParse(values[3], out seriesID)) {
+                            seriesID = Constants.kcgDefaultSeriesID;
+                        }
  
                         //first if is when a blank line available
                         if (total < gkNumHeaders) {
@@ -570,7 +573,7 @@ namespace Zensania.Fusion.Scripting
                                                 List<string> buttons = new List<string>();
                                                 string theExtraText = gkErrInvalidPriceTableID;
                                                 List<string> columnHeader = new List<string>();
-                                                DisplayFieldText(theExtraText, values, buttons, true);
+                                                DisplayFieldText(theExtraText, new List<string>(values), buttons, true);
                                             }
                                         }
                                     }
@@ -596,7 +599,7 @@ namespace Zensania.Fusion.Scripting
                                             priceTable.SetFactorGroup(factorGroup);
                                         }
  
-                                        if (priceTableID == gkNewPriceTableID) {
+                                        if (priceTableID == gkNewPriceTableID && rowPriceTableList != null) {
                                             rowPriceTableList.AddPriceTable(priceTable);
                                         }
  
@@ -817,8 +820,9 @@ namespace Zensania.Fusion.Scripting
                                 strTimesAroundLoop += gkDebugStrPriceGroup;
                                 strTimesAroundLoop += priceGroup.ToString();
  
-                                textFields.Insert(1, strTimesAroundLoop); //inserts a value just after the heading #1 but not part of the heading
-                                DisplayFieldText(theExtraText, textFields, buttons2, true); //debug payload tells you all
+                                List<string> debugFields = new List<string>(textFields);
+                                debugFields.Insert(1, strTimesAroundLoop); //inserts a value just after the heading #1 but not part of the heading
+                                DisplayFieldText(theExtraText, debugFields, buttons2, true); //debug payload tells you all
                             }
                         } else { //else for splitByDLTType
                             //here for splitByDLT
