@@ -831,7 +831,7 @@ namespace Zensania.Fusion.Scripting
                                 pd.Next();
                                 if (d.GetCheckBoxPushed(activityTwoHandlesHOR))
                                 {
-                                    if (d.GetCheckBoxPushed(activityKnobs) && CheckforAliasHOR(_object, drawingVER))
+                                    if (d.GetCheckBoxPushed(activityVER) && CheckforAliasHOR(_object, drawingVER))
                                     {
                                         CreateDrawingforTwoHandlesforDrawersHORGrp500(_object, drawingTwoHandlesHOR, drawingVER);
                                         CreateDrawingforTwoHandlesforDrawersHORGrp505(_object, drawingTwoHandlesHOR, drawingVER);
@@ -850,7 +850,7 @@ namespace Zensania.Fusion.Scripting
 
                                 }
                                 pd.Next();
-                                if (d.GetCheckBoxPushed(activityDsforPullout) && CheckforAliasHOR(_object, drawingKnob))
+                                if (d.GetCheckBoxPushed(activityDsforPullout) && CheckforAliasVER(_object, drawingKnob))
                                 {
                                     CreateDrawingforVERDPulloutsGrp500(_object, drawingVERDs, drawingKnob);
                                     CreateDrawingforVERDPulloutsGrp505(_object, drawingVERDs, drawingKnob);
