@@ -28,8 +28,9 @@ namespace Zensania.Fusion.Scripting
 								for (int entryIndex = 2; entryIndex <= count; ++entryIndex)
 								{
 									var seriesEntry = unit.GetNthSeriesEntryID(entryIndex);
-									if (unit.GetPriceTables(seriesEntry,
-											EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID).Count() == newCount)
+									var seriesTables = unit.GetPriceTables(seriesEntry,
+											EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID);
+									if (seriesTables != null && seriesTables.Count() == newCount)
 									{
 										unit.SetPriceTables(priceTables, seriesEntry, EPriceTableType.eBasicTable,
 											EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID);
