@@ -333,8 +333,8 @@ namespace Zensania.Fusion.Scripting
             else
             {
               sw.Write("Unused\t");
-              if (shaderDescription.Length == 0
-                  || shaderDescription.Substring(0, 1) != "±")
+              if (shader != null && (shaderDescription.Length == 0
+                  || shaderDescription.Substring(0, 1) != "±"))
               {
                 shaderDescription = "±" + shaderDescription;
                 shader.SetDescription(shaderDescription);
