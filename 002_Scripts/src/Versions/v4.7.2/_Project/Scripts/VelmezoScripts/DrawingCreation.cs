@@ -415,7 +415,7 @@ namespace Zensania.Fusion.Scripting
 
                                 Distance widthbb = boundingBoxWidth;
 
-                                Distance zSwitch = boundingBoxLength / 2;
+                                Distance zSwitch = boundingBoxHeight / 2;
                                 Distance zSwitch2 = zSwitch - boundingBoxHeight;
 
                                 switch (pointNumber)
@@ -424,13 +424,13 @@ namespace Zensania.Fusion.Scripting
                                         x = new Distance(600); y = new Distance(0); z = new Distance(600); length = xSwitch2; width = new Distance(0); height = zSwitch2;
                                         break;
                                     case 2:
-                                        x = new Distance(600); y = new Distance(0); z = new Distance(600); length = zSwitch; width = new Distance(0); height = zSwitch2;
+                                        x = new Distance(600); y = new Distance(0); z = new Distance(600); length = xSwitch; width = new Distance(0); height = zSwitch2;
                                         break;
                                     case 3:
                                         x = new Distance(600); y = new Distance(0); z = new Distance(600); length = xSwitch2; width = widthbb; height = zSwitch2;
                                         break;
                                     case 4:
-                                        x = new Distance(600); y = new Distance(0); z = new Distance(600); length = xSwitch2; width = new Distance(0); height = xSwitch;
+                                        x = new Distance(600); y = new Distance(0); z = new Distance(600); length = xSwitch2; width = new Distance(0); height = zSwitch;
                                         break;
 
                                     default: //-- do nothing.
@@ -524,7 +524,7 @@ namespace Zensania.Fusion.Scripting
                                 Distance zSwitch = boundingBoxHeight / 2;
                                 Distance zSwitch2 = zSwitch - boundingBoxHeight;
 
-                                Distance xSwitch = zSwitch;
+                                Distance xSwitch = boundingBoxLength / 2;
                                 Distance xSwitch2 = xSwitch - boundingBoxLength;
 
                                 Distance widthbb = boundingBoxWidth;
@@ -535,7 +535,7 @@ namespace Zensania.Fusion.Scripting
                                         x = new Distance(600); y = new Distance(0); z = new Distance(600); length = xSwitch2; width = new Distance(0); height = zSwitch2;
                                         break;
                                     case 2:
-                                        x = new Distance(600); y = new Distance(0); z = new Distance(600); length = zSwitch; width = new Distance(0); height = zSwitch2;
+                                        x = new Distance(600); y = new Distance(0); z = new Distance(600); length = xSwitch; width = new Distance(0); height = zSwitch2;
                                         break;
                                     case 3:
                                         x = new Distance(600); y = new Distance(0); z = new Distance(600); length = xSwitch2; width = widthbb; height = zSwitch2;
@@ -634,7 +634,7 @@ namespace Zensania.Fusion.Scripting
                                 Distance zSwitch = boundingBoxHeight / 2;
                                 Distance zSwitch2 = zSwitch - boundingBoxHeight;
 
-                                Distance xSwitch2 = zSwitch - boundingBoxLength;
+                                Distance xSwitch2 = boundingBoxLength / 2 - boundingBoxLength;
 
                                 Distance widthbb = boundingBoxWidth;
 
@@ -644,7 +644,7 @@ namespace Zensania.Fusion.Scripting
                                         x = new Distance(600); y = new Distance(0); z = new Distance(600); length = xSwitch2; width = new Distance(0); height = zSwitch2;
                                         break;
                                     case 2:
-                                        x = new Distance(600); y = new Distance(0); z = new Distance(600); length = zSwitch; width = new Distance(0); height = zSwitch2;
+                                        x = new Distance(600); y = new Distance(0); z = new Distance(600); length = boundingBoxLength / 2; width = new Distance(0); height = zSwitch2;
                                         break;
                                     case 3:
                                         x = new Distance(600); y = new Distance(0); z = new Distance(600); length = xSwitch2; width = widthbb; height = zSwitch2;
