@@ -80,11 +80,11 @@ namespace Zensania.Fusion.Scripting
                                 Distance maxzn = new Distance(600.0);
                                 drawingNew.SetMaxDims(maxxn, maxyn, maxzn);
 
-                                Distance ymid = maxz / 2;
+                                Distance ymid = maxx / 2;
                                 Distance ymididx = ymid;
                                 Distance yedge = ymid - maxx;
                                 Distance zpos = maxy;
-                                Distance zedge = ymid - maxz;
+                                Distance zedge = maxz / 2 - maxz;
                                 if (i == 1)
                                 {
                                     x = new Distance(600.0);
@@ -119,7 +119,7 @@ namespace Zensania.Fusion.Scripting
                                     z = new Distance(600.0);
                                     s1 = yedge;
                                     s2 = new Distance(0.0);
-                                    s3 = ymididx;
+                                    s3 = maxz / 2;
                                 }
                                 plist.SetNthPoint(i, x, y, z, s1, s2, s3, advFilters);
 
@@ -216,7 +216,7 @@ namespace Zensania.Fusion.Scripting
                                 Distance ymididx = ymid;
                                 Distance yedge = ymid - maxx;
                                 Distance zpos = maxy;
-                                Distance zedge = ymid - maxz;
+                                Distance zedge = maxz / 2 - maxz;
                                 if (i == 1)
                                 {
                                     x = new Distance(600.0);
@@ -251,7 +251,7 @@ namespace Zensania.Fusion.Scripting
                                     z = new Distance(600.0);
                                     s1 = yedge;
                                     s2 = new Distance(0.0);
-                                    s3 = ymididx;
+                                    s3 = maxz / 2;
                                 }
                                 plist.SetNthPoint(i, x, y, z, s1, s2, s3, advFilters);
 
@@ -579,7 +579,7 @@ namespace Zensania.Fusion.Scripting
                     {
                         surfaceNew.SetType(ESurfaceType.ESurface_Alias);
                         surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
-                        surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
+                        surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber1Value));
 
 
                         PointsList plist = null;
@@ -614,8 +614,8 @@ namespace Zensania.Fusion.Scripting
                                 Distance ymid = maxx / 2;
                                 Distance yedge = ymid - maxx;
                                 Distance zpos = maxy;
-                                Distance zedge = ymid;
-                                Distance zpose = ymid - maxz;
+                                Distance zedge = maxz / 2;
+                                Distance zpose = zedge - maxz;
                                 Distance xhand = new Distance(300.0);
                                 Distance yhand = new Distance(0.0);
                                 if (i == 1)
@@ -750,7 +750,7 @@ namespace Zensania.Fusion.Scripting
                                 Distance ymididx = ymid;
                                 Distance yedge = ymid - maxx;
                                 Distance zpos = maxy;
-                                Distance zedge = ymid - maxz;
+                                Distance zedge = maxz / 2 - maxz;
                                 if (i == 1)
                                 {
                                     x = new Distance(600.0);
@@ -785,7 +785,7 @@ namespace Zensania.Fusion.Scripting
                                     z = new Distance(600.0);
                                     s1 = yedge;
                                     s2 = new Distance(0.0);
-                                    s3 = ymididx;
+                                    s3 = maxz / 2;
                                 }
                                 plist.SetNthPoint(i, x, y, z, s1, s2, s3, advFilters);
 
