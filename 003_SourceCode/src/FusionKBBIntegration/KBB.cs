@@ -213,7 +213,7 @@ namespace Fusion.Scripting.KBBIntegration
 					{
 						genData.SetGeneralTextValue(gkGenTextQuoteNumId, theResult);
 						string theRoomName = genData.GetGeneralTextValue(gkGenTextRoomNameId);
-						if (!string.IsNullOrEmpty(theRoomName))
+						if (string.IsNullOrEmpty(theRoomName))
 							genData.SetGeneralTextValue(gkGenTextRoomNameId, fRoom.RoomTitle);
 					}
 				}
@@ -351,11 +351,11 @@ namespace Fusion.Scripting.KBBIntegration
 		public virtual string PostRequest(string userName, string password, string xmlFilePath, string jpegFilePath, string idToUse, string url)
 		{
 			url += "?api=4000&login=";
-			url += userName;
+			url += Uri.EscapeDataString(userName);
 			url += "&password=";
-			url += password;
+			url += Uri.EscapeDataString(password);
 			url += "&cad=12&room=1&importcodes=1&cadjobid=";
-			url += idToUse;
+			url += Uri.EscapeDataString(idToUse);
 			url += "&openonly=0";
 
 			string jobNo = "";
@@ -366,16 +366,16 @@ namespace Fusion.Scripting.KBBIntegration
 			{
 				string imageUrl = fImageUrl;
 				imageUrl += "?api=4000&login=";
-				imageUrl += userName;
+				imageUrl += Uri.EscapeDataString(userName);
 				imageUrl += "&password=";
-				imageUrl += password;
+				imageUrl += Uri.EscapeDataString(password);
 				imageUrl += "&cad=12&cadjobid=";
-				imageUrl += idToUse;
+				imageUrl += Uri.EscapeDataString(idToUse);
 
 				jobNo = UploadFilesToRemoteUrl(imageUrl, jpegFilePath);
 			}
 
-			System.Diagnostics.Process.Start("http://www.orders-portal.example/Portal/Portal.html?LOGIN=" + userName + "&PASSWORD=" + password + "&JOBNO=" + jobNo);
+			System.Diagnostics.Process.Start("http://www.orders-portal.example/Portal/Portal.html?LOGIN=" + Uri.EscapeDataString(userName) + "&PASSWORD=" + Uri.EscapeDataString(password) + "&JOBNO=" + jobNo);
 
 			return jobNo;
 		}
@@ -427,8 +427,11 @@ namespace Fusion.Scripting.KBBIntegration
 				returnedInfo = new System.IO.StreamReader(toProcess.GetResponseStream()).ReadToEnd();
 				toProcess.Close();
 			}
-			catch
-			{ }
+			catch (Exception ex)
+			{
+				MessageBox.Show("Upload failed: " + ex.Message);
+				returnedInfo = "-1";
+			}
 
 			return returnedInfo;
 		}
