@@ -2,6 +2,7 @@ using System;
 using Fusion.Scripting;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Fusion.Scripting.SolvetraExport
 {
@@ -190,9 +191,12 @@ namespace Fusion.Scripting.SolvetraExport
 
             // Write out the Product entry information...
             outputFile.Write(primarySecondaryType + ",");
-            outputFile.Write(productName + ",");
-			outputFile.Write(unit.UnitName + ",");
-			outputFile.Write(unit.OrderCode + ",");
+            WriteQuotedString(outputFile, productName, false);
+            outputFile.Write(",");
+			WriteQuotedString(outputFile, unit.UnitName, false);
+			outputFile.Write(",");
+			WriteQuotedString(outputFile, unit.OrderCode ?? string.Empty, false);
+			outputFile.Write(",");
             WriteQuotedString(outputFile, unit.GetDescriptionEx(seriesId, EDescriptionType.Short), false);
             outputFile.Write(",");
             WriteQuotedString(outputFile, unit.GetDescriptionEx(seriesId, EDescriptionType.Long), false);
@@ -204,7 +208,7 @@ namespace Fusion.Scripting.SolvetraExport
             else
             {
                 double price = roomObj.RetailPrice / 100.0;
-                outputFile.Write("Standard," + price.ToString() + ",");
+                outputFile.Write("Standard," + price.ToString(CultureInfo.InvariantCulture) + ",");
             }
             int dwgBlkNo = 0; 
             int dwgItemNo = 0;
@@ -220,9 +224,9 @@ namespace Fusion.Scripting.SolvetraExport
 
             // Get the units' precalculated sizes
             roomObj.GetSizes(ref SizeX, ref SizeY, ref SizeZ);
-            outputFile.Write(SizeX.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString() + ",");
-            outputFile.Write(SizeY.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString() + ",");
-            outputFile.Write(SizeZ.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString() + ",");
+            outputFile.Write(SizeX.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString(CultureInfo.InvariantCulture) + ",");
+            outputFile.Write(SizeY.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString(CultureInfo.InvariantCulture) + ",");
+            outputFile.Write(SizeZ.GetDistanceAs(Distance.EUnit.MetricMM).Value.ToString(CultureInfo.InvariantCulture) + ",");
 
             // We'll use the unit name as our source identifier - this gets us around mutilating
             // org and base unit names that may be the same in different subserieses for the same catalogue
