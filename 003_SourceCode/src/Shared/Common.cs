@@ -179,7 +179,7 @@ namespace Fusion.Scripting
         int numCatRefsInRoom = theObjCatRefs.Count();
         for (int currCatRefIndex = 1; currCatRefIndex <= numCatRefsInRoom; currCatRefIndex++) {
           CatRef currCatRef = theObjCatRefs[currCatRefIndex];
-          if ((currCatRef != null) && (currCatRef.GetBaseIDFromCatRef() == theBaseFileID)) {
+          if ((currCatRef != null) && ((currCatRef.GetBaseIDFromCatRef() == theBaseFileID) || ((currCatRef.GetBaseIDFromCatRef() == 0) && (currCatRef.GetCat() != null) && (currCatRef.GetCat().CatalogueUniqueID == theBaseFileID)))) {
             using (ProgressDialog progressDialog = new ProgressDialog(numObjAppendables, GetString(gkProcessingMessID))) {
               for (int currSectionIndex = 1; currSectionIndex <= numObjAppendables; currSectionIndex++) {
                 theParam.ProcessObjectsInRoom(theIniFile, objAppendables[currSectionIndex], currCatRef, theObjCatRefs);
@@ -373,7 +373,9 @@ namespace Fusion.Scripting
                 bool allIsMMRange = false;
                 theParam.UnitIdentifierParse(ref goodVal, ref allCatRef, ref allUnitName, ref allIsName, ref allIsMMNum, ref allIsMMRange, currVal, theRoomCatRefs, theCurrentCatRef);
                 if (goodVal) {
-                  if (allIsMMNum) {
+                  if (allIsMMRange) {
+                    GetAllowedUnitsInMMRange(allCatRef, allUnitName, allowedUnits);
+                  } else if (allIsMMNum) {
                     int mmNumber = Convert.ToInt32(allUnitName);
                     allCatRef.GetAllowedUnitsWithMMNum(mmNumber, allowedUnits);
                   } else {
@@ -408,6 +410,19 @@ namespace Fusion.Scripting
         }
       }
       return true;
+    }
+
+    private static void GetAllowedUnitsInMMRange(CatRef theCatRef, String theRange, LegacyArray<String> VARallowedUnitNames) {
+      Catalogue matCat = theCatRef.GetCat();
+      if (matCat != null) {
+        int numOfUnits = matCat.CountUnits();
+        for (int currUnit = 1; currUnit <= numOfUnits; currUnit++) {
+          Unit currUnitObj = matCat.GetNthUnit(currUnit);
+          if ((currUnitObj != null) && currUnitObj.MMNumber.IsWithinRange(theRange)) {
+            VARallowedUnitNames.AddItem(currUnitObj.UnitName);
+          }
+        }
+      }
     }
 
     public static bool FindObjectInRoom(this Room theParam, String unitName) {
