@@ -584,7 +584,7 @@ namespace Fusion.Scripting
                             Distance objectSizeZ = new Distance(0);
 
 
-                            bool isHandleType = IsHandleType(dlyTypeDimYArray[k], scriptPrefsList);
+                            bool isHandleType = IsHandleType(dltTypeIDArray[k], scriptPrefsList);
                             int baseXDim = 0;
                             int baseYDim = 0;
                             if (isHandleType)
@@ -2095,6 +2095,7 @@ namespace Fusion.Scripting
                         if (gkExportLinks)
                         {
                             importFile = GCatDump_dialog.GetStringBoxValue(importPath);
+                            importBoolFlag = false;
                             if ((GCatDump_dialog.GetCheckBoxPushed(importLinksCheckbox) == true)
                                 && (importFile == string.Empty))
                             {
