@@ -37,10 +37,11 @@ namespace Fusion.Scripting
 			{
 				for (int i = 1; i <= objectCount; ++i)
 				{
-					theUnit = theParam.GetNthObject(i);
+					RoomObj currentObj = theParam.GetNthObject(i);
 
-					if ((theUnit != null) && (theUnit.UnitName == theUnitName))
+					if ((currentObj != null) && (currentObj.UnitName == theUnitName))
 					{
+						theUnit = currentObj;
 						i = objectCount + 1;
 					}
 				}
