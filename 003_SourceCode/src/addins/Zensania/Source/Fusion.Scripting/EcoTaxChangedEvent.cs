@@ -11,6 +11,7 @@ namespace Zensania.Fusion.Scripting
         public static bool ScriptMain(Room room)
         {
             var iniFileName = kSystem.UserPrefIniFolder + gIniFileName;
+            gCreatedSubItems = new LegacyArray<int>();
             if (LoadPrefTranslation(ref iniFileName))
             {
                 LoadCatSpecifiques(room);
@@ -236,7 +237,7 @@ namespace Zensania.Fusion.Scripting
                     bool bFoundClientSec = false;
                     LegacyArray<string> DLTplacardPSections = new LegacyArray<string>();
                     DLTplacardPSections = gIniDLTplacardPrefsPS.GetPrefSections();
-                    for (int i = 1; (i <= (roomObjDLTTypes.Count())) && !bFoundClientSec; i = (i + 1))
+                    for (int i = 1; (i <= (DLTplacardPSections.Count())) && !bFoundClientSec; i = (i + 1))
                     {
                         if ((i <= DLTplacardPSections.Count())
                                     && (DLTplacardPSections[i] == Convert.ToString(catID)))
@@ -472,13 +473,14 @@ namespace Zensania.Fusion.Scripting
             {
                 RoomObj subItem = null;
                 subItem = currentSubItems[i - 1];
-                if (subItem != null)
+                if (subItem != null && IsItemInIntegerArray(gCreatedSubItems, subItem.ObjectRef) == 0)
                 {
                     _object.DeleteRoomObject(subItem.ObjectRef);
                 }
             }
 
             int compRef = _object.CreateObject(localIDcatEcoPart, codeProduitUnit, new Distance(0), new Distance(0), new Distance(0), new Distance(0), new Distance(0), new Distance(0), 0D);
+            gCreatedSubItems.AddItem(compRef);
             RoomObj theSubItem = null;
             theSubItem = _object.GetObjectByRef(compRef);
             if ((theSubItem != null))
@@ -952,6 +954,7 @@ namespace Zensania.Fusion.Scripting
                         }
                         else
                         {
+                            gCodeCategorie = genData.GetGeneralTextValue(gkGenTextCodeCategorie);
                             poidsRoomObj = GetPoidsFormule(kSystem, theUnitTypePdtFormule, L, P, H);
                         }
 
@@ -1208,7 +1211,7 @@ namespace Zensania.Fusion.Scripting
         {
             string sInteger = _object.NthDelimitedField(".", 1);
             string sRealPart = _object.NthDelimitedField(".", 2);
-            return System.Convert.ToInt32((sInteger + sRealPart));
+            return (sInteger == string.Empty) ? 0 : System.Convert.ToInt32(sInteger);
         }
 
         public static int IsItemInIntegerArray(LegacyArray<int> theArray, int theItem)
@@ -1498,6 +1501,7 @@ namespace Zensania.Fusion.Scripting
         public static string gkFacade2 = "facade";
         private const string gkDLTVantaux = "DLTVantaux";
         public static LegacyArray<int> gCatSpecifiqueEcoMob = new LegacyArray<int>();
+        private static LegacyArray<int> gCreatedSubItems = new LegacyArray<int>();
         public static PrefList gIniPrefsCS = new PrefList();
         private const string gkCatSpecifiques = "CatSpecifiques";
         private const string gkCatID = "ID";
