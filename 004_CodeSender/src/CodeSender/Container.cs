@@ -338,7 +338,8 @@ namespace RenreRix
 
                 if (this.IsConnectedToInternet())
                 {
-                    if (fLoginRespData.authenticated == true &&
+                    if (fLoginRespData != null &&
+                        fLoginRespData.authenticated == true &&
                         fLoginRespData.accessToken != null &&
                         fLoginRespData.accessToken != String.Empty &&
                         Convert.ToDateTime(fLoginRespData.expiration) > DateTime.Now)
@@ -439,9 +440,9 @@ namespace RenreRix
                             else
                             {
                                 WriteLog("Server response OK");
-                            }
 
-                            System.IO.File.Delete(file.FullName);
+                                System.IO.File.Delete(file.FullName);
+                            }
                         }
                     }
                     else
@@ -483,6 +484,20 @@ namespace RenreRix
 
             if (Directory.Exists(fTempPath))
             {
+                foreach (string file in Directory.GetFiles(fTempPath, "*.data"))
+                {
+                    string dataFile = Path.Combine(fDataPath, Path.GetFileName(file));
+
+                    if (System.IO.File.Exists(dataFile))
+                    {
+                        System.IO.File.Delete(file);
+                    }
+                    else
+                    {
+                        System.IO.File.Move(file, dataFile);
+                    }
+                }
+
                 Directory.Delete(fTempPath);
             }
         }
