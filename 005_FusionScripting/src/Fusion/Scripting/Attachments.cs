@@ -6,7 +6,7 @@ namespace Fusion.Scripting {
 
 public partial class Attachments: Base, ISubscribable, IDisposable {
     unsafe private CssAttachmentsObj* fScriptObj;
-    private Dictionary<IntPtr, IDisposable> fDependencies;
+    private Dictionary<IntPtr, IDisposable> fDependencies = new Dictionary<IntPtr, IDisposable>();
 
     private ISubscribable fSubscriber;
 
