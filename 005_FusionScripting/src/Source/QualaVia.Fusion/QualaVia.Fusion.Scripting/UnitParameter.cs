@@ -51,7 +51,7 @@ namespace Fusion.Scripting
         /// Weil Events nicht als Parameter übergben werden können muss sich die aufrufende Klasse registrieren und wird dann
         /// wenn sie nicht mehr existiert auf der Dependency List entfernt.
         /// </summary>
-        private Dictionary<IntPtr, IDisposable> fDependencies = null;
+        private Dictionary<IntPtr, IDisposable> fDependencies = new Dictionary<IntPtr, IDisposable>();
 
         /// <summary>
         /// Der Subscriber, von dem "geerbt" wurde, falls vorhanden ist.
