@@ -34,7 +34,11 @@ namespace Fusion.Scripting {
 		[return: MarshalAs (UnmanagedType.U1)]
 		public static bool operator ==(XYZ<_T> first, XYZ<_T> second)
 		{
-			return (first.X.Equals (second.X) && first.Y.Equals (second.Y) && first.Z.Equals (second.Z));
+			if (object.ReferenceEquals (first, second))
+				return true;
+			if (object.ReferenceEquals (first, null) || object.ReferenceEquals (second, null))
+				return false;
+			return (object.Equals (first.X, second.X) && object.Equals (first.Y, second.Y) && object.Equals (first.Z, second.Z));
 		}
 
 		/// <summary>
