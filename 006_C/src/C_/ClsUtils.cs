@@ -71,7 +71,7 @@ namespace PortesCoulissantes
         public void LogStr(string sMessage)
         {
             gMySystem.OutputDebugStringA(sMessage);
-            WriteToFile(sMessage);
+            if (Directory.Exists(Path.GetDirectoryName(gfullFilenameLogFile))) WriteToFile(sMessage);
         }
         private void WriteToFile(string message)
         {
