@@ -348,6 +348,12 @@ namespace PortesCoulissantes
 
         private void DefinePorteComboDlt(DLTEntry entre, ComboBox combo)
         {
+            if (entre == null)
+            {
+                combo.SelectedItem = typPorteUni.TrimStart(' ');
+                return;
+            }
+
             if (entre.EntryName == typPorteUni)
             {
                 combo.SelectedItem = typPorteUni.TrimStart(' ');
@@ -1102,6 +1108,12 @@ namespace PortesCoulissantes
                         largeurCredence = new Distance(Convert.ToDouble(txtBLargCred4.Text));
                         break;
                 }
+
+                if (largeurCredence.DistanceValue > 0)
+                {
+                    credence = false;
+                    nbGGT--;
+                }
             }
             double valLargPorte = (largTotale.DistanceValue + Convert.ToDouble(recouvrement) - Convert.ToDouble(brosses) - Convert.ToDouble(raccord) - largeurCredence.DistanceValue) / Convert.ToDouble(nbGGT);
 
@@ -1323,7 +1335,8 @@ namespace PortesCoulissantes
 
         private bool CheckSaisieValide(TextBox txtBox, double mini, double maxi, CancelEventArgs e)
         {
-            if (Convert.ToDouble(txtBox.Text) < mini || Convert.ToDouble(txtBox.Text) > maxi)
+            double valeurSaisie;
+            if (!double.TryParse(txtBox.Text, out valeurSaisie) || valeurSaisie < mini || valeurSaisie > maxi)
             {
                 txtBox.Focus();
                 txtBox.SelectAll();
@@ -1446,7 +1459,8 @@ namespace PortesCoulissantes
 
         private bool CheckQteFrein(TextBox txtBox, CancelEventArgs e)
         {
-            if (Convert.ToInt32(txtBox.Text) > 2)
+            int qteFrein;
+            if (!int.TryParse(txtBox.Text, out qteFrein) || qteFrein > 2)
             {
                 txtBox.Focus();
                 txtBox.SelectAll();
