@@ -284,7 +284,7 @@ namespace Zensania.SOLVETRA.PCS
 
         public ResolvedProduct(CommericalProductsParser productParser,int parentProductEntry)
         {
-            fProductUID = ((productParser.SourceDesignProducts.Count > 0) ? (productParser.SourceDesignProducts[parentProductEntry].InstanceID) : (string.Empty));
+            fProductUID = ((productParser.SourceDesignProducts != null && productParser.SourceDesignProducts.Count > parentProductEntry) ? (productParser.SourceDesignProducts[parentProductEntry].InstanceID) : (string.Empty));
             fPrice = productParser.Prices.NetPrice;
             fDescription = productParser.Descriptions.Default;
             fName = productParser.Name;
@@ -299,7 +299,7 @@ namespace Zensania.SOLVETRA.PCS
             fHandingType = string.Empty;
             //Now got to convert the feature part.
             List<FeatureInfo> featureInfoList = new List<FeatureInfo>();
-            foreach (FeatureSection featSection in productParser.Features)
+            foreach (FeatureSection featSection in productParser.Features ?? new List<FeatureSection>())
             {
                 if (featSection.OptionSection.Count > 0)
                 {
@@ -403,7 +403,7 @@ namespace Zensania.SOLVETRA.PCS
                         fChildren.Add(resProd);
                     }
                     
-                    childrenTotalPrices = childrenTotalPrices + childResProd.Price;
+                    childrenTotalPrices = childrenTotalPrices + childResProd.Price * childResProdList.Count;
                 }
                 //Now reduce the children total price from the Total net price set. The calling function will add it. Else it will add it multiple times if we have children!
                 fTotalPrice = fTotalPrice - childrenTotalPrices;
