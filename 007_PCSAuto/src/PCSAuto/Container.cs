@@ -903,7 +903,6 @@ namespace Zensania.SOLVETRA.PCS
                                             if (docID == messageDict.Key)
                                             {
                                                 dictsToRemove.Add(keyVal.Key);
-                                                break;
                                             }
                                         }
                                         foreach (int productDictKey in dictsToRemove)
@@ -1002,7 +1001,7 @@ namespace Zensania.SOLVETRA.PCS
                                 fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                                 fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
                                 //56882
-                                while (undoStack.Count > 0)
+                                while (undoStack.Count > 0 && undoStack.Any(a => a.fUndoTransactionId == productXml))
                                 {
                                     trmUndoActionInfo theVal = undoStack.Peek();
                                     trmUndoActionInfo popedVal = undoStack.Pop();
@@ -1057,7 +1056,7 @@ namespace Zensania.SOLVETRA.PCS
                                 fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
                                 fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                                 //56882
-                                while (redoStack.Count > 0)
+                                while (redoStack.Count > 0 && redoStack.Any(a => a.fUndoTransactionId == productXml))
                                 {
                                     trmUndoActionInfo theVal = redoStack.Peek();
                                     trmUndoActionInfo popedVal = redoStack.Pop();
@@ -1116,7 +1115,7 @@ namespace Zensania.SOLVETRA.PCS
                                     foreach (string packageString in uniqueIds)
                                     {
                                         SwitchItemInfo newInfo = new SwitchItemInfo(packageString);
-                                        switchItems.Add(sessionID, newInfo);
+                                        switchItems[sessionID] = newInfo;
                                     }
                                 }
                                 else
@@ -2042,45 +2041,49 @@ namespace Zensania.SOLVETRA.PCS
                 if (fActiveDocID == keyDictVal.Key)
                 {
                     Dictionary<ermMessageToSendType, Dictionary<uint, string>> valDict = keyDictVal.Value;
-                    KeyValuePair<ermMessageToSendType, Dictionary<uint, string>> pair = valDict.First();
-                    ermMessageToSendType type = pair.Key;
-
-                    switch (type)
+                    foreach (KeyValuePair<ermMessageToSendType, Dictionary<uint, string>> pair in valDict)
                     {
-                        case ermMessageToSendType.GraphicalAsset:
-                            {
-                                Product theProduct = new Product();
-                                List<GraphicalAsset> theAssets = new List<GraphicalAsset>();
-                                KeyValuePair<uint, string> assetDict = pair.Value.First();
-                                string[] splitStrings = assetDict.Value.Split(theSplit, StringSplitOptions.None);
-                                foreach (string assetString in splitStrings)
+                        ermMessageToSendType type = pair.Key;
+
+                        switch (type)
+                        {
+                            case ermMessageToSendType.GraphicalAsset:
+                                foreach (KeyValuePair<uint, string> assetDict in pair.Value)
                                 {
-                                    if (!string.IsNullOrEmpty(assetString))
+                                    Product theProduct = new Product();
+                                    List<GraphicalAsset> theAssets = new List<GraphicalAsset>();
+                                    string[] splitStrings = assetDict.Value.Split(theSplit, StringSplitOptions.None);
+                                    foreach (string assetString in splitStrings)
                                     {
-                                        if (assetString == splitStrings[0])
+                                        if (!string.IsNullOrEmpty(assetString))
                                         {
-                                            theProduct = JsonConvert.DeserializeObject<Product>(assetString);
-                                        }
-                                        else
-                                        {
-                                            GraphicalAsset theAsset = JsonConvert.DeserializeObject<GraphicalAsset>(assetString);
-                                            theAssets.Add(theAsset);
+                                            if (assetString == splitStrings[0])
+                                            {
+                                                theProduct = JsonConvert.DeserializeObject<Product>(assetString);
+                                            }
+                                            else
+                                            {
+                                                GraphicalAsset theAsset = JsonConvert.DeserializeObject<GraphicalAsset>(assetString);
+                                                theAssets.Add(theAsset);
+                                            }
                                         }
                                     }
+                                    StreamGraphicalAssets(ApiCallResult.Success, assetDict.Key, theProduct, theAssets);
                                 }
-                                StreamGraphicalAssets(ApiCallResult.Success, assetDict.Key, theProduct, theAssets);
-                            }
-                            break;
-                        case ermMessageToSendType.ConfigurationInfo:
-                            {
-                                KeyValuePair<uint, string> dataDict = pair.Value.First();
-                                PostTaskMessage(ermTaskMessage.ConfigurationInformation, dataDict.Value);
-                            }
-                            break;
+                                break;
+                            case ermMessageToSendType.ConfigurationInfo:
+                                {
+                                    foreach (KeyValuePair<uint, string> dataDict in pair.Value)
+                                    {
+                                        PostTaskMessage(ermTaskMessage.ConfigurationInformation, dataDict.Value);
+                                    }
+                                }
+                                break;
+                        }
                     }
-                }
 
-                tempSendDict.Add(keyDictVal.Key, keyDictVal.Value);
+                    tempSendDict.Add(keyDictVal.Key, keyDictVal.Value);
+                }
             }
 
             //55947
@@ -2174,7 +2177,6 @@ namespace Zensania.SOLVETRA.PCS
                             if (docID == messageDict.Key)
                             {
                                 dictsToRemove.Add(keyValue.Key);
-                                break;
                             }
                         }
                         foreach (int productDictKey in dictsToRemove)
@@ -2553,11 +2555,19 @@ namespace Zensania.SOLVETRA.PCS
                                 }
 
                                 //54617
-                                Dictionary<uint, string> messageContainer = new Dictionary<uint, string>();
-                                Dictionary<ermMessageToSendType, Dictionary<uint, string>> typeContainer = new Dictionary<ermMessageToSendType, Dictionary<uint, string>>();
-                                messageContainer.Add(transactionID, theMessage);
-                                typeContainer.Add(ermMessageToSendType.GraphicalAsset, messageContainer);
-                                fMessagesToSend.Add(pair.Value, typeContainer);
+                                Dictionary<uint, string> messageContainer;
+                                Dictionary<ermMessageToSendType, Dictionary<uint, string>> typeContainer;
+                                if (!fMessagesToSend.TryGetValue(pair.Value, out typeContainer))
+                                {
+                                    typeContainer = new Dictionary<ermMessageToSendType, Dictionary<uint, string>>();
+                                    fMessagesToSend.Add(pair.Value, typeContainer);
+                                }
+                                if (!typeContainer.TryGetValue(ermMessageToSendType.GraphicalAsset, out messageContainer))
+                                {
+                                    messageContainer = new Dictionary<uint, string>();
+                                    typeContainer.Add(ermMessageToSendType.GraphicalAsset, messageContainer);
+                                }
+                                messageContainer[transactionID] = theMessage;
                             }
                         }
                     }
@@ -2695,8 +2705,10 @@ namespace Zensania.SOLVETRA.PCS
 
             try
             {
-                EnumChildWindows(container, Marshal.GetFunctionPointerForDelegate(new EnumProc(FixCefWindow)),
+                EnumProc enumProc = new EnumProc(FixCefWindow);
+                EnumChildWindows(container, Marshal.GetFunctionPointerForDelegate(enumProc),
                     container);
+                GC.KeepAlive(enumProc);
             }
             catch (NullReferenceException ex)
             {
@@ -3204,7 +3216,7 @@ namespace Zensania.SOLVETRA.PCS
                             fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                             fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
                             //56882
-                            while (undoStack.Count > 0)
+                            while (undoStack.Count > 0 && undoStack.Any(a => a.fUndoTransactionId == message))
                             {
                                 trmUndoActionInfo theVal = undoStack.Peek();
                                 trmUndoActionInfo popedVal = undoStack.Pop();
@@ -3261,7 +3273,7 @@ namespace Zensania.SOLVETRA.PCS
                             fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
                             fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                             //56882
-                            while (redoStack.Count > 0)
+                            while (redoStack.Count > 0 && redoStack.Any(a => a.fUndoTransactionId == message))
                             {
                                 trmUndoActionInfo theVal = redoStack.Peek();
                                 trmUndoActionInfo popedVal = redoStack.Pop();
@@ -3320,11 +3332,19 @@ namespace Zensania.SOLVETRA.PCS
                     {
                         //57746
                         string stringToSend = JsonConvert.SerializeObject(theReport);
-                        Dictionary<uint, string> messageContainer = new Dictionary<uint, string>();
-                        Dictionary<ermMessageToSendType, Dictionary<uint, string>> typeContainer = new Dictionary<ermMessageToSendType, Dictionary<uint, string>>();
-                        messageContainer.Add(e.TransactionId, stringToSend);
-                        typeContainer.Add(ermMessageToSendType.ConfigurationInfo, messageContainer);
-                        fMessagesToSend.Add(theDocID, typeContainer);
+                        Dictionary<uint, string> messageContainer;
+                        Dictionary<ermMessageToSendType, Dictionary<uint, string>> typeContainer;
+                        if (!fMessagesToSend.TryGetValue(theDocID, out typeContainer))
+                        {
+                            typeContainer = new Dictionary<ermMessageToSendType, Dictionary<uint, string>>();
+                            fMessagesToSend.Add(theDocID, typeContainer);
+                        }
+                        if (!typeContainer.TryGetValue(ermMessageToSendType.ConfigurationInfo, out messageContainer))
+                        {
+                            messageContainer = new Dictionary<uint, string>();
+                            typeContainer.Add(ermMessageToSendType.ConfigurationInfo, messageContainer);
+                        }
+                        messageContainer[e.TransactionId] = stringToSend;
                     }
                 }
             }
