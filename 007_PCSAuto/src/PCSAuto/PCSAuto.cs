@@ -271,10 +271,16 @@ namespace Zensania.SOLVETRA.PCS
 			}
 			catch (Exception ex)
 			{
-                using (StreamWriter strMsgLogConfig = new StreamWriter(sLogPath + "\\PCSAuto.err.log"))
+                eErrorCode = ermSolveTraErrors.NoControl;
+                try
                 {
-                    strMsgLogConfig.WriteLine(ex.ToString());
-                    eErrorCode = ermSolveTraErrors.NoControl;
+                    using (StreamWriter strMsgLogConfig = new StreamWriter(Path.Combine(sLogPath ?? Path.GetTempPath(), "PCSAuto.err.log")))
+                    {
+                        strMsgLogConfig.WriteLine(ex.ToString());
+                    }
+                }
+                catch (Exception)
+                {
                 }
 			}
 
