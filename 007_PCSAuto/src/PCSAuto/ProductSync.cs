@@ -47,7 +47,8 @@ namespace Zensania.SOLVETRA.PCS
         {
             DocID = (string)info.GetString("DocID");
             SyncType = (SynchronizeDocumentType)(short)info.GetInt16("SyncType");
-            UnitList = new List<Product>((IEnumerable < Product >)info.GetValue("UnitList", typeof(IEnumerable<Product>)));
+            IEnumerable<Product> units = (IEnumerable<Product>)info.GetValue("UnitList", typeof(IEnumerable<Product>));
+            UnitList = units != null ? new List<Product>(units) : null;
             DocState = (string)info.GetString("DocState");
             jsonData = (string)info.GetString("jsonData");
         }
