@@ -347,8 +347,8 @@ namespace Zensania.Reports.Universal
                 }
                 else if (discountType == EDiscountType.ByManufacturer)
                 {
-                    roomCatRefs = new LegacyArray<CatRef>();
-                    _object.GetManfDiscounts(ref roomCatRefs, ref discounts);
+                    LegacyArray<CatRef> manfCatRefs = new LegacyArray<CatRef>();
+                    _object.GetManfDiscounts(ref manfCatRefs, ref discounts);
                 }
                 else if (discountType == EDiscountType.ByCategory)
                 {
