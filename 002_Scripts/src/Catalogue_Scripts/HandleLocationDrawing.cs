@@ -38,7 +38,7 @@ namespace Zensania.Fusion.Scripting
         }
 
         // Copies drawing (baseGroup, aliasValue) to (targetGroup, targetValue), replaces its surfaces by one surface aliasing
-        // the base drawing, placed by 4 points from the base drawing's half length (VER) or half height (HOR).
+        // the base drawing, placed by 4 points from the base drawing's half length and half height.
         private static bool CreateHandleLocationDrawing(Catalogue _object, int baseGroup, int targetGroup, string targetValue,
                                                         string aliasValue, string suffix, bool horizontal)
         {
@@ -68,8 +68,8 @@ namespace Zensania.Fusion.Scripting
                     bool drawer = (targetGroup == gkDrawerHandlesdrwGrp510);
                     double fixedX = (targetGroup == gkHandlesCIHdrwGrp506 || drawer) ? 300.0 : 600.0;
                     Distance halfHeight = height / 2.0;
-                    Distance aFirst = horizontal ? halfHeight - length : length / 2.0;
-                    Distance aSecond = horizontal ? halfHeight : (length / 2.0) - length;
+                    Distance aFirst = horizontal ? (length / 2.0) - length : length / 2.0;
+                    Distance aSecond = horizontal ? length / 2.0 : (length / 2.0) - length;
                     Distance cLow = halfHeight - height;
 
                     PointsList pointsList = surface.GetPointsList();
