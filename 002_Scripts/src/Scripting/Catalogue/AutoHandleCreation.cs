@@ -163,8 +163,8 @@ namespace Zensania.Fusion.Scripting
                                 Distance half_width = w / 2.0;
                                 Distance width_n = half_width - w;
                                 Distance length = h;
-                                Distance half_height = half_width;
-                                Distance height_n = half_width - d;
+                                Distance half_height = d / 2.0;
+                                Distance height_n = half_height - d;
                           if(index == 1)
                           {
                              x = new Distance(600.0);
@@ -266,7 +266,7 @@ namespace Zensania.Fusion.Scripting
                                 Distance md = new Distance(600.0);
                                 drawinggrp505.SetMaxDims(mw, mh, md);                                          
                                 Distance half_height = d / 2.0;
-                                Distance height      = half_height;
+                                Distance height      = w / 2.0;
                                 Distance height_n    = height - w;
                                 Distance length      = h;
                                 Distance depth_n     = half_height - d;
@@ -375,8 +375,8 @@ namespace Zensania.Fusion.Scripting
                                 
                                 drawinggrp505.SetMaxDims(mw, mh, md);
                                 Distance half_height = d / 2.0;
-                                Distance height      = half_height;
-                                Distance height_n    = half_height - w;
+                                Distance height      = w / 2.0;
+                                Distance height_n    = height - w;
                                 Distance length      = h;
                                 Distance depth_n     = half_height - d;
                                if(index == 1)
@@ -482,7 +482,7 @@ namespace Zensania.Fusion.Scripting
                                 Distance half_width = w / 2.0;
                                 Distance width_n = half_width - w;
                                 Distance length = h;
-                                Distance half_height = half_width;
+                                Distance half_height = d / 2.0;
                                 Distance height_n = half_height - d;
                           if(index == 1)
                           {
