@@ -87,9 +87,9 @@ namespace Zensania.Fusion.Scripting
                                 Distance originalxmaxby2 = originalxmax / 2;
                                 Distance originalzmaxby2 = originalxmaxby2 - originalxmax;
                                 Distance originalymaxby2 = originalymax;
-                                Distance originalxmaxby2ormax = originalxmaxby2;
+                                Distance originalxmaxby2ormax = originalzmax / 2;
 
-                                Distance originalzmaxby2ormax = originalxmaxby2 - originalzmax;
+                                Distance originalzmaxby2ormax = originalxmaxby2ormax - originalzmax;
 
                                 if (Points == 1)
                                 {
@@ -351,7 +351,7 @@ namespace Zensania.Fusion.Scripting
                                 newDrawing.SetMaxDims(drawingx, drawingy, drawingz);
 
                                 Distance originalzmaxby2 = originalzmax / 2;
-                                Distance originalzBZmax = originalzmaxby2;
+                                Distance originalzBZmax = originalxmax / 2;
                                 Distance originalxBZmax = originalzBZmax - originalxmax;
                                 Distance originalymaxby2 = originalymax;
                                 Distance originalzmaxby2bor = originalzmaxby2 - originalzmax;
@@ -490,9 +490,9 @@ namespace Zensania.Fusion.Scripting
                                 Distance originalxmaxby2 = originalxmax / 2;
                                 Distance originalzmaxby2 = originalxmaxby2 - originalxmax;
                                 Distance originalymaxby2 = originalymax;
-                                Distance originalxmaxby2ormax = originalxmaxby2;
+                                Distance originalxmaxby2ormax = originalzmax / 2;
 
-                                Distance originalzmaxby2ormax = originalxmaxby2 - originalzmax;
+                                Distance originalzmaxby2ormax = originalxmaxby2ormax - originalzmax;
 
                                 if (Points == 1)
                                 {
