@@ -156,8 +156,8 @@ namespace Zensania.Fusion.Scripting
                                 Distance x1 = num5 / 2.0;
                                 Distance x2 = x1 - num5;
                                 Distance x3 = num6;
-                                Distance x4 = x1;
-                                Distance x5 = x1 - num7;
+                                Distance x4 = num7 / 2.0;
+                                Distance x5 = x4 - num7;
                                 Distance new_x = new Distance(600.0);
                                 Distance new_x1 = new Distance(1.0);
                                 Distance new_x2 = new Distance(600.0);
@@ -585,8 +585,8 @@ namespace Zensania.Fusion.Scripting
                                 Distance x1 = num5 / 2.0;
                                 Distance x2 = x1 - num5;
                                 Distance x3 = num6;
-                                Distance x4 = x1;
-                                Distance x5 = x1 - num7;
+                                Distance x4 = num7 / 2.0;
+                                Distance x5 = x4 - num7;
                                 if (num2 == 1)
                                 {
                                     distance_1 = new Distance(600.0);
