@@ -340,6 +340,9 @@ namespace Zensania.Fusion.Scripting
 
                                 Distance depth      = distanceG2;
 
+                                Distance halfHighMax         = distanceG3 / 2;
+                                Distance halfHighMaxMinusHan = halfHighMax - distanceG3;
+
                                 if (indexOfvertex == 1)
                                 {
                                     distance = new Distance(600);
@@ -347,7 +350,7 @@ namespace Zensania.Fusion.Scripting
                                     distance3 = new Distance(600);
                                     distance4 = halfXMaxMinusDrw;
                                     distance5 = new Distance(0);
-                                    distance6 = halfXMaxMinusDrw;
+                                    distance6 = halfHighMaxMinusHan;
 
                                 }
                                 
@@ -358,7 +361,7 @@ namespace Zensania.Fusion.Scripting
                                     distance3 = new Distance(600);
                                     distance4 = halfXMax;
                                     distance5 = new Distance(0);
-                                    distance6 = halfXMaxMinusDrw;
+                                    distance6 = halfHighMaxMinusHan;
                                 }
                                 
                                 else if (indexOfvertex == 3)
@@ -368,7 +371,7 @@ namespace Zensania.Fusion.Scripting
                                     distance3 = new Distance(600);
                                     distance4 = halfXMaxMinusDrw;
                                     distance5 = depth;
-                                    distance6 = halfXMaxMinusDrw;
+                                    distance6 = halfHighMaxMinusHan;
                                 }
                                 
                                 else if (indexOfvertex == 4)
@@ -378,7 +381,7 @@ namespace Zensania.Fusion.Scripting
                                     distance3 = new Distance(600);
                                     distance4 = halfXMaxMinusDrw;
                                     distance5 = new Distance(0);
-                                    distance6 = halfXMax;
+                                    distance6 = halfHighMax;
                                 }
 
                                 pointsList.SetNthPoint(indexOfvertex, distance, distance2, distance3, distance4, distance5, distance6, flag);

@@ -350,8 +350,8 @@ namespace Zensania.Fusion.Scripting
                                 Distance zv = new Distance(600.0);
                                 nH.SetMaxDims(xv, yv, zv);
                                 Distance lDrgRA = height / 2;
-                                Distance lDrgRG = lDrgRA;
-                                Distance lDrgRL = lDrgRA - width;
+                                Distance lDrgRG = width / 2;
+                                Distance lDrgRL = lDrgRG - width;
                                 Distance lDrGdep = depth;
                                 Distance lDrgRT = lDrgRA - height;
                                 if (i == 1)
@@ -454,7 +454,7 @@ namespace Zensania.Fusion.Scripting
                                 Distance yv = new Distance(1.0);
                                 Distance zv = new Distance(600.0);
                                 nH.SetMaxDims(xv, yv, zv);
-                                Distance lDrgRA = height / 2;
+                                Distance lDrgRA = width / 2;
                                 Distance lDrgRL = lDrgRA - width;
                                 Distance lDrGdep = depth;
                                 Distance lDrgRT = height / 2;
