@@ -108,6 +108,21 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void R3ProfitAndLossTakesAManufacturersDiscountOffItsOwnItems()
+        {
+            JObject room = Room();
+            room["Room"]["DiscountType"] = "ByManufacturer";
+            room["Room"]["ManfDiscounts"] = new JObject { ["2"] = 10 };
+            using (var scratch = new Scratch())
+            {
+                string shown = Report(scratch, "ProfitLoss", room);
+                Assert.Contains("Appliance Co  Discount @ 10%  £45.00", shown);
+                Assert.Contains("Retail Total                  £845.00", shown);
+                Assert.Contains("Profit/Loss                   £250.00", shown);
+            }
+        }
+
+        [Fact]
         public void R4SummaryGraphicShowsTheViewChosenInItsDialog()
         {
             using (var scratch = new Scratch())
