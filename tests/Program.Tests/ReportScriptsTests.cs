@@ -84,6 +84,24 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void R1QuotationRtfListsARangesLongDescriptionOnceAndEachOfItsColourLinks()
+        {
+            JObject room = Room();
+            JObject catalogue = (JObject)room["Room"]["CatRefs"][0]["Catalogue"];
+            ((JArray)catalogue["LinkedColours"]).Add(new JObject { ["Id"] = 102, ["Description"] = "Knob" });
+            JObject range = (JObject)catalogue["DLTTypes"][0]["Entries"][0];
+            range["LongDescription"] = "Hand-painted oak";
+            range["ColourLists"]["102"] = new JArray(2, 1);
+            using (var scratch = new Scratch())
+            {
+                Report(scratch, "QuotePricedExVat_AutoOpen", room);
+                string rtf = scratch.Export("QuotePricedExVat_AutoOpen.rtf");
+                Assert.Equal(1, Count(rtf, "Hand-painted oak"));
+                Assert.Contains("Knob", rtf);
+            }
+        }
+
+        [Fact]
         public void R2TradeQuotationListsTradePricesAndTheirTotal()
         {
             using (var scratch = new Scratch())
