@@ -300,6 +300,19 @@ namespace Program.Tests
             }
         }
 
+        /** A numbered item-list section without its column widths, and no second one, still gives the report. */
+        [Fact]
+        public void ANumberedColumnSectionWithoutWidthsStillGivesTheReport()
+        {
+            using (var scratch = new Scratch())
+            {
+                File.WriteAllText(Path.Combine(scratch.Folder, "Categories - Default.ini"), "[Items:1]\r\nReportCategory=" + string.Join(",", Enumerable.Range(1, 26)) +
+                    "\r\nColumnDefs=lst,ord,dsc,prc\r\nColumnHeaders=List,Code,Description,Price\r\n");
+                string shown = Report(scratch, "QuotePricedExVat");
+                Assert.EndsWith(" £801.00", Line(shown, "Total Ex VAT"));
+            }
+        }
+
         /** Without UniversalReport.ini the report says so (the host's message box, answered here) and still shows. */
         [Fact]
         public void WithoutItsIniTheReportSaysSoAndStillShows()
