@@ -145,7 +145,7 @@ namespace Program.Tests
             JobRun export = Run("Export Catalogue Info", null);
             string[] exported = System.IO.File.ReadAllLines(export.File("TestKitchens.cat.export.log"), Encoding.Unicode);
             Assert.StartsWith("B600\tbase unit 600\tOBC:0,REP:0,DIM:1,HEI:FLR,HNG:0,", exported[0]);
-            string markers = Write(export.Folder, "markers.txt", "BASE\t" + exported[0].Split('\t')[2], "WALL\t" + exported[1].Split('\t')[2]);
+            string markers = Write(export.Folder, "markers.txt", "BASE\t" + exported[0].Split('\t')[2], "WALL\t" + exported[1].Split('\t')[2], "SHORT\tOBC:0,REP");
             JobRun analyses = Run("Analyses Catalogue Info", null, export.File("TestKitchens.cat.export.log"), markers);
             string analysed = analyses.File("TestKitchens.cat.exportAnalysed.log");
             JobRun import = Run("Import Catalogue Info", null, analysed);
@@ -184,7 +184,7 @@ namespace Program.Tests
         public void C14_ComponentLinksBuildsTheUnitsLinkList()
         {
             JobRun run = Run("Component Links", (c, folder) => {
-                Write(folder, "links.txt", "B600\t77\tH1\t2\tC\tW600\t1\tP");
+                Write(folder, "links.txt", "B600\t77\tH1\t2\tC\tW600\t1\tP\tW600");
                 ((JArray)c["Units"][0]["PriceTables"]).Add(c["Units"][0]["PriceTables"][0].DeepClone());
             }, "OK", "./links.txt", "./links.log");
             Assert.Equal("{\"Type\":\"UnitList\",\"Id\":77,\"Name\":\"B600\",\"Items\":[{\"Name\":\"H1\",\"Status\":\"Compulsary\"},{\"Name\":\"H1\",\"Status\":\"Compulsary\"},{\"Name\":\"W600\",\"Status\":\"Prompted\"}]}",
@@ -205,6 +205,14 @@ namespace Program.Tests
             JObject surface = (JObject)run.Drawing(506, 5)["Surfaces"][0];
             Assert.Equal(new[] { 500, 1003 }, new[] { (int)surface["AliasGroup"], (int)surface["AliasNumber"] });
             Assert.Equal("bar handle 160", (string)run.Drawing(500, 1001)["Description"]);
+            Assert.Equal("-80,80|-10,10 -64,64|-10,10", Spans(run.Drawing(515, 15005)) + " " + Spans(run.Drawing(515, 16006)));
+        }
+
+        /** The x and z offsets of a handle drawing's points: "min,max|min,max". */
+        private static string Spans(JObject drawing)
+        {
+            var points = drawing["Surfaces"][0]["Points"].Select(p => p["D"]).ToList();
+            return points.Min(p => (double)p[3]) + "," + points.Max(p => (double)p[3]) + "|" + points.Min(p => (double)p[5]) + "," + points.Max(p => (double)p[5]);
         }
 
         [Fact]
