@@ -145,6 +145,7 @@ namespace Program.Tests
             Assert.Equal(new[] { "PlanView.jpg", "XMLOrder.xml" }, Directory.GetFiles(Path.Combine(home, "store", "1001")).Select(Path.GetFileName).OrderBy(f => f));
             Assert.Contains("<OrderCode>B600</OrderCode>", File.ReadAllText(Path.Combine(home, "store", "1001", "XMLOrder.xml")));
             Assert.Equal("1001", (string)JObject.Parse(File.ReadAllText(Path.Combine(home, "saved.json")))["Room"]["GenTexts"]["1001"]);
+            Assert.Equal("Smith", (string)JObject.Parse(File.ReadAllText(Path.Combine(home, "saved.json")))["Room"]["GenTexts"]["1002"]);
             Assert.Equal(new[] { "http://www.orders-portal.example/Portal/Portal.html?LOGIN=kbbuser&PASSWORD=secret&JOBNO=1001" },
                 File.ReadAllLines(Path.Combine(home, "opened.txt")));
         }
@@ -253,6 +254,7 @@ namespace Program.Tests
         [InlineData("Name:B600", "XYPosition=Coords\nXCoord=100\nYCoord=50\nZPosition=Coords\nZCoord=900", "VASE 1050,0,900")]
         [InlineData("Name:B600", "ZPosition=ShelfNum 3\nNumOfShelves=2", "")]
         [InlineData("Name:B600", "ZPosition=Above\nAllowedUnits=Name:W600", "")]
+        [InlineData("Name:B600", "AllowedUnits=MMNum:50-150", "VASE 1250,230,720")]
         [InlineData("Name:B600", "XYPosition=Middle", "Unrecognised XY position.")]
         [InlineData("Name:B600", "ZPosition=Top", "Unrecognised Z position.")]
         public void AutoDressAddsTheDecorUnitOnlyWhereItsConditionsAndPositionsHold(string section, string lines, string added)
@@ -277,6 +279,7 @@ namespace Program.Tests
         [InlineData("", "2", "1", "1", "11.2", "06017010250")]
         [InlineData("1", "0", "0", "0", "20", "06017010260")]
         [InlineData("3", "0", "0", "0", "8.06", "06017010240")]
+        [InlineData("", "", "", "", "25", "06017010260")]
         public void EcoTaxWeighsTheObjectByItsBandsAndWeightDimension(string weightDimension, string bands, string bandX, string bandY, string weight, string ecoPart)
         {
             string model = Changed("ecotax.json", file => {
