@@ -5,7 +5,8 @@
 //   GET  {URL}{schema}/Design/{name}      204 for a design it does not hold, else the design (Bearer token required)
 //   POST {URL}{schema}/Design             holds the design under its top-level JSON "name"; 202, empty body
 //   POST {URL}{schema}/Design/Items|Users, PATCH {URL}{schema}/Design/Items   stored; 202, empty body
-// Every request is stored in the record file as one line: verb TAB path TAB Authorization TAB body.
+// Every request is stored in the record file as one line: verb TAB path TAB Authorization TAB body. While a file
+// <record file>.refuse exists, every POST/PATCH to {schema}/Design... is answered 503 (the service down), empty body.
 // Usage: mono DesignApi.exe <URL> <id> <password> <record file>
 using System;
 using System.Collections.Generic;
@@ -20,6 +21,7 @@ namespace DesignApi
     {
         private static readonly Dictionary<string, string> fDesigns = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private static readonly HashSet<string> fTokens = new HashSet<string>();
+        private static string fRefuseFile;
 
         private static int Main(string[] args)
         {
@@ -30,6 +32,7 @@ namespace DesignApi
             }
 
             string basePath = new Uri(args[0]).AbsolutePath;
+            fRefuseFile = args[3] + ".refuse";
             var listener = new HttpListener();
             listener.Prefixes.Add(args[0]);
             listener.Start();
@@ -121,6 +124,11 @@ namespace DesignApi
             if ((verb == "POST" && (route == "/Design" || route == "/Design/Items" || route == "/Design/Users")) ||
                 (verb == "PATCH" && route == "/Design/Items"))
             {
+                if (File.Exists(fRefuseFile))
+                {
+                    status = 503;
+                    return String.Empty;
+                }
                 if (route == "/Design")
                 {
                     string name = DesignName(body);

@@ -59,6 +59,18 @@ namespace Program.Tests
                 Assert.Empty(Directory.GetFiles(data));
                 Assert.Equal(1, Count(log, "Searching for existing token"));
                 Assert.DoesNotContain("Server exception", log);
+
+                // The service refuses the upload: the file is kept and tried again at the next tick; the host ends first, so
+                // the file goes back to the data folder and the next start sends it.
+                File.WriteAllText(record + ".refuse", String.Empty);
+                data = Drop(dir, "kept", "K1_user.data");
+                RunUntil(dir, "kept", data, url, "secret", l => Count(l, "Server response error") >= 2);
+                Assert.True(File.Exists(Path.Combine(data, "K1_user.data")));
+                File.Delete(record + ".refuse");
+                RunUntil(dir, "kept", data, url, "secret", l => Count(l, "Server response OK") >= 1);
+                Assert.Empty(Directory.GetFiles(data));
+                Assert.StartsWith("POST\t/api/v1/Design/Users\tBearer ", Records(record).Last());
+                Assert.EndsWith("\t{\"design\":\"K1\",\"user\":\"jdoe\"}", Records(record).Last());
                 Directory.Delete(dir, true);
             }
             finally
