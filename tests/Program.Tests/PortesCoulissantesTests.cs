@@ -138,6 +138,12 @@ namespace Program.Tests
             Assert.Equal(900.0, (double)facade["ParameterReplacements"]["17000"]);
             Assert.Equal(773.0, (double)facade["ParameterReplacements"]["17300"]);
             Assert.Equal(4, (int)facade["DLTEntries"]["1530"]);
+
+            // then 2 wall connectors: the crédence keeps its 900, the 2 doors share the rest
+            var connectors = new List<string>();
+            Run(room, 2, 1, Type("txtB_LargPorte", "800"), Type("txtBLargCred1", "900"), Click("radB_GetD"),
+                Read("txtB_LargPorte", connectors), Read("txtBLargCred1", connectors), Click("butAnnuler"));
+            Assert.Equal(new[] { "748", "900" }, connectors);
         }
     }
 }
