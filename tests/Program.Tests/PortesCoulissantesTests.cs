@@ -112,14 +112,18 @@ namespace Program.Tests
             string room = HostRun.Data("006", "room.json");
             var doors = new List<string>();
             var messages = new List<Form>();
+            var emptied = new List<Form>();
             Form fen = null;
             // GSSET002, 2000 wide: 2 doors, 1 overlap of 26, 2 brushes of 3, then 1 and 2 wall connectors of 25
             JObject cancelled = Run(room, 1, 1, Read("txtB_LargPorte", doors), Click("radB_G"), Read("txtB_LargPorte", doors),
                 Click("radB_GetD"), Read("txtB_LargPorte", doors),
                 Type("txtB_LargFacade", "3000"), message => { messages.Add(message); message.DialogResult = DialogResult.OK; },
-                Read("txtB_LargPorte", doors), form => { fen = form; Click("butAnnuler")(form); });
+                Read("txtB_LargPorte", doors), Type("txtB_LargFacade", ""), message => { emptied.Add(message); message.DialogResult = DialogResult.OK; },
+                form => { fen = form; Click("butAnnuler")(form); });
             Assert.Equal(new[] { "1010", "998", "985", "985" }, doors);
             Assert.Equal("MessageBoxForm", messages.Single().GetType().Name);
+            Assert.Equal("MessageBoxForm", emptied.Single().GetType().Name);   // an emptied box is refused like a width out of range
+            emptied[0].Dispose();
             Assert.True(fen.IsDisposed);
             messages[0].Dispose();   // Mono leaves the message form to its finalizer, which fails once its owner is gone
             Assert.Equal(2000.0, (double)cancelled["Room"]["Objects"][0]["X"]);
