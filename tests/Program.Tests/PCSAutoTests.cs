@@ -248,8 +248,9 @@ namespace Program.Tests
             Assert.Equal(0, run.ExitCode);
             string u1 = "[{\"SessionId\":\"S1\",\"UUID\":\"U1\",\"Code\":\"BASE600\"}]";
             // the add after the redo emptied the redo stack: the redo of D1-2 made no change;
-            // the undo of D1-1, under D1-3 and D1-4, walked down to it and emptied the document
-            Assert.Equal(new[] { u1, "[]", u1, "[]" }, Payloads(messages, "UpdateDocState"));
+            // the undo of D1-1, under D1-3 and D1-4, walked down to it and emptied the document;
+            // the undo and redo of D1-2, on neither stack, left them as they were: D1-1 was undone and redone
+            Assert.Equal(new[] { u1, "[]", u1, "[]", u1 }, Payloads(messages, "UpdateDocState"));
             Assert.True(messages.FindIndex(m => m.Contains("\"Item1\":\"D1-4\"")) < messages.FindLastIndex(m => m.StartsWith("UpdateDocState ")));
         }
     }
