@@ -90,7 +90,6 @@ namespace Zensania.SOLVETRA.PCS
             ConfigurationInfo
         }
 
-        //57738
         private Dictionary<string, Dictionary<ermMessageToSendType, Dictionary<uint, string>>> fMessagesToSend;
 
         private bool fIsTempForChecking;
@@ -123,13 +122,11 @@ namespace Zensania.SOLVETRA.PCS
         private Dictionary<uint, string> fPendingConfigInfoMap;
         private bool fWaitingOnSearchProducts;
         private bool fNeedsDynamicProfiles;
-        //54658
         //tuple format DocumentID, Session.ID and Geometry.Group.ID
         private List<Tuple<string, string, string>> fLatestGroupIDForSessionID;
         private bool fWaitingOnSearchCatalogs;
         private List<string> fPendingCatalogSearches;
         private bool fConfiguratorEnabled;
-        //59500
         private bool fShuttingDown;
         private List<string> fOpenDocumentList;
 
@@ -169,7 +166,6 @@ namespace Zensania.SOLVETRA.PCS
             try
             {
                 ShowInTaskbar = false;
-				//56474
                 fParent = parent;
                 fControl = PCS.GetPCS(posType, posVersion, cultureCode, logDirPath, configFile, "");
                 fPosType = posType;
@@ -241,7 +237,7 @@ namespace Zensania.SOLVETRA.PCS
                 {
                     control.Visible = false;
 
-                    //56840 We now always remove these.
+                    // We now always remove these.
                     Controls.Add(control);
                 }
 
@@ -275,12 +271,10 @@ namespace Zensania.SOLVETRA.PCS
         {
             if (AnyPendingProducts() && AnyPendingDocs())
             {
-                //54617
                 BroadCastPendingProductMessages();
             }
             if (AnyWaitingGraphics())
             {
-                //54938
                 BroadCastPendingGraphicsMessages();
             }
         }
@@ -382,7 +376,6 @@ namespace Zensania.SOLVETRA.PCS
                     };
                     fControl.TokenRenewed += (s, e) =>
                     {
-                        //59500
                     };
                     fControl.HighlightProductChanged += (s, e) =>
                     {
@@ -438,12 +431,12 @@ namespace Zensania.SOLVETRA.PCS
 
                     NetworkChange.NetworkAvailabilityChanged += NetworkAvailabilityChanged;
 
-                    // #23544 - Hack to get the login page to appear faster.
+                    // Hack to get the login page to appear faster.
                     fControl.LoginView.Width = 1;
                     fControl.LoginView.Height = 1;
                     fControl.LoginView.Visible = true;
 
-                    //32102 can start faster afterwards if we don't load this until here.
+                    // can start faster afterwards if we don't load this until here.
                     if (!fUsingCloudLicence)
                     {
                         fControl.BrowseLogin();
@@ -583,7 +576,7 @@ namespace Zensania.SOLVETRA.PCS
                             PostTaskMessage(ermTaskMessage.CloseSingleLogin, "CloseSingleLogin");
                             break;
                         case ermCommandMessage.GetDynamicProfiles:
-                            //56840  We can't build the Dynamic Profiles until the config view is ready (we need the version for the DB id).
+                            // We can't build the Dynamic Profiles until the config view is ready (we need the version for the DB id).
                             if (fConfigViewReady || fUsingCloudLicence)
                             {
                                 BuildDynamicProfiles();
@@ -612,7 +605,7 @@ namespace Zensania.SOLVETRA.PCS
             // Closing app
             if (m.Msg == WM_CLOSE)
             {
-                fShuttingDown = true; //59500
+                fShuttingDown = true;
                 CancelPendingTextureDownloads();
                 fControl?.ShutDown();
             }
@@ -768,26 +761,21 @@ namespace Zensania.SOLVETRA.PCS
                                         groupIDstring = splitStrings[1].Replace("+", "");
                                         theProduct.SessionId = sessionIDstring;
                                     }
-                                    //54658
                                     CheckAndRemoveExistingGeometryGroups(sessionIDstring, groupIDstring);
                                     if ((!AnySyncingDocs()) && (!AnyPendingDocs()) &&
                                         (!AnySyncingProducts()) && (!AnyPendingProducts()) && (!AnyPendingGraphicalAssets())
-                                        //56993
                                         && fConfigViewReady && !fProcessingAssets && !fInUndoRedo && fGotFocusedDoc
                                         )
                                     {
                                         ShapeSettings settings = new ShapeSettings();
                                         settings.ShapeTypes = 3;
                                         settings.IncludeHost = true;
-                                        //55336
                                         uint transactionID = fControl.GetGraphicalAssets(theProduct, settings);
 
-                                        //56816
                                         Dictionary<string, string> messageContainer = new Dictionary<string, string>();
                                         messageContainer.Add(sessionIDstring, fActiveDocID);
                                         fPendingGraphicsMap.Add(transactionID, messageContainer);
 
-                                        //54658
                                         fLatestGroupIDForSessionID.Add(new Tuple<string, string, string>(fActiveDocID, sessionIDstring, groupIDstring));
                                     }
                                     else
@@ -802,7 +790,6 @@ namespace Zensania.SOLVETRA.PCS
                                 }
                                 else
                                 {
-                                    //57512
                                     PostTaskMessage(ermTaskMessage.BadGraphicsRequest, productXml);
                                 }
                             }
@@ -812,7 +799,6 @@ namespace Zensania.SOLVETRA.PCS
                         BrowseLogin();
                         break;
                     case ermCommandMessage.SyncDocument:
-                        //56938
                         DocumentSync doc = JsonConvert.DeserializeObject<DocumentSync>(productXml);
                         if (!fFailedDocumentGUIDS.Contains(doc.GetDocID))
                         {
@@ -823,7 +809,6 @@ namespace Zensania.SOLVETRA.PCS
 
                             if (AnySyncingDocs() || AnyPendingDocs())
                             {
-                                //55336
                                 fPendingDocumentMessageMap.Add(fDocumentIndex, productXml);
                                 fDocumentIndex++;
                             }
@@ -864,11 +849,9 @@ namespace Zensania.SOLVETRA.PCS
                                             fRedoTransactionIDs.Add(fActiveDocID, theRedoStack);
                                         }
 
-                                        //57265
                                         BroadCastPendingMultiDocMessages();
                                     }
 
-                                    //56690
                                     Dictionary<string, SynchronizationType> messageContainer = new Dictionary<string, SynchronizationType>();
                                     uint transactionID = fControl.SynchronizeDocument(doc.GetSyncType, doc.GetDocID, doc.GetUnitList,
                                         doc.GetDocState, doc.GetJsonData, null);
@@ -882,11 +865,10 @@ namespace Zensania.SOLVETRA.PCS
                                     messageContainer.Add(string.Empty, SynchronizationType.Document);
                                     fSyncMessageMap.Add(transactionID, messageContainer);
 
-                                    //57691
                                     if (SynchronizeDocumentType.Close == doc.GetSyncType)
                                     {
                                         fGotFocusedDoc = false;
-                                        //56690 remove any pending product messages for the closed document
+                                        // remove any pending product messages for the closed document
                                         string docID = doc.GetDocID;
                                         if (fOpenDocumentList.Contains(docID))
                                         {
@@ -927,17 +909,14 @@ namespace Zensania.SOLVETRA.PCS
                         SyncProducts(ermCommandMessage.SyncProductsCopy, productXml);
                         break;
                     case ermCommandMessage.SyncProductsPaste:
-                        //56058
                         SyncProducts(ermCommandMessage.SyncProductsPaste, productXml);
                         break;
                     case ermCommandMessage.SyncProductsDeleteForReplace:
-                        //56058
                         SyncProducts(ermCommandMessage.SyncProductsDeleteForReplace, productXml);
                         break;
                     case ermCommandMessage.ConfigureProducts:
                         if (!AnySyncingDocs() && !AnyPendingDocs() &&
                             !AnySyncingProducts() && !AnyPendingProducts() && !AnyPendingGraphicalAssets()
-                            //56058
                             && fConfigViewReady && !fRecreatingDocument && fGotFocusedDoc)
                         {
                             products = JsonConvert.DeserializeObject<Product[]>(productXml);
@@ -953,7 +932,6 @@ namespace Zensania.SOLVETRA.PCS
                         }
                         break;
                     case ermCommandMessage.GetReport:
-                        //56690
                         if (!AnyPendingProducts() && !AnySyncingProducts() && !AnySyncingDocs() && !string.IsNullOrEmpty(fActiveDocID) && fGotFocusedDoc)
                         {
                             fCurrentReportUINT = fControl.GetReport(ReportType.COMPLETE_REPORT);
@@ -966,14 +944,12 @@ namespace Zensania.SOLVETRA.PCS
                     case ermCommandMessage.GetConfigurationInfoProduct:
                         if (!AnySyncingDocs() && !AnyPendingDocs() &&
                             !AnySyncingProducts() && !AnyPendingProducts() && fConfigViewReady && !AnyPendingGraphicalAssets()
-                            //56816
                             && !fProcessingAssets && !fInUndoRedo && !fRecreatingDocument && !string.IsNullOrEmpty(fActiveDocID) && fGotFocusedDoc)
                         {
                             Product theProduct = JsonConvert.DeserializeObject<Product>(productXml);
 
                             if (!string.IsNullOrEmpty(theProduct.UUID))
                             {
-                                //55910
                                 uint results = fControl.GetConfigurationInformation(theProduct);
                                 fPendingConfigInfoMap.Add(results, fActiveDocID);
                             }
@@ -988,9 +964,7 @@ namespace Zensania.SOLVETRA.PCS
                             fProductIndex++;
                         }
                         break;
-                    //58858
                     case ermCommandMessage.DoUndo:
-                        //56690
                         if (fUndoTransactionIDs.ContainsKey(fActiveDocID))
                         {
                             if (!fInUndoRedo)
@@ -1000,12 +974,11 @@ namespace Zensania.SOLVETRA.PCS
                                 Stack<trmUndoActionInfo> redoStack = new Stack<trmUndoActionInfo>();
                                 fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                                 fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
-                                //56882
                                 while (undoStack.Count > 0 && undoStack.Any(a => a.fUndoTransactionId == productXml))
                                 {
                                     trmUndoActionInfo theVal = undoStack.Peek();
                                     trmUndoActionInfo popedVal = undoStack.Pop();
-                                    redoStack.Push(popedVal); //56882
+                                    redoStack.Push(popedVal);
                                     if (productXml == theVal.fUndoTransactionId)
                                     {
                                         thereWasAnAction = true;
@@ -1024,9 +997,8 @@ namespace Zensania.SOLVETRA.PCS
                                 }
 
                             }
-                            else //55947
+                            else
                             {
-                                //55336
                                 List<string> pendingIds = new List<string>();
                                 if (fPendingUndoList.ContainsKey(fActiveDocID))
                                 {
@@ -1043,9 +1015,7 @@ namespace Zensania.SOLVETRA.PCS
                             }
                         }
                         break;
-                    //58858
                     case ermCommandMessage.DoRedo:
-                        //56690
                         if (fRedoTransactionIDs.ContainsKey(fActiveDocID))
                         {
                             if (!fInUndoRedo)
@@ -1055,12 +1025,11 @@ namespace Zensania.SOLVETRA.PCS
                                 Stack<trmUndoActionInfo> undoStack = new Stack<trmUndoActionInfo>();
                                 fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
                                 fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
-                                //56882
                                 while (redoStack.Count > 0 && redoStack.Any(a => a.fUndoTransactionId == productXml))
                                 {
                                     trmUndoActionInfo theVal = redoStack.Peek();
                                     trmUndoActionInfo popedVal = redoStack.Pop();
-                                    undoStack.Push(popedVal); //56882
+                                    undoStack.Push(popedVal);
                                     if (productXml == theVal.fUndoTransactionId)
                                     {
                                         thereWasAnAction = true;
@@ -1098,15 +1067,14 @@ namespace Zensania.SOLVETRA.PCS
                     case ermCommandMessage.SizingViewDocked:
                         fSizingViewIsDocked = productXml == "true";
                         break;
-                    //56058
                     case ermCommandMessage.SwitchChosenItems:
-                        //56882 changed this to count the distinct ids instead of just the session ids because its possible to have multiple ids on a session
+                        // changed this to count the distinct ids instead of just the session ids because its possible to have multiple ids on a session
                         List<string> chosenSessionIDs = JsonConvert.DeserializeObject<List<string>>(productXml);
                         Dictionary<string, SwitchItemInfo> switchItems = new Dictionary<string, SwitchItemInfo>();
                         foreach (string sessionID in chosenSessionIDs)
                         {
                             SwitchItemContextInfo theInfo;
-                            //56882 adding check for clickuables because of fix for issue #23246 it was possible to have 0 unique ids
+                            // adding check for clickuables because of a fix it was possible to have 0 unique ids
                             if (fSwitchItemReportResult.TryGetValue(sessionID, out theInfo))
                             {
                                 IList<string> uniqueIds = theInfo.ItemIdentifiers;
@@ -1130,16 +1098,13 @@ namespace Zensania.SOLVETRA.PCS
                             fControl.SwitchItems(switchItems);
                         }
                         break;
-                    //55659
                     case ermCommandMessage.RecreatingDocument:
                         fRecreatingDocument = productXml == "true";
                         break;
-                    //55683
                     case ermCommandMessage.GetPricesForSwitchItem:
                         fGettingPricesForSwitchItem = true;
                         break;
                     case ermCommandMessage.SearchProducts:
-                        //56432
                         if (fConfiguratorEnabled)
                         {
                             if (fConfigViewReady && !fWaitingOnSearchProducts)
@@ -1229,7 +1194,6 @@ namespace Zensania.SOLVETRA.PCS
                             }
                         }
                         break;
-                    //59589
                     case ermCommandMessage.CreateUserPreference:
                         {
                             CreateUserPreferenceRequest preferenceRequest = JsonConvert.DeserializeObject<CreateUserPreferenceRequest>(productXml);
@@ -1240,7 +1204,6 @@ namespace Zensania.SOLVETRA.PCS
                             fControl.CreateUserPreference(theType, theTags, theValue);
                             break;
                         }
-                    //59622
                     case ermCommandMessage.GetUserPreferences:
                         {
                             GetUserPreferencesRequest preferenceRequest = JsonConvert.DeserializeObject<GetUserPreferencesRequest>(productXml);
@@ -1249,7 +1212,6 @@ namespace Zensania.SOLVETRA.PCS
                             fControl.GetUserPreferences(theType, theTags);
                             break;
                         }
-                    //59622
                     case ermCommandMessage.UpdateUserPreference:
                         {
                             UpdateUserPreferenceRequest preferenceRequest = JsonConvert.DeserializeObject<UpdateUserPreferenceRequest>(productXml);
@@ -1347,7 +1309,6 @@ namespace Zensania.SOLVETRA.PCS
                     theMessage = ermTaskMessage.AddProductOnDrag;
                     fProductAddedWithDrag = false;
                 }
-                //57740
                 PostTaskMessage(theMessage, theProduct);
             }
         }
@@ -1356,25 +1317,19 @@ namespace Zensania.SOLVETRA.PCS
         {
             if ((e.Result == ApiCallResult.Success) && (fCurrentReportUINT == e.TransactionId))
             {
-                //55368
                 NewReportResolver aNewReportResolver = new NewReportResolver(e.JsonReport);
-                //55583
                 FinalResolvedReport theReport = aNewReportResolver.ResolveReport(fReportProducts);
                 PostTaskMessage(fGettingPricesForSwitchItem ? ermTaskMessage.PricesForSwitchItemReturned : ermTaskMessage.ReportCompleted, theReport);
                 fReportProducts = new Product[] { };
                 fGettingPricesForSwitchItem = false;
-                //55460  325
                 if (AnyPendingConfig())
                 {
-                    //55336
                     BroadCastPendingConfigMessages();
                 }
             }
 
-            //55947 //55974
             if (AnyWaitingGraphics())
             {
-                //54938
                 BroadCastPendingGraphicsMessages();
             }
         }
@@ -1387,7 +1342,6 @@ namespace Zensania.SOLVETRA.PCS
 
                 string undoID = e.UndoTransactionId;
 
-                //56816
                 if (e.Products.Count > 0)
                 {
                     if (fActiveDocID == e.DocumentId)
@@ -1396,7 +1350,7 @@ namespace Zensania.SOLVETRA.PCS
                         {
                             if (!string.IsNullOrEmpty(undoID))
                             {
-                                //55336 don't add a record in 325 if it is a begin
+                                // don't add a record if it is a begin
                                 Stack<trmUndoActionInfo> undoStack = new Stack<trmUndoActionInfo>();
                                 fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                                 bool foundValue = false;
@@ -1438,10 +1392,10 @@ namespace Zensania.SOLVETRA.PCS
         {
             if (result == ApiCallResult.Success)
             {
-                // #23023 - Make sure this event is from the active document, we only want to update the state of the focused document.
+                // Make sure this event is from the active document, we only want to update the state of the focused document.
                 if (e.DocumentUID == fActiveDocID)
                 {
-                    // #23543 - Add a check to make sure the undo transaction is not already in the list (this is important for undo operations)
+                    // Add a check to make sure the undo transaction is not already in the list (this is important for undo operations)
                     if (fUndoTransactionIDs.ContainsKey(fActiveDocID))
                     {
                         bool foundValue = false;
@@ -1487,10 +1441,8 @@ namespace Zensania.SOLVETRA.PCS
                     fControl.SetLicenseId(fLicenceID);
                 }
 
-                //56432
                 BroadCastPendingProductSearches();
                 BroadCastPendingCatalogSearches();
-                //56057
                 BroadCastPendingDocumentMessages();
             }
         }
@@ -1503,7 +1455,7 @@ namespace Zensania.SOLVETRA.PCS
         private void AccountViewReady(ViewReadyEventArgs e)
         {
             PostTaskMessage(ermTaskMessage.AccountViewReady, e.Ready);
-            if (fNeedsDynamicProfiles && e.Ready) //56840
+            if (fNeedsDynamicProfiles && e.Ready)
             {
                 fNeedsDynamicProfiles = false;
                 BuildDynamicProfiles();
@@ -1512,33 +1464,30 @@ namespace Zensania.SOLVETRA.PCS
 
         private void OnSyncComplete(ApiCallResult result, SynchronizationEventArgs e)
         {
-            //56882
             Dictionary<string, SynchronizationType> messageDict = new Dictionary<string, SynchronizationType>();
             Dictionary<uint, Dictionary<string, SynchronizationType>> tempKeyDict = new Dictionary<uint, Dictionary<string, SynchronizationType>>(fSyncMessageMap);
             fSyncMessageMap.Remove(e.TransactionId);
             if (tempKeyDict.TryGetValue(e.TransactionId, out messageDict))
             {
                 KeyValuePair<string, SynchronizationType> pair = messageDict.First();
-                if ((pair.Value == e.Type) && (result == ApiCallResult.Success) && !string.IsNullOrEmpty(e.UndoTransactionId)) //56840 added undo transaction id string empty check
+                if ((pair.Value == e.Type) && (result == ApiCallResult.Success) && !string.IsNullOrEmpty(e.UndoTransactionId)) // added undo transaction id string empty check
                 {
                     if ((fActiveDocID == pair.Key) ||
                         (string.IsNullOrEmpty(pair.Key)))
                     {
                         if (SynchronizationType.Product == pair.Value)
                         {
-                            //56132
                             if (fSyncingProductMap.ContainsKey(e.TransactionId))
                             {
                                 fSyncingProductMap.Remove(e.TransactionId);
                             }
 
-                            //56690
                             if (fUndoTransactionIDs.ContainsKey(fActiveDocID))
                             {
                                 bool foundValue = false;
                                 Stack<trmUndoActionInfo> undoStack = new Stack<trmUndoActionInfo>();
                                 fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
-                                //58808 copy steps are not added to the undo list.
+                                // copy steps are not added to the undo list.
                                 if (ermSynchronizeProductType.Copying != e.ProductSubType)
                                 {
                                     UndoActionType undoType = UndoActionType.Product;
@@ -1569,7 +1518,6 @@ namespace Zensania.SOLVETRA.PCS
                                         fRedoTransactionIDs.Remove(fActiveDocID);
                                         Stack<trmUndoActionInfo> theRedoStack = new Stack<trmUndoActionInfo>();
                                         fRedoTransactionIDs.Add(fActiveDocID, theRedoStack);
-                                        //56766
                                         ermSynchronizeProductType productSubType = e.ProductSubType;
                                         if (fAddingLinears && productSubType == ermSynchronizeProductType.Adding)
                                         {
@@ -1592,7 +1540,7 @@ namespace Zensania.SOLVETRA.PCS
                                 string docID = theDoc.GetDocID;
                                 fOpenDocumentList.Add(docID);
                                 fSyncingDocumentOpeningMap.Remove(e.TransactionId);
-                                //56690 Added this event so that we can initialise the undo and redo lists for the document.  
+                                // Added this event so that we can initialise the undo and redo lists for the document.  
                                 //It was possible to get an error if we didnt have a complete set and get an undo request
                                 PostTaskMessage(ermTaskMessage.SuccessfulOpenDocument, docID);
                             }
@@ -1605,7 +1553,7 @@ namespace Zensania.SOLVETRA.PCS
                 }
                 else if (pair.Value == e.Type && SynchronizationType.Product == e.Type)
                 {
-                    //56132 if the sync fails for any reason then report that back to PCS
+                    // if the sync fails for any reason then report that back to PCS
                     Product[] products;
                     if (fSyncingProductMap.ContainsKey(e.TransactionId) &&
                         fSyncingProductMap.TryGetValue(e.TransactionId, out products))
@@ -1638,16 +1586,13 @@ namespace Zensania.SOLVETRA.PCS
                                 JsonConvert.DeserializeObject<DocumentSync>(keyVal.Value);
                             if (docID == doc.GetDocID)
                             {
-                                //57028  //57724
                                 dictToRemove.Add(keyVal.Key);
                             }
                         }
-                        //57724
                         foreach (int message in dictToRemove)
                         {
                             fPendingDocumentMessageMap.Remove(message);
                         }
-                        //57291
                         List<int> pendingMessageToRemove = new List<int>();
                         foreach (KeyValuePair<int, Dictionary<string, Dictionary<ermCommandMessage, string>>> keyVal in fPendingProductMessageMap)
                         {
@@ -1681,7 +1626,6 @@ namespace Zensania.SOLVETRA.PCS
             //Send any pending documents before products
             foreach (KeyValuePair<uint, SynchronizationType> keyValType in docSyncTransactionIDs)
             {
-                //57378
                 if (keyValType.Value == SynchronizationType.Document)
                 {
                 messageSent = BroadCastPendingDocumentMessages();
@@ -1703,7 +1647,6 @@ namespace Zensania.SOLVETRA.PCS
                     KeyValuePair<string, SynchronizationType> pair = valDict.First();
                     if (pair.Value == SynchronizationType.Product)
                     {
-                        //54617
                         messageSent = BroadCastPendingProductMessages();
                     }
                 }
@@ -1726,21 +1669,17 @@ namespace Zensania.SOLVETRA.PCS
                 }
             }
 
-            //54938
             if (AnyWaitingGraphics())
             {
-                //54954
                 BroadCastPendingGraphicsMessages();
             }
 
-            //56690
             if (!AnyPendingProducts() && !AnySyncingProducts() && fReportNeeded && fConfigViewReady && !fRecreatingDocument && !string.IsNullOrEmpty(fActiveDocID) && fGotFocusedDoc)
             {
                 fCurrentReportUINT = fControl.GetReport(ReportType.COMPLETE_REPORT);
                 fReportNeeded = false;
             }
 
-            //55460 //325
             if (messageSent == false)
             {
                 if (AnyPendingConfig())
@@ -1788,8 +1727,7 @@ namespace Zensania.SOLVETRA.PCS
                             }
                         case ermCommandMessage.GraphicalAssets:
                             if ((!AnySyncingDocs()) && (!AnyPendingDocs()) &&
-                                (!AnySyncingProducts()) && (!AnyPendingGraphicalAssets()) //56816
-                                //56858
+                                (!AnySyncingProducts()) && (!AnyPendingGraphicalAssets())
                                 && fConfigViewReady && !fProcessingAssets && !fInUndoRedo && fGotFocusedDoc)
                             {
                                 Product theProduct = JsonConvert.DeserializeObject<Product>(messageValue);
@@ -1806,26 +1744,21 @@ namespace Zensania.SOLVETRA.PCS
                                             groupIDstring = splitStrings[1].Replace("+", "");
                                             theProduct.SessionId = sessionIDstring;
                                         }
-                                        //54658
                                         CheckAndRemoveExistingGeometryGroups(sessionIDstring, groupIDstring);
 
                                         ShapeSettings settings = new ShapeSettings();
                                         settings.ShapeTypes = 3;
                                         settings.IncludeHost = true;
-                                        //55336
                                         uint transactionID = fControl.GetGraphicalAssets(theProduct, settings);
 
-                                        //56816
                                         Dictionary<string, string> messageContainer = new Dictionary<string, string>();
                                         messageContainer.Add(sessionIDstring, fActiveDocID);
                                         fPendingGraphicsMap.Add(transactionID, messageContainer);
 
-                                        //54658
                                         fLatestGroupIDForSessionID.Add(new Tuple<string, string, string>(fActiveDocID, sessionIDstring, groupIDstring));
                                     }
                                     else
                                     {
-                                        //57512
                                         PostTaskMessage(ermTaskMessage.BadGraphicsRequest, messageValue);
                                     }
                                 }
@@ -1902,15 +1835,13 @@ namespace Zensania.SOLVETRA.PCS
                             }
                             break;
                         case ermCommandMessage.GetConfigurationInfoProduct:
-                            if (!AnyPendingGraphicalAssets()//56816
-                                //56050
+                            if (!AnyPendingGraphicalAssets()
                                 && !fProcessingAssets && !fRecreatingDocument && !string.IsNullOrEmpty(fActiveDocID) && fGotFocusedDoc)
                             {
                                 Product theProduct = JsonConvert.DeserializeObject<Product>(messageValue);
 
                                 if (!string.IsNullOrEmpty(theProduct.UUID))
                                 {
-                                    //55910
                                     uint results = fControl.GetConfigurationInformation(theProduct);
                                     fPendingConfigInfoMap.Add(results, fActiveDocID);
                                 }
@@ -1964,10 +1895,8 @@ namespace Zensania.SOLVETRA.PCS
                     {
                         case ermCommandMessage.GraphicalAssets:
                             {
-                                //56816
                                 if ((!AnySyncingDocs()) && (!AnyPendingDocs()) &&
                                 (!AnySyncingProducts()) && (!AnyPendingGraphicalAssets())
-                                //56858
                                 && fConfigViewReady && !fProcessingAssets && !fInUndoRedo && fGotFocusedDoc
                                 )
                                 {
@@ -1986,25 +1915,20 @@ namespace Zensania.SOLVETRA.PCS
                                                 groupIDstring = splitStrings[1].Replace("+", "");
                                                 theProduct.SessionId = sessionIDstring;
                                             }
-                                            //54658
                                             CheckAndRemoveExistingGeometryGroups(sessionIDstring, groupIDstring);
 
                                             ShapeSettings settings = new ShapeSettings();
                                             settings.ShapeTypes = 3;
                                             settings.IncludeHost = true;
-                                            //55336
                                             uint transactionID = fControl.GetGraphicalAssets(theProduct, settings);
-                                            //56816
                                             Dictionary<string, string> messageContainer = new Dictionary<string, string>();
                                             messageContainer.Add(sessionIDstring, fActiveDocID);
                                             fPendingGraphicsMap.Add(transactionID, messageContainer);
 
-                                            //54658
                                             fLatestGroupIDForSessionID.Add(new Tuple<string, string, string>(fActiveDocID, sessionIDstring, groupIDstring));
                                         }
                                         else
                                         {
-                                            //57512
                                             PostTaskMessage(ermTaskMessage.BadGraphicsRequest, messageValue);
                                         }
                                     }
@@ -2086,13 +2010,11 @@ namespace Zensania.SOLVETRA.PCS
                 }
             }
 
-            //55947
             if (AnyPendingProducts())
             {
                 BroadCastPendingProductMessages();
             }
 
-            //55947 //55974
             if (AnyWaitingGraphics())
             {
                 BroadCastPendingGraphicsMessages();
@@ -2139,7 +2061,6 @@ namespace Zensania.SOLVETRA.PCS
                             fRedoTransactionIDs.Add(fActiveDocID, theRedoStack);
                         }
 
-                        //57265
                         BroadCastPendingMultiDocMessages();
                     }
 
@@ -2156,11 +2077,10 @@ namespace Zensania.SOLVETRA.PCS
                     fPendingDocumentMessageMap.Remove(keyVal.Key);
 
 
-                    //57691
                     if (SynchronizeDocumentType.Close == doc.GetSyncType)
                     {
                         fGotFocusedDoc = false;
-                        //56690 remove any pending product messages for the closed document
+                        // remove any pending product messages for the closed document
                         string docID = doc.GetDocID;
                         if (fOpenDocumentList.Contains(docID))
                         {
@@ -2213,12 +2133,10 @@ namespace Zensania.SOLVETRA.PCS
                     productSubType = ermSynchronizeProductType.Pasting;
                     break;
                 case ermCommandMessage.SyncProductsDeleteForReplace:
-                    //58858
                     productSubType = ermSynchronizeProductType.DeletingForReplace;
                     break;
             }
             
-            //56690
             if (AnySyncingDocs() || AnySyncingProducts() || AnyPendingGraphicalAssets() || !fConfigViewReady || !fGotFocusedDoc)
             {
                 Dictionary<string, Dictionary<ermCommandMessage, string>> theDict = new Dictionary<string, Dictionary<ermCommandMessage, string>>();
@@ -2236,7 +2154,6 @@ namespace Zensania.SOLVETRA.PCS
                 messageContainer.Add(fActiveDocID, SynchronizationType.Product);
                 fSyncMessageMap.Add(transactionID, messageContainer);
 
-                //56132
                 fSyncingProductMap.Add(transactionID, products);
             }
         }
@@ -2355,9 +2272,7 @@ namespace Zensania.SOLVETRA.PCS
         {
             bool messageSent = false;
 
-            //55607
             if ((!AnySyncingProducts()) && (!AnySyncingDocs()) && (!AnyPendingGraphicalAssets())
-                //56058
                 && fConfigViewReady && !fRecreatingDocument)
             {
                 fControl.ConfigureProducts(fPendingConfiguration);
@@ -2375,7 +2290,6 @@ namespace Zensania.SOLVETRA.PCS
             bool goodUUID = false;
             if (product != null)
             {
-                //56993
                 string theSessionID = product.SessionId;
                 Dictionary<string, string> messageDict = new Dictionary<string, string>();
                 if (fPendingGraphicsMap.ContainsKey(transactionID))
@@ -2397,7 +2311,6 @@ namespace Zensania.SOLVETRA.PCS
                                 {
                                     if (asset.State == GraphicalAssetState.Valid)
                                     {
-                                        //54714
                                         StreamedGraphicalAsset streamedGraphicalAsset = new StreamedGraphicalAsset(product, asset);
                                         streamedGraphicalAsset.GroupId = groupID;
                                         convertedAssets.Add(streamedGraphicalAsset);
@@ -2431,7 +2344,6 @@ namespace Zensania.SOLVETRA.PCS
                                             else
                                             {
 
-                                                //57028
                                                 fBadGraphicsRequestMap.Remove(theSessionID);
                                                 List<Product> productList = new List<Product>();
                                                 productList.Add(product);
@@ -2453,27 +2365,22 @@ namespace Zensania.SOLVETRA.PCS
 
                                     if (needToPost)
                                     {
-                                        //57512
                                         PostTaskMessage(ermTaskMessage.BadGraphicsRequest, product);
                                     }
                                 }
                                 fProcessingAssets = false;
-                                //55460 //325
                                 if (AnyPendingConfig())
                                 {
                                     BroadCastPendingConfigMessages();
                                 }
 
-                                //55336
                                 if (AnyPendingProducts())
                                 {
                                     BroadCastPendingProductMessages();
                                 }
 
-                                //55947 //55974
                                 if (AnyWaitingGraphics())
                                 {
-                                    //54938
                                     BroadCastPendingGraphicsMessages();
                                 }
                             }
@@ -2494,13 +2401,11 @@ namespace Zensania.SOLVETRA.PCS
                                         }
                                         else
                                         {
-                                            //57028
                                             fBadGraphicsRequestMap.Remove(theSessionID);
                                             List<Product> productList = new List<Product>();
                                             productList.Add(product);
                                             string productString = JsonConvert.SerializeObject(productList.ToArray());
                                             SyncProducts(ermCommandMessage.SyncProductsDelete, productString);
-                                            //56882
                                             PostTaskMessage(ermTaskMessage.FailedProducts, productList.ToArray());
                                         }
                                     }
@@ -2517,17 +2422,14 @@ namespace Zensania.SOLVETRA.PCS
 
                                 if (needToPost)
                                 {
-                                    //57512
                                     PostTaskMessage(ermTaskMessage.BadGraphicsRequest, product);
                                 }
-                                //56858
                                 if (AnyPendingProducts())
                                 {
                                     BroadCastPendingProductMessages();
                                 }
                                 if (AnyWaitingGraphics())
                                 {
-                                    //54938
                                     BroadCastPendingGraphicsMessages();
                                 }
 
@@ -2540,7 +2442,6 @@ namespace Zensania.SOLVETRA.PCS
                         }
                         else
                         {
-                            //56816
                             if (ApiCallResult.Success == result)
                             {
                                 string theSeperator = "|||";
@@ -2554,7 +2455,6 @@ namespace Zensania.SOLVETRA.PCS
                                     theMessage = theMessage + theAsset + theSeperator;
                                 }
 
-                                //54617
                                 Dictionary<uint, string> messageContainer;
                                 Dictionary<ermMessageToSendType, Dictionary<uint, string>> typeContainer;
                                 if (!fMessagesToSend.TryGetValue(pair.Value, out typeContainer))
@@ -2588,7 +2488,6 @@ namespace Zensania.SOLVETRA.PCS
             {
                 fControl.GetSwitchItemReport(SwitchMode.CurrentSKU);
             }
-            //58858
             else
             {
                 fNeedSwitchItemReport = true;
@@ -2606,7 +2505,6 @@ namespace Zensania.SOLVETRA.PCS
             {
                 SwitchStatus status = pair.Value.Status;
 
-                //57607
                 if ((SwitchStatus.Upgrade == status) ||
                     (SwitchStatus.Downgrade == status) ||
                     (SwitchStatus.Equivalent == status) ||
@@ -2624,7 +2522,6 @@ namespace Zensania.SOLVETRA.PCS
         {
             fInUndoRedo = false;
             RollbackActionType actionType = e.Type;
-            //56690
             if ((RollbackActionType.Undo == actionType) || (RollbackActionType.Redo == actionType))
             {
                 if (e.Result != ApiCallResult.None)
@@ -2633,20 +2530,16 @@ namespace Zensania.SOLVETRA.PCS
                 }
             }
 
-            //55947
             if (!BroadCastPendingUndos())
             {
                 if (!BroadCastPendingRedos())
                 {
-                    //55336
                     if (AnyPendingProducts())
                     {
                         BroadCastPendingProductMessages();
                     }
-                    //55974
                     if (AnyWaitingGraphics())
                     {
-                        //54938
                         BroadCastPendingGraphicsMessages();
                     }
                 }
@@ -2696,7 +2589,6 @@ namespace Zensania.SOLVETRA.PCS
 
             // Sizing view docking cuts bottomCutSize pixels off the bottom
             int height = rect.Bottom - rect.Top;
-            //56827
             if (fSizingViewIsDocked)
             {
                 height -= bottomCutSize;
@@ -2714,7 +2606,6 @@ namespace Zensania.SOLVETRA.PCS
             {
                 PCSAuto.WriteCrashReport("FixCefWindows" + ex.Message);
             }
-            //57607
             if (fSizingViewIsDocked)
             {
                 fSizingViewIsDocked = false;
@@ -2735,12 +2626,10 @@ namespace Zensania.SOLVETRA.PCS
                 GetWindowRect(container, out rect);
 
                 int height = rect.Bottom - rect.Top;
-                //56827
                 if (fSizingViewIsDocked)
                 {
                     height -= bottomCutSize;
                 }
-                //56840
                 SetWindowPos(hWnd, IntPtr.Zero, 0, 0, rect.Right - rect.Left, height, SetWindowPosFlags.ShowWindow);
 
                 result = false;
@@ -2764,7 +2653,7 @@ namespace Zensania.SOLVETRA.PCS
                 }
                 if (fControl.IsUserLogged())
                 {
-                    //56840 notify PCSForm there is a user
+                    // notify PCSForm there is a user
                     PostTaskMessage(ermTaskMessage.Userlogged, eventArgs);
                 }
                 string userName = "";
@@ -2802,11 +2691,10 @@ namespace Zensania.SOLVETRA.PCS
                 { "MotherBoard", BuildProfileString("Win32_BaseBoard", "SerialNumber") },
 
 
-                //49329 this is to deal with uniquness around the occasional changes in the number attached to the win32_Net... property
+                // this is to deal with uniquness around the occasional changes in the number attached to the win32_Net... property
                 { "Network", BuildProfileString("Win32_NetworkAdapter", "MACAddress") + "," + GetMACAddresses() },
             };
 
-            //56882
             fControl.GetDynamicProfiles(profiles);
         }
 
@@ -2816,7 +2704,7 @@ namespace Zensania.SOLVETRA.PCS
             {
                 DynamicProfileData theData = new DynamicProfileData();
 
-                // #20693 - Since the .NET Profile may be blank we need to make sure the key exists before
+                // Since the .NET Profile may be blank we need to make sure the key exists before
                 // we attempt to retrieve it or it will throw an exception.
                 if (profiles.ContainsKey("2020DotNetKey"))
                 {
@@ -2865,16 +2753,13 @@ namespace Zensania.SOLVETRA.PCS
         {
             LoginMode mode = eventArgs.Mode;
             bool sessionRenewal = (mode == LoginMode.SessionRenewal);
-            //55945
             fLoggedIn = false;
             fLoginName = string.Empty;
             PostTaskMessage(ermTaskMessage.UserLogout, sessionRenewal);
-            //56840
             if (!sessionRenewal)
             {
                 PostTaskMessage(ermTaskMessage.CloseSingleLogin, "CloseSingleLogin");
             }
-            //56840
             fControl.BrowseLogin();
         }
 
@@ -2940,7 +2825,7 @@ namespace Zensania.SOLVETRA.PCS
 
                     foreach (string urlString in requiredDownloadUrls)
                     {
-                        string modifiedUrlString = HttpUtility.UrlDecode(urlString); // #35918
+                        string modifiedUrlString = HttpUtility.UrlDecode(urlString);
                         string cachePath = fTempPath + System.IO.Path.GetFileName(modifiedUrlString);
                         WebClient client = new WebClient();
                         fTextureDownloaders.Add(client);
@@ -3018,7 +2903,7 @@ namespace Zensania.SOLVETRA.PCS
             {
                 foreach (StreamedGraphicalAsset asset in assetList)
                 {
-                    //54602 if the path is a linear we dont want to remove the _Linear
+                    // if the path is a linear we dont want to remove the _Linear
                     linears = asset.SessionId.Contains("_Linear");
 
                     foreach (string urlString in urls)
@@ -3031,12 +2916,11 @@ namespace Zensania.SOLVETRA.PCS
                     }
                 }
 
-                //54602
                 if (linears)
                 {
                     PostTaskMessage(ermTaskMessage.GotLinearGraphicalAsset, assetList);
                 }
-                else //54411
+                else
                 {
                     PostTaskMessage(ermTaskMessage.GotGraphicalAsset2, assetList);
                 }
@@ -3215,12 +3099,11 @@ namespace Zensania.SOLVETRA.PCS
                             Stack<trmUndoActionInfo> redoStack = new Stack<trmUndoActionInfo>();
                             fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
                             fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
-                            //56882
                             while (undoStack.Count > 0 && undoStack.Any(a => a.fUndoTransactionId == message))
                             {
                                 trmUndoActionInfo theVal = undoStack.Peek();
                                 trmUndoActionInfo popedVal = undoStack.Pop();
-                                redoStack.Push(popedVal); //56882
+                                redoStack.Push(popedVal);
                                 if (message == theVal.fUndoTransactionId)
                                 {
                                     thereWasAnAction = true;
@@ -3272,12 +3155,11 @@ namespace Zensania.SOLVETRA.PCS
                             Stack<trmUndoActionInfo> undoStack = new Stack<trmUndoActionInfo>();
                             fRedoTransactionIDs.TryGetValue(fActiveDocID, out redoStack);
                             fUndoTransactionIDs.TryGetValue(fActiveDocID, out undoStack);
-                            //56882
                             while (redoStack.Count > 0 && redoStack.Any(a => a.fUndoTransactionId == message))
                             {
                                 trmUndoActionInfo theVal = redoStack.Peek();
                                 trmUndoActionInfo popedVal = redoStack.Pop();
-                                undoStack.Push(popedVal); //56882
+                                undoStack.Push(popedVal);
                                 if (message == theVal.fUndoTransactionId)
                                 {
                                     thereWasAnAction = true;
@@ -3313,16 +3195,13 @@ namespace Zensania.SOLVETRA.PCS
 
         private void OnConfigureInfoComplete(ApiCallResult result, ConfigurationInformationEventArgs e)
         {
-            //56899
             if (result == ApiCallResult.Success)
             {
                 if (fPendingConfigInfoMap.ContainsKey(e.TransactionId))
                 {
                     string theDocID = string.Empty;
                     fPendingConfigInfoMap.TryGetValue(e.TransactionId, out theDocID);
-                    //55368
                     NewReportResolver aNewReportResolver = new NewReportResolver(e.Information.Data);
-                    //55583
                     FinalResolvedReport theReport = aNewReportResolver.ResolveFO();
                     if (fActiveDocID == theDocID)
                     {
@@ -3330,7 +3209,6 @@ namespace Zensania.SOLVETRA.PCS
                     }
                     else
                     {
-                        //57746
                         string stringToSend = JsonConvert.SerializeObject(theReport);
                         Dictionary<uint, string> messageContainer;
                         Dictionary<ermMessageToSendType, Dictionary<uint, string>> typeContainer;
@@ -3354,7 +3232,6 @@ namespace Zensania.SOLVETRA.PCS
             }
         }
 
-        //54658
         private string CheckRemoveLatestGroupID(string sessionID, string groupID, bool ignoreGroupID)
         {
             string theResult = string.Empty;
@@ -3363,7 +3240,6 @@ namespace Zensania.SOLVETRA.PCS
                 new Tuple<string, string, string>(string.Empty, string.Empty, string.Empty);
             foreach (Tuple<string, string, string> theObj in fLatestGroupIDForSessionID)
             {
-                //57746
                 if (theObj.Item1 == fActiveDocID &&
                     theObj.Item2 == sessionID && (theObj.Item3 != groupID || ignoreGroupID))
                 {
@@ -3389,7 +3265,6 @@ namespace Zensania.SOLVETRA.PCS
             //if there are previous graphical requests remove them
             foreach (KeyValuePair<uint, Dictionary<string, string>> keyDictVal in fPendingGraphicsMap)
             {
-                //56816
                 foreach (KeyValuePair<string, string> keyVal in keyDictVal.Value)
                 {
                     if ((sessionID == keyVal.Key) && (fActiveDocID == keyVal.Value))
@@ -3399,7 +3274,7 @@ namespace Zensania.SOLVETRA.PCS
                     }
                 }
 
-                if (componentToDelete != uint.MaxValue) //56816
+                if (componentToDelete != uint.MaxValue)
                 {
                     break;
                 }
@@ -3414,16 +3289,13 @@ namespace Zensania.SOLVETRA.PCS
 
         private void OnSessionRenewalRequested(SessionRenewalArgs e)
         {
-            //57738
             PostWindowMessage(ermTaskMessage.SessionRenewalRequested, 4, false, e.Mode);
         }
 
         private void OnSessionRenewalCompleted(SessionRenewalArgs e)
         {
-            //57738
             PostWindowMessage(ermTaskMessage.SessionRenewalCompleted, 4, false, e.Mode);
         }
-        //58838
         private void OnPreferenceCreated(PreferenceEventArgs eventArgs)
         {
             bool theResult = eventArgs.Result == ApiCallResult.Success;

@@ -51,7 +51,7 @@ namespace Zensania.SOLVETRA.PCS
         public long Height { get; set; }
     }
 
-    //55368 the whole report of the SDK (ReportEventArgs.JsonReport)
+    //the whole report of the SDK (ReportEventArgs.JsonReport)
     [DataContract]
     class CommercialReportParser
     {
@@ -65,7 +65,7 @@ namespace Zensania.SOLVETRA.PCS
         public IList<string> Companies { get; set; }
     }
 
-    //55368 turns the SDK's report (or a product's configuration information) into the report sent to the host
+    //turns the SDK's report (or a product's configuration information) into the report sent to the host
     class NewReportResolver
     {
         private String fJson;
@@ -84,7 +84,7 @@ namespace Zensania.SOLVETRA.PCS
             }
         }
 
-        //55583 one resolved product per design product (instance) of each commercial product; when products are
+        //one resolved product per design product (instance) of each commercial product; when products are
         //given only theirs are kept
         public FinalResolvedReport ResolveReport(Product[] products)
         {
@@ -116,7 +116,7 @@ namespace Zensania.SOLVETRA.PCS
             return theReport;
         }
 
-        //55583 the features and options of a configured product (ConfigurationInformationEventArgs.Information.Data)
+        //the features and options of a configured product (ConfigurationInformationEventArgs.Information.Data)
         public FinalResolvedReport ResolveFO()
         {
             FinalResolvedReport theReport = new FinalResolvedReport();
