@@ -45,12 +45,12 @@ namespace Zensania.SOLVETRA.PCS
 
         public DocumentSync(SerializationInfo info, StreamingContext context)
         {
-            DocID = (string)info.GetString("DocID");
-            SyncType = (SynchronizeDocumentType)(short)info.GetInt16("SyncType");
+            DocID = info.GetString("DocID");
+            SyncType = (SynchronizeDocumentType)info.GetInt16("SyncType");
             IEnumerable<Product> units = (IEnumerable<Product>)info.GetValue("UnitList", typeof(IEnumerable<Product>));
             UnitList = units != null ? new List<Product>(units) : null;
-            DocState = (string)info.GetString("DocState");
-            jsonData = (string)info.GetString("jsonData");
+            DocState = info.GetString("DocState");
+            jsonData = info.GetString("jsonData");
         }
 
         public SynchronizeDocumentType GetSyncType
