@@ -9,20 +9,20 @@ namespace Zensania.Fusion.Scripting
         {
             using (var d = new UserDialog("Automated Handle Dialog"))
             {
-                var _ = d.AddColumnToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog), (true), (false));
-                var __ = d.AddRowToControlGroup(_, (false), (false));
-                var lblTop = d.AddLabel(__, true, "                         Please enter the proposed handledrawing numbers for each section:");
-                var ____ = d.AddRowToControlGroup(_, (false), (false));
-                var lblHeading = d.AddLabel(____, true, "                                                                                                     Drawing Number           Enabled");
-                var _____ = d.AddRowToControlGroup(_, (false), (false));
-                var lblSpacer1 = d.AddLabel(_____, false, "\t\t\t\t");
-                var styleAliasKnob = d.AddStringBox(_____, false, string.Empty, "Alias VER", 30);
+                var column = d.AddColumnToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog), (true), (false));
+                var rowTop = d.AddRowToControlGroup(column, (false), (false));
+                var lblTop = d.AddLabel(rowTop, true, "                         Please enter the proposed handledrawing numbers for each section:");
+                var rowHeading = d.AddRowToControlGroup(column, (false), (false));
+                var lblHeading = d.AddLabel(rowHeading, true, "                                                                                                     Drawing Number           Enabled");
+                var rowKnobs = d.AddRowToControlGroup(column, (false), (false));
+                var lblSpacer1Knobs = d.AddLabel(rowKnobs, false, "\t\t\t\t");
+                var styleAliasKnob = d.AddStringBox(rowKnobs, false, string.Empty, "Alias VER", 30);
                 d.DisableControl(styleAliasKnob);
-                var lblSpacer2 = d.AddLabel(_____, false, "\t\t\t\t");
-                var drawingNumberKnobs = d.AddStringBox(_____, false, string.Empty, string.Empty, 15);
-                var lblSpacer3 = d.AddLabel(_____, true, "\t\t\t");
-                var activityKnobs = d.AddCheckBox(_____, false, string.Empty, (true));
-                var lblSpacer4 = d.AddLabel(_____, true, "  ");
+                var lblSpacer2Knobs = d.AddLabel(rowKnobs, false, "\t\t\t\t");
+                var drawingNumberKnobs = d.AddStringBox(rowKnobs, false, string.Empty, string.Empty, 15);
+                var lblSpacer3Knobs = d.AddLabel(rowKnobs, true, "\t\t\t");
+                var activityKnobs = d.AddCheckBox(rowKnobs, false, string.Empty, (true));
+                var lblSpacer4Knobs = d.AddLabel(rowKnobs, true, "  ");
                 if (d.GetCheckBoxPushed(activityKnobs))
                 {
                     d.EnableControl(drawingNumberKnobs);
@@ -32,15 +32,15 @@ namespace Zensania.Fusion.Scripting
                 {
                     d.DisableControl(drawingNumberKnobs);
                 }
-                var ______ = d.AddRowToControlGroup(_, (false), (false));
-                var lblSpacer1_ = d.AddLabel(______, false, "\t\t\t\t");
-                var styleAliasVER = d.AddStringBox(______, false, string.Empty, "Alias HOR", 30);
+                var rowVER = d.AddRowToControlGroup(column, (false), (false));
+                var lblSpacer1VER = d.AddLabel(rowVER, false, "\t\t\t\t");
+                var styleAliasVER = d.AddStringBox(rowVER, false, string.Empty, "Alias HOR", 30);
                 d.DisableControl(styleAliasVER);
-                var lblSpacer2_ = d.AddLabel(______, false, "\t\t\t\t");
-                var drawingNumberVER = d.AddStringBox(______, false, string.Empty, string.Empty, 15);
-                var lblSpacer3_ = d.AddLabel(______, false, "\t\t\t");
-                var activityVER = d.AddCheckBox(______, false, string.Empty, (true));
-                var lblSpacer4_ = d.AddLabel(______, true, "  ");
+                var lblSpacer2VER = d.AddLabel(rowVER, false, "\t\t\t\t");
+                var drawingNumberVER = d.AddStringBox(rowVER, false, string.Empty, string.Empty, 15);
+                var lblSpacer3VER = d.AddLabel(rowVER, false, "\t\t\t");
+                var activityVER = d.AddCheckBox(rowVER, false, string.Empty, (true));
+                var lblSpacer4VER = d.AddLabel(rowVER, true, "  ");
                 if (d.GetCheckBoxPushed(activityVER))
                 {
                     d.EnableControl(drawingNumberVER);
@@ -51,15 +51,15 @@ namespace Zensania.Fusion.Scripting
                     d.DisableControl(drawingNumberVER);
                 }
 
-                var _______ = d.AddRowToControlGroup(_, (false), (false));
-                var lblSpacer1__ = d.AddLabel(_______, false, "\t\t\t\t");
-                var stylealiasHOR = d.AddStringBox(_______, false, string.Empty, "Alias Knobs", 30);
+                var rowHOR = d.AddRowToControlGroup(column, (false), (false));
+                var lblSpacer1HOR = d.AddLabel(rowHOR, false, "\t\t\t\t");
+                var stylealiasHOR = d.AddStringBox(rowHOR, false, string.Empty, "Alias Knobs", 30);
                 d.DisableControl(stylealiasHOR);
-                var lblSpacer2__ = d.AddLabel(_______, false, "\t\t\t\t");
-                var drawingNumberHOR = d.AddStringBox(_______, false, string.Empty, string.Empty, 15);
-                var lblSpacer3__ = d.AddLabel(_______, true, "\t\t\t");
-                var activityHOR = d.AddCheckBox(_______, false, string.Empty, (false));
-                var lblSpacer4__ = d.AddLabel(_______, true, "  ");
+                var lblSpacer2HOR = d.AddLabel(rowHOR, false, "\t\t\t\t");
+                var drawingNumberHOR = d.AddStringBox(rowHOR, false, string.Empty, string.Empty, 15);
+                var lblSpacer3HOR = d.AddLabel(rowHOR, true, "\t\t\t");
+                var activityHOR = d.AddCheckBox(rowHOR, false, string.Empty, (false));
+                var lblSpacer4HOR = d.AddLabel(rowHOR, true, "  ");
                 if (d.GetCheckBoxPushed(activityHOR))
                 {
                     d.EnableControl(drawingNumberHOR);
@@ -70,15 +70,15 @@ namespace Zensania.Fusion.Scripting
                     d.DisableControl(drawingNumberHOR);
                 }
 
-                var ___ = d.AddRowToControlGroup(_, (true), (false));
-                var lblSpacer1___ = d.AddLabel(___, false, "\t\t\t\t");
-                var styleKnob = d.AddStringBox(___, false, string.Empty, "Knobs", 30);
+                var rowCupVer = d.AddRowToControlGroup(column, (true), (false));
+                var lblSpacer1CupVer = d.AddLabel(rowCupVer, false, "\t\t\t\t");
+                var styleKnob = d.AddStringBox(rowCupVer, false, string.Empty, "Knobs", 30);
                 d.DisableControl(styleKnob);
-                var lblSpacer2___ = d.AddLabel(___, false, "\t\t\t\t");
-                var drawingNumberCupVer = d.AddStringBox(___, false, string.Empty, string.Empty, 15);
-                var lblSpacer3___ = d.AddLabel(___, true, "\t\t\t");
-                var activityCupVer = d.AddCheckBox(___, false, string.Empty, (false));
-                var lblSpacer4___ = d.AddLabel(___, true, "  ");
+                var lblSpacer2CupVer = d.AddLabel(rowCupVer, false, "\t\t\t\t");
+                var drawingNumberCupVer = d.AddStringBox(rowCupVer, false, string.Empty, string.Empty, 15);
+                var lblSpacer3CupVer = d.AddLabel(rowCupVer, true, "\t\t\t");
+                var activityCupVer = d.AddCheckBox(rowCupVer, false, string.Empty, (false));
+                var lblSpacer4CupVer = d.AddLabel(rowCupVer, true, "  ");
                 if (d.GetCheckBoxPushed(activityCupVer))
                 {
                     d.EnableControl(drawingNumberCupVer);
@@ -88,15 +88,15 @@ namespace Zensania.Fusion.Scripting
                 {
                     d.DisableControl(drawingNumberCupVer);
                 }
-                var ____1 = d.AddRowToControlGroup(_, (true), (false));
-                var lblSpacer1____1 = d.AddLabel(____1, false, "\t\t\t\t");
-                var styleVERHandleLocation1XXX = d.AddStringBox(____1, false, string.Empty, "VER Handle Location (1 XXX)", 30);
+                var rowCupHor = d.AddRowToControlGroup(column, (true), (false));
+                var lblSpacer1CupHor = d.AddLabel(rowCupHor, false, "\t\t\t\t");
+                var styleVERHandleLocation1XXX = d.AddStringBox(rowCupHor, false, string.Empty, "VER Handle Location (1 XXX)", 30);
                 d.DisableControl(styleVERHandleLocation1XXX);
-                var lblSpacer2____1 = d.AddLabel(____1, false, "\t\t\t\t");
-                var drawingNumberCupHor = d.AddStringBox(____1, true, string.Empty, string.Empty, 15);
-                var lblSpacer3____1 = d.AddLabel(____1, true, "\t\t\t");
-                var activityCupHor = d.AddCheckBox(____1, false, string.Empty, (false));
-                var lblSpacer4____1 = d.AddLabel(____1, true, "  ");
+                var lblSpacer2CupHor = d.AddLabel(rowCupHor, false, "\t\t\t\t");
+                var drawingNumberCupHor = d.AddStringBox(rowCupHor, true, string.Empty, string.Empty, 15);
+                var lblSpacer3CupHor = d.AddLabel(rowCupHor, true, "\t\t\t");
+                var activityCupHor = d.AddCheckBox(rowCupHor, false, string.Empty, (false));
+                var lblSpacer4CupHor = d.AddLabel(rowCupHor, true, "  ");
                 if (d.GetCheckBoxPushed(activityCupHor))
                 {
                     d.EnableControl(drawingNumberCupHor);
@@ -107,15 +107,15 @@ namespace Zensania.Fusion.Scripting
                     d.DisableControl(drawingNumberCupHor);
                 }
 
-                var __1 = d.AddRowToControlGroup(_, (true), (false));
-                var lblSpacer1__1 = d.AddLabel(__1, false, "\t\t\t\t");
-                var styleHORHandleLocation11XXX = d.AddStringBox(__1, false, string.Empty, "HOR Handle Location (11 XXX)", 30);
+                var rowHandleVER = d.AddRowToControlGroup(column, (true), (false));
+                var lblSpacer1HandleVER = d.AddLabel(rowHandleVER, false, "\t\t\t\t");
+                var styleHORHandleLocation11XXX = d.AddStringBox(rowHandleVER, false, string.Empty, "HOR Handle Location (11 XXX)", 30);
                 d.DisableControl(styleHORHandleLocation11XXX);
-                var lblSpacer2__1 = d.AddLabel(__1, false, "\t\t\t\t");
-                var drawingNumberHandleVER = d.AddStringBox(__1, true, string.Empty, string.Empty, 15);
-                var lblSpacer3__1 = d.AddLabel(__1, true, "\t\t\t");
-                var activityHandleVER = d.AddCheckBox(__1, false, string.Empty, (false));
-                var lblSpacer4__1 = d.AddLabel(__1, true, "  ");
+                var lblSpacer2HandleVER = d.AddLabel(rowHandleVER, false, "\t\t\t\t");
+                var drawingNumberHandleVER = d.AddStringBox(rowHandleVER, true, string.Empty, string.Empty, 15);
+                var lblSpacer3HandleVER = d.AddLabel(rowHandleVER, true, "\t\t\t");
+                var activityHandleVER = d.AddCheckBox(rowHandleVER, false, string.Empty, (false));
+                var lblSpacer4HandleVER = d.AddLabel(rowHandleVER, true, "  ");
                 if (d.GetCheckBoxPushed(activityHandleVER))
                 {
                     d.EnableControl(drawingNumberHandleVER);
@@ -125,15 +125,15 @@ namespace Zensania.Fusion.Scripting
                 {
                     d.DisableControl(drawingNumberHandleVER);
                 }
-                var ___1 = d.AddRowToControlGroup(_, (true), (false));
-                var lblSpacer1___1 = d.AddLabel(___1, false, "\t\t\t\t");
-                var styleCupHandleLocationVER15XXX = d.AddStringBox(___1, false, string.Empty, "Cup Handle Location VER (15 XXX)", 30);
+                var rowHandleHOR = d.AddRowToControlGroup(column, (true), (false));
+                var lblSpacer1HandleHOR = d.AddLabel(rowHandleHOR, false, "\t\t\t\t");
+                var styleCupHandleLocationVER15XXX = d.AddStringBox(rowHandleHOR, false, string.Empty, "Cup Handle Location VER (15 XXX)", 30);
                 d.DisableControl(styleCupHandleLocationVER15XXX);
-                var lblSpacer2___1 = d.AddLabel(___1, false, "\t\t\t\t");
-                var drawingNumberHandleHOR = d.AddStringBox(___1, true, string.Empty, string.Empty, 15);
-                var lblSpacer3___1 = d.AddLabel(___1, true, "\t\t\t");
-                var activityHandleHOR = d.AddCheckBox(___1, false, string.Empty, (false));
-                var lblSpacer4___1 = d.AddLabel(___1, true, "  ");
+                var lblSpacer2HandleHOR = d.AddLabel(rowHandleHOR, false, "\t\t\t\t");
+                var drawingNumberHandleHOR = d.AddStringBox(rowHandleHOR, true, string.Empty, string.Empty, 15);
+                var lblSpacer3HandleHOR = d.AddLabel(rowHandleHOR, true, "\t\t\t");
+                var activityHandleHOR = d.AddCheckBox(rowHandleHOR, false, string.Empty, (false));
+                var lblSpacer4HandleHOR = d.AddLabel(rowHandleHOR, true, "  ");
                 if (d.GetCheckBoxPushed(activityHandleHOR))
                 {
                     d.EnableControl(drawingNumberHandleHOR);
@@ -144,15 +144,15 @@ namespace Zensania.Fusion.Scripting
                     d.DisableControl(drawingNumberHandleHOR);
                 }
 
-                var ____2 = d.AddRowToControlGroup(_, (true), (false));
-                var lblSpacer1____2 = d.AddLabel(____2, false, "\t\t\t\t");
-                var styleCupHandleLocationHOR15XXX = d.AddStringBox(____2, false, string.Empty, "Cup Handle Location HOR (15 XXX)", 30);
+                var rowCupHandleHOR = d.AddRowToControlGroup(column, (true), (false));
+                var lblSpacer1CupHandleHOR = d.AddLabel(rowCupHandleHOR, false, "\t\t\t\t");
+                var styleCupHandleLocationHOR15XXX = d.AddStringBox(rowCupHandleHOR, false, string.Empty, "Cup Handle Location HOR (15 XXX)", 30);
                 d.DisableControl(styleCupHandleLocationHOR15XXX);
-                var lblSpacer2____2 = d.AddLabel(____2, false, "\t\t\t\t");
-                var drawingNumberCupHandleHOR = d.AddStringBox(____2, true, string.Empty, string.Empty, 15);
-                var lblSpacer3____2 = d.AddLabel(____2, true, "\t\t\t");
-                var activityCupHandleHOR = d.AddCheckBox(____2, false, string.Empty, (false));
-                var lblSpacer4____2 = d.AddLabel(____2, true, "  ");
+                var lblSpacer2CupHandleHOR = d.AddLabel(rowCupHandleHOR, false, "\t\t\t\t");
+                var drawingNumberCupHandleHOR = d.AddStringBox(rowCupHandleHOR, true, string.Empty, string.Empty, 15);
+                var lblSpacer3CupHandleHOR = d.AddLabel(rowCupHandleHOR, true, "\t\t\t");
+                var activityCupHandleHOR = d.AddCheckBox(rowCupHandleHOR, false, string.Empty, (false));
+                var lblSpacer4CupHandleHOR = d.AddLabel(rowCupHandleHOR, true, "  ");
                 if (d.GetCheckBoxPushed(activityCupHandleHOR))
                 {
                     d.EnableControl(drawingNumberCupHandleHOR);
@@ -163,15 +163,15 @@ namespace Zensania.Fusion.Scripting
                     d.DisableControl(drawingNumberCupHandleHOR);
                 }
 
-                var _____2 = d.AddRowToControlGroup(_, (true), (false));
-                var lblSpacer1_____2 = d.AddLabel(_____2, false, "\t\t\t\t");
-                var styleCupDropforWallVERUnits16XXX = d.AddStringBox(_____2, false, string.Empty, "Cup/Drop for Wall Units VER (16 XXX)", 30);
+                var rowCupDrop16VER = d.AddRowToControlGroup(column, (true), (false));
+                var lblSpacer1CupDrop16VER = d.AddLabel(rowCupDrop16VER, false, "\t\t\t\t");
+                var styleCupDropforWallVERUnits16XXX = d.AddStringBox(rowCupDrop16VER, false, string.Empty, "Cup/Drop for Wall Units VER (16 XXX)", 30);
                 d.DisableControl(styleCupDropforWallVERUnits16XXX);
-                var lblSpacer2_____2 = d.AddLabel(_____2, false, "\t\t\t\t");
-                var drawingNumberCupDrop16VER = d.AddStringBox(_____2, true, string.Empty, string.Empty, 15);
-                var lblSpacer3_____2 = d.AddLabel(_____2, true, "\t\t\t");
-                var activityCupDrop16VER = d.AddCheckBox(_____2, false, string.Empty, (false));
-                var lblSpacer4_____2 = d.AddLabel(_____2, true, "  ");
+                var lblSpacer2CupDrop16VER = d.AddLabel(rowCupDrop16VER, false, "\t\t\t\t");
+                var drawingNumberCupDrop16VER = d.AddStringBox(rowCupDrop16VER, true, string.Empty, string.Empty, 15);
+                var lblSpacer3CupDrop16VER = d.AddLabel(rowCupDrop16VER, true, "\t\t\t");
+                var activityCupDrop16VER = d.AddCheckBox(rowCupDrop16VER, false, string.Empty, (false));
+                var lblSpacer4CupDrop16VER = d.AddLabel(rowCupDrop16VER, true, "  ");
                 if (d.GetCheckBoxPushed(activityCupDrop16VER))
                 {
                     d.EnableControl(drawingNumberCupDrop16VER);
@@ -182,15 +182,15 @@ namespace Zensania.Fusion.Scripting
                     d.DisableControl(drawingNumberCupDrop16VER);
                 }
 
-                var ______2 = d.AddRowToControlGroup(_, (true), (false));
-                var lblSpacer1______2 = d.AddLabel(______2, false, "\t\t\t\t");
-                var styleCupDropforWallHORUnits16XXX = d.AddStringBox(______2, false, string.Empty, "Cup/Drop for Wall Units HOR (16 XXX)", 30);
+                var rowCupDrop16HOR = d.AddRowToControlGroup(column, (true), (false));
+                var lblSpacer1CupDrop16HOR = d.AddLabel(rowCupDrop16HOR, false, "\t\t\t\t");
+                var styleCupDropforWallHORUnits16XXX = d.AddStringBox(rowCupDrop16HOR, false, string.Empty, "Cup/Drop for Wall Units HOR (16 XXX)", 30);
                 d.DisableControl(styleCupDropforWallHORUnits16XXX);
-                var lblSpacer2______2 = d.AddLabel(______2, true, "\t\t\t\t");
-                var drawingNumberCupDrop16HOR = d.AddStringBox(______2, true, string.Empty, string.Empty, 15);
-                var lblSpacer3______2 = d.AddLabel(______2, false, "\t\t\t");
-                var activityCupDrop16HOR = d.AddCheckBox(______2, false, string.Empty, (false));
-                var lblSpacer4______2 = d.AddLabel(______2, true, "  ");
+                var lblSpacer2CupDrop16HOR = d.AddLabel(rowCupDrop16HOR, true, "\t\t\t\t");
+                var drawingNumberCupDrop16HOR = d.AddStringBox(rowCupDrop16HOR, true, string.Empty, string.Empty, 15);
+                var lblSpacer3CupDrop16HOR = d.AddLabel(rowCupDrop16HOR, false, "\t\t\t");
+                var activityCupDrop16HOR = d.AddCheckBox(rowCupDrop16HOR, false, string.Empty, (false));
+                var lblSpacer4CupDrop16HOR = d.AddLabel(rowCupDrop16HOR, true, "  ");
                 if (d.GetCheckBoxPushed(activityCupDrop16HOR))
                 {
                     d.EnableControl(drawingNumberCupDrop16HOR);
@@ -201,15 +201,15 @@ namespace Zensania.Fusion.Scripting
                     d.DisableControl(drawingNumberCupDrop16HOR);
                 }
 
-                var _______2 = d.AddRowToControlGroup(_, (true), (false));
-                var lblSpacer1_______2 = d.AddLabel(_______2, false, "\t\t\t\t");
-                var styleTwoHandlesforDrawersVER20XXX = d.AddStringBox(_______2, false, string.Empty, "2 Handles for Drawers VER (20 XXX)", 30);
+                var rowTwoHandlesVER = d.AddRowToControlGroup(column, (true), (false));
+                var lblSpacer1TwoHandlesVER = d.AddLabel(rowTwoHandlesVER, false, "\t\t\t\t");
+                var styleTwoHandlesforDrawersVER20XXX = d.AddStringBox(rowTwoHandlesVER, false, string.Empty, "2 Handles for Drawers VER (20 XXX)", 30);
                 d.DisableControl(styleTwoHandlesforDrawersVER20XXX);
-                var lblSpacer2_______2 = d.AddLabel(_______2, false, "\t\t\t\t");
-                var drawingNumberTwoHandlesVER = d.AddStringBox(_______2, true, string.Empty, string.Empty, 15);
-                var lblSpacer3_______2 = d.AddLabel(_______2, true, "\t\t\t");
-                var activityTwoHandlesVER = d.AddCheckBox(_______2, false, string.Empty, (false));
-                var lblSpacer4_______2 = d.AddLabel(_______2, true, "  ");
+                var lblSpacer2TwoHandlesVER = d.AddLabel(rowTwoHandlesVER, false, "\t\t\t\t");
+                var drawingNumberTwoHandlesVER = d.AddStringBox(rowTwoHandlesVER, true, string.Empty, string.Empty, 15);
+                var lblSpacer3TwoHandlesVER = d.AddLabel(rowTwoHandlesVER, true, "\t\t\t");
+                var activityTwoHandlesVER = d.AddCheckBox(rowTwoHandlesVER, false, string.Empty, (false));
+                var lblSpacer4TwoHandlesVER = d.AddLabel(rowTwoHandlesVER, true, "  ");
                 if (d.GetCheckBoxPushed(activityTwoHandlesVER))
                 {
                     d.EnableControl(drawingNumberTwoHandlesVER);
@@ -220,15 +220,15 @@ namespace Zensania.Fusion.Scripting
                     d.DisableControl(drawingNumberTwoHandlesVER);
                 }
 
-                var ________2 = d.AddRowToControlGroup(_, (true), (false));
-                var lblSpacer1________2 = d.AddLabel(________2, false, "\t\t\t\t");
-                var styleTwoHandlesforDrawersHOR20XXX = d.AddStringBox(________2, false, string.Empty, "2 Handles for Drawers HOR (20 XXX)", 30);
+                var rowTwoHandlesHOR = d.AddRowToControlGroup(column, (true), (false));
+                var lblSpacer1TwoHandlesHOR = d.AddLabel(rowTwoHandlesHOR, false, "\t\t\t\t");
+                var styleTwoHandlesforDrawersHOR20XXX = d.AddStringBox(rowTwoHandlesHOR, false, string.Empty, "2 Handles for Drawers HOR (20 XXX)", 30);
                 d.DisableControl(styleTwoHandlesforDrawersHOR20XXX);
-                var lblSpacer2________2 = d.AddLabel(________2, false, "\t\t\t\t");
-                var drawingNumberTwoHandlesHOR = d.AddStringBox(________2, true, string.Empty, string.Empty, 15);
-                var lblSpacer3________2 = d.AddLabel(________2, true, "\t\t\t");
-                var activityTwoHandlesHOR = d.AddCheckBox(________2, false, string.Empty, (false));
-                var lblSpacer4________2 = d.AddLabel(________2, true, "  ");
+                var lblSpacer2TwoHandlesHOR = d.AddLabel(rowTwoHandlesHOR, false, "\t\t\t\t");
+                var drawingNumberTwoHandlesHOR = d.AddStringBox(rowTwoHandlesHOR, true, string.Empty, string.Empty, 15);
+                var lblSpacer3TwoHandlesHOR = d.AddLabel(rowTwoHandlesHOR, true, "\t\t\t");
+                var activityTwoHandlesHOR = d.AddCheckBox(rowTwoHandlesHOR, false, string.Empty, (false));
+                var lblSpacer4TwoHandlesHOR = d.AddLabel(rowTwoHandlesHOR, true, "  ");
                 if (d.GetCheckBoxPushed(activityTwoHandlesHOR))
                 {
                     d.EnableControl(drawingNumberTwoHandlesHOR);
@@ -238,15 +238,15 @@ namespace Zensania.Fusion.Scripting
                 {
                     d.DisableControl(drawingNumberTwoHandlesHOR);
                 }
-                var _________2 = d.AddRowToControlGroup(_, (true), (false));
-                var lblSpacer1_________2 = d.AddLabel(_________2, false, "\t\t\t\t");
-                var styleVerticalDsforPulloutsVER31XXX = d.AddStringBox(_________2, false, string.Empty, "Vertical Ds for Pullouts (31 XXX)", 30);
+                var rowDsforPullout = d.AddRowToControlGroup(column, (true), (false));
+                var lblSpacer1DsforPullout = d.AddLabel(rowDsforPullout, false, "\t\t\t\t");
+                var styleVerticalDsforPulloutsVER31XXX = d.AddStringBox(rowDsforPullout, false, string.Empty, "Vertical Ds for Pullouts (31 XXX)", 30);
                 d.DisableControl(styleVerticalDsforPulloutsVER31XXX);
-                var lblSpacer2_________2 = d.AddLabel(_________2, false, "\t\t\t\t");
-                var drawingNumberDsforPullout = d.AddStringBox(_________2, true, string.Empty, string.Empty, 15);
-                var lblSpacer3_________2 = d.AddLabel(_________2, true, "\t\t\t");
-                var activityDsforPullout = d.AddCheckBox(_________2, false, string.Empty, (false));
-                var lblSpacer4_________2 = d.AddLabel(_________2, true, "  ");
+                var lblSpacer2DsforPullout = d.AddLabel(rowDsforPullout, false, "\t\t\t\t");
+                var drawingNumberDsforPullout = d.AddStringBox(rowDsforPullout, true, string.Empty, string.Empty, 15);
+                var lblSpacer3DsforPullout = d.AddLabel(rowDsforPullout, true, "\t\t\t");
+                var activityDsforPullout = d.AddCheckBox(rowDsforPullout, false, string.Empty, (false));
+                var lblSpacer4DsforPullout = d.AddLabel(rowDsforPullout, true, "  ");
                 if (d.GetCheckBoxPushed(activityDsforPullout))
                 {
                     d.EnableControl(drawingNumberDsforPullout);
@@ -257,12 +257,12 @@ namespace Zensania.Fusion.Scripting
                     d.DisableControl(drawingNumberDsforPullout);
                 }
 
-                var __________2 = d.AddRowToControlGroup(_, (true), (false));
-                var _________3 = d.AddColumnToControlGroup(__________2, (true), (false));
-                var __________3 = d.AddColumnToControlGroup(__________2, (true), (false));
-                var lblSpacer3b = d.AddLabel(_________3, true, "                                                                                                                                   ");
-                var cmdOK = d.AddPushButton(__________3, (true), "OK");
-                var cmdCancel = d.AddPushButton(__________2, (true), "Cancel");
+                var rowButtons = d.AddRowToControlGroup(column, (true), (false));
+                var columnSpacer = d.AddColumnToControlGroup(rowButtons, (true), (false));
+                var columnOK = d.AddColumnToControlGroup(rowButtons, (true), (false));
+                var lblSpacer3b = d.AddLabel(columnSpacer, true, "                                                                                                                                   ");
+                var cmdOK = d.AddPushButton(columnOK, (true), "OK");
+                var cmdCancel = d.AddPushButton(rowButtons, (true), "Cancel");
                 d.SetDefaultButton(cmdOK);
                 bool done = Convert.ToBoolean(false);
                 d.Open();
