@@ -8,7 +8,7 @@ namespace Zensania.Fusion.Scripting
         public static bool CheckforAliasVER(Catalogue _object, string drawingnumber1Value)
         {
             int i_temp = Convert.ToInt32(drawingnumber1Value);
-            bool fHaveBase = Convert.ToBoolean(false);
+            bool fHaveBase = false;
             if (_object.GetDrawingGroup(gkHandlesdrwGrp500) != null)
             {
                 int iDrawings = _object.CountDrawingsFromGroup(gkHandlesdrwGrp500);
@@ -17,7 +17,7 @@ namespace Zensania.Fusion.Scripting
                     int iDrawingNum = _object.GetNthDrawingNumFromGroup(gkHandlesdrwGrp500, i);
                     if ((iDrawingNum > 0) && (iDrawingNum == i_temp))
                     {
-                        fHaveBase = Convert.ToBoolean(true);
+                        fHaveBase = true;
                         i = iDrawings;
                     }
                 }
@@ -35,7 +35,7 @@ namespace Zensania.Fusion.Scripting
                     int iDrawingNum = _object.GetNthDrawingNumFromGroup(gkDrawerHandlesdrwGrp510, i);
                     if ((iDrawingNum > 0) && (iDrawingNum == i_temp))
                     {
-                        fHaveBase = Convert.ToBoolean(true);
+                        fHaveBase = true;
                         i = iDrawings;
                     }
                 }
@@ -52,7 +52,7 @@ namespace Zensania.Fusion.Scripting
                     int iDrawingNum = _object.GetNthDrawingNumFromGroup(gkGlassDoorHandlesdrwGrp515, i);
                     if ((iDrawingNum > 0) && (iDrawingNum == i_temp))
                     {
-                        fHaveBase = Convert.ToBoolean(true);
+                        fHaveBase = true;
                         i = iDrawings;
                     }
                 }
@@ -67,7 +67,7 @@ namespace Zensania.Fusion.Scripting
         public static bool CheckforAliasHOR(Catalogue _object, string drawingnumber2Value)
         {
             int i_temp = Convert.ToInt32(drawingnumber2Value);
-            bool fHaveBase = Convert.ToBoolean(false);
+            bool fHaveBase = false;
 
             if (_object.GetDrawingGroup(gkHandlesdrwGrp500) != null)
             {
@@ -77,7 +77,7 @@ namespace Zensania.Fusion.Scripting
                     int iDrawingNum = _object.GetNthDrawingNumFromGroup(gkHandlesdrwGrp500, i);
                     if ((iDrawingNum > 0) && (iDrawingNum == i_temp))
                     {
-                        fHaveBase = Convert.ToBoolean(true);
+                        fHaveBase = true;
                         i = iDrawings;
                     }
                 }
@@ -95,7 +95,7 @@ namespace Zensania.Fusion.Scripting
                     int iDrawingNum = _object.GetNthDrawingNumFromGroup(gkDrawerHandlesdrwGrp510, i);
                     if ((iDrawingNum > 0) && (iDrawingNum == i_temp))
                     {
-                        fHaveBase = Convert.ToBoolean(true);
+                        fHaveBase = true;
                         i = iDrawings;
                     }
                 }
@@ -112,7 +112,7 @@ namespace Zensania.Fusion.Scripting
                     int iDrawingNum = _object.GetNthDrawingNumFromGroup(gkGlassDoorHandlesdrwGrp515, i);
                     if ((iDrawingNum > 0) && (iDrawingNum == i_temp))
                     {
-                        fHaveBase = Convert.ToBoolean(true);
+                        fHaveBase = true;
                         i = iDrawings;
                     }
                 }
@@ -127,7 +127,7 @@ namespace Zensania.Fusion.Scripting
         public static bool CheckforAliasKnobs(Catalogue _object, string drawingnumber3Value)
         {
             int i_temp = Convert.ToInt32(drawingnumber3Value);
-            bool fHaveBase = Convert.ToBoolean(false);
+            bool fHaveBase = false;
 
             if (_object.GetDrawingGroup(gkHandlesdrwGrp500) != null)
             {
@@ -137,7 +137,7 @@ namespace Zensania.Fusion.Scripting
                     int iDrawingNum = _object.GetNthDrawingNumFromGroup(gkHandlesdrwGrp500, i);
                     if ((iDrawingNum > 0) && (iDrawingNum == i_temp))
                     {
-                        fHaveBase = Convert.ToBoolean(true);
+                        fHaveBase = true;
                         i = iDrawings;
                     }
                 }
@@ -155,7 +155,7 @@ namespace Zensania.Fusion.Scripting
                     int iDrawingNum = _object.GetNthDrawingNumFromGroup(gkDrawerHandlesdrwGrp510, i);
                     if ((iDrawingNum > 0) && (iDrawingNum == i_temp))
                     {
-                        fHaveBase = Convert.ToBoolean(true);
+                        fHaveBase = true;
                         i = iDrawings;
                     }
                 }
@@ -172,7 +172,7 @@ namespace Zensania.Fusion.Scripting
                     int iDrawingNum = _object.GetNthDrawingNumFromGroup(gkGlassDoorHandlesdrwGrp515, i);
                     if ((iDrawingNum > 0) && (iDrawingNum == i_temp))
                     {
-                        fHaveBase = Convert.ToBoolean(true);
+                        fHaveBase = true;
                         i = iDrawings;
                     }
                 }
@@ -236,7 +236,7 @@ namespace Zensania.Fusion.Scripting
                     if (hhGrp500 != null)
                     {
                         hhGrp500.SetType(ESurfaceType.ESurface_Alias);
-                        hhGrp500.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        hhGrp500.SetFlipable(true, false, true);
                         hhGrp500.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
                         Distance pA = new Distance(0.0);
@@ -245,7 +245,7 @@ namespace Zensania.Fusion.Scripting
                         Distance pD = new Distance(0.0);
                         Distance pE = new Distance(0.0);
                         Distance pF = new Distance(0.0);
-                        bool pG = Convert.ToBoolean(false);
+                        bool pG = false;
                         PointsList hhPointsListGrp500;
                         hhPointsListGrp500 = null;
                         hhPointsListGrp500 = hhGrp500.GetPointsList();
@@ -362,7 +362,7 @@ namespace Zensania.Fusion.Scripting
                     if (hhGrp505 != null)
                     {
                         hhGrp505.SetType(ESurfaceType.ESurface_Alias);
-                        hhGrp505.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        hhGrp505.SetFlipable(true, false, true);
                         hhGrp505.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
                         Distance pA = new Distance(0.0);
@@ -371,7 +371,7 @@ namespace Zensania.Fusion.Scripting
                         Distance pD = new Distance(0.0);
                         Distance pE = new Distance(0.0);
                         Distance pF = new Distance(0.0);
-                        bool pG = Convert.ToBoolean(false);
+                        bool pG = false;
                         PointsList hhPointsListGrp505;
                         hhPointsListGrp505 = null;
                         hhPointsListGrp505 = hhGrp505.GetPointsList();
@@ -487,7 +487,7 @@ namespace Zensania.Fusion.Scripting
                     if (hhGrp506 != null)
                     {
                         hhGrp506.SetType(ESurfaceType.ESurface_Alias);
-                        hhGrp506.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        hhGrp506.SetFlipable(true, false, true);
                         hhGrp506.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
                         Distance pA = new Distance(0.0);
@@ -496,7 +496,7 @@ namespace Zensania.Fusion.Scripting
                         Distance pD = new Distance(0.0);
                         Distance pE = new Distance(0.0);
                         Distance pF = new Distance(0.0);
-                        bool pG = Convert.ToBoolean(false);
+                        bool pG = false;
                         PointsList hhPointsListGrp506;
                         hhPointsListGrp506 = null;
                         hhPointsListGrp506 = hhGrp506.GetPointsList();
@@ -614,7 +614,7 @@ namespace Zensania.Fusion.Scripting
                     if (hhGrp510 != null)
                     {
                         hhGrp510.SetType(ESurfaceType.ESurface_Alias);
-                        hhGrp510.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        hhGrp510.SetFlipable(true, false, true);
                         hhGrp510.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber3Value));
 
                         Distance pA = new Distance(0.0);
@@ -623,7 +623,7 @@ namespace Zensania.Fusion.Scripting
                         Distance pD = new Distance(0.0);
                         Distance pE = new Distance(0.0);
                         Distance pF = new Distance(0.0);
-                        bool pG = Convert.ToBoolean(false);
+                        bool pG = false;
 
                         PointsList hhPointsListGrp510;
                         hhPointsListGrp510 = null;

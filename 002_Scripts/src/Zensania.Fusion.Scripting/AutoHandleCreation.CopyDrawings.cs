@@ -26,11 +26,11 @@ namespace Zensania.Fusion.Scripting
 						lSurface.GetColourNum(ref iColourNum, ref fIsAlias);
 						if (620 == iColourNum)
 						{
-							lSurface.SetColourNum(640, Convert.ToBoolean(true));
+							lSurface.SetColourNum(640, true);
 						}
 						if (630 == iColourNum)
 						{
-							lSurface.SetColourNum(650, Convert.ToBoolean(true));
+							lSurface.SetColourNum(650, true);
 						}
 
 						lSurface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
@@ -61,11 +61,11 @@ namespace Zensania.Fusion.Scripting
 						lSurface.GetColourNum(ref iColourNum, ref fIsAlias);
 						if (620 == iColourNum)
 						{
-							lSurface.SetColourNum(640, Convert.ToBoolean(true));
+							lSurface.SetColourNum(640, true);
 						}
 						if (630 == iColourNum)
 						{
-							lSurface.SetColourNum(650, Convert.ToBoolean(true));
+							lSurface.SetColourNum(650, true);
 						}
 
 					}
@@ -239,7 +239,7 @@ namespace Zensania.Fusion.Scripting
 					lDrawingHan.SetDrawingNumber(gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber2Value));
 					for (int i = lDrawingHan.CountSurfaces(); 0 < i; i--)
 					{
-						lDrawingHan.GetNthSurface(i).SetColourNum(680, Convert.ToBoolean(true));
+						lDrawingHan.GetNthSurface(i).SetColourNum(680, true);
 					}
 					_object.RepladDrawing(lDrawing);
 				}
@@ -296,7 +296,7 @@ namespace Zensania.Fusion.Scripting
 					if (lSurface != null)
 					{
 						lSurface.SetType(ESurfaceType.ESurface_Alias);
-						lSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+						lSurface.SetFlipable(true, false, true);
 						lSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
 						PointsList lPoints = null;
@@ -306,7 +306,7 @@ namespace Zensania.Fusion.Scripting
 						Distance r = new Distance(0d);
 						Distance theta = new Distance(0d);
 						Distance phi = new Distance(0d);
-						bool virtualPoint = Convert.ToBoolean(false);
+						bool virtualPoint = false;
 						lPoints = lSurface.GetPointsList();
 						lPoints.AddPoint(bx, by, bz, r, theta, phi, virtualPoint);
 						lPoints.AddPoint(bx, by, bz, r, theta, phi, virtualPoint);
@@ -409,7 +409,7 @@ namespace Zensania.Fusion.Scripting
 					if (lSurface != null)
 					{
 						lSurface.SetType(ESurfaceType.ESurface_Alias);
-						lSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+						lSurface.SetFlipable(true, false, true);
 						lSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
 						PointsList lPoints = null;
@@ -419,7 +419,7 @@ namespace Zensania.Fusion.Scripting
 						Distance r = new Distance(0d);
 						Distance theta = new Distance(0d);
 						Distance phi = new Distance(0d);
-						bool virtualPoint = Convert.ToBoolean(false);
+						bool virtualPoint = false;
 						lPoints = lSurface.GetPointsList();
 						lPoints.AddPoint(bx, by, bz, r, theta, phi, virtualPoint);
 						lPoints.AddPoint(bx, by, bz, r, theta, phi, virtualPoint);
@@ -522,7 +522,7 @@ namespace Zensania.Fusion.Scripting
 					if (lSurface != null)
 					{
 						lSurface.SetType(ESurfaceType.ESurface_Alias);
-						lSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+						lSurface.SetFlipable(true, false, true);
 						lSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
 
 						PointsList lPoints = null;
@@ -532,7 +532,7 @@ namespace Zensania.Fusion.Scripting
 						Distance r = new Distance(0d);
 						Distance theta = new Distance(0d);
 						Distance phi = new Distance(0d);
-						bool virtualPoint = Convert.ToBoolean(false);
+						bool virtualPoint = false;
 						lPoints = lSurface.GetPointsList();
 						lPoints.AddPoint(bx, by, bz, r, theta, phi, virtualPoint);
 						lPoints.AddPoint(bx, by, bz, r, theta, phi, virtualPoint);

@@ -31,8 +31,8 @@ namespace Zensania.Fusion.Scripting
                   if (newSurface != null)
                   {
                     newSurface.SetType(ESurfaceType.ESurface_Alias);
-                    newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
-                    newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                    newSurface.SetFlipable(true, false, true);
+                    newSurface.SetFlipped(false, false, true);
                     newSurface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, System.Convert.ToInt32(drawingnumber2Value));
                             PointsList pointsList = null;
                             Distance x = new Distance(0.0);
@@ -41,7 +41,7 @@ namespace Zensania.Fusion.Scripting
                             Distance rx = new Distance(0.0);
                             Distance ry = new Distance(0.0);
                             Distance rz = new Distance(0.0);
-                            bool flag = System.Convert.ToBoolean(false);
+                            bool flag = false;
                             pointsList = newSurface.GetPointsList();
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
@@ -134,8 +134,8 @@ namespace Zensania.Fusion.Scripting
                   if (newSurface != null)
                   {
                     newSurface.SetType(ESurfaceType.ESurface_Alias);
-                    newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
-                    newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                    newSurface.SetFlipable(true, false, true);
+                    newSurface.SetFlipped(false, false, true);
                     newSurface.SetAliasDrawingNumber(gkGlassDoorHandlesdrwGrp515, System.Convert.ToInt32(drawingnumber1Value));
                             PointsList pointsList = null;
                             Distance x = new Distance(0.0);
@@ -144,7 +144,7 @@ namespace Zensania.Fusion.Scripting
                             Distance rx = new Distance(0.0);
                             Distance ry = new Distance(0.0);
                             Distance rz = new Distance(0.0);
-                            bool flag = System.Convert.ToBoolean(false);
+                            bool flag = false;
                             pointsList = newSurface.GetPointsList();
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
@@ -239,8 +239,8 @@ namespace Zensania.Fusion.Scripting
                   if (newSurface != null)
                   {
                     newSurface.SetType(ESurfaceType.ESurface_Alias);
-                    newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
-                    newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                    newSurface.SetFlipable(true, false, true);
+                    newSurface.SetFlipped(false, false, true);
                     newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, System.Convert.ToInt32(drawingnumber2Value));
                             PointsList pointsList = null;
                             Distance x = new Distance(0.0);
@@ -249,7 +249,7 @@ namespace Zensania.Fusion.Scripting
                             Distance rx = new Distance(0.0);
                             Distance ry = new Distance(0.0);
                             Distance rz = new Distance(0.0);
-                            bool flag = System.Convert.ToBoolean(false);
+                            bool flag = false;
                             pointsList = newSurface.GetPointsList();
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
@@ -347,8 +347,8 @@ namespace Zensania.Fusion.Scripting
                   if (newSurface != null)
                   {
                     newSurface.SetType(ESurfaceType.ESurface_Alias);
-                    newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
-                    newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                    newSurface.SetFlipable(true, false, true);
+                    newSurface.SetFlipped(false, false, true);
                     newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, System.Convert.ToInt32(drawingnumber1Value));
                             PointsList pointsList = null;
                             Distance x = new Distance(0.0);
@@ -357,7 +357,7 @@ namespace Zensania.Fusion.Scripting
                             Distance rx = new Distance(0.0);
                             Distance ry = new Distance(0.0);
                             Distance rz = new Distance(0.0);
-                            bool flag = System.Convert.ToBoolean(false);
+                            bool flag = false;
                             pointsList = newSurface.GetPointsList();
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
@@ -453,8 +453,8 @@ namespace Zensania.Fusion.Scripting
                   if (newSurface != null)
                   {
                     newSurface.SetType(ESurfaceType.ESurface_Alias);
-                    newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
-                    newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                    newSurface.SetFlipable(true, false, true);
+                    newSurface.SetFlipped(false, false, true);
                     newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, System.Convert.ToInt32(drawingnumber2Value));
                             PointsList pointsList = null;
                             Distance x = new Distance(0.0);
@@ -463,7 +463,7 @@ namespace Zensania.Fusion.Scripting
                             Distance rx = new Distance(0.0);
                             Distance ry = new Distance(0.0);
                             Distance rz = new Distance(0.0);
-                            bool flag = System.Convert.ToBoolean(false);
+                            bool flag = false;
                             pointsList = newSurface.GetPointsList();
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
@@ -557,8 +557,8 @@ namespace Zensania.Fusion.Scripting
                   if (newSurface != null)
                   {
                     newSurface.SetType(ESurfaceType.ESurface_Alias);
-                    newSurface.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
-                    newSurface.SetFlipped(System.Convert.ToBoolean(false), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                    newSurface.SetFlipable(true, false, true);
+                    newSurface.SetFlipped(false, false, true);
                     newSurface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, System.Convert.ToInt32(drawingnumber2Value));
                             PointsList pointsList = null;
                             Distance x = new Distance(0.0);
@@ -567,7 +567,7 @@ namespace Zensania.Fusion.Scripting
                             Distance rx = new Distance(0.0);
                             Distance ry = new Distance(0.0);
                             Distance rz = new Distance(0.0);
-                            bool flag = System.Convert.ToBoolean(false);
+                            bool flag = false;
                             pointsList = newSurface.GetPointsList();
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);
                             pointsList.AddPoint(x, y, z, rx, ry, rz, flag);

@@ -48,7 +48,7 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface != null)
                     {
                         newSurface.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        newSurface.SetFlipable(true, false, true);
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber2Value));
 
                         PointsList points = null;
@@ -60,7 +60,7 @@ namespace Zensania.Fusion.Scripting
                         Distance ap = new Distance(0.0);
                         Distance bp = new Distance(0.0);
                         Distance cp = new Distance(0.0);
-                        bool tp = Convert.ToBoolean(false);
+                        bool tp = false;
 
                         points = newSurface.GetPointsList();
 
@@ -181,7 +181,7 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface != null)
                     {
                         newSurface.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        newSurface.SetFlipable(true, false, true);
                         newSurface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 
                         PointsList points = null;
@@ -193,7 +193,7 @@ namespace Zensania.Fusion.Scripting
                         Distance ap = new Distance(0.0);
                         Distance bp = new Distance(0.0);
                         Distance cp = new Distance(0.0);
-                        bool tp = Convert.ToBoolean(false);
+                        bool tp = false;
 
                         points = newSurface.GetPointsList();
 
@@ -314,7 +314,7 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface != null)
                     {
                         newSurface.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        newSurface.SetFlipable(true, false, true);
                         newSurface.SetAliasDrawingNumber(gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber2Value));
 
                         PointsList points = null;
@@ -326,7 +326,7 @@ namespace Zensania.Fusion.Scripting
                         Distance ap = new Distance(0.0);
                         Distance bp = new Distance(0.0);
                         Distance cp = new Distance(0.0);
-                        bool tp = Convert.ToBoolean(false);
+                        bool tp = false;
 
                         points = newSurface.GetPointsList();
 
@@ -450,8 +450,8 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface != null)
                     {
                         newSurface.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
-                        newSurface.SetFlipped(Convert.ToBoolean(false), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        newSurface.SetFlipable(true, false, true);
+                        newSurface.SetFlipped(false, false, true);
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
                         PointsList points = null;
@@ -463,7 +463,7 @@ namespace Zensania.Fusion.Scripting
                         Distance ap = new Distance(0.0);
                         Distance bp = new Distance(0.0);
                         Distance cp = new Distance(0.0);
-                        bool tp = Convert.ToBoolean(false);
+                        bool tp = false;
 
                         points = newSurface.GetPointsList();
 
@@ -584,8 +584,8 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface != null)
                     {
                         newSurface.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
-                        newSurface.SetFlipped(Convert.ToBoolean(false), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        newSurface.SetFlipable(true, false, true);
+                        newSurface.SetFlipped(false, false, true);
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
                         PointsList points = null;
@@ -597,7 +597,7 @@ namespace Zensania.Fusion.Scripting
                         Distance ap = new Distance(0.0);
                         Distance bp = new Distance(0.0);
                         Distance cp = new Distance(0.0);
-                        bool tp = Convert.ToBoolean(false);
+                        bool tp = false;
 
                         points = newSurface.GetPointsList();
 
@@ -718,8 +718,8 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface != null)
                     {
                         newSurface.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
-                        newSurface.SetFlipped(Convert.ToBoolean(false), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        newSurface.SetFlipable(true, false, true);
+                        newSurface.SetFlipped(false, false, true);
                         newSurface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
                         PointsList points = null;
@@ -731,7 +731,7 @@ namespace Zensania.Fusion.Scripting
                         Distance ap = new Distance(0.0);
                         Distance bp = new Distance(0.0);
                         Distance cp = new Distance(0.0);
-                        bool tp = Convert.ToBoolean(false);
+                        bool tp = false;
 
                         points = newSurface.GetPointsList();
 

@@ -9,7 +9,7 @@ namespace Zensania.Fusion.Scripting
         {
             using (var d = new UserDialog("Automated Handle Dialog"))
             {
-                var column = d.AddColumnToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog), (true), (false));
+                var column = d.AddColumnToControlGroup(Constants.kuiBaseDialog, (true), (false));
                 var rowTop = d.AddRowToControlGroup(column, (false), (false));
                 var lblTop = d.AddLabel(rowTop, true, "                         Please enter the proposed handledrawing numbers for each section:");
                 var rowHeading = d.AddRowToControlGroup(column, (false), (false));
@@ -264,7 +264,7 @@ namespace Zensania.Fusion.Scripting
                 var cmdOK = d.AddPushButton(columnOK, (true), "OK");
                 var cmdCancel = d.AddPushButton(rowButtons, (true), "Cancel");
                 d.SetDefaultButton(cmdOK);
-                bool done = Convert.ToBoolean(false);
+                bool done = false;
                 d.Open();
                 while (!done)
                 {
@@ -285,7 +285,7 @@ namespace Zensania.Fusion.Scripting
 
                     if (control == drawingNumberCupVer)
                     {
-                        bool validKnob = Convert.ToBoolean(false);
+                        bool validKnob = false;
                         int knobNumber;
                         int.TryParse(drawingCupKnobs, out knobNumber);
                         if (knobNumber >= 2 && knobNumber <= 1000)
@@ -304,7 +304,7 @@ namespace Zensania.Fusion.Scripting
                     }
                     if (control == drawingNumberCupHor)
                     {
-                        bool validVERHandle = Convert.ToBoolean(false);
+                        bool validVERHandle = false;
                         int verHandleNumber;
                         int.TryParse(drawingCupVER, out verHandleNumber);
                         if (verHandleNumber >= 1002 && verHandleNumber <= 11000)
@@ -323,7 +323,7 @@ namespace Zensania.Fusion.Scripting
                     }
                     if (control == drawingNumberHandleVER)
                     {
-                        bool validHORHandle = Convert.ToBoolean(false);
+                        bool validHORHandle = false;
                         int horHandleNumber;
                         int.TryParse(drawingCupHOR, out horHandleNumber);
                         if (horHandleNumber >= 11002 && horHandleNumber <= 15000)
@@ -342,7 +342,7 @@ namespace Zensania.Fusion.Scripting
                     }
                     if (control == drawingNumberHandleHOR)
                     {
-                        bool validCupHandleVER = Convert.ToBoolean(false);
+                        bool validCupHandleVER = false;
                         int cupHandleVERNumber;
                         int.TryParse(drawingHandleVER, out cupHandleVERNumber);
                         if (cupHandleVERNumber >= 15002 && cupHandleVERNumber <= 16000)
@@ -361,7 +361,7 @@ namespace Zensania.Fusion.Scripting
                     }
                     if (control == drawingNumberCupHandleHOR)
                     {
-                        bool validCupHandleHOR = Convert.ToBoolean(false);
+                        bool validCupHandleHOR = false;
                         int cupHandleHORNumber;
                         int.TryParse(drawingHandleHOR, out cupHandleHORNumber);
                         if (cupHandleHORNumber >= 15002 && cupHandleHORNumber <= 16000)
@@ -380,7 +380,7 @@ namespace Zensania.Fusion.Scripting
                     }
                     if (control == drawingNumberCupDrop16VER)
                     {
-                        bool validCupDropVER = Convert.ToBoolean(false);
+                        bool validCupDropVER = false;
                         int cupDropVERNumber;
                         int.TryParse(drawingCupDropVER, out cupDropVERNumber);
                         if (cupDropVERNumber >= 16002 && cupDropVERNumber <= 18000)
@@ -399,7 +399,7 @@ namespace Zensania.Fusion.Scripting
                     }
                     if (control == drawingNumberCupDrop16HOR)
                     {
-                        bool validCupDropHOR = Convert.ToBoolean(false);
+                        bool validCupDropHOR = false;
                         int cupDropHORNumber;
                         int.TryParse(drawingCupDropHOR, out cupDropHORNumber);
                         if (cupDropHORNumber >= 16002 && cupDropHORNumber <= 18000)
@@ -418,7 +418,7 @@ namespace Zensania.Fusion.Scripting
                     }
                     if (control == drawingNumberTwoHandlesVER)
                     {
-                        bool validTwoHandlesVER = Convert.ToBoolean(false);
+                        bool validTwoHandlesVER = false;
                         int twoHandlesVERNumber;
                         int.TryParse(drawingTwoHandlesVER, out twoHandlesVERNumber);
                         if (twoHandlesVERNumber >= 20001 && twoHandlesVERNumber <= 31000)
@@ -437,7 +437,7 @@ namespace Zensania.Fusion.Scripting
                     }
                     if (control == drawingNumberTwoHandlesHOR)
                     {
-                        bool validTwoHandlesHOR = Convert.ToBoolean(false);
+                        bool validTwoHandlesHOR = false;
                         int twoHandlesHORNumber;
                         int.TryParse(drawingTwoHandlesHOR, out twoHandlesHORNumber);
                         if (twoHandlesHORNumber >= 20001 && twoHandlesHORNumber <= 31000)
@@ -456,7 +456,7 @@ namespace Zensania.Fusion.Scripting
                     }
                     if (control == drawingNumberDsforPullout)
                     {
-                        bool validDsforPullout = Convert.ToBoolean(false);
+                        bool validDsforPullout = false;
                         int dsforPulloutNumber;
                         int.TryParse(drawingVERDs, out dsforPulloutNumber);
                         if (dsforPulloutNumber >= 31002 && dsforPulloutNumber <= 100000)
@@ -641,7 +641,7 @@ namespace Zensania.Fusion.Scripting
                     }
                     else if (control == cmdOK)
                     {
-                        bool showProblem = Convert.ToBoolean(false);
+                        bool showProblem = false;
                         if (d.GetCheckBoxPushed(activityKnobs) && drawingKnob == string.Empty)
                         {
                             showProblem = true;

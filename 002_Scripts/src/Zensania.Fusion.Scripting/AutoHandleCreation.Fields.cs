@@ -62,7 +62,7 @@ namespace Zensania.Fusion.Scripting
                     if (surface != null)
                     {
                         surface.SetType((ESurfaceType)1);
-                        surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        surface.SetFlipable(true, false, true);
                         surface.SetAliasDrawingNumber (gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber3Value));
 
                         PointsList pointsList = null;
@@ -72,7 +72,7 @@ namespace Zensania.Fusion.Scripting
                         Distance distance4 = new Distance(0.0);
                         Distance distance5 = new Distance(0.0);
                         Distance distance6 = new Distance(0.0);
-                        Boolean flag = Convert.ToBoolean(false);
+                        Boolean flag = false;
 
                         pointsList = surface.GetPointsList();
                         pointsList.AddPoint(distance, distance2, distance3, distance4, distance5, distance6, flag);
@@ -93,7 +93,7 @@ namespace Zensania.Fusion.Scripting
                                 Distance distancetilt = new Distance(0.0);
                                 Distance distancedepth = new Distance(0.0);
                                 Distance distancewidth = new Distance(0.0);
-                                System.Boolean flag2 = Convert.ToBoolean(false);
+                                System.Boolean flag2 = false;
 
                                 pointsList.GetNthPoint(indexOfvertex, ref distancex, ref distancey, ref distancez, ref distancetilt, ref distancedepth, ref distancewidth, ref flag2);
 
@@ -168,7 +168,7 @@ namespace Zensania.Fusion.Scripting
                     if (surface2 != null)
                     {
                         surface2.SetType((ESurfaceType)1);
-                        surface2.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        surface2.SetFlipable(true, false, true);
                         surface2.SetAliasDrawingNumber (gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber3Value));
 
                         PointsList pointsList2 = null;
@@ -178,7 +178,7 @@ namespace Zensania.Fusion.Scripting
                         Distance distance2d = new Distance(0.0);
                         Distance distance2e = new Distance(0.0);
                         Distance distance2f = new Distance(0.0);
-                        Boolean flag2 = Convert.ToBoolean(false);
+                        Boolean flag2 = false;
 
                         pointsList2 = surface2.GetPointsList();
                         pointsList2.AddPoint(distance2a, distance2b, distance2c, distance2d, distance2e, distance2f, flag2);
@@ -302,7 +302,7 @@ namespace Zensania.Fusion.Scripting
                     if (surface != null)
                     {
                         surface.SetType((ESurfaceType)1);
-                        surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        surface.SetFlipable(true, false, true);
                         surface.SetAliasDrawingNumber (gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber3Value));
 
                         PointsList pointsList = null;
@@ -312,7 +312,7 @@ namespace Zensania.Fusion.Scripting
                         Distance distance4 = new Distance(0.0);
                         Distance distance5 = new Distance(0.0);
                         Distance distance6 = new Distance(0.0);
-                        Boolean flag = Convert.ToBoolean(false);
+                        Boolean flag = false;
 
                         pointsList = surface.GetPointsList();
                         pointsList.AddPoint(distance, distance2, distance3, distance4, distance5, distance6, flag);

@@ -57,7 +57,7 @@ namespace Zensania.Fusion.Scripting
 				if (holesuface != null)
 				{
 					holesuface.SetType(ESurfaceType.ESurface_Alias);
-					holesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+					holesuface.SetFlipable(true, false, true);
 					holesuface.SetAliasDrawingNumber(gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber1Value));
 
 					PointsList surfaceptlst = null;
@@ -68,7 +68,7 @@ namespace Zensania.Fusion.Scripting
 					Distance px1 = new Distance(0);
 					Distance py1 = new Distance(0);
 					Distance pz1 = new Distance(0);
-					bool isarc = Convert.ToBoolean(false);
+					bool isarc = false;
 
 					surfaceptlst = holesuface.GetPointsList();
 					surfaceptlst.AddPoint(px0, py0, pz0, px1, py1, pz1, isarc);
@@ -201,7 +201,7 @@ namespace Zensania.Fusion.Scripting
 				if (holesuface != null)
 				{
 					holesuface.SetType(ESurfaceType.ESurface_Alias);
-					holesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+					holesuface.SetFlipable(true, false, true);
 					holesuface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber2Value));
 
 					PointsList surfaceptlst = null;
@@ -212,7 +212,7 @@ namespace Zensania.Fusion.Scripting
 					Distance px1 = new Distance(0);
 					Distance py1 = new Distance(0);
 					Distance pz1 = new Distance(0);
-					bool isarc = Convert.ToBoolean(false);
+					bool isarc = false;
 
 					surfaceptlst = holesuface.GetPointsList();
 					surfaceptlst.AddPoint(px0, py0, pz0, px1, py1, pz1, isarc);
@@ -341,7 +341,7 @@ namespace Zensania.Fusion.Scripting
 				if (holesuface != null)
 				{
 					holesuface.SetType(ESurfaceType.ESurface_Alias);
-					holesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+					holesuface.SetFlipable(true, false, true);
 					holesuface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber2Value));
 
 					PointsList surfaceptlst = null;
@@ -352,7 +352,7 @@ namespace Zensania.Fusion.Scripting
 					Distance px1 = new Distance(0);
 					Distance py1 = new Distance(0);
 					Distance pz1 = new Distance(0);
-					bool isarc = Convert.ToBoolean(false);
+					bool isarc = false;
 
 					surfaceptlst = holesuface.GetPointsList();
 					surfaceptlst.AddPoint(px0, py0, pz0, px1, py1, pz1, isarc);
@@ -484,7 +484,7 @@ namespace Zensania.Fusion.Scripting
 				if (holesuface != null)
 				{
 					holesuface.SetType(ESurfaceType.ESurface_Alias);
-					holesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+					holesuface.SetFlipable(true, false, true);
 					holesuface.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber2Value));
 
 					PointsList surfaceptlst = null;
@@ -495,7 +495,7 @@ namespace Zensania.Fusion.Scripting
 					Distance px1 = new Distance(0);
 					Distance py1 = new Distance(0);
 					Distance pz1 = new Distance(0);
-					bool isarc = Convert.ToBoolean(false);
+					bool isarc = false;
 
 					surfaceptlst = holesuface.GetPointsList();
 					surfaceptlst.AddPoint(px0, py0, pz0, px1, py1, pz1, isarc);
@@ -626,7 +626,7 @@ namespace Zensania.Fusion.Scripting
 				if (holesuface != null)
 				{
 					holesuface.SetType(ESurfaceType.ESurface_Alias);
-					holesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+					holesuface.SetFlipable(true, false, true);
 					holesuface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 
 					PointsList surfaceptlst = null;
@@ -637,7 +637,7 @@ namespace Zensania.Fusion.Scripting
 					Distance px1 = new Distance(0);
 					Distance py1 = new Distance(0);
 					Distance pz1 = new Distance(0);
-					bool isarc = Convert.ToBoolean(false);
+					bool isarc = false;
 
 					surfaceptlst = holesuface.GetPointsList();
 					surfaceptlst.AddPoint(px0, py0, pz0, px1, py1, pz1, isarc);
@@ -660,7 +660,7 @@ namespace Zensania.Fusion.Scripting
 							px1 = new Distance(0);
 							py1 = new Distance(0);
 							pz1 = new Distance(0);
-							isarc = Convert.ToBoolean(false);
+							isarc = false;
 							surfaceptlst.GetNthPoint(i, ref px0, ref py0, ref pz0, ref px1, ref py1, ref pz1, ref isarc);
 
 							Distance x4 = new Distance(600);
@@ -733,7 +733,7 @@ namespace Zensania.Fusion.Scripting
 				if (houtesuface != null)
 				{
 					houtesuface.SetType(ESurfaceType.ESurface_Alias);
-					houtesuface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+					houtesuface.SetFlipable(true, false, true);
 					houtesuface.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 
 					PointsList surfaceptlst = null;
@@ -744,7 +744,7 @@ namespace Zensania.Fusion.Scripting
 					Distance px1 = new Distance(0);
 					Distance py1 = new Distance(0);
 					Distance pz1 = new Distance(0);
-					bool isarc = Convert.ToBoolean(false);
+					bool isarc = false;
 
 					surfaceptlst = houtesuface.GetPointsList();
 					surfaceptlst.AddPoint(px0, py0, pz0, px1, py1, pz1, isarc);

@@ -38,8 +38,8 @@ namespace Zensania.Fusion.Scripting
                     if (drawingnumber2Surface != null)
                     {
                          drawingnumber2Surface.SetType(ESurfaceType.ESurface_Alias);
-                         drawingnumber2Surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
-                         drawingnumber2Surface.SetFlipped(Convert.ToBoolean(false), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                         drawingnumber2Surface.SetFlipable(true, false, true);
+                         drawingnumber2Surface.SetFlipped(false, false, true);
 
                          drawingnumber2Surface.SetAliasDrawingNumber(AutoHandleCreation.gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber2Value));
 
@@ -50,7 +50,7 @@ namespace Zensania.Fusion.Scripting
                         Distance borderWidth = new Distance(0.0);
                         Distance borderHeight = new Distance(0.0);
                         Distance borderDepth = new Distance(0.0);
-                        Boolean borderNoBore = Convert.ToBoolean(false);
+                        Boolean borderNoBore = false;
                         drawingnumber2PointsList = drawingnumber2Surface.GetPointsList();
 
                         //Add 1st Points to list
@@ -166,7 +166,7 @@ namespace Zensania.Fusion.Scripting
                     if (drawingnumber1Surface != null)
                     {
                         drawingnumber1Surface.SetType(ESurfaceType.ESurface_Alias);
-                        drawingnumber1Surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        drawingnumber1Surface.SetFlipable(true, false, true);
                         drawingnumber1Surface.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
                         PointsList drawingnumber1PointsList = null;
@@ -176,7 +176,7 @@ namespace Zensania.Fusion.Scripting
                         Distance borderWidth = new Distance(0.0);
                         Distance borderHeight = new Distance(0.0);
                         Distance borderDepth = new Distance(0.0);
-                        Boolean borderNoBore = Convert.ToBoolean(false);
+                        Boolean borderNoBore = false;
                         drawingnumber1PointsList = drawingnumber1Surface.GetPointsList();
 
                         //Add 1st Points to list
@@ -292,7 +292,7 @@ namespace Zensania.Fusion.Scripting
                     if (drawingnumber1Surface != null)
                     {
                         drawingnumber1Surface.SetType(ESurfaceType.ESurface_Alias);
-                        drawingnumber1Surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        drawingnumber1Surface.SetFlipable(true, false, true);
                         drawingnumber1Surface.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
                         PointsList drawingnumber1PointsList = null;
@@ -302,7 +302,7 @@ namespace Zensania.Fusion.Scripting
                         Distance borderWidth = new Distance(0.0);
                         Distance borderHeight = new Distance(0.0);
                         Distance borderDepth = new Distance(0.0);
-                        Boolean borderNoBore = Convert.ToBoolean(false);
+                        Boolean borderNoBore = false;
                         drawingnumber1PointsList = drawingnumber1Surface.GetPointsList();
 
                         //Add 1st Points to list
@@ -418,7 +418,7 @@ namespace Zensania.Fusion.Scripting
                     if (drawingnumber1Surface != null)
                     {
                         drawingnumber1Surface.SetType(ESurfaceType.ESurface_Alias);
-                        drawingnumber1Surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        drawingnumber1Surface.SetFlipable(true, false, true);
                         drawingnumber1Surface.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
                         PointsList drawingnumber1PointsList = null;
@@ -428,7 +428,7 @@ namespace Zensania.Fusion.Scripting
                         Distance borderWidth = new Distance(0.0);
                         Distance borderHeight = new Distance(0.0);
                         Distance borderDepth = new Distance(0.0);
-                        Boolean borderNoBore = Convert.ToBoolean(false);
+                        Boolean borderNoBore = false;
                         drawingnumber1PointsList = drawingnumber1Surface.GetPointsList();
 
                         //Add 1st Points to list
@@ -545,7 +545,7 @@ namespace Zensania.Fusion.Scripting
                     if (drawingnumber2Surface != null)
                     {
                         drawingnumber2Surface.SetType(ESurfaceType.ESurface_Alias);
-                        drawingnumber2Surface.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        drawingnumber2Surface.SetFlipable(true, false, true);
                         drawingnumber2Surface.SetAliasDrawingNumber(AutoHandleCreation.gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 
                         PointsList drawingnumber2PointsList = null;
@@ -555,7 +555,7 @@ namespace Zensania.Fusion.Scripting
                         Distance borderWidth = new Distance(0.0);
                         Distance borderHeight = new Distance(0.0);
                         Distance borderDepth = new Distance(0.0);
-                        Boolean borderNoBore = Convert.ToBoolean(false);
+                        Boolean borderNoBore = false;
                         drawingnumber2PointsList = drawingnumber2Surface.GetPointsList();
 
                         //Add 1st Points to list
@@ -639,7 +639,7 @@ namespace Zensania.Fusion.Scripting
                     if (drawingnumber2Surface2 != null)
                     {
                         drawingnumber2Surface2.SetType(ESurfaceType.ESurface_Alias);
-                        drawingnumber2Surface2.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        drawingnumber2Surface2.SetFlipable(true, false, true);
                         drawingnumber2Surface2.SetAliasDrawingNumber(AutoHandleCreation.gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber2Value));
 
                         PointsList drawingnumber2PointsList2 = null;
@@ -649,7 +649,7 @@ namespace Zensania.Fusion.Scripting
                         Distance borderWidth2 = new Distance(0.0);
                         Distance borderHeight2 = new Distance(0.0);
                         Distance borderDepth2 = new Distance(0.0);
-                        Boolean borderNoBore2 = Convert.ToBoolean(false);
+                        Boolean borderNoBore2 = false;
                         drawingnumber2PointsList2 = drawingnumber2Surface2.GetPointsList();
 
                         //Add 1st Points to list

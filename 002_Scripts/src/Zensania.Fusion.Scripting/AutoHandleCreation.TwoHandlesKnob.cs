@@ -32,7 +32,7 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface3 != null)
                     {
                         newSurface3.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface3.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                        newSurface3.SetFlipable(true, false, true);
                         newSurface3.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsLis3 = null;
                         Distance x = new Distance(0.0);
@@ -41,7 +41,7 @@ namespace Zensania.Fusion.Scripting
                         Distance xoff = new Distance(0.0);
                         Distance yoff = new Distance(0.0);
                         Distance zoff = new Distance(0.0);
-                        bool cut = System.Convert.ToBoolean(false);
+                        bool cut = false;
                         pointsLis3 = newSurface3.GetPointsList();
                         pointsLis3.AddPoint(x, y, z, xoff, yoff, zoff, cut);
                         pointsLis3.AddPoint(x, y, z, xoff, yoff, zoff, cut);
@@ -111,7 +111,7 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface4 != null)
                     {
                         newSurface4.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface4.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                        newSurface4.SetFlipable(true, false, true);
                         newSurface4.SetAliasDrawingNumber(gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsLis4 = null;
                         Distance x1 = new Distance(0.0);
@@ -120,7 +120,7 @@ namespace Zensania.Fusion.Scripting
                         Distance xoff1 = new Distance(0.0);
                         Distance yoff1 = new Distance(0.0);
                         Distance zoff1 = new Distance(0.0);
-                        bool cut1 = System.Convert.ToBoolean(false);
+                        bool cut1 = false;
                         pointsLis4 = newSurface4.GetPointsList();
                         pointsLis4.AddPoint(x1, y1, z1, xoff1, yoff1, zoff1, cut1);
                         pointsLis4.AddPoint(x1, y1, z1, xoff1, yoff1, zoff1, cut1);
@@ -217,7 +217,7 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface3 != null)
                     {
                         newSurface3.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface3.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                        newSurface3.SetFlipable(true, false, true);
                         newSurface3.SetAliasDrawingNumber(gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsLis3 = null;
                         Distance x = new Distance(0.0);
@@ -226,7 +226,7 @@ namespace Zensania.Fusion.Scripting
                         Distance xoff = new Distance(0.0);
                         Distance yoff = new Distance(0.0);
                         Distance zoff = new Distance(0.0);
-                        bool cut = System.Convert.ToBoolean(false);
+                        bool cut = false;
                         pointsLis3 = newSurface3.GetPointsList();
                         pointsLis3.AddPoint(x, y, z, xoff, yoff, zoff, cut);
                         pointsLis3.AddPoint(x, y, z, xoff, yoff, zoff, cut);
@@ -323,7 +323,7 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface3 != null)
                     {
                         newSurface3.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface3.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                        newSurface3.SetFlipable(true, false, true);
                         newSurface3.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsLis3 = null;
                         Distance x = new Distance(0.0);
@@ -332,7 +332,7 @@ namespace Zensania.Fusion.Scripting
                         Distance xoff = new Distance(0.0);
                         Distance yoff = new Distance(0.0);
                         Distance zoff = new Distance(0.0);
-                        bool cut = System.Convert.ToBoolean(false);
+                        bool cut = false;
                         pointsLis3 = newSurface3.GetPointsList();
                         pointsLis3.AddPoint(x, y, z, xoff, yoff, zoff, cut);
                         pointsLis3.AddPoint(x, y, z, xoff, yoff, zoff, cut);
@@ -428,7 +428,7 @@ namespace Zensania.Fusion.Scripting
                     if (newSurface3 != null)
                     {
                         newSurface3.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface3.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                        newSurface3.SetFlipable(true, false, true);
                         newSurface3.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
                         PointsList pointsLis3 = null;
                         Distance x = new Distance(0.0);
@@ -437,7 +437,7 @@ namespace Zensania.Fusion.Scripting
                         Distance xoff = new Distance(0.0);
                         Distance yoff = new Distance(0.0);
                         Distance zoff = new Distance(0.0);
-                        bool cut = System.Convert.ToBoolean(false);
+                        bool cut = false;
                         pointsLis3 = newSurface3.GetPointsList();
                         pointsLis3.AddPoint(x, y, z, xoff, yoff, zoff, cut);
                         pointsLis3.AddPoint(x, y, z, xoff, yoff, zoff, cut);
@@ -537,7 +537,7 @@ namespace Zensania.Fusion.Scripting
                     {
                         // set the surface parameters
                         newSurface3.SetType(ESurfaceType.ESurface_Alias);
-                        newSurface3.SetFlipable(System.Convert.ToBoolean(true), System.Convert.ToBoolean(false), System.Convert.ToBoolean(true));
+                        newSurface3.SetFlipable(true, false, true);
                         newSurface3.SetAliasDrawingNumber(gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber3Value));
                         // and the points of the surface
                         PointsList pointsLis3 = null;
@@ -548,7 +548,7 @@ namespace Zensania.Fusion.Scripting
                         Distance xoff = new Distance(0.0);
                         Distance yoff = new Distance(0.0);
                         Distance zoff = new Distance(0.0);
-                        bool cut = System.Convert.ToBoolean(false);
+                        bool cut = false;
                         // add the new points to the surface . we need 4 point to create a square.
                         pointsLis3 = newSurface3.GetPointsList();
                         pointsLis3.AddPoint(x, y, z, xoff, yoff, zoff, cut);

@@ -47,7 +47,7 @@ namespace Zensania.Fusion.Scripting
                     if (surfaceNew != null)
                     {
                         surfaceNew.SetType(ESurfaceType.ESurface_Alias);
-                        surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        surfaceNew.SetFlipable(true, false, true);
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber2Value));
 
 
@@ -58,7 +58,7 @@ namespace Zensania.Fusion.Scripting
                         Distance s1 = new Distance(0.0);
                         Distance s2 = new Distance(0.0);
                         Distance s3 = new Distance(0.0);
-                        bool advFilters = Convert.ToBoolean(false);
+                        bool advFilters = false;
                         plist = surfaceNew.GetPointsList();
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
@@ -179,7 +179,7 @@ namespace Zensania.Fusion.Scripting
                     if (surfaceNew != null)
                     {
                         surfaceNew.SetType(ESurfaceType.ESurface_Alias);
-                        surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        surfaceNew.SetFlipable(true, false, true);
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
 
@@ -190,7 +190,7 @@ namespace Zensania.Fusion.Scripting
                         Distance s1 = new Distance(0.0);
                         Distance s2 = new Distance(0.0);
                         Distance s3 = new Distance(0.0);
-                        bool advFilters = Convert.ToBoolean(false);
+                        bool advFilters = false;
                         plist = surfaceNew.GetPointsList();
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
@@ -311,7 +311,7 @@ namespace Zensania.Fusion.Scripting
                     if (surfaceNew != null)
                     {
                         surfaceNew.SetType(ESurfaceType.ESurface_Alias);
-                        surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        surfaceNew.SetFlipable(true, false, true);
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
 
@@ -322,7 +322,7 @@ namespace Zensania.Fusion.Scripting
                         Distance s1 = new Distance(0.0);
                         Distance s2 = new Distance(0.0);
                         Distance s3 = new Distance(0.0);
-                        bool advFilters = Convert.ToBoolean(false);
+                        bool advFilters = false;
                         plist = surfaceNew.GetPointsList();
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
@@ -444,7 +444,7 @@ namespace Zensania.Fusion.Scripting
                     if (surfaceNew != null)
                     {
                         surfaceNew.SetType(ESurfaceType.ESurface_Alias);
-                        surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        surfaceNew.SetFlipable(true, false, true);
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkHandlesdrwGrp500, Convert.ToInt32(drawingnumber1Value));
 
 
@@ -455,7 +455,7 @@ namespace Zensania.Fusion.Scripting
                         Distance s1 = new Distance(0.0);
                         Distance s2 = new Distance(0.0);
                         Distance s3 = new Distance(0.0);
-                        bool advFilters = Convert.ToBoolean(false);
+                        bool advFilters = false;
                         plist = surfaceNew.GetPointsList();
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
@@ -578,7 +578,7 @@ namespace Zensania.Fusion.Scripting
                     if (surfaceNew != null)
                     {
                         surfaceNew.SetType(ESurfaceType.ESurface_Alias);
-                        surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        surfaceNew.SetFlipable(true, false, true);
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkDrawerHandlesdrwGrp510, Convert.ToInt32(drawingnumber1Value));
 
 
@@ -589,7 +589,7 @@ namespace Zensania.Fusion.Scripting
                         Distance s1 = new Distance(0.0);
                         Distance s2 = new Distance(0.0);
                         Distance s3 = new Distance(0.0);
-                        bool advFilters = Convert.ToBoolean(false);
+                        bool advFilters = false;
                         plist = surfaceNew.GetPointsList();
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
@@ -713,7 +713,7 @@ namespace Zensania.Fusion.Scripting
                     if (surfaceNew != null)
                     {
                         surfaceNew.SetType(ESurfaceType.ESurface_Alias);
-                        surfaceNew.SetFlipable(Convert.ToBoolean(true), Convert.ToBoolean(false), Convert.ToBoolean(true));
+                        surfaceNew.SetFlipable(true, false, true);
                         surfaceNew.SetAliasDrawingNumber(AutoHandleCreation.gkGlassDoorHandlesdrwGrp515, Convert.ToInt32(drawingnumber1Value));
 
 
@@ -724,7 +724,7 @@ namespace Zensania.Fusion.Scripting
                         Distance s1 = new Distance(0.0);
                         Distance s2 = new Distance(0.0);
                         Distance s3 = new Distance(0.0);
-                        bool advFilters = Convert.ToBoolean(false);
+                        bool advFilters = false;
                         plist = surfaceNew.GetPointsList();
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);
                         plist.AddPoint(x, y, z, s1, s2, s3, advFilters);

@@ -42,7 +42,7 @@ namespace Zensania.Fusion.Scripting
                         Distance distancetilt = new Distance(0.0);
                         Distance distancedepth = new Distance(0.0);
                         Distance distancewidth = new Distance(0.0);
-                        bool flag = Convert.ToBoolean(false);
+                        bool flag = false;
                         pointsList = surface.GetPointsList();
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
@@ -140,7 +140,7 @@ namespace Zensania.Fusion.Scripting
                         Distance distancetilt = new Distance(0.0);
                         Distance distancedepth = new Distance(0.0);
                         Distance distancewidth = new Distance(0.0);
-                        bool flag = Convert.ToBoolean(false);
+                        bool flag = false;
                         pointsList = surface.GetPointsList();
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
@@ -247,7 +247,7 @@ namespace Zensania.Fusion.Scripting
                         Distance distancetilt = new Distance(0.0);
                         Distance distancedepth = new Distance(0.0);
                         Distance distancewidth = new Distance(0.0);
-                        bool flag = Convert.ToBoolean(false);
+                        bool flag = false;
                         pointsList = surface.GetPointsList();
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
@@ -355,7 +355,7 @@ namespace Zensania.Fusion.Scripting
                         Distance distancetilt = new Distance(0.0);
                         Distance distancedepth = new Distance(0.0);
                         Distance distancewidth = new Distance(0.0);
-                        bool flag = Convert.ToBoolean(false);
+                        bool flag = false;
                         pointsList = surface.GetPointsList();
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
@@ -460,7 +460,7 @@ namespace Zensania.Fusion.Scripting
                         Distance distancetilt = new Distance(0.0);
                         Distance distancedepth = new Distance(0.0);
                         Distance distancewidth = new Distance(0.0);
-                        bool flag = Convert.ToBoolean(false);
+                        bool flag = false;
                         pointsList = surface.GetPointsList();
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
@@ -565,7 +565,7 @@ namespace Zensania.Fusion.Scripting
                         Distance distancetilt = new Distance(0.0);
                         Distance distancedepth = new Distance(0.0);
                         Distance distancewidth = new Distance(0.0);
-                        bool flag = Convert.ToBoolean(false);
+                        bool flag = false;
                         pointsList = surface.GetPointsList();
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
                         pointsList.AddPoint(distancex, distancey, distancez, distancetilt, distancedepth, distancewidth, flag);
