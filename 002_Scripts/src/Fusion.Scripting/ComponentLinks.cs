@@ -44,7 +44,7 @@ namespace Fusion.Scripting
 
         public static bool OpenInFile(Catalogue _object)
         {
-             if (fileSpec.OpenFilePrompt("Select import file.") == Convert.ToInt32(Constants.kOk))
+             if (fileSpec.OpenFilePrompt("Select import file.") == Constants.kOk)
                 {
                     inFile.OpenFile(fileSpec.ToString());
                     return true;
@@ -57,7 +57,7 @@ namespace Fusion.Scripting
             fileSpec = kSystem.UserLogFileFolder;
             fileSpec.SetFileName("*.log", ".log");
 
-            if (fileSpec.SaveFilePrompt("Please supply a name for log file") == Convert.ToInt32(Constants.kOk))
+            if (fileSpec.SaveFilePrompt("Please supply a name for log file") == Constants.kOk)
             {
                 logFile.NewFile(fileSpec.ToString());
                 return true;

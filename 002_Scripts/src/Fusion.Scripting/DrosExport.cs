@@ -18,7 +18,7 @@ namespace Fusion.Scripting
         {
             FileSpec spec = new FileSpec();
 
-            if ( spec.SaveFilePrompt(kFileCaption) == Convert.ToInt32(Constants.kOk))
+            if ( spec.SaveFilePrompt(kFileCaption) == Constants.kOk)
             {
                 WriteCatalogue(_object, spec);
             }
