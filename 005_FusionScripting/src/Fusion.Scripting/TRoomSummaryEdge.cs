@@ -23,9 +23,9 @@ namespace Fusion.Scripting
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected unsafe override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

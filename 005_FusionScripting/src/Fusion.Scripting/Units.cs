@@ -37,9 +37,9 @@ namespace Fusion.Scripting
 				GC.KeepAlive(this);
 			}
 
-			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.ReleaseManaged();
 				}
