@@ -19,41 +19,41 @@ namespace Fusion.Scripting
 		public unsafe ObjectDimensions()
 			: base(0)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
-				CffScriptedObjDims* ptr;
-				CffScriptedObjDims* ptr2 = (CffScriptedObjDims*)Module1.utBaseAllocPtr(176UL);
-				CffScriptedObjDims* ptr3 = (CffScriptedObjDims*)ptr2;
-				bool flag2 = false;
+				CffScriptedObjDims* scriptObj;
+				CffScriptedObjDims* memory = (CffScriptedObjDims*)Module1.utBaseAllocPtr(176UL);
+				CffScriptedObjDims* native = (CffScriptedObjDims*)memory;
+				bool created = false;
 				try
 				{
-					if (ptr2 != null)
+					if (memory != null)
 					{
-						ptr = Module1.ConstructScriptedObjDims(ptr3);
-						flag2 = true;
+						scriptObj = Module1.ConstructScriptedObjDims(native);
+						created = true;
 					}
 					else
 					{
-						ptr = null;
-						flag2 = true;
+						scriptObj = null;
+						created = true;
 					}
 				}
 				finally
 				{
-					if (!flag2)
+					if (!created)
 					{
-						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)ptr3);
+						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)native);
 					}
 				}
-				this.fScriptObj = ptr;
-				this.SetScriptObj(ptr);
+				this.fScriptObj = scriptObj;
+				this.SetScriptObj(scriptObj);
 				GC.KeepAlive(this);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

@@ -15,41 +15,41 @@ namespace Fusion.Scripting
 		public unsafe ClashInfo()
 			: base(0)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
-				CffSSClashInfo* ptr;
-				CffSSClashInfo* ptr2 = (CffSSClashInfo*)Module1.utBaseAllocPtr(56UL);
-				CffSSClashInfo* ptr3 = (CffSSClashInfo*)ptr2;
-				bool flag2 = false;
+				CffSSClashInfo* scriptObj;
+				CffSSClashInfo* memory = (CffSSClashInfo*)Module1.utBaseAllocPtr(56UL);
+				CffSSClashInfo* native = (CffSSClashInfo*)memory;
+				bool created = false;
 				try
 				{
-					if (ptr2 != null)
+					if (memory != null)
 					{
-						ptr = Module1.ConstructSSClashInfo(ptr3);
-						flag2 = true;
+						scriptObj = Module1.ConstructSSClashInfo(native);
+						created = true;
 					}
 					else
 					{
-						ptr = null;
-						flag2 = true;
+						scriptObj = null;
+						created = true;
 					}
 				}
 				finally
 				{
-					if (!flag2)
+					if (!created)
 					{
-						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)ptr3);
+						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)native);
 					}
 				}
-				this.fScriptObj = ptr;
-				this.SetScriptObj(ptr);
+				this.fScriptObj = scriptObj;
+				this.SetScriptObj(scriptObj);
 				GC.KeepAlive(this);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}

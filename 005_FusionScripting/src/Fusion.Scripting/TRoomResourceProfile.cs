@@ -16,41 +16,41 @@ namespace Fusion.Scripting
 		public unsafe ResourceProfileManager()
 			: base(0)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
-				CffSSResourceProfileManager* ptr;
-				CffSSResourceProfileManager* ptr2 = (CffSSResourceProfileManager*)Module1.utBaseAllocPtr(136UL);
-				CffSSResourceProfileManager* ptr3 = (CffSSResourceProfileManager*)ptr2;
-				bool flag2 = false;
+				CffSSResourceProfileManager* scriptObj;
+				CffSSResourceProfileManager* memory = (CffSSResourceProfileManager*)Module1.utBaseAllocPtr(136UL);
+				CffSSResourceProfileManager* native = (CffSSResourceProfileManager*)memory;
+				bool created = false;
 				try
 				{
-					if (ptr2 != null)
+					if (memory != null)
 					{
-						ptr = Module1.ConstructResourceProfileManager(ptr3);
-						flag2 = true;
+						scriptObj = Module1.ConstructResourceProfileManager(native);
+						created = true;
 					}
 					else
 					{
-						ptr = null;
-						flag2 = true;
+						scriptObj = null;
+						created = true;
 					}
 				}
 				finally
 				{
-					if (!flag2)
+					if (!created)
 					{
-						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)ptr3);
+						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)native);
 					}
 				}
-				this.fScriptObj = ptr;
-				this.SetScriptObj(ptr);
+				this.fScriptObj = scriptObj;
+				this.SetScriptObj(scriptObj);
 				GC.KeepAlive(this);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
