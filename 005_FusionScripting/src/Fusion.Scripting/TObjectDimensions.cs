@@ -24,13 +24,12 @@ namespace Fusion.Scripting
 			{
 				CffScriptedObjDims* scriptObj;
 				CffScriptedObjDims* memory = (CffScriptedObjDims*)Module1.utBaseAllocPtr(176UL);
-				CffScriptedObjDims* native = (CffScriptedObjDims*)memory;
 				bool created = false;
 				try
 				{
 					if (memory != null)
 					{
-						scriptObj = Module1.ConstructScriptedObjDims(native);
+						scriptObj = Module1.ConstructScriptedObjDims(memory);
 						created = true;
 					}
 					else
@@ -43,7 +42,7 @@ namespace Fusion.Scripting
 				{
 					if (!created)
 					{
-						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)native);
+						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)memory);
 					}
 				}
 				this.fScriptObj = scriptObj;

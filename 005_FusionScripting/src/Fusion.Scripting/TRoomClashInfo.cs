@@ -20,13 +20,12 @@ namespace Fusion.Scripting
 			{
 				CffSSClashInfo* scriptObj;
 				CffSSClashInfo* memory = (CffSSClashInfo*)Module1.utBaseAllocPtr(56UL);
-				CffSSClashInfo* native = (CffSSClashInfo*)memory;
 				bool created = false;
 				try
 				{
 					if (memory != null)
 					{
-						scriptObj = Module1.ConstructSSClashInfo(native);
+						scriptObj = Module1.ConstructSSClashInfo(memory);
 						created = true;
 					}
 					else
@@ -39,7 +38,7 @@ namespace Fusion.Scripting
 				{
 					if (!created)
 					{
-						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)native);
+						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)memory);
 					}
 				}
 				this.fScriptObj = scriptObj;

@@ -21,13 +21,12 @@ namespace Fusion.Scripting
 			{
 				CffSSResourceProfileManager* scriptObj;
 				CffSSResourceProfileManager* memory = (CffSSResourceProfileManager*)Module1.utBaseAllocPtr(136UL);
-				CffSSResourceProfileManager* native = (CffSSResourceProfileManager*)memory;
 				bool created = false;
 				try
 				{
 					if (memory != null)
 					{
-						scriptObj = Module1.ConstructResourceProfileManager(native);
+						scriptObj = Module1.ConstructResourceProfileManager(memory);
 						created = true;
 					}
 					else
@@ -40,7 +39,7 @@ namespace Fusion.Scripting
 				{
 					if (!created)
 					{
-						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)native);
+						Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)&Module1.FreeBytes, (void*)memory);
 					}
 				}
 				this.fScriptObj = scriptObj;
