@@ -934,32 +934,32 @@ namespace Fusion.Scripting
 
                 try
                 {
-                    var array = (CffSSNamedViewExportSettings*)Module1.utBaseAllocPtr(104);
-                    var ptr = array;
-                    var flag = false;
+                    var scriptObj = (CffSSNamedViewExportSettings*)Module1.utBaseAllocPtr(104);
+                    var memory = scriptObj;
+                    var created = false;
 
                     try
                     {
-                        if (array != null)
+                        if (scriptObj != null)
                         {
-                            array = Module1.ConstructNamedViewExportSettings(array);
-                            flag = true;
+                            scriptObj = Module1.ConstructNamedViewExportSettings(scriptObj);
+                            created = true;
                         }
                         else
                         {
-                            array = null;
-                            flag = true;
+                            scriptObj = null;
+                            created = true;
                         }
                     }
                     finally
                     {
-                        if (!flag)
+                        if (!created)
                         {
-                            Module1.___CxxCallUnwindDelDtor(&Module1.FreeBytes, (void*)ptr);
+                            Module1.___CxxCallUnwindDelDtor(&Module1.FreeBytes, (void*)memory);
                         }
                     }
-                    fScriptObj = array;
-                    SetScriptObj(array);
+                    fScriptObj = scriptObj;
+                    SetScriptObj(scriptObj);
                     GC.KeepAlive(this);
                     succeeded = true;
                 }
@@ -1075,32 +1075,32 @@ namespace Fusion.Scripting
 
                 try
                 {
-                    var array = (CffSSPostProcessSettings*)Module1.utBaseAllocPtr(176);
-                    var ptr = array;
-                    var flag = false;
+                    var scriptObj = (CffSSPostProcessSettings*)Module1.utBaseAllocPtr(176);
+                    var memory = scriptObj;
+                    var created = false;
 
                     try
                     {
-                        if (array != null)
+                        if (scriptObj != null)
                         {
-                            array = Module1.ConstructPostProcessSettings(array);
-                            flag = true;
+                            scriptObj = Module1.ConstructPostProcessSettings(scriptObj);
+                            created = true;
                         }
                         else
                         {
-                            array = null;
-                            flag = true;
+                            scriptObj = null;
+                            created = true;
                         }
                     }
                     finally
                     {
-                        if (!flag)
+                        if (!created)
                         {
-                            Module1.___CxxCallUnwindDelDtor(&Module1.FreeBytes, (void*)ptr);
+                            Module1.___CxxCallUnwindDelDtor(&Module1.FreeBytes, (void*)memory);
                         }
                     }
-                    fScriptObj = array;
-                    SetScriptObj(array);
+                    fScriptObj = scriptObj;
+                    SetScriptObj(scriptObj);
                     GC.KeepAlive(this);
                     succeeded = true;
                 }
