@@ -1824,7 +1824,7 @@ internal partial class Module1
         }
         else
         {
-            h = (int)(4);
+            h = 4;
         }
 
         e = h;

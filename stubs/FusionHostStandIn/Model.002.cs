@@ -155,7 +155,7 @@ internal class SurfaceModel {
         copy.Flipable = (bool[])Flipable.Clone();
         copy.Flipped = (bool[])Flipped.Clone();
         copy.MaxDims = (double[])MaxDims.Clone();
-        copy.Points = Points.ConvertAll(p => (PointModel)p.Copy());
+        copy.Points = Points.ConvertAll(p => p.Copy());
         return copy;
     }
 }

@@ -92,7 +92,7 @@ namespace Fusion.Scripting
             get
             {
                 CustomButton ctrl;
-                ctrl = (CustomButton)CustomButton.FromBackstage(fSystem, index);
+                ctrl = CustomButton.FromBackstage(fSystem, index);
                 if (ctrl == null)
                 {
                     throw new ArgumentOutOfRangeException("Invalid index : " + index);

@@ -58,7 +58,7 @@ namespace Fusion.Scripting
             {
                 do
                 {
-                    action = (CustomButtonEventHandler)i.Current;
+                    action = i.Current;
                     action(sender, e);
                 } while (i.MoveNext());
             }

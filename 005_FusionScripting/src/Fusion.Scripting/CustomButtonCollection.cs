@@ -95,7 +95,7 @@ namespace Fusion.Scripting
             get
             {
                 CustomButton ctrl;
-                ctrl = (CustomButton)CustomButton.FromPanel(fSystem, fPanel.Category.Index, fPanel.Index, index);
+                ctrl = CustomButton.FromPanel(fSystem, fPanel.Category.Index, fPanel.Index, index);
                 if (ctrl == null)
                 {
                     throw new ArgumentOutOfRangeException("Invalid index : " + index);

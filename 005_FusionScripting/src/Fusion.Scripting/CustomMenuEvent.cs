@@ -40,7 +40,7 @@ namespace Fusion.Scripting
             {
                 do
                 {
-                    action = (MenuEventHandler)i.Current;
+                    action = i.Current;
                     action(sender, e);
                 } while (i.MoveNext());
             }

@@ -73,7 +73,7 @@ namespace b {
     [System.Security.SecurityCritical]
     public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) {
       base.GetObjectData(info, context);
-      info.AddValue("NestedException", (Exception)NestedException, typeof(Exception));
+      info.AddValue("NestedException", NestedException, typeof(Exception));
     }
   };
 
