@@ -606,8 +606,8 @@ public partial struct Distance {
 // The engine's currency conversion, moved here from the obj file (Fusion__Scripting_obj_Release_net4_dll) with a body.
 internal unsafe partial class Module1 {
     /** A price in the primary currency (PrimaryPricing) converted to a currency: the alternate one at its rate. */
-    internal static int iuCurrencyConvert(int p0, eutCurrencyType p1) {
+    internal static int iuCurrencyConvert(int amount, eutCurrencyType currency) {
         Fusion.Scripting.SessionModel session = Fusion.Scripting.SessionModel.Current;
-        return (int)p1 == session.PrimaryPricing ? p0 : (int)Math.Round(p0 * session.AlternateRate, MidpointRounding.AwayFromZero);
+        return (int)currency == session.PrimaryPricing ? amount : (int)Math.Round(amount * session.AlternateRate, MidpointRounding.AwayFromZero);
     }
 }

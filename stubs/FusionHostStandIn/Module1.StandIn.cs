@@ -15,205 +15,205 @@ internal unsafe partial class Module1
         dtor(obj);
     }
 
-    internal static void* utBaseAllocPtr(ulong p0)
+    internal static void* utBaseAllocPtr(ulong byteCount)
     {
-        var size = (int)System.Math.Max(p0, 1UL);
+        var size = (int)System.Math.Max(byteCount, 1UL);
         var block = Marshal.AllocHGlobal(size);
         for (var i = 0; i < size; i++)
             Marshal.WriteByte(block, i, 0);
         return (void*)block;
     }
 
-    internal static void utBaseFreePtr(void* p0)
+    internal static void utBaseFreePtr(void* block)
     {
-        if (p0 != null)
-            Marshal.FreeHGlobal((IntPtr)p0);
+        if (block != null)
+            Marshal.FreeHGlobal((IntPtr)block);
     }
 
-    internal static CffSSAnnotation* ConstructSSAnnotation(CffSSAnnotation* p0)
+    internal static CffSSAnnotation* ConstructSSAnnotation(CffSSAnnotation* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CssAttachmentsObj* ConstructAttachmentsObject(CssAttachmentsObj* p0)
+    internal static CssAttachmentsObj* ConstructAttachmentsObject(CssAttachmentsObj* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgAutoFeatureUnit* ConstructAutoFeatureUnit(CcgAutoFeatureUnit* p0, CcgAutoFeatureUnit* p1)
+    internal static CcgAutoFeatureUnit* ConstructAutoFeatureUnit(CcgAutoFeatureUnit* block, CcgAutoFeatureUnit* source)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgAutoplanTheme* ConstructAutoplanTheme(CcgAutoplanTheme* p0)
+    internal static CcgAutoplanTheme* ConstructAutoplanTheme(CcgAutoplanTheme* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgBlockClearingSystem* ConstructBlockClearingSystem(CcgBlockClearingSystem* p0)
+    internal static CcgBlockClearingSystem* ConstructBlockClearingSystem(CcgBlockClearingSystem* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgBlockPreRequisites* ConstructBlockPreRequisites(CcgBlockPreRequisites* p0)
+    internal static CcgBlockPreRequisites* ConstructBlockPreRequisites(CcgBlockPreRequisites* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CffSSClashInfo* ConstructSSClashInfo(CffSSClashInfo* p0)
+    internal static CffSSClashInfo* ConstructSSClashInfo(CffSSClashInfo* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgSSDLTColourList* ConstructSSDLTColourList(CcgSSDLTColourList* p0)
+    internal static CcgSSDLTColourList* ConstructSSDLTColourList(CcgSSDLTColourList* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CssFontObject* ConstructFontObject(CssFontObject* p0)
+    internal static CssFontObject* ConstructFontObject(CssFontObject* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CssSystem* ConstructSystemObject(CssSystem* p0)
+    internal static CssSystem* ConstructSystemObject(CssSystem* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CssGenDataBlock* ConstructGenDataBlock(CssGenDataBlock* p0)
+    internal static CssGenDataBlock* ConstructGenDataBlock(CssGenDataBlock* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CssImage* ConstructImageObject(CssImage* p0)
+    internal static CssImage* ConstructImageObject(CssImage* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CssImageConversion* ConstructImageConversion(CssImageConversion* p0)
+    internal static CssImageConversion* ConstructImageConversion(CssImageConversion* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CssFileObject* ConstructFileObject(CssFileObject* p0)
+    internal static CssFileObject* ConstructFileObject(CssFileObject* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgSSLightingInfo* ConstructSSLightingInfo(CcgSSLightingInfo* p0)
+    internal static CcgSSLightingInfo* ConstructSSLightingInfo(CcgSSLightingInfo* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CffSSNamedViewExportSettings* ConstructNamedViewExportSettings(CffSSNamedViewExportSettings* p0)
+    internal static CffSSNamedViewExportSettings* ConstructNamedViewExportSettings(CffSSNamedViewExportSettings* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CffScriptedObjDims* ConstructScriptedObjDims(CffScriptedObjDims* p0, CffScriptedObjDims* p1)
+    internal static CffScriptedObjDims* ConstructScriptedObjDims(CffScriptedObjDims* block, CffScriptedObjDims* source)
     {
-        return p0;
+        return block;
     }
 
-    internal static CffScriptedObjDims* ConstructScriptedObjDims(CffScriptedObjDims* p0)
+    internal static CffScriptedObjDims* ConstructScriptedObjDims(CffScriptedObjDims* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgSSPanormaicImage* ConstructSSPanoramicImage(CcgSSPanormaicImage* p0)
+    internal static CcgSSPanormaicImage* ConstructSSPanoramicImage(CcgSSPanormaicImage* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgUnitParameterMap* ConstructUnitParameterMap(CcgUnitParameterMap* p0)
+    internal static CcgUnitParameterMap* ConstructUnitParameterMap(CcgUnitParameterMap* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgFMFPointsFactor* ConstructPointsFactor(CcgFMFPointsFactor* p0, CcgFMFPointsFactor* p1)
+    internal static CcgFMFPointsFactor* ConstructPointsFactor(CcgFMFPointsFactor* block, CcgFMFPointsFactor* source)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgFMFPointsFactor* ConstructPointsFactor(CcgFMFPointsFactor* p0)
+    internal static CcgFMFPointsFactor* ConstructPointsFactor(CcgFMFPointsFactor* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CffSSPostProcessSettings* ConstructPostProcessSettings(CffSSPostProcessSettings* p0)
+    internal static CffSSPostProcessSettings* ConstructPostProcessSettings(CffSSPostProcessSettings* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CssPrefList* ConstructPrefList(CssPrefList* p0)
+    internal static CssPrefList* ConstructPrefList(CssPrefList* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CffSSResourceProfileManager* ConstructResourceProfileManager(CffSSResourceProfileManager* p0)
+    internal static CffSSResourceProfileManager* ConstructResourceProfileManager(CffSSResourceProfileManager* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CssTranslationFile* ConstructTranslationFile(CssTranslationFile* p0)
+    internal static CssTranslationFile* ConstructTranslationFile(CssTranslationFile* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CfnRoomObj* GetRoomObjectAt(CfnRoom* p0, ulong p1)
+    internal static CfnRoomObj* GetRoomObjectAt(CfnRoom* nativeRoom, ulong index)
     {
-        return (CfnRoomObj*)HostModel.Find<RoomModel>(p0).Listed[(int)p1].Native;
+        return (CfnRoomObj*)HostModel.Find<RoomModel>(nativeRoom).Listed[(int)index].Native;
     }
 
-    internal static ulong GetRoomObjectCount(CfnRoom* p0)
+    internal static ulong GetRoomObjectCount(CfnRoom* nativeRoom)
     {
-        RoomModel room = HostModel.Find<RoomModel>(p0);
+        RoomModel room = HostModel.Find<RoomModel>(nativeRoom);
         room.Listed = new System.Collections.Generic.List<RoomObjModel>(room.Objects);
         return (ulong)room.Listed.Count;
     }
 
-    internal static CcgSSUnit* GetCatalogueUnit(CcgSSCatalogue* p0, ulong p1)
+    internal static CcgSSUnit* GetCatalogueUnit(CcgSSCatalogue* nativeCatalogue, ulong index)
     {
-        return (CcgSSUnit*)HostModel.Find<CatalogueModel>(p0).Units[(int)p1].Native;
+        return (CcgSSUnit*)HostModel.Find<CatalogueModel>(nativeCatalogue).Units[(int)index].Native;
     }
 
-    internal static ulong GetCatalogueUnitCount(CcgSSCatalogue* p0)
+    internal static ulong GetCatalogueUnitCount(CcgSSCatalogue* nativeCatalogue)
     {
-        return (ulong)HostModel.Find<CatalogueModel>(p0).Units.Count;
+        return (ulong)HostModel.Find<CatalogueModel>(nativeCatalogue).Units.Count;
     }
 
-    internal static CfnManf* GetRoomManufacturer(CfnRoom* p0, ulong p1)
+    internal static CfnManf* GetRoomManufacturer(CfnRoom* nativeRoom, ulong index)
     {
-        return (CfnManf*)HostModel.Find<RoomModel>(p0).CatRefs[(int)p1].Native;
+        return (CfnManf*)HostModel.Find<RoomModel>(nativeRoom).CatRefs[(int)index].Native;
     }
 
-    internal static ulong GetRoomManufacturerCount(CfnRoom* p0)
+    internal static ulong GetRoomManufacturerCount(CfnRoom* nativeRoom)
     {
-        return (ulong)HostModel.Find<RoomModel>(p0).CatRefs.Count;
+        return (ulong)HostModel.Find<RoomModel>(nativeRoom).CatRefs.Count;
     }
 
-    internal static CcgSSTextureSpaceInfo* ConstructSSTextureSpaceInfo(CcgSSTextureSpaceInfo* p0)
+    internal static CcgSSTextureSpaceInfo* ConstructSSTextureSpaceInfo(CcgSSTextureSpaceInfo* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgFMFTradeRetailFactor* ConstructTradeRetailFactor(CcgFMFTradeRetailFactor* p0, CcgFMFTradeRetailFactor* p1)
+    internal static CcgFMFTradeRetailFactor* ConstructTradeRetailFactor(CcgFMFTradeRetailFactor* block, CcgFMFTradeRetailFactor* source)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgFMFTradeRetailFactor* ConstructTradeRetailFactor(CcgFMFTradeRetailFactor* p0)
+    internal static CcgFMFTradeRetailFactor* ConstructTradeRetailFactor(CcgFMFTradeRetailFactor* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgSSUnitDLTEntryInfo* ConstructSSUnitDLTEntryInfo(CcgSSUnitDLTEntryInfo* p0)
+    internal static CcgSSUnitDLTEntryInfo* ConstructSSUnitDLTEntryInfo(CcgSSUnitDLTEntryInfo* block)
     {
-        return p0;
+        return block;
     }
 
-    internal static CcgUnitParameter* ConstructUnitParameter(CcgUnitParameter* p0)
+    internal static CcgUnitParameter* ConstructUnitParameter(CcgUnitParameter* block)
     {
-        return p0;
+        return block;
     }
 }
