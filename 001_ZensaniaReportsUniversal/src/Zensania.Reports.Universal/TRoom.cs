@@ -9,34 +9,34 @@ namespace Zensania.Reports.Universal
 
         public static bool TRoom_QuantifyObjsByOrderCode(Room _object, ref LegacyArray<RoomObj> VARobjects, ref LegacyArray<int> VARobjQtys)
         {
-            int num = VARobjects.Count();
-            if (num > 0)
+            int objectCount = VARobjects.Count();
+            if (objectCount > 0)
             {
-                for (int i = 1; i <= num; i++)
+                for (int i = 1; i <= objectCount; i++)
                 {
                     VARobjQtys.AddItem(1);
                 }
-                string text = string.Empty;
-                for (int j = 1; j <= num; j++)
+                string orderCode = string.Empty;
+                for (int j = 1; j <= objectCount; j++)
                 {
                     RoomObj roomObj = null;
                     roomObj = VARobjects[j];
                     if (roomObj != null)
                     {
-                        text = roomObj.OrderCode;
+                        orderCode = roomObj.OrderCode;
                         int k = j + 1;
-                        while (k <= num)
+                        while (k <= objectCount)
                         {
-                            RoomObj roomObj2 = null;
-                            roomObj2 = VARobjects[k];
-                            if (roomObj2 != null)
+                            RoomObj otherObj = null;
+                            otherObj = VARobjects[k];
+                            if (otherObj != null)
                             {
-                                if (roomObj2.OrderCode == text)
+                                if (otherObj.OrderCode == orderCode)
                                 {
                                     VARobjQtys[j]++;
                                     VARobjQtys.Delete(k);
                                     VARobjects.Delete(k);
-                                    num--;
+                                    objectCount--;
                                 }
                                 else
                                 {
@@ -57,119 +57,119 @@ namespace Zensania.Reports.Universal
         public static bool TRoom_QuantifyObjsByUnitName(Room _object, LegacyArray<RoomObj> objectsArray, LegacyArray<int> objQtys)
         {
             RoomObj roomObj = null;
-            RoomObj roomObj2 = null;
-            int num = objectsArray.Count();
-            for (int i = 1; i <= num; i++)
+            RoomObj otherObj = null;
+            int objectCount = objectsArray.Count();
+            for (int i = 1; i <= objectCount; i++)
             {
-                int num2 = 1;
-                for (int j = i + 1; j <= num; j++)
+                int quantity = 1;
+                for (int j = i + 1; j <= objectCount; j++)
                 {
                     roomObj = objectsArray[i];
-                    roomObj2 = objectsArray[j];
-                    if (roomObj != null && roomObj2 != null && roomObj.UnitName == roomObj2.UnitName && j != i)
+                    otherObj = objectsArray[j];
+                    if (roomObj != null && otherObj != null && roomObj.UnitName == otherObj.UnitName && j != i)
                     {
-                        num2++;
+                        quantity++;
                         objectsArray.Delete(j);
                         j--;
-                        num--;
+                        objectCount--;
                     }
                 }
-                objQtys.AddItem(num2);
+                objQtys.AddItem(quantity);
             }
             return false;
         }
 
         public static bool TRoom_QuantifyObjsByDifferences(Room _object, ref LegacyArray<RoomObj> VARobjectsArray, ref LegacyArray<int> VARobjQtys)
         {
-            int num = VARobjectsArray.Count();
-            if (num > 0)
+            int objectCount = VARobjectsArray.Count();
+            if (objectCount > 0)
             {
                 int i = 1;
-                while (i <= num)
+                while (i <= objectCount)
                 {
                     RoomObj roomObj = null;
                     roomObj = VARobjectsArray[i];
                     VARobjQtys.AddItem(1);
                     if (roomObj != null)
                     {
-                        int num2 = i + 1;
-                        while (num2 <= num)
+                        int otherIndex = i + 1;
+                        while (otherIndex <= objectCount)
                         {
-                            bool flag = true;
-                            RoomObj roomObj2 = null;
-                            roomObj2 = VARobjectsArray[num2];
-                            if (roomObj2 != null)
+                            bool isSame = true;
+                            RoomObj otherObj = null;
+                            otherObj = VARobjectsArray[otherIndex];
+                            if (otherObj != null)
                             {
                                 string orderCode = roomObj.OrderCode;
-                                if (roomObj2.OrderCode == orderCode)
+                                if (otherObj.OrderCode == orderCode)
                                 {
                                     string description = roomObj.Description;
-                                    if (roomObj2.Description == description)
+                                    if (otherObj.Description == description)
                                     {
                                         double realRetailPrice = roomObj.RealRetailPrice;
-                                        if (roomObj2.RealRetailPrice == realRetailPrice)
+                                        if (otherObj.RealRetailPrice == realRetailPrice)
                                         {
                                             double surchargePrice = roomObj.SurchargePrice;
-                                            if (roomObj2.SurchargePrice == surchargePrice)
+                                            if (otherObj.SurchargePrice == surchargePrice)
                                             {
                                                 int vatcategory = roomObj.VATCategory;
-                                                int vatcategory2 = roomObj2.VATCategory;
-                                                if (vatcategory == vatcategory2)
+                                                int otherVatCategory = otherObj.VATCategory;
+                                                if (vatcategory == otherVatCategory)
                                                 {
-                                                    bool flag2 = roomObj.IsLeftHanded();
-                                                    bool flag3 = roomObj.IsRightHanded();
-                                                    bool flag4 = roomObj2.IsLeftHanded();
-                                                    bool flag5 = roomObj2.IsRightHanded();
-                                                    if (flag2 == flag4 && flag3 == flag5)
+                                                    bool isLeftHanded = roomObj.IsLeftHanded();
+                                                    bool isRightHanded = roomObj.IsRightHanded();
+                                                    bool otherIsLeftHanded = otherObj.IsLeftHanded();
+                                                    bool otherIsRightHanded = otherObj.IsRightHanded();
+                                                    if (isLeftHanded == otherIsLeftHanded && isRightHanded == otherIsRightHanded)
                                                     {
-                                                        Distance distance = new Distance(0.0);
-                                                        Distance distance2 = new Distance(0.0);
-                                                        Distance distance3 = new Distance(0.0);
-                                                        roomObj.GetSizes(ref distance, ref distance2, ref distance3);
-                                                        Distance distance4 = new Distance(0.0);
-                                                        Distance distance5 = new Distance(0.0);
-                                                        Distance distance6 = new Distance(0.0);
-                                                        roomObj2.GetSizes(ref distance4, ref distance5, ref distance6);
-                                                        if (distance4 == distance && distance5 == distance2 && distance6 == distance3)
+                                                        Distance xSize = new Distance(0.0);
+                                                        Distance ySize = new Distance(0.0);
+                                                        Distance zSize = new Distance(0.0);
+                                                        roomObj.GetSizes(ref xSize, ref ySize, ref zSize);
+                                                        Distance otherXSize = new Distance(0.0);
+                                                        Distance otherYSize = new Distance(0.0);
+                                                        Distance otherZSize = new Distance(0.0);
+                                                        otherObj.GetSizes(ref otherXSize, ref otherYSize, ref otherZSize);
+                                                        if (otherXSize == xSize && otherYSize == ySize && otherZSize == zSize)
                                                         {
                                                             DLTBlock dltblock = null;
                                                             dltblock = roomObj.GetObjectDLTBlockObj();
                                                             DLTBlock dltblock2 = null;
-                                                            dltblock2 = roomObj2.GetObjectDLTBlockObj();
+                                                            dltblock2 = otherObj.GetObjectDLTBlockObj();
                                                             if (dltblock2 != null && dltblock != null)
                                                             {
-                                                                LegacyArray<int> legacyArray = new LegacyArray<int>();
-                                                                LegacyArray<int> legacyArray2 = new LegacyArray<int>();
-                                                                legacyArray = dltblock.GetTypesWithValidEntries(false);
-                                                                legacyArray2 = dltblock2.GetTypesWithValidEntries(false);
-                                                                int num3 = legacyArray.Count();
-                                                                int num4 = legacyArray2.Count();
-                                                                if (num3 == num4)
+                                                                LegacyArray<int> dltTypes = new LegacyArray<int>();
+                                                                LegacyArray<int> otherDltTypes = new LegacyArray<int>();
+                                                                dltTypes = dltblock.GetTypesWithValidEntries(false);
+                                                                otherDltTypes = dltblock2.GetTypesWithValidEntries(false);
+                                                                int typeCount = dltTypes.Count();
+                                                                int otherTypeCount = otherDltTypes.Count();
+                                                                if (typeCount == otherTypeCount)
                                                                 {
                                                                     int j = 1;
-                                                                    while (j <= num3 && flag)
+                                                                    while (j <= typeCount && isSame)
                                                                     {
-                                                                        int num5 = legacyArray[j];
-                                                                        int num6 = legacyArray2[j];
-                                                                        if (num5 == num6)
+                                                                        int dltType = dltTypes[j];
+                                                                        int otherDltType = otherDltTypes[j];
+                                                                        if (dltType == otherDltType)
                                                                         {
-                                                                            string dltTypeDescription = dltblock.GetDLTTypeDescription(num5);
-                                                                            string dltTypeDescription2 = dltblock2.GetDLTTypeDescription(num6);
+                                                                            string dltTypeDescription = dltblock.GetDLTTypeDescription(dltType);
+                                                                            string dltTypeDescription2 = dltblock2.GetDLTTypeDescription(otherDltType);
                                                                             if (dltTypeDescription == dltTypeDescription2)
                                                                             {
-                                                                                string dltEntryDescription = dltblock.GetDLTEntryDescription(num5);
-                                                                                string dltEntryDescription2 = dltblock2.GetDLTEntryDescription(num6);
+                                                                                string dltEntryDescription = dltblock.GetDLTEntryDescription(dltType);
+                                                                                string dltEntryDescription2 = dltblock2.GetDLTEntryDescription(otherDltType);
                                                                                 if (dltEntryDescription == dltEntryDescription2)
                                                                                 {
-                                                                                    int num7 = dltblock.CountDLTColourLinks(num5);
-                                                                                    int num8 = dltblock2.CountDLTColourLinks(num6);
-                                                                                    if (num7 == num8)
+                                                                                    int colourLinkCount = dltblock.CountDLTColourLinks(dltType);
+                                                                                    int otherColourLinkCount = dltblock2.CountDLTColourLinks(otherDltType);
+                                                                                    if (colourLinkCount == otherColourLinkCount)
                                                                                     {
                                                                                         int k = 1;
-                                                                                        while (k <= num7 && flag)
+                                                                                        while (k <= colourLinkCount && isSame)
                                                                                         {
-                                                                                            int nthDLTColourLink = dltblock.GetNthDLTColourLink(num5, k);
-                                                                                            int nthDLTColourLink2 = dltblock2.GetNthDLTColourLink(num5, k);
+                                                                                            int nthDLTColourLink = dltblock.GetNthDLTColourLink(dltType, k);
+                                                                                            int nthDLTColourLink2 = dltblock2.GetNthDLTColourLink(dltType, k);
                                                                                             if (nthDLTColourLink == nthDLTColourLink2)
                                                                                             {
                                                                                                 string dltcolourLinkDescription = dltblock.GetDLTColourLinkDescription(nthDLTColourLink);
@@ -180,92 +180,92 @@ namespace Zensania.Reports.Universal
                                                                                                     string dltmaterialDescription2 = dltblock2.GetDLTMaterialDescription(nthDLTColourLink2);
                                                                                                     if (!(dltmaterialDescription == dltmaterialDescription2))
                                                                                                     {
-                                                                                                        flag = false;
+                                                                                                        isSame = false;
                                                                                                     }
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    flag = false;
+                                                                                                    isSame = false;
                                                                                                 }
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                flag = false;
+                                                                                                isSame = false;
                                                                                             }
                                                                                             k++;
                                                                                         }
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        flag = false;
+                                                                                        isSame = false;
                                                                                     }
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    flag = false;
+                                                                                    isSame = false;
                                                                                 }
                                                                             }
                                                                             else
                                                                             {
-                                                                                flag = false;
+                                                                                isSame = false;
                                                                             }
                                                                         }
                                                                         else
                                                                         {
-                                                                            flag = false;
+                                                                            isSame = false;
                                                                         }
                                                                         j++;
                                                                     }
                                                                 }
                                                                 else
                                                                 {
-                                                                    flag = false;
+                                                                    isSame = false;
                                                                 }
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            flag = false;
+                                                            isSame = false;
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        flag = false;
+                                                        isSame = false;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    flag = false;
+                                                    isSame = false;
                                                 }
                                             }
                                             else
                                             {
-                                                flag = false;
+                                                isSame = false;
                                             }
                                         }
                                         else
                                         {
-                                            flag = false;
+                                            isSame = false;
                                         }
                                     }
                                     else
                                     {
-                                        flag = false;
+                                        isSame = false;
                                     }
                                 }
                                 else
                                 {
-                                    flag = false;
+                                    isSame = false;
                                 }
-                                if (flag)
+                                if (isSame)
                                 {
-                                    VARobjectsArray.Delete(num2);
-                                    num--;
-                                    num2--;
+                                    VARobjectsArray.Delete(otherIndex);
+                                    objectCount--;
+                                    otherIndex--;
                                     VARobjQtys[i]++;
                                 }
                             }
-                            num2++;
+                            otherIndex++;
                         }
                     }
                     i++;
@@ -277,25 +277,25 @@ namespace Zensania.Reports.Universal
         public static bool TRoom_SortObjsByAnnotPos(Room _object, ref LegacyArray<RoomObj> VARobjectsArray)
         {
             bool result = true;
-            int num = VARobjectsArray.Count();
-            if (num > 0)
+            int objectCount = VARobjectsArray.Count();
+            if (objectCount > 0)
             {
-                for (int i = num - 1; i > 0; i--)
+                for (int i = objectCount - 1; i > 0; i--)
                 {
-                    bool flag = false;
+                    bool swapped = false;
                     for (int j = 1; j <= i; j++)
                     {
-                        int num2 = Convert.ToInt32(VARobjectsArray[j].Annotation);
-                        int num3 = Convert.ToInt32(VARobjectsArray[j + 1].Annotation);
-                        if (num2 > num3)
+                        int annotation = Convert.ToInt32(VARobjectsArray[j].Annotation);
+                        int nextAnnotation = Convert.ToInt32(VARobjectsArray[j + 1].Annotation);
+                        if (annotation > nextAnnotation)
                         {
                             VARobjectsArray.Swap(j, j + 1);
-                            flag = true;
+                            swapped = true;
                         }
                     }
-                    if (flag)
+                    if (swapped)
                     {
-                        flag = false;
+                        swapped = false;
                     }
                     else
                     {
@@ -313,12 +313,12 @@ namespace Zensania.Reports.Universal
         public static bool TRoom_SortObjsByOrderCode(Room _object, ref LegacyArray<RoomObj> VARobjectsArray)
         {
             bool result = true;
-            int num = VARobjectsArray.Count();
-            if (num > 0)
+            int objectCount = VARobjectsArray.Count();
+            if (objectCount > 0)
             {
-                for (int i = num - 1; i > 0; i--)
+                for (int i = objectCount - 1; i > 0; i--)
                 {
-                    bool flag = false;
+                    bool swapped = false;
                     for (int j = 1; j <= i; j++)
                     {
                         string orderCode = VARobjectsArray[j].OrderCode;
@@ -326,12 +326,12 @@ namespace Zensania.Reports.Universal
                         if (StringExtensions.IsGreater(orderCode, orderCode2))
                         {
                             VARobjectsArray.Swap(j, j + 1);
-                            flag = true;
+                            swapped = true;
                         }
                     }
-                    if (flag)
+                    if (swapped)
                     {
-                        flag = false;
+                        swapped = false;
                     }
                     else
                     {
@@ -348,166 +348,166 @@ namespace Zensania.Reports.Universal
 
         public static bool TRoom_SortObjsByItemListPos(Room _object, ref LegacyArray<RoomObj> VARobjectsArray)
         {
-            int num = VARobjectsArray.Count();
-            if (num > 0)
+            int objectCount = VARobjectsArray.Count();
+            if (objectCount > 0)
             {
-                LegacyArray<RoomObj> legacyArray = new LegacyArray<RoomObj>();
-                for (int i = 1; i <= num; i++)
+                LegacyArray<RoomObj> sortedObjects = new LegacyArray<RoomObj>();
+                for (int i = 1; i <= objectCount; i++)
                 {
                     RoomObj roomObj = null;
                     roomObj = VARobjectsArray[i];
                     if (roomObj != null)
                     {
                         string objectLinkIndex = roomObj.ObjectLinkIndex;
-                        int num2 = legacyArray.Count();
-                        if (num2 == 0)
+                        int sortedCount = sortedObjects.Count();
+                        if (sortedCount == 0)
                         {
-                            legacyArray.AddItem(roomObj);
+                            sortedObjects.AddItem(roomObj);
                         }
                         else
                         {
-                            for (int j = 1; j <= num2; j++)
+                            for (int j = 1; j <= sortedCount; j++)
                             {
-                                string objectLinkIndex2 = legacyArray[j].ObjectLinkIndex;
-                                int num3 = Convert.ToInt32(objectLinkIndex);
-                                int num4 = Convert.ToInt32(objectLinkIndex2);
-                                if (num3 < num4)
+                                string objectLinkIndex2 = sortedObjects[j].ObjectLinkIndex;
+                                int linkIndex = Convert.ToInt32(objectLinkIndex);
+                                int sortedLinkIndex = Convert.ToInt32(objectLinkIndex2);
+                                if (linkIndex < sortedLinkIndex)
                                 {
-                                    legacyArray.InsertItem(roomObj, j);
-                                    j = num2 + 1;
+                                    sortedObjects.InsertItem(roomObj, j);
+                                    j = sortedCount + 1;
                                 }
-                                if (j == num2)
+                                if (j == sortedCount)
                                 {
-                                    legacyArray.AddItem(roomObj);
+                                    sortedObjects.AddItem(roomObj);
                                 }
                             }
                         }
                     }
                 }
-                VARobjectsArray = legacyArray;
+                VARobjectsArray = sortedObjects;
             }
             return true;
         }
 
-        public static bool TRoom_QSortRoomObjsByItemList(Room _object, LegacyArray<RoomObj> array)
+        public static bool TRoom_QSortRoomObjsByItemList(Room _object, LegacyArray<RoomObj> objectsArray)
         {
-            LegacyArray<int> legacyArray = new LegacyArray<int>();
-            int num = array.Count();
-            for (int i = 1; i <= num; i++)
+            LegacyArray<int> sortKeys = new LegacyArray<int>();
+            int objectCount = objectsArray.Count();
+            for (int i = 1; i <= objectCount; i++)
             {
                 RoomObj roomObj = null;
-                roomObj = array[i];
+                roomObj = objectsArray[i];
                 if (roomObj != null)
                 {
                     int objectListPos = roomObj.ObjectListPos;
-                    legacyArray.AddItem(objectListPos);
+                    sortKeys.AddItem(objectListPos);
                 }
                 else
                 {
-                    legacyArray.AddItem(0);
+                    sortKeys.AddItem(0);
                 }
             }
-            TRoom_QuickSort<RoomObj>(_object, legacyArray, array, 1, num);
+            TRoom_QuickSort<RoomObj>(_object, sortKeys, objectsArray, 1, objectCount);
             return true;
         }
 
-        public static bool TRoom_QSortRoomObjsByAnnot(Room _object, LegacyArray<RoomObj> array)
+        public static bool TRoom_QSortRoomObjsByAnnot(Room _object, LegacyArray<RoomObj> objectsArray)
         {
-            LegacyArray<int> legacyArray = new LegacyArray<int>();
-            int num = array.Count();
-            for (int i = 1; i <= num; i++)
+            LegacyArray<int> sortKeys = new LegacyArray<int>();
+            int objectCount = objectsArray.Count();
+            for (int i = 1; i <= objectCount; i++)
             {
                 RoomObj roomObj = null;
-                roomObj = array[i];
+                roomObj = objectsArray[i];
                 if (roomObj != null)
                 {
-                    int num2 = TRoom_ConvertToAscii(_object, roomObj.Annotation);
-                    legacyArray.AddItem(num2);
+                    int sortKey = TRoom_ConvertToAscii(_object, roomObj.Annotation);
+                    sortKeys.AddItem(sortKey);
                 }
                 else
                 {
-                    legacyArray.AddItem(0);
+                    sortKeys.AddItem(0);
                 }
             }
-            TRoom_QuickSort<RoomObj>(_object, legacyArray, array, 1, num);
+            TRoom_QuickSort<RoomObj>(_object, sortKeys, objectsArray, 1, objectCount);
             return true;
         }
 
-        public static bool TRoom_QSortRoomObjsByOrderCode(Room _object, LegacyArray<RoomObj> array)
+        public static bool TRoom_QSortRoomObjsByOrderCode(Room _object, LegacyArray<RoomObj> objectsArray)
         {
-            LegacyArray<int> legacyArray = new LegacyArray<int>();
-            int num = array.Count();
-            for (int i = 1; i <= num; i++)
+            LegacyArray<int> sortKeys = new LegacyArray<int>();
+            int objectCount = objectsArray.Count();
+            for (int i = 1; i <= objectCount; i++)
             {
                 RoomObj roomObj = null;
-                roomObj = array[i];
+                roomObj = objectsArray[i];
                 if (roomObj != null)
                 {
                     string orderCode = roomObj.OrderCode;
-                    int num2 = TRoom_ConvertToAscii(_object, orderCode);
-                    legacyArray.AddItem(num2);
+                    int sortKey = TRoom_ConvertToAscii(_object, orderCode);
+                    sortKeys.AddItem(sortKey);
                 }
                 else
                 {
-                    legacyArray.AddItem(0);
+                    sortKeys.AddItem(0);
                 }
             }
-            TRoom_QuickSort<RoomObj>(_object, legacyArray, array, 1, num);
+            TRoom_QuickSort<RoomObj>(_object, sortKeys, objectsArray, 1, objectCount);
             return true;
         }
 
-        public static bool TRoom_QSortRoomObjsByUnitName(Room _object, LegacyArray<RoomObj> array)
+        public static bool TRoom_QSortRoomObjsByUnitName(Room _object, LegacyArray<RoomObj> objectsArray)
         {
-            LegacyArray<int> legacyArray = new LegacyArray<int>();
-            int num = array.Count();
-            for (int i = 1; i <= num; i++)
+            LegacyArray<int> sortKeys = new LegacyArray<int>();
+            int objectCount = objectsArray.Count();
+            for (int i = 1; i <= objectCount; i++)
             {
                 RoomObj roomObj = null;
-                roomObj = array[i];
+                roomObj = objectsArray[i];
                 if (roomObj != null)
                 {
                     string unitName = roomObj.UnitName;
-                    int num2 = TRoom_ConvertToAscii(_object, unitName);
-                    legacyArray.AddItem(num2);
+                    int sortKey = TRoom_ConvertToAscii(_object, unitName);
+                    sortKeys.AddItem(sortKey);
                 }
                 else
                 {
-                    legacyArray.AddItem(0);
+                    sortKeys.AddItem(0);
                 }
             }
-            TRoom_QuickSort<RoomObj>(_object, legacyArray, array, 1, num);
+            TRoom_QuickSort<RoomObj>(_object, sortKeys, objectsArray, 1, objectCount);
             return true;
         }
 
         public static bool TRoom_QuickSort<_type_realArray>(Room _object, LegacyArray<int> sortArray, LegacyArray<_type_realArray> realArray, int lo, int hi)
         {
             int i = lo;
-            int num = hi;
-            int num2 = 0;
+            int j = hi;
+            int pivot = 0;
             if (hi > lo)
             {
-                num2 = sortArray[(lo + hi) / 2];
-                while (i <= num)
+                pivot = sortArray[(lo + hi) / 2];
+                while (i <= j)
                 {
-                    while (i < hi && sortArray[i] < num2)
+                    while (i < hi && sortArray[i] < pivot)
                     {
                         i++;
                     }
-                    while (num > lo && sortArray[num] > num2)
+                    while (j > lo && sortArray[j] > pivot)
                     {
-                        num--;
+                        j--;
                     }
-                    if (i <= num)
+                    if (i <= j)
                     {
-                        sortArray.Swap(i, num);
-                        realArray.Swap(i, num);
+                        sortArray.Swap(i, j);
+                        realArray.Swap(i, j);
                         i++;
-                        num--;
+                        j--;
                     }
                 }
-                if (lo < num)
+                if (lo < j)
                 {
-                    TRoom_QuickSort<_type_realArray>(_object, sortArray, realArray, lo, num);
+                    TRoom_QuickSort<_type_realArray>(_object, sortArray, realArray, lo, j);
                 }
                 if (i < hi)
                 {
@@ -519,22 +519,22 @@ namespace Zensania.Reports.Universal
 
         public static int TRoom_ConvertToAscii(Room _object, string stringToConvert)
         {
-            int num = 0;
-            int num2 = StringExtensions.StringLength(stringToConvert);
-            if (num2 > 0)
+            int result = 0;
+            int length = StringExtensions.StringLength(stringToConvert);
+            if (length > 0)
             {
-                string text = string.Empty;
-                for (int i = 1; i <= num2; i++)
+                string digits = string.Empty;
+                for (int i = 1; i <= length; i++)
                 {
-                    int padChar = StringExtensions.Ascii(StringExtensions.MidString(stringToConvert, i, 1));
-                    text += Convert.ToString(padChar);
+                    int charCode = StringExtensions.Ascii(StringExtensions.MidString(stringToConvert, i, 1));
+                    digits += Convert.ToString(charCode);
                 }
-                if (!int.TryParse(text, out num))
+                if (!int.TryParse(digits, out result))
                 {
-                    num = int.MaxValue;
+                    result = int.MaxValue;
                 }
             }
-            return num;
+            return result;
         }
 
         public static string TRoom_GetMainManfName(Room _object)
@@ -557,8 +557,8 @@ namespace Zensania.Reports.Universal
         public static Unit TRoom_GetCatUnitBasedOnName(Room _object, string theUnitName)
         {
             Unit result = null;
-            int num = _object.CountCatRefs();
-            for (int i = 1; i <= num; i++)
+            int catRefCount = _object.CountCatRefs();
+            for (int i = 1; i <= catRefCount; i++)
             {
                 CatRef catRef = null;
                 catRef = _object.GetCatRef(i);
@@ -571,7 +571,7 @@ namespace Zensania.Reports.Universal
                         result = cat.GetUnit(theUnitName);
                         if (result != null)
                         {
-                            i = num + 1;
+                            i = catRefCount + 1;
                         }
                     }
                 }
@@ -582,15 +582,15 @@ namespace Zensania.Reports.Universal
         public static RoomObj TRoom_GetUnitBasedOnName(Room _object, string theUnitName)
         {
             RoomObj result = null;
-            int num = _object.CountObjects();
-            if (num > 0)
+            int objectCount = _object.CountObjects();
+            if (objectCount > 0)
             {
-                for (int i = 1; i <= num; i++)
+                for (int i = 1; i <= objectCount; i++)
                 {
                     result = _object.GetNthObject(i);
                     if (result != null && result.UnitName == theUnitName)
                     {
-                        i = num + 1;
+                        i = objectCount + 1;
                     }
                     else
                     {
