@@ -5,7 +5,7 @@ namespace Zensania.Reports.Universal
 {
     public static class TRoomObj
     {
-        public static int GetGenNumValue(RoomObj _object, int num)
+        public static int GetGenNumValue(RoomObj _object, int id)
         {
             int result = 0;
             Unit unit = null;
@@ -16,13 +16,13 @@ namespace Zensania.Reports.Universal
                 generalDataBlock = unit.GetGeneralDataBlock();
                 if (generalDataBlock != null)
                 {
-                    result = generalDataBlock.GetGeneralNumValue(num);
+                    result = generalDataBlock.GetGeneralNumValue(id);
                 }
             }
             return result;
         }
 
-        public static string GetGenTextValue(RoomObj _object, int num)
+        public static string GetGenTextValue(RoomObj _object, int id)
         {
             string result = string.Empty;
             Unit unit = null;
@@ -33,7 +33,7 @@ namespace Zensania.Reports.Universal
                 generalDataBlock = unit.GetGeneralDataBlock();
                 if (generalDataBlock != null)
                 {
-                    result = generalDataBlock.GetGeneralTextValue(num);
+                    result = generalDataBlock.GetGeneralTextValue(id);
                 }
             }
             return result;
@@ -44,44 +44,44 @@ namespace Zensania.Reports.Universal
             return GetFullHanding(_object, reportHandStrLong);
         }
 
-        public static string GetFullHanding(RoomObj _object, bool returnShortHandingString)
+        public static string GetFullHanding(RoomObj _object, bool returnLongHandingString)
         {
             string result = string.Empty;
-            int num = 17217;
-            int num2 = 1010;
-            int msgID = 1;
-            int msgID2 = 2;
-            int msgID3 = 3;
-            int msgID4 = 4;
-            string userString = kSystem.GetUserString(num, num2, msgID);
-            string userString2 = kSystem.GetUserString(num, num2, msgID2);
-            string userString3 = kSystem.GetUserString(num, num2, msgID3);
-            string userString4 = kSystem.GetUserString(num, num2, msgID4);
-            if (!returnShortHandingString)
+            int appId = 17217;
+            int scriptId = 1010;
+            int noHandingID = 1;
+            int leftHandingID = 2;
+            int rightHandingID = 3;
+            int bothHandingID = 4;
+            string noHandingText = kSystem.GetUserString(appId, scriptId, noHandingID);
+            string leftHandingText = kSystem.GetUserString(appId, scriptId, leftHandingID);
+            string rightHandingText = kSystem.GetUserString(appId, scriptId, rightHandingID);
+            string bothHandingText = kSystem.GetUserString(appId, scriptId, bothHandingID);
+            if (!returnLongHandingString)
             {
-                userString = StringExtensions.MidString(userString, 1, 1);
-                userString2 = StringExtensions.MidString(userString2, 1, 1);
-                userString3 = StringExtensions.MidString(userString3, 1, 1);
-                userString4 = StringExtensions.MidString(userString4, 1, 1);
+                noHandingText = StringExtensions.MidString(noHandingText, 1, 1);
+                leftHandingText = StringExtensions.MidString(leftHandingText, 1, 1);
+                rightHandingText = StringExtensions.MidString(rightHandingText, 1, 1);
+                bothHandingText = StringExtensions.MidString(bothHandingText, 1, 1);
             }
-            bool flag = _object.IsLeftHanded();
-            bool flag2 = _object.IsRightHanded();
-            bool flag3 = flag && flag2;
-            if (!(flag || flag2))
+            bool isLeftHanded = _object.IsLeftHanded();
+            bool isRightHanded = _object.IsRightHanded();
+            bool isBothHanded = isLeftHanded && isRightHanded;
+            if (!(isLeftHanded || isRightHanded))
             {
-                result = userString;
+                result = noHandingText;
             }
-            else if (flag3)
+            else if (isBothHanded)
             {
-                result = userString4;
+                result = bothHandingText;
             }
-            else if (flag2)
+            else if (isRightHanded)
             {
-                result = userString3;
+                result = rightHandingText;
             }
-            else if (flag)
+            else if (isLeftHanded)
             {
-                result = userString2;
+                result = leftHandingText;
             }
             return result;
         }
@@ -151,13 +151,13 @@ namespace Zensania.Reports.Universal
             catRef = _object.GetObjectsCatRef();
             if (catRef != null)
             {
-                CatRef catRef2 = null;
-                catRef2 = compareObject.GetObjectsCatRef();
-                if (catRef2 != null)
+                CatRef compareCatRef = null;
+                compareCatRef = compareObject.GetObjectsCatRef();
+                if (compareCatRef != null)
                 {
                     int catUniqueId = catRef.CatUniqueId;
-                    int catUniqueId2 = catRef2.CatUniqueId;
-                    if (catUniqueId == catUniqueId2)
+                    int compareCatUniqueId = compareCatRef.CatUniqueId;
+                    if (catUniqueId == compareCatUniqueId)
                     {
                         result = false;
                     }
@@ -168,9 +168,9 @@ namespace Zensania.Reports.Universal
 
         public static string GetReportCategoryString(RoomObj _object)
         {
-            int num = 17223;
-            int num2 = 810;
-            return kSystem.GetUserString(num, num2, Convert.ToInt32(_object.ReportCategory) + 1);
+            int appId = 17223;
+            int scriptId = 810;
+            return kSystem.GetUserString(appId, scriptId, Convert.ToInt32(_object.ReportCategory) + 1);
         }
 
         public static bool GetRoomObjGraphicDimensions(RoomObj _object, ref Distance VARgraphicXDim, ref Distance VARgraphicYDim, ref Distance VARgraphicZDim)
