@@ -19,16 +19,14 @@ namespace Zensania.Reports.Universal
                 string orderCode = string.Empty;
                 for (int j = 1; j <= objectCount; j++)
                 {
-                    RoomObj roomObj = null;
-                    roomObj = VARobjects[j];
+                    RoomObj roomObj = VARobjects[j];
                     if (roomObj != null)
                     {
                         orderCode = roomObj.OrderCode;
                         int k = j + 1;
                         while (k <= objectCount)
                         {
-                            RoomObj otherObj = null;
-                            otherObj = VARobjects[k];
+                            RoomObj otherObj = VARobjects[k];
                             if (otherObj != null)
                             {
                                 if (otherObj.OrderCode == orderCode)
@@ -87,8 +85,7 @@ namespace Zensania.Reports.Universal
                 int i = 1;
                 while (i <= objectCount)
                 {
-                    RoomObj roomObj = null;
-                    roomObj = VARobjectsArray[i];
+                    RoomObj roomObj = VARobjectsArray[i];
                     VARobjQtys.AddItem(1);
                     if (roomObj != null)
                     {
@@ -96,25 +93,18 @@ namespace Zensania.Reports.Universal
                         while (otherIndex <= objectCount)
                         {
                             bool isSame = true;
-                            RoomObj otherObj = null;
-                            otherObj = VARobjectsArray[otherIndex];
+                            RoomObj otherObj = VARobjectsArray[otherIndex];
                             if (otherObj != null)
                             {
-                                string orderCode = roomObj.OrderCode;
-                                if (otherObj.OrderCode == orderCode)
+                                if (roomObj.OrderCode == otherObj.OrderCode)
                                 {
-                                    string description = roomObj.Description;
-                                    if (otherObj.Description == description)
+                                    if (roomObj.Description == otherObj.Description)
                                     {
-                                        double realRetailPrice = roomObj.RealRetailPrice;
-                                        if (otherObj.RealRetailPrice == realRetailPrice)
+                                        if (roomObj.RealRetailPrice == otherObj.RealRetailPrice)
                                         {
-                                            double surchargePrice = roomObj.SurchargePrice;
-                                            if (otherObj.SurchargePrice == surchargePrice)
+                                            if (roomObj.SurchargePrice == otherObj.SurchargePrice)
                                             {
-                                                int vatcategory = roomObj.VATCategory;
-                                                int otherVatCategory = otherObj.VATCategory;
-                                                if (vatcategory == otherVatCategory)
+                                                if (roomObj.VATCategory == otherObj.VATCategory)
                                                 {
                                                     bool isLeftHanded = roomObj.IsLeftHanded();
                                                     bool isRightHanded = roomObj.IsRightHanded();
@@ -132,10 +122,8 @@ namespace Zensania.Reports.Universal
                                                         otherObj.GetSizes(ref otherXSize, ref otherYSize, ref otherZSize);
                                                         if (otherXSize == xSize && otherYSize == ySize && otherZSize == zSize)
                                                         {
-                                                            DLTBlock dltblock = null;
-                                                            dltblock = roomObj.GetObjectDLTBlockObj();
-                                                            DLTBlock dltblock2 = null;
-                                                            dltblock2 = otherObj.GetObjectDLTBlockObj();
+                                                            DLTBlock dltblock = roomObj.GetObjectDLTBlockObj();
+                                                            DLTBlock dltblock2 = otherObj.GetObjectDLTBlockObj();
                                                             if (dltblock2 != null && dltblock != null)
                                                             {
                                                                 LegacyArray<int> dltTypes = new LegacyArray<int>();
@@ -354,8 +342,7 @@ namespace Zensania.Reports.Universal
                 LegacyArray<RoomObj> sortedObjects = new LegacyArray<RoomObj>();
                 for (int i = 1; i <= objectCount; i++)
                 {
-                    RoomObj roomObj = null;
-                    roomObj = VARobjectsArray[i];
+                    RoomObj roomObj = VARobjectsArray[i];
                     if (roomObj != null)
                     {
                         string objectLinkIndex = roomObj.ObjectLinkIndex;
@@ -395,8 +382,7 @@ namespace Zensania.Reports.Universal
             int objectCount = objectsArray.Count();
             for (int i = 1; i <= objectCount; i++)
             {
-                RoomObj roomObj = null;
-                roomObj = objectsArray[i];
+                RoomObj roomObj = objectsArray[i];
                 if (roomObj != null)
                 {
                     int objectListPos = roomObj.ObjectListPos;
@@ -417,8 +403,7 @@ namespace Zensania.Reports.Universal
             int objectCount = objectsArray.Count();
             for (int i = 1; i <= objectCount; i++)
             {
-                RoomObj roomObj = null;
-                roomObj = objectsArray[i];
+                RoomObj roomObj = objectsArray[i];
                 if (roomObj != null)
                 {
                     int sortKey = TRoom_ConvertToAscii(_object, roomObj.Annotation);
@@ -439,8 +424,7 @@ namespace Zensania.Reports.Universal
             int objectCount = objectsArray.Count();
             for (int i = 1; i <= objectCount; i++)
             {
-                RoomObj roomObj = null;
-                roomObj = objectsArray[i];
+                RoomObj roomObj = objectsArray[i];
                 if (roomObj != null)
                 {
                     string orderCode = roomObj.OrderCode;
@@ -462,8 +446,7 @@ namespace Zensania.Reports.Universal
             int objectCount = objectsArray.Count();
             for (int i = 1; i <= objectCount; i++)
             {
-                RoomObj roomObj = null;
-                roomObj = objectsArray[i];
+                RoomObj roomObj = objectsArray[i];
                 if (roomObj != null)
                 {
                     string unitName = roomObj.UnitName;
@@ -540,12 +523,10 @@ namespace Zensania.Reports.Universal
         public static string TRoom_GetMainManfName(Room _object)
         {
             string result = string.Empty;
-            CatRef catRef = null;
-            catRef = _object.GetMainCatRef();
+            CatRef catRef = _object.GetMainCatRef();
             if (catRef != null)
             {
-                Catalogue cat = null;
-                cat = catRef.GetCat();
+                Catalogue cat = catRef.GetCat();
                 if (cat != null)
                 {
                     result = cat.CatManfName;
@@ -560,12 +541,10 @@ namespace Zensania.Reports.Universal
             int catRefCount = _object.CountCatRefs();
             for (int i = 1; i <= catRefCount; i++)
             {
-                CatRef catRef = null;
-                catRef = _object.GetCatRef(i);
+                CatRef catRef = _object.GetCatRef(i);
                 if (catRef != null)
                 {
-                    Catalogue cat = null;
-                    cat = catRef.GetCat();
+                    Catalogue cat = catRef.GetCat();
                     if (cat != null)
                     {
                         result = cat.GetUnit(theUnitName);

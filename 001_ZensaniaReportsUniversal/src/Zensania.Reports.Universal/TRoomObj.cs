@@ -8,12 +8,10 @@ namespace Zensania.Reports.Universal
         public static int GetGenNumValue(RoomObj _object, int id)
         {
             int result = 0;
-            Unit unit = null;
-            unit = _object.GetCatUnit();
+            Unit unit = _object.GetCatUnit();
             if (unit != null)
             {
-                GenDataBlock generalDataBlock = null;
-                generalDataBlock = unit.GetGeneralDataBlock();
+                GenDataBlock generalDataBlock = unit.GetGeneralDataBlock();
                 if (generalDataBlock != null)
                 {
                     result = generalDataBlock.GetGeneralNumValue(id);
@@ -25,12 +23,10 @@ namespace Zensania.Reports.Universal
         public static string GetGenTextValue(RoomObj _object, int id)
         {
             string result = string.Empty;
-            Unit unit = null;
-            unit = _object.GetCatUnit();
+            Unit unit = _object.GetCatUnit();
             if (unit != null)
             {
-                GenDataBlock generalDataBlock = null;
-                generalDataBlock = unit.GetGeneralDataBlock();
+                GenDataBlock generalDataBlock = unit.GetGeneralDataBlock();
                 if (generalDataBlock != null)
                 {
                     result = generalDataBlock.GetGeneralTextValue(id);
@@ -89,8 +85,7 @@ namespace Zensania.Reports.Universal
         public static bool GetCanAnnotateUnit(RoomObj _object)
         {
             bool result = false;
-            Unit unit = null;
-            unit = _object.GetCatUnit();
+            Unit unit = _object.GetCatUnit();
             if (unit != null)
             {
                 result = unit.CanAnnotate;
@@ -123,17 +118,14 @@ namespace Zensania.Reports.Universal
             }
             else
             {
-                CatRef catRef = null;
-                catRef = _object.GetObjectsCatRef();
+                CatRef catRef = _object.GetObjectsCatRef();
                 if (catRef != null)
                 {
-                    Catalogue cat = null;
-                    cat = catRef.GetCat();
+                    Catalogue cat = catRef.GetCat();
                     if (cat != null)
                     {
                         string unitName = _object.UnitName;
-                        Unit unit = null;
-                        unit = cat.GetUnit(unitName);
+                        Unit unit = cat.GetUnit(unitName);
                         if (unit == null)
                         {
                             result = true;
@@ -147,12 +139,10 @@ namespace Zensania.Reports.Universal
         public static bool IsFromDifferentCatalogue(RoomObj _object, RoomObj compareObject)
         {
             bool result = true;
-            CatRef catRef = null;
-            catRef = _object.GetObjectsCatRef();
+            CatRef catRef = _object.GetObjectsCatRef();
             if (catRef != null)
             {
-                CatRef compareCatRef = null;
-                compareCatRef = compareObject.GetObjectsCatRef();
+                CatRef compareCatRef = compareObject.GetObjectsCatRef();
                 if (compareCatRef != null)
                 {
                     int catUniqueId = catRef.CatUniqueId;
@@ -202,8 +192,7 @@ namespace Zensania.Reports.Universal
         public static int GetObjectsLocalCatID(RoomObj _object)
         {
             int result = 0;
-            CatRef catRef = null;
-            catRef = _object.GetObjectsCatRef();
+            CatRef catRef = _object.GetObjectsCatRef();
             if (catRef != null)
             {
                 result = catRef.LocalCatId;
