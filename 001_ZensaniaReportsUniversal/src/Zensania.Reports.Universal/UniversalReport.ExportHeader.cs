@@ -405,25 +405,25 @@ namespace Zensania.Reports.Universal
                 {
                     Line2 = deliveryAddress[i];
                 }
-                LegacyArray<string> array1 = new LegacyArray<string>();
+                LegacyArray<string> addressRow = new LegacyArray<string>();
                 int extra_cols = 4;
-                TSystem.InitialiseArray<string>(array1, kEmptyString, extra_cols);
+                TSystem.InitialiseArray<string>(addressRow, kEmptyString, extra_cols);
                 if (Line1 != kEmptyString || Line2 != kEmptyString)
                 {
                     if (!deliveryLine)
                     {
                         if (!deliveryAddressOnly)
                         {
-                            array1[1] = TranslationLibrary.GetTranslatedString(kAddressLabelID) + ":";
+                            addressRow[1] = TranslationLibrary.GetTranslatedString(kAddressLabelID) + ":";
                         }
-                        array1[3] = TranslationLibrary.GetTranslatedString(kDeliveryLabelID) + ":";
+                        addressRow[3] = TranslationLibrary.GetTranslatedString(kDeliveryLabelID) + ":";
                         deliveryLine = true;
                     }
                     if (!deliveryAddressOnly)
                     {
-                        array1[2] = Line1;
+                        addressRow[2] = Line1;
                     }
-                    array1[4] = Line2;
+                    addressRow[4] = Line2;
                     _result = true;
                 }
 
@@ -431,12 +431,12 @@ namespace Zensania.Reports.Universal
                 {  // if the first line gives us a heading, or will put something on row 1, start
                     if (gExportTypeRTF)
                     {
-                        RTFLibrary.RTFSetFontOnArray(exportFile, ref array1, gDefaultFont);
-                        RTFLibrary.CreateRow(exportFile, array1, colWidths, colJusts);
+                        RTFLibrary.RTFSetFontOnArray(exportFile, ref addressRow, gDefaultFont);
+                        RTFLibrary.CreateRow(exportFile, addressRow, colWidths, colJusts);
                     }
                     else if (gExportTypeTXT)
                     {
-                        TXTLibrary.TXTCreateRow(exportFile, array1, gkExportDelimChar);
+                        TXTLibrary.TXTCreateRow(exportFile, addressRow, gkExportDelimChar);
                     }
                 }
             }
@@ -611,51 +611,51 @@ namespace Zensania.Reports.Universal
                 int kMaxLines = 6;
                 for (int i = 1; i <= kMaxLines; i++)
                 {
-                    LegacyArray<string> array1 = new LegacyArray<string>();
+                    LegacyArray<string> dealerRow = new LegacyArray<string>();
 
                     if (i == 1)
                     {
-                        array1.AddItem(TranslationLibrary.GetTranslatedString(kAddressLabelID) + ":");
-                        array1.AddItem(Unused01);
-                        array1.AddItem(TranslationLibrary.GetTranslatedString(kDealerCentreNumLabelID) + ":");
-                        array1.AddItem(kDealerCentreNum);
+                        dealerRow.AddItem(TranslationLibrary.GetTranslatedString(kAddressLabelID) + ":");
+                        dealerRow.AddItem(Unused01);
+                        dealerRow.AddItem(TranslationLibrary.GetTranslatedString(kDealerCentreNumLabelID) + ":");
+                        dealerRow.AddItem(kDealerCentreNum);
                     }
                     else if (i == 2)
                     {
-                        array1.AddItem(string.Empty);
-                        array1.AddItem(Unused02);
-                        array1.AddItem(TranslationLibrary.GetTranslatedString(kDealerVATNumLabelID) + ":");
-                        array1.AddItem(kDealerVATNum);
+                        dealerRow.AddItem(string.Empty);
+                        dealerRow.AddItem(Unused02);
+                        dealerRow.AddItem(TranslationLibrary.GetTranslatedString(kDealerVATNumLabelID) + ":");
+                        dealerRow.AddItem(kDealerVATNum);
                     }
                     else if (i == 3)
                     {
-                        array1.AddItem(string.Empty);
-                        array1.AddItem(Unused03);
+                        dealerRow.AddItem(string.Empty);
+                        dealerRow.AddItem(Unused03);
                     }
                     else if (i == 4)
                     {
-                        array1.AddItem(string.Empty);
-                        array1.AddItem(DealerADDLine1);
+                        dealerRow.AddItem(string.Empty);
+                        dealerRow.AddItem(DealerADDLine1);
                     }
                     else if (i == 5)
                     {
-                        array1.AddItem(string.Empty);
-                        array1.AddItem(DealerADDLine2);
+                        dealerRow.AddItem(string.Empty);
+                        dealerRow.AddItem(DealerADDLine2);
                     }
                     else if (i == 6)
                     {
-                        array1.AddItem(string.Empty);
-                        array1.AddItem(DealerADDLine3);
+                        dealerRow.AddItem(string.Empty);
+                        dealerRow.AddItem(DealerADDLine3);
                     }
 
                     if (gExportTypeRTF)
                     {
-                        RTFLibrary.RTFSetFontOnArray(exportFile, ref array1, gDefaultFont);
-                        RTFLibrary.CreateRow(exportFile, array1, ColWidths, ColJusts);
+                        RTFLibrary.RTFSetFontOnArray(exportFile, ref dealerRow, gDefaultFont);
+                        RTFLibrary.CreateRow(exportFile, dealerRow, ColWidths, ColJusts);
                     }
                     else if (gExportTypeTXT)
                     {
-                        TXTLibrary.TXTCreateRow(exportFile, array1, gkExportDelimChar);
+                        TXTLibrary.TXTCreateRow(exportFile, dealerRow, gkExportDelimChar);
                     }
                 }
 
