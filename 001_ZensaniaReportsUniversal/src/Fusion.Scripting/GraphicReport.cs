@@ -149,7 +149,7 @@ namespace Fusion.Scripting
                 gDefaultFont = new LFont(theSection);
                 if (gDefaultFont != null)
                 {
-                    gDefaultFont.SetFamily(System.Convert.ToString(Constants.kSSFont_Helvetica));
+                    gDefaultFont.SetFamily(Constants.kSSFont_Helvetica);
                     gDefaultFont.SetSize(defaultFontSize / tempWidth1);
                     theSection.SetDefaultFont(gDefaultFont);
                 }
@@ -157,7 +157,7 @@ namespace Fusion.Scripting
                 gHeadingFont = new LFont(theSection);
                 if (gHeadingFont != null)
                 {
-                    gHeadingFont.SetFamily(System.Convert.ToString(Constants.kSSFont_Helvetica));
+                    gHeadingFont.SetFamily(Constants.kSSFont_Helvetica);
                     gHeadingFont.SetSize(defaultHeadingFontSize / tempWidth1);
                     gHeadingFont.SetBold(true);
                 }
@@ -165,7 +165,7 @@ namespace Fusion.Scripting
                 // B) Create a master page to give the 'please use landscape' with of the A3 report
                 if (gPageWidth < gPageHeight)
                 {
-                    gPageHeight = gPageHeight / System.Convert.ToDouble(2);
+                    gPageHeight = gPageHeight / 2.0;
                     gMasterPage = 1;
 
                     LFont tempFont = new LFont(theSection);

@@ -552,10 +552,10 @@ namespace Zensania.Reports.Universal
                     if (discountType == Convert.ToInt32(EDiscountType.Global))
                     {
                         discPct = Convert.ToInt32(room.GlobalDiscount);
-                        if (discPct != Convert.ToDouble(0))
+                        if (discPct != 0.0)
                         {
                             int discValue = 0;
-                            discValue = Convert.ToInt32(((Convert.ToDouble(vatBalance) * discPct) / Convert.ToDouble(100) + Convert.ToDouble(0.5)));
+                            discValue = Convert.ToInt32(((Convert.ToDouble(vatBalance) * discPct) / 100.0 + 0.5));
                             vatBalance -= discValue;
                         }
                     }
@@ -1146,7 +1146,7 @@ namespace Zensania.Reports.Universal
             int discValue = 0;
             if (percentageDiscount > 0)
             {
-                discValue = (int)(((Convert.ToDouble(originalValue) * percentageDiscount) / Convert.ToDouble(100) + Convert.ToDouble(0.5)));
+                discValue = (int)(((Convert.ToDouble(originalValue) * percentageDiscount) / 100.0 + 0.5));
             }
             return discValue;
         }

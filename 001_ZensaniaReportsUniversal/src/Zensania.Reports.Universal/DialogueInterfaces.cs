@@ -177,7 +177,7 @@ namespace Zensania.Reports.Universal
 			Boolean returnResult = false;
 			String theDialogTitle = TranslationLibrary.GetTranslatedString(kReportDialogTitle);
 			using (UserDialog theDialogue =  _object.GetSystem().CreateUserDialog(theDialogTitle)) {
-				int baseControlGroup = theDialogue.AddColumnToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog), false, false);
+				int baseControlGroup = theDialogue.AddColumnToControlGroup(Constants.kuiBaseDialog, false, false);
 				int studyChoicesRow = theDialogue.AddRowToControlGroup(baseControlGroup, false, false);
 				int additionalInfoRow = theDialogue.AddRowToControlGroup(baseControlGroup, false, false);
 				int okCancelRow = theDialogue.AddRowToControlGroup(baseControlGroup, false, false);
@@ -370,7 +370,7 @@ namespace Zensania.Reports.Universal
 			Boolean dialogueReturnResult = true;
 			VARtheCatRefs = new LegacyArray<CatRef>();	
 			using (UserDialog catalogueDialogue = _object.GetSystem().CreateUserDialog(TranslationLibrary.GetTranslatedString(kCatDialogTitleID))) {
-				int baseControlGroup = catalogueDialogue.AddColumnToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog), false, false);
+				int baseControlGroup = catalogueDialogue.AddColumnToControlGroup(Constants.kuiBaseDialog, false, false);
 				int catalogueChoiceRow = catalogueDialogue.AddRowToControlGroup(baseControlGroup, false, false);
 				int okCancelRow = catalogueDialogue.AddRowToControlGroup(baseControlGroup, false, false);
 				int cataWidth = 25;
@@ -440,7 +440,7 @@ namespace Zensania.Reports.Universal
 		public static Boolean GetNamedViewInfo(Room _object, ref LegacyArray<String> VARselectedNamedViews, ref LegacyArray<int> VARviewTypes, ref LegacyArray<Distance> VARwidths, ref LegacyArray<Distance> VARheights, ref Boolean VARshowBorder) {
 			if (_object.NameViewsCount() > 0) {
 				using (UserDialog graphicViewDialogue = _object.GetSystem().CreateUserDialog(TranslationLibrary.GetTranslatedString(kGraphicViewDialogTitleID))) {
-					int mainControlGroup = graphicViewDialogue.AddColumnToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog), false, false);
+					int mainControlGroup = graphicViewDialogue.AddColumnToControlGroup(Constants.kuiBaseDialog, false, false);
 
 					//set up the String Lists
 					String perspectiveLabel = TranslationLibrary.GetTranslatedString(UniversalReport.kPerspectiveLabelID);
@@ -448,7 +448,7 @@ namespace Zensania.Reports.Universal
 					String elevationLabel = TranslationLibrary.GetTranslatedString(UniversalReport.kElevationLabelID);
 					LegacyArray<String> addedViews = new LegacyArray<String>();  //used for current list contents;
 					for (int i = 1; i <= VARselectedNamedViews.Count(); i++) {
-						addedViews.AddItem(VARselectedNamedViews[i] + Convert.ToString(",") + UniversalReport.kSpacer + VARwidths[i].DistanceAsStr + UniversalReport.kSpacer + Convert.ToString("*") + UniversalReport.kSpacer + VARheights[i].DistanceAsStr);
+						addedViews.AddItem(VARselectedNamedViews[i] + "," + UniversalReport.kSpacer + VARwidths[i].DistanceAsStr + UniversalReport.kSpacer + "*" + UniversalReport.kSpacer + VARheights[i].DistanceAsStr);
 					}
 					LegacyArray<String> currentSelectionList = new LegacyArray<String>();
 					LegacyArray<String> perspList = new LegacyArray<String>();
@@ -569,7 +569,7 @@ namespace Zensania.Reports.Universal
 							Distance theHeight = graphicViewDialogue.GetDistanceBoxValue(heightControlId);
 							VARwidths.AddItem(theWidth);
 							VARheights.AddItem(theHeight);
-							addedViews.AddItem(theViewStr + Convert.ToString(",") + UniversalReport.kSpacer + theWidth.DistanceAsStr + UniversalReport.kSpacer + Convert.ToString("*") + UniversalReport.kSpacer + theHeight.DistanceAsStr);
+							addedViews.AddItem(theViewStr + "," + UniversalReport.kSpacer + theWidth.DistanceAsStr + UniversalReport.kSpacer + "*" + UniversalReport.kSpacer + theHeight.DistanceAsStr);
 							ReplaceStringListContents(graphicViewDialogue, selectedNamedViewsListControlId, addedViews);
               if (graphicViewDialogue.StringListCountItems(selectedNamedViewsListControlId) > 0) {
 								graphicViewDialogue.EnableControl(delNamedViewButtonId);

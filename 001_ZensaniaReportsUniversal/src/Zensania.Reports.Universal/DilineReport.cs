@@ -131,7 +131,7 @@ namespace Zensania.Reports.Universal
                 
                 Distance compare_width = new Distance(section_width); 
                 compare_width.SetDistanceUnits(Distance.EUnit.MetricMM);
-                if ( compare_width.DistanceValue > System.Convert.ToDouble(1170) )
+                if ( compare_width.DistanceValue > 1170.0 )
                 {
                     another_font_size = 12;
                     default_font_size = 18;
@@ -178,7 +178,7 @@ namespace Zensania.Reports.Universal
 
                 if ( gDefaultFont != null )
                 {
-                    gDefaultFont.SetFamily(System.Convert.ToString(Constants.kSSFont_Helvetica));
+                    gDefaultFont.SetFamily(Constants.kSSFont_Helvetica);
                     gDefaultFont.SetSize(another_font_size/landscape);
                     theSection.SetDefaultFont(gDefaultFont);
                 }
@@ -187,7 +187,7 @@ namespace Zensania.Reports.Universal
 
                 if ( gHeadingFont != null )
                 {
-                    gHeadingFont.SetFamily(System.Convert.ToString(Constants.kSSFont_Helvetica));
+                    gHeadingFont.SetFamily(Constants.kSSFont_Helvetica);
                     gHeadingFont.SetSize(default_font_size/landscape);
                     gHeadingFont.SetBold(true);
                 }
@@ -196,7 +196,7 @@ namespace Zensania.Reports.Universal
 
                 if ( gBoldNormal != null )
                 {
-                    gBoldNormal.SetFamily(System.Convert.ToString(Constants.kSSFont_Helvetica));
+                    gBoldNormal.SetFamily(Constants.kSSFont_Helvetica);
                     gBoldNormal.SetSize(another_font_size/landscape);
                     gBoldNormal.SetBold(true);
                 }
@@ -204,7 +204,7 @@ namespace Zensania.Reports.Universal
 
                 if ( gPageWidth < gPageHeight )
                 {
-                    gPageHeight = gPageHeight / System.Convert.ToDouble(2);
+                    gPageHeight = gPageHeight / 2.0;
 
                     LFont large_font = new LFont(theSection);
                     large_font.SetSize(18);
@@ -369,7 +369,7 @@ namespace Zensania.Reports.Universal
             {
                 using (UserDialog userDialog = _object.GetSystem().CreateUserDialog(promptStr))
                 {
-                    int hControlGroup = userDialog.AddColumnToControlGroup(System.Convert.ToInt32(Constants.kuiBaseDialog), true, false);
+                    int hControlGroup = userDialog.AddColumnToControlGroup(Constants.kuiBaseDialog, true, false);
 
                     int vTopGroup = userDialog.AddRowToControlGroup(hControlGroup, false, false);
                     int vBottomGroup = userDialog.AddRowToControlGroup(hControlGroup, false, false);
@@ -943,7 +943,7 @@ namespace Zensania.Reports.Universal
                     if ( _mainUnit != null )
                     {
                         String partCode = _mainUnit.UnitName;
-                        Int32 hroomobj = _object.CreateObject(hCatid, partCode, new Distance(0), new Distance(0), new Distance(0), new Distance(0), new Distance(0), new Distance(0), System.Convert.ToDouble(0));
+                        Int32 hroomobj = _object.CreateObject(hCatid, partCode, new Distance(0), new Distance(0), new Distance(0), new Distance(0), new Distance(0), new Distance(0), 0.0);
                         RoomObj _tempRobj = null;
                         _tempRobj = _object.GetObjectByRef(hroomobj);
                         if ( _tempRobj != null )

@@ -272,7 +272,7 @@ namespace Zensania.Reports.Universal
 			
 			for(; prefFloat <= floatNum; prefFloat++)
 			{
-				double VARfloat = Convert.ToDouble(0);
+				double VARfloat = 0.0;
 				_ = _object.GetNthGeneralFloatValue(prefFloat, ref resultNum, ref VARfloat);
 				_ = toPrefList.SetPrefReal(VARfloat, gkProcessDataSection, gkProcessDataFloatEntry, prefFloat, 1);
 			}
@@ -326,7 +326,7 @@ namespace Zensania.Reports.Universal
 			
 			for(; prefFloat <= floatNum; prefFloat++)
 			{
-				double VARfloat = Convert.ToDouble(0);
+				double VARfloat = 0.0;
 				VARfloat = _object.GetPrefReal(gkProcessDataSection, gkProcessDataFloatEntry, prefFloat, 1);
 				_ = toGenDataBlock.SetGeneralFloatValue(prefFloat, VARfloat);
 			}

@@ -106,7 +106,7 @@ namespace Zensania.Reports.Universal
 
         public static bool IsNonVat(RoomObj _object)
         {
-            return _object.VATCategory <= 0 || _object.VAT == Convert.ToDouble(0);
+            return _object.VATCategory <= 0 || _object.VAT == 0.0;
         }
 
         public static bool IsNSU(RoomObj _object)

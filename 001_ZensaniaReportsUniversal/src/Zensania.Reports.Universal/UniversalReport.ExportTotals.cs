@@ -163,7 +163,7 @@ namespace Zensania.Reports.Universal
                         int vatParams = 0;
                         string vatLabel = string.Empty;
                         int vatTotalString = 0;
-                        double vatRateToUse = Convert.ToDouble(0);
+                        double vatRateToUse = 0.0;
                         //Check if Vat Totals Have Been Modified By Any Preceding Plugin
                         if (catVatTotals.Count() > 0)
                         {
@@ -282,7 +282,7 @@ namespace Zensania.Reports.Universal
                 if (discountType == Convert.ToInt32(EDiscountType.Global))
                 {
                     double globalDiscount = _object.GlobalDiscount;
-                    if (globalDiscount != Convert.ToDouble(0))
+                    if (globalDiscount != 0.0)
                         percentagesToUse.AddItem(globalDiscount);
                 }
                 else if (discountType == Convert.ToInt32(EDiscountType.ByManufacturer))
@@ -431,7 +431,7 @@ namespace Zensania.Reports.Universal
             if (discountType == Convert.ToInt32(EDiscountType.Global))
             {
                 double globalDiscount = _object.GlobalDiscount;
-                if (globalDiscount != Convert.ToDouble(0))
+                if (globalDiscount != 0.0)
                 {
                     discountAdded = ExportDiscounts(_object, exportFile, colWidths, colJusts, globalDiscount, addtotalReportPrices, addtotalTradePrices, manfCategoryDisplayNames, vatToDiscountValue, Convert.ToInt32(EDiscountType.Global), ref vatToDiscountValue, numberOfTableColumns);
                     //Remove Discounted Amount From Category Values
@@ -459,7 +459,7 @@ namespace Zensania.Reports.Universal
                         if (manfCategoryColIndex > 0)
                         {
                             double discPerc = percentagesToUse[manfCategoryColIndex];
-                            if (discPerc != Convert.ToDouble(0))
+                            if (discPerc != 0.0)
                             {                                
                                 vatToDiscountValue = 0;
                                 discountAdded = ExportDiscounts(_object, exportFile, colWidths, colJusts, discPerc, 1, index, manfCategoryDisplayNames, index, discountType, ref vatToDiscountValue, numberOfTableColumns);
@@ -480,13 +480,13 @@ namespace Zensania.Reports.Universal
                 _object.GetCategoryDiscounts(ref reportCatArray, ref percentagesToUse);
                 for (int index = 1; index <= categoryPrices.Count(); index++)
                 {
-                    int currentCat = Convert.ToInt32(kBaseReportCategoryLabel) + index;
+                    int currentCat = kBaseReportCategoryLabel + index;
                     TranslationLibrary.GetTranslatedString(currentCat);
                     int catIndex = TSystem.IsItemInReportCatArray(reportCatArray, index);
                     if (catIndex > 0)
                     {
                         double discPerc = percentagesToUse[catIndex];
-                        if (discPerc != Convert.ToDouble(0))
+                        if (discPerc != 0.0)
                         {                            
                             vatToDiscountValue = 0;
                             discountAdded = ExportDiscounts(_object, exportFile, colWidths, colJusts, discPerc, index, addtotalTradePrices, manfCategoryDisplayNames, index, discountType, ref vatToDiscountValue, numberOfTableColumns);
@@ -790,7 +790,7 @@ namespace Zensania.Reports.Universal
                     }
                     if (PropPaymentsFunc.gDateEntries.Count() >= n)
                     {
-                        tableRowStrings.AddItem(StringExtensions.DateAsString(PropPaymentsFunc.gDateEntries[n], Convert.ToInt32(Constants.kiuShortDate)));
+                        tableRowStrings.AddItem(StringExtensions.DateAsString(PropPaymentsFunc.gDateEntries[n], Constants.kiuShortDate));
                     }
                     if (PropPaymentsFunc.gPaymentTypeEntries.Count() >= n)
                     {

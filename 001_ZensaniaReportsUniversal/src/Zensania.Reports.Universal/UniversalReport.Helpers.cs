@@ -99,7 +99,7 @@ namespace Zensania.Reports.Universal
 
         public static double GetDimensionMultiplier(string _object)
         {
-            double multipler = Convert.ToDouble(0);
+            double multipler = 0.0;
 
             string cMeter = "m";
             string cCentimeter = "cm";
@@ -130,7 +130,7 @@ namespace Zensania.Reports.Universal
 
                     convertedMeasurement = originalMeasurement.GetDistanceAs((Distance.EUnit)(0));
                     multipler = (convertedMeasurement.DistanceValue / originalMeasurement.DistanceValue
-                                  / Convert.ToDouble(1000));
+                                  / 1000.0);
                 }
                 else if ((TString.CompareStrings(_object, cCentimeter)))
                 {
@@ -155,7 +155,7 @@ namespace Zensania.Reports.Universal
 
                     convertedMeasurement = originalMeasurement.GetDistanceAs((Distance.EUnit)(1));
                     multipler = (convertedMeasurement.DistanceValue / originalMeasurement.DistanceValue
-                                  / Convert.ToDouble(32));
+                                  / 32.0);
                 }
                 else if ((TString.CompareStrings(_object, cFoot)))
                 {
@@ -164,7 +164,7 @@ namespace Zensania.Reports.Universal
 
                     convertedMeasurement = originalMeasurement.GetDistanceAs((Distance.EUnit)(1));
                     multipler = (convertedMeasurement.DistanceValue / originalMeasurement.DistanceValue
-                                  / Convert.ToDouble(384));
+                                  / 384.0);
                 }
             }
 
@@ -229,7 +229,7 @@ namespace Zensania.Reports.Universal
                     if ((Convert.ToInt32(_object.DiscountType) == Convert.ToInt32((EDiscountType)(0))))
                     {
                         globalDiscount = _object.GlobalDiscount;
-                        if (globalDiscount != Convert.ToDouble(0))
+                        if (globalDiscount != 0.0)
                         {
                             //  Calls in categories fn to get discounted value
                             itemPrice -= Categories.GetDiscountedValue(_object, itemPrice, globalDiscount);
@@ -304,7 +304,7 @@ namespace Zensania.Reports.Universal
 
         public static int GetDisplayedColourLinkId(DLTBlock _object, DLTEntry dltEntry, int nthColourLink)
         {
-            int iGDCL = Convert.ToInt32(0);
+            int iGDCL = 0;
 
             int intValueGDCL = 0;
 
@@ -371,7 +371,7 @@ namespace Zensania.Reports.Universal
                 int tempVcat = 0;
                 string tempManufacturer = string.Empty;
                 int tempVTotal = 0;
-                double tempVPercentage = Convert.ToDouble(0);
+                double tempVPercentage = 0.0;
                 string keyElement = gVatCategoryList[i];
 
                 if(GetVatCategory(keyElement, ref tempVcat, ref tempManufacturer, ref tempVTotal, ref tempVPercentage)
@@ -497,7 +497,7 @@ namespace Zensania.Reports.Universal
             if (discType == (EDiscountType)(0))
             {
                 double globalDiscount = _object.GlobalDiscount;
-                if (globalDiscount != Convert.ToDouble(0))
+                if (globalDiscount != 0.0)
                 {
                     thePercent = globalDiscount;
 
@@ -541,7 +541,7 @@ namespace Zensania.Reports.Universal
                             {
                                 thePercent = VARmanfDiscPercentArray[kWhatever];
 
-                                if (thePercent != Convert.ToDouble(0))
+                                if (thePercent != 0.0)
                                 {
                                     if (unitPriceWithoutVAT > 0)
                                     {

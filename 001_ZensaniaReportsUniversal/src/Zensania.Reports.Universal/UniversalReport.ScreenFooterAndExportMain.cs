@@ -45,31 +45,31 @@ namespace Zensania.Reports.Universal
             if (gkShowDualCurrencyPrices)
             {
                 rightMostColumn.SetColumnWidth(colA,
-                    new Distance(gPageWidth / Convert.ToDouble(3.333333)));
+                    new Distance(gPageWidth / 3.333333));
                 rightMostColumn.SetColumnWidth(colB,
-                    new Distance(gPageWidth / Convert.ToDouble(10)));
+                    new Distance(gPageWidth / 10.0));
                 rightMostColumn.SetColumnWidth(colD,
-                    new Distance(gPageWidth / Convert.ToDouble(10)));
+                    new Distance(gPageWidth / 10.0));
                 rightMostColumn.SetColumnWidth(colC,
-                    new Distance(gPageWidth / Convert.ToDouble(10)));
+                    new Distance(gPageWidth / 10.0));
                 rightMostColumn.SetColumnWidth(colE,
-                    new Distance(gPageWidth / Convert.ToDouble(5)));
+                    new Distance(gPageWidth / 5.0));
                 rightMostColumn.SetColumnWidth(colF,
-                    new Distance(gPageWidth / Convert.ToDouble(5)));
+                    new Distance(gPageWidth / 5.0));
             }
             else
             {
                 rightMostColumn.SetColumnWidth(colA,
-                    new Distance(gPageWidth / Convert.ToDouble(2.5)));
+                    new Distance(gPageWidth / 2.5));
                 rightMostColumn.SetColumnWidth(colB,
-                    new Distance(gPageWidth / Convert.ToDouble(10)));
+                    new Distance(gPageWidth / 10.0));
                 rightMostColumn.SetColumnWidth(colD,
-                    new Distance(gPageWidth / Convert.ToDouble(10)));
-                rightMostColumn.SetColumnWidth(colC, new Distance(Convert.ToDouble(0)));
+                    new Distance(gPageWidth / 10.0));
+                rightMostColumn.SetColumnWidth(colC, new Distance(0.0));
                 rightMostColumn.SetColumnWidth(colE,
-                    new Distance(gPageWidth / Convert.ToDouble(5)));
+                    new Distance(gPageWidth / 5.0));
                 rightMostColumn.SetColumnWidth(colF,
-                    new Distance(gPageWidth / Convert.ToDouble(5)));
+                    new Distance(gPageWidth / 5.0));
             }
             rightMostColumn.SetCell(colA, 1, new LTextField(theSection,
                 (string) eventColumnLabel, gkBoldFont));
@@ -115,7 +115,7 @@ namespace Zensania.Reports.Universal
                         rightMostColumn.SetCell(colE, c + 1,
                             new LTextField(theSection,
                             PropPaymentsFunc.gDateEntries[c].DateAsString(
-                            Convert.ToInt32(Constants.kiuShortDate))));
+                            Constants.kiuShortDate)));
                     }
                     if (c <= numPaymentMethodEntries)
                     {
@@ -142,12 +142,12 @@ namespace Zensania.Reports.Universal
             }
             theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
                 LSection.EPosition.RelTL, rightMostColumn,
-                LSection.EPosition.RelBL, true, new Distance(Convert.ToDouble(0)),
-                new Distance(Convert.ToDouble(5)));
+                LSection.EPosition.RelBL, true, new Distance(0.0),
+                new Distance(5.0));
             theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
                 LSection.EPosition.RelTL, notesTable, LSection.EPosition.RelBL,
-                true, new Distance(Convert.ToDouble(0)),
-                new Distance(Convert.ToDouble(5)));
+                true, new Distance(0.0),
+                new Distance(5.0));
             return true;
         }
 
@@ -177,8 +177,8 @@ namespace Zensania.Reports.Universal
                         theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
                             LSection.EPosition.RelTL, txtTable,
                             LSection.EPosition.RelBL, true,
-                            new Distance(Convert.ToDouble(0)),
-                            new Distance(Convert.ToDouble(5)));
+                            new Distance(0.0),
+                            new Distance(5.0));
                     }
                 }
             }
@@ -218,8 +218,8 @@ namespace Zensania.Reports.Universal
                 theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
                     LSection.EPosition.RelTL, signatureTable,
                     LSection.EPosition.RelBL, true,
-                    new Distance(Convert.ToDouble(0)),
-                    new Distance(Convert.ToDouble(20)));
+                    new Distance(0.0),
+                    new Distance(20.0));
             }
             else if (gkCurrentReportStyle == gkModernReportStyle)
             {
@@ -254,8 +254,8 @@ namespace Zensania.Reports.Universal
                 theSection.AddFieldRelative(Convert.ToInt32(LSection.EPosition.LastFieldAdded),
                     LSection.EPosition.RelTL, signatureTable,
                     LSection.EPosition.RelBL, true,
-                    new Distance(Convert.ToDouble(0)),
-                    new Distance(Convert.ToDouble(20)));
+                    new Distance(0.0),
+                    new Distance(20.0));
             }
             return true;
         }
@@ -440,8 +440,8 @@ namespace Zensania.Reports.Universal
         public static bool ExportMain(Room _object, string reportName)
         {
             LegacyFile theExportFile = new LegacyFile();
-            string theFilename = Convert.ToString("");
-            string theDirectory = Convert.ToString("");
+            string theFilename = "";
+            string theDirectory = "";
             if (CreateExportFile(_object, ref theExportFile, ref theFilename,
                     ref theDirectory, reportName) && theExportFile != null)
             {
@@ -508,10 +508,10 @@ namespace Zensania.Reports.Universal
                             {
                                 T2DArray.AddStringItem(itemPrefs,
                                     Categories.GetManfNameWithOverride(_object,
-                                        targetCatRef), Convert.ToInt32(1), nCat);
+                                        targetCatRef), 1, nCat);
                                 Categories.gCatVatRates = GetVatValues(targetCatRef);
                                 TSystem.InitialiseArray<int>(
-                                    Categories.gCatVatTotals, Convert.ToInt32(0),
+                                    Categories.gCatVatTotals, 0,
                                     Categories.gCatVatRates.Count());
                                 if (gOrder)
                                 {
@@ -669,7 +669,7 @@ namespace Zensania.Reports.Universal
                         Constants.kOk))
                 {
                     success = true;
-                    theFile.GetDetails(ref VARfileName, Convert.ToString(""),
+                    theFile.GetDetails(ref VARfileName, "",
                         ref VARtheDirectory);
                 }
             }
@@ -680,7 +680,7 @@ namespace Zensania.Reports.Universal
                     theFile.Remove();
                 }
                 success = true;
-                theFile.GetDetails(ref VARfileName, Convert.ToString(""),
+                theFile.GetDetails(ref VARfileName, "",
                     ref VARtheDirectory);
             }
             if (success)

@@ -262,7 +262,7 @@ namespace Zensania.Reports.Universal
                         int catVatCode = 0;
                         string catVatDescription = string.Empty;
                         int catVatTotal = 0;
-                        double catVatRate = Convert.ToDouble(0);
+                        double catVatRate = 0.0;
                         if (catVatTotals.Count() > 0)
                         {
                             int arrayOffset = 1;
@@ -340,7 +340,7 @@ namespace Zensania.Reports.Universal
                 if (discountType == EDiscountType.Global)
                 {
                     Double globalDiscount = _object.GlobalDiscount;
-                    if (globalDiscount != Convert.ToDouble(0))
+                    if (globalDiscount != 0.0)
                     {
                         discounts.AddItem(globalDiscount);
                     }
@@ -449,7 +449,7 @@ namespace Zensania.Reports.Universal
                         if (itemIsInManf > 0)
                         {
                             Double discount = discounts[itemIsInManf];
-                            if (discount != Convert.ToDouble(0))
+                            if (discount != 0.0)
                             {
                                 int discountAmount = 0;
                                 success = DisplayDiscounts(_object, theSection, ref VARtotalsTable, ref VARrowCounter, discount, gkTotalDiscountText, catArrayIndex, manfCategoryDisplayNames, catArrayIndex, EDiscountType.ByManufacturer, ref discountAmount, numberOfTableColumns);
@@ -477,7 +477,7 @@ namespace Zensania.Reports.Universal
                     if (itemIsInCatArray > 0)
                     {
                         Double discount = discounts[itemIsInCatArray];
-                        if (discount != Convert.ToDouble(0))
+                        if (discount != 0.0)
                         {
                             int discountAmount = 0;
                             success = DisplayDiscounts(_object, theSection, ref VARtotalsTable, ref VARrowCounter, discount, catArrayIndex, gkNoName, manfCategoryDisplayNames, catArrayIndex, EDiscountType.ByCategory, ref discountAmount, numberOfTableColumns);
@@ -493,11 +493,11 @@ namespace Zensania.Reports.Universal
 
             // Global discounts
             Double globalDiscount = _object.GlobalDiscount;
-            if (globalDiscount != Convert.ToDouble(0))
+            if (globalDiscount != 0.0)
             {
                 int globalDiscountAmount = 0;
                 Double currentDiscount = globalDiscount;
-                if (currentDiscount != Convert.ToDouble(0))
+                if (currentDiscount != 0.0)
                 {
                     success = DisplayDiscounts(_object, theSection, ref VARtotalsTable, ref VARrowCounter, currentDiscount, gkDiscountTypeIndex, gkNoName, manfCategoryDisplayNames, gkManfCategoryColIndex, EDiscountType.Global, ref globalDiscountAmount, numberOfTableColumns);
                     if (success)
@@ -652,9 +652,9 @@ namespace Zensania.Reports.Universal
             VARpriceTable.SetColumnWidth(1, gPageWidth - totalWidth);
             if (numberOfColumns > 1)
             {
-                int nativeAlternatePrice = nativePrice.CurrencyConvert((EPriceType)Convert.ToInt32(gkAlternatePricing));
-                string nativeText = nativePrice.GetAsCurrency((EPriceType)Convert.ToInt32(gkPrimaryPricing), gkShowCurrencySymbolInUnitList, true);
-                string alternateText = nativeAlternatePrice.GetAsCurrency((EPriceType)Convert.ToInt32(gkAlternatePricing), gkShowCurrencySymbolInUnitList, true);
+                int nativeAlternatePrice = nativePrice.CurrencyConvert((EPriceType)gkAlternatePricing);
+                string nativeText = nativePrice.GetAsCurrency((EPriceType)gkPrimaryPricing, gkShowCurrencySymbolInUnitList, true);
+                string alternateText = nativeAlternatePrice.GetAsCurrency((EPriceType)gkAlternatePricing, gkShowCurrencySymbolInUnitList, true);
                 LTextField nativeCurrency = new LTextField(theSection, nativeText);
                 LTextField alternateCurrency = new LTextField(theSection, alternateText);
                 nativeCurrency.SetJustification(EJustification.Left);

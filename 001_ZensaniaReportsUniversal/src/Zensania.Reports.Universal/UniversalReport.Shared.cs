@@ -424,7 +424,7 @@ namespace Zensania.Reports.Universal
 							{
 								int typeID = objDLTBlock.GetTotalNthDLTType(i);
 
-								if (typeID != System.Convert.ToInt32(0))
+								if (typeID != 0)
 								{
 									string typeString = objDLTBlock.GetDLTTypeDescription(typeID);
 									string entryString = objDLTBlock.GetDLTEntryDescription(typeID);
@@ -450,7 +450,7 @@ namespace Zensania.Reports.Universal
 											int colourLinkID = objDLTBlock.GetNthDLTColourLink(typeID, j);
 
 											// Check that this is not an empty colour link
-											if (colourLinkID != System.Convert.ToInt32(0))
+											if (colourLinkID != 0)
 											{
 												string colourLinkString = objDLTBlock.GetDLTColourLinkDescription(colourLinkID);
 												string materialString = objDLTBlock.GetDLTMaterialDescription(colourLinkID);
@@ -643,7 +643,7 @@ namespace Zensania.Reports.Universal
 							{
 								for (int j = 1; j <= numberOfColourLinks; j++)
 								{
-									int clId = Convert.ToInt32(0);
+									int clId = 0;
 									if (!gDisplayHiddenDlts)
 									{
 										if (dltEntryObj != null)
@@ -761,7 +761,7 @@ namespace Zensania.Reports.Universal
 								{
 									for (int j = 1; j <= numberOfColourLinks; j++)
 									{
-										int clId = Convert.ToInt32(0);
+										int clId = 0;
 										if (!gDisplayHiddenDlts)
 											clId = GetDisplayedColourLinkId(_object, dltEntryObj, j);
 										else
@@ -983,7 +983,7 @@ namespace Zensania.Reports.Universal
 							{
 								int colourLinkID = _object.GetNthDLTColourLink(typeIDToFind, j);
 								
-								if (colourLinkID != System.Convert.ToInt32(0))
+								if (colourLinkID != 0)
 								{
 									string colourLinkString = _object.GetDLTColourLinkDescription(colourLinkID);
 									string materialString = _object.GetDLTMaterialDescription(colourLinkID);

@@ -215,7 +215,7 @@ namespace Zensania.Reports.Universal
                 for(j=1; j<= paymentStringsEnd; j++)
                 {
                     double percentage = PropPay_GetValue(gdb,j,gkPropPay_BasePercentID);
-                    double calcAmount = Convert.ToDouble(0);
+                    double calcAmount = 0.0;
                     if (percentage > 0)
                     {
                         calcAmount = roomPrice * percentage / 100;
