@@ -256,25 +256,25 @@ namespace Zensania.Reports.Universal
 			{
 				var VARnum = 0;
 				var VARindex = 0;
-				_ = _object.GetNthGeneralNumValue(prefNum, ref VARindex, ref VARnum);
+				_object.GetNthGeneralNumValue(prefNum, ref VARindex, ref VARnum);
 				if(VARindex != gkProcessTypeIndex)
 				{
-					_ = toPrefList.SetPrefInteger(VARnum, gkProcessDataSection, gkProcessDataNumEntry, prefNum, 1);
+					toPrefList.SetPrefInteger(VARnum, gkProcessDataSection, gkProcessDataNumEntry, prefNum, 1);
 				}
 			}
 			
 			for(; prefBool <= boolNum; prefBool++)
 			{
 				bool VARbool = false;
-				_ = _object.GetNthGeneralBoolValue(prefBool, ref resultNum, ref VARbool);
-				_ = toPrefList.SetPrefBoolean(VARbool, gkProcessDataSection, gkProcessDataBoolEntry, prefBool, 1);
+				_object.GetNthGeneralBoolValue(prefBool, ref resultNum, ref VARbool);
+				toPrefList.SetPrefBoolean(VARbool, gkProcessDataSection, gkProcessDataBoolEntry, prefBool, 1);
 			}
 			
 			for(; prefFloat <= floatNum; prefFloat++)
 			{
 				double VARfloat = 0.0;
-				_ = _object.GetNthGeneralFloatValue(prefFloat, ref resultNum, ref VARfloat);
-				_ = toPrefList.SetPrefReal(VARfloat, gkProcessDataSection, gkProcessDataFloatEntry, prefFloat, 1);
+				_object.GetNthGeneralFloatValue(prefFloat, ref resultNum, ref VARfloat);
+				toPrefList.SetPrefReal(VARfloat, gkProcessDataSection, gkProcessDataFloatEntry, prefFloat, 1);
 			}
 			
 			for(; prefText <= textNum; prefText++)
@@ -284,15 +284,15 @@ namespace Zensania.Reports.Universal
 				VARtext = _object.GetNthGeneralTextValue(prefText, ref VARindex);
 				if(VARindex != gkProcessDescriptionIndex)
 				{
-					_ = toPrefList.SetPrefString(VARtext, gkProcessDataSection, gkProcessDataTextEntry, prefText, 1);
+					toPrefList.SetPrefString(VARtext, gkProcessDataSection, gkProcessDataTextEntry, prefText, 1);
 				}
 			}
 			
 			string VARdescription = _object.GetGeneralTextValue(gkProcessDescriptionIndex);
-			_ = toPrefList.SetPrefString(VARdescription, gkProcessDataSection, gkProcessDescriptionEntry, 1, 1);
+			toPrefList.SetPrefString(VARdescription, gkProcessDataSection, gkProcessDescriptionEntry, 1, 1);
 			
 			int VARtype = _object.GetGeneralNumValue(gkProcessTypeIndex);
-			_ = toPrefList.SetPrefInteger(VARtype, gkProcessDataSection, gkProcessTypeEntry, 1, 1);
+			toPrefList.SetPrefInteger(VARtype, gkProcessDataSection, gkProcessTypeEntry, 1, 1);
 
 			return toPrefList;
 		}
@@ -314,35 +314,35 @@ namespace Zensania.Reports.Universal
 			{
 				var VARnum = 0;
 				VARnum = _object.GetPrefInteger(gkProcessDataSection, gkProcessDataNumEntry, prefNum, 1);
-				_ = toGenDataBlock.SetGeneralNumValue(prefNum, VARnum);
+				toGenDataBlock.SetGeneralNumValue(prefNum, VARnum);
 			}
 			
 			for(; prefBool <= boolNum; prefBool++)
 			{
 				var VARbool = false;
 				VARbool = _object.GetPrefBoolean(gkProcessDataSection, gkProcessDataBoolEntry, prefBool, 1);
-				_ = toGenDataBlock.SetGeneralBoolValue(prefBool, VARbool);
+				toGenDataBlock.SetGeneralBoolValue(prefBool, VARbool);
 			}
 			
 			for(; prefFloat <= floatNum; prefFloat++)
 			{
 				double VARfloat = 0.0;
 				VARfloat = _object.GetPrefReal(gkProcessDataSection, gkProcessDataFloatEntry, prefFloat, 1);
-				_ = toGenDataBlock.SetGeneralFloatValue(prefFloat, VARfloat);
+				toGenDataBlock.SetGeneralFloatValue(prefFloat, VARfloat);
 			}
 
 			for(; prefText <= textNum; prefText++)
 			{
 				string VARtext = Convert.ToString(0);
 				VARtext = _object.GetPrefString(gkProcessDataSection, gkProcessDataTextEntry, prefText, 1);
-				_ = toGenDataBlock.SetGeneralTextValue(prefText, VARtext);
+				toGenDataBlock.SetGeneralTextValue(prefText, VARtext);
 			}
 
 			string VARdescription = _object.GetPrefString(gkProcessDataSection, gkProcessDescriptionEntry, 1, 1);
-			_ = toGenDataBlock.SetGeneralTextValue(gkProcessDescriptionIndex, VARdescription);
+			toGenDataBlock.SetGeneralTextValue(gkProcessDescriptionIndex, VARdescription);
 			
 			int VARtype = _object.GetPrefInteger(gkProcessDataSection, gkProcessTypeEntry, 1, 1);
-			_ = toGenDataBlock.SetGeneralNumValue(gkProcessTypeIndex, VARtype);
+			toGenDataBlock.SetGeneralNumValue(gkProcessTypeIndex, VARtype);
 			
 			return toGenDataBlock;
 		}
@@ -408,28 +408,28 @@ namespace Zensania.Reports.Universal
 					{
 						int theIndex = 0;
 						int theValue = 0;
-						_ = _object.GetNthGeneralNumValue(i, ref theIndex, ref theValue);
+						_object.GetNthGeneralNumValue(i, ref theIndex, ref theValue);
 						if(theIndex != gkProcessTypeIndex)
 						{
-							_ = _object.DeleteGeneralNumValue(theIndex);
+							_object.DeleteGeneralNumValue(theIndex);
 						}
 					}
 					else if(processParamType == gkProcessParamTypeBoolean)
 					{
-						_ = _object.DeleteGeneralBoolValue(i);
+						_object.DeleteGeneralBoolValue(i);
 					}
 					else if(processParamType == gkProcessParamTypeString || processParamType == gkProcessParamTypeDir || processParamType == gkProcessParamTypeFileSpec)
 					{
 						int theIndex = 0;
-						_ = _object.GetNthGeneralTextValue(i, ref theIndex);
+						_object.GetNthGeneralTextValue(i, ref theIndex);
 						if(theIndex != gkProcessDescriptionIndex)
 						{
-							_ = _object.DeleteGeneralTextValue(theIndex);
+							_object.DeleteGeneralTextValue(theIndex);
 						}
 					}
 					else if(processParamType == gkProcessParamTypeFloat || processParamType == gkProcessParamTypeDist)
 					{
-						_ = _object.DeleteGeneralFloatValue(i);
+						_object.DeleteGeneralFloatValue(i);
 					}
 				}
 			}
@@ -445,19 +445,19 @@ namespace Zensania.Reports.Universal
 				{
 					if(processParamType == gkProcessParamTypeInteger || processParamType == gkProcessParamTypeId)
 					{
-						_ = _object.DeletePrefValue(gkProcessDataSection, gkProcessDataNumEntry, i, 1);
+						_object.DeletePrefValue(gkProcessDataSection, gkProcessDataNumEntry, i, 1);
 					}
 					else if(processParamType == gkProcessParamTypeBoolean)
 					{
-						_ = _object.DeletePrefValue(gkProcessDataSection, gkProcessDataBoolEntry, i, 1);
+						_object.DeletePrefValue(gkProcessDataSection, gkProcessDataBoolEntry, i, 1);
 					}
 					else if(processParamType == gkProcessParamTypeString || processParamType == gkProcessParamTypeDir || processParamType == gkProcessParamTypeFileSpec)
 					{
-						_ = _object.DeletePrefValue(gkProcessDataSection, gkProcessDataTextEntry, i, 1);
+						_object.DeletePrefValue(gkProcessDataSection, gkProcessDataTextEntry, i, 1);
 					}
 					else if(processParamType == gkProcessParamTypeFloat || processParamType == gkProcessParamTypeDist)
 					{
-						_ = _object.DeletePrefValue(gkProcessDataSection, gkProcessDataFloatEntry, i, 1);
+						_object.DeletePrefValue(gkProcessDataSection, gkProcessDataFloatEntry, i, 1);
 					}
 				}
 			}
