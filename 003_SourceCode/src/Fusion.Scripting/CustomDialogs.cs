@@ -55,24 +55,24 @@ public static class CustomDialogs
 
         using UserDialog lDlg = _object.GetSystem().CreateUserDialog(title);
 
-        int lBaseDialog = lDlg.AddColumnToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog), Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lTopPanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lTopCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lMiddlePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lBottomCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lBottomPanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
+        int lBaseDialog = lDlg.AddColumnToControlGroup(Constants.kuiBaseDialog, false, false);
+        int lTopPanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lTopCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lMiddlePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lBottomCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lBottomPanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
 
-        lDlg.AddLabel(lTopPanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
-        lDlg.AddLabel(lMiddlePanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
-        lDlg.AddLabel(lBottomPanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
+        lDlg.AddLabel(lTopPanel, false, gCustDlg_kNullChar);
+        lDlg.AddLabel(lMiddlePanel, false, gCustDlg_kNullChar);
+        lDlg.AddLabel(lBottomPanel, false, gCustDlg_kNullChar);
 
-        int lLeftPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lRightPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(true), Convert.ToBoolean(false));
-        int lBottomLeftPanel = lDlg.AddColumnToControlGroup(lBottomCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
+        int lLeftPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, false, false);
+        lDlg.AddColumnToControlGroup(lTopCentrePanel, false, false);
+        int lRightPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, true, false);
+        int lBottomLeftPanel = lDlg.AddColumnToControlGroup(lBottomCentrePanel, false, false);
 
-        lDlg.AddLabel(lLeftPanel, Convert.ToBoolean(false), gCustDlg_kSpacer);
-        lDlg.AddLabel(lBottomLeftPanel, Convert.ToBoolean(false), gCustDlg_kSpacer);
+        lDlg.AddLabel(lLeftPanel, false, gCustDlg_kSpacer);
+        lDlg.AddLabel(lBottomLeftPanel, false, gCustDlg_kSpacer);
 
         // Insert a message body
 
@@ -83,7 +83,7 @@ public static class CustomDialogs
             i = 1;
             while (i <= NumberOfLines)
             {
-                lDlg.AddLabel(lRightPanel, Convert.ToBoolean(false), msg[i] + gCustDlg_kSpacer);
+                lDlg.AddLabel(lRightPanel, false, msg[i] + gCustDlg_kSpacer);
                 i = i + 1;
             }
         }
@@ -98,7 +98,7 @@ public static class CustomDialogs
             while (i <= TotalButtons)
             {
                 int VARbutton = 0;
-                VARbutton = lDlg.AddPushButton(lBottomCentrePanel, Convert.ToBoolean(false), buttonText[i]);
+                VARbutton = lDlg.AddPushButton(lBottomCentrePanel, false, buttonText[i]);
                 ButtonArray.AddItem(VARbutton);
 
                 i = i + 1;
@@ -108,8 +108,8 @@ public static class CustomDialogs
         lDlg.SetDefaultButton(ButtonArray[1]);
         lDlg.Open();
 
-        bool exitLoop = Convert.ToBoolean(false);
-        while (exitLoop == Convert.ToBoolean(false))
+        bool exitLoop = false;
+        while (exitLoop == false)
         {  //Loop until a button is pressed
             int ButtonHit = 0;
             ButtonHit = lDlg.ControlHit();
@@ -155,24 +155,24 @@ public static class CustomDialogs
 
         using UserDialog lDlg = _object.GetSystem().CreateUserDialog(title);
 
-        int lBaseDialog = lDlg.AddColumnToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog), Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lTopPanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lTopCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lMiddlePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lBottomCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lBottomPanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
+        int lBaseDialog = lDlg.AddColumnToControlGroup(Constants.kuiBaseDialog, false, false);
+        int lTopPanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lTopCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lMiddlePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lBottomCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lBottomPanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
 
-        lDlg.AddLabel(lTopPanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
-        lDlg.AddLabel(lMiddlePanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
-        lDlg.AddLabel(lBottomPanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
+        lDlg.AddLabel(lTopPanel, false, gCustDlg_kNullChar);
+        lDlg.AddLabel(lMiddlePanel, false, gCustDlg_kNullChar);
+        lDlg.AddLabel(lBottomPanel, false, gCustDlg_kNullChar);
 
-        int lLeftPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lMidPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lRightPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(true), Convert.ToBoolean(false));
-        int lBottomLeftPanel = lDlg.AddColumnToControlGroup(lBottomCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
+        int lLeftPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, false, false);
+        int lMidPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, false, false);
+        int lRightPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, true, false);
+        int lBottomLeftPanel = lDlg.AddColumnToControlGroup(lBottomCentrePanel, false, false);
 
-        lDlg.AddLabel(lLeftPanel, Convert.ToBoolean(false), gCustDlg_kSpacer);
-        lDlg.AddLabel(lBottomLeftPanel, Convert.ToBoolean(false), gCustDlg_kSpacer);
+        lDlg.AddLabel(lLeftPanel, false, gCustDlg_kSpacer);
+        lDlg.AddLabel(lBottomLeftPanel, false, gCustDlg_kSpacer);
 
         //Insert an image
         lDlg.AddImageControl(
@@ -192,7 +192,7 @@ public static class CustomDialogs
             LineIndex = 1;
             while (LineIndex <= NumberOfLines)
             {
-                lDlg.AddLabel(lRightPanel, Convert.ToBoolean(false),
+                lDlg.AddLabel(lRightPanel, false,
                     gCustDlg_kSpacer + msg[LineIndex] + gCustDlg_kSpacer
                 );
                 LineIndex = LineIndex + 1;
@@ -201,18 +201,18 @@ public static class CustomDialogs
 
         // Center the button
 
-        lDlg.AddLabel(lBottomCentrePanel, Convert.ToBoolean(false), CalculateMiddleForButton(buttonText, msg[1]));
+        lDlg.AddLabel(lBottomCentrePanel, false, CalculateMiddleForButton(buttonText, msg[1]));
 
         // Insert a button
 
         int VARbutton = 0;
-        VARbutton = lDlg.AddPushButton(lBottomCentrePanel, Convert.ToBoolean(false), buttonText);
+        VARbutton = lDlg.AddPushButton(lBottomCentrePanel, false, buttonText);
 
         lDlg.SetDefaultButton(VARbutton);
         lDlg.Open();
 
-        bool exitLoop = Convert.ToBoolean(false);
-        while (exitLoop == Convert.ToBoolean(false))
+        bool exitLoop = false;
+        while (exitLoop == false)
         {  //Loop until the Ok button is pressed
             if (lDlg.ControlHit() == VARbutton)
             {
@@ -234,7 +234,7 @@ public static class CustomDialogs
         ref LegacyArray<bool> VARchosen
     )
     {
-        bool VARkSuccess = Convert.ToBoolean(false);
+        bool VARkSuccess = false;
 
         _ = FindTheScriptsFiles(imageFileSpec);
         // Define space character based upon type of text font and character reserve settings
@@ -245,26 +245,26 @@ public static class CustomDialogs
             + gCustDlg_kSpaceChar;
         using UserDialog lDlg = _object.GetSystem().CreateUserDialog(title);
 
-        int lBaseDialog = lDlg.AddColumnToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog), Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lTopPanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lTopCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lMiddlePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lBottomCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lBottomPanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
+        int lBaseDialog = lDlg.AddColumnToControlGroup(Constants.kuiBaseDialog, false, false);
+        int lTopPanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lTopCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lMiddlePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lBottomCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lBottomPanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
 
-        lDlg.AddLabel(lTopPanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
-        lDlg.AddLabel(lMiddlePanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
-        lDlg.AddLabel(lBottomPanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
+        lDlg.AddLabel(lTopPanel, false, gCustDlg_kNullChar);
+        lDlg.AddLabel(lMiddlePanel, false, gCustDlg_kNullChar);
+        lDlg.AddLabel(lBottomPanel, false, gCustDlg_kNullChar);
 
-        int lTopLeftPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lTopMidPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lChoicePanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(true), Convert.ToBoolean(false));
-        int lTopRightPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lBottomLeftPanel = lDlg.AddColumnToControlGroup(lBottomCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
+        int lTopLeftPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, false, false);
+        int lTopMidPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, false, false);
+        int lChoicePanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, true, false);
+        int lTopRightPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, false, false);
+        int lBottomLeftPanel = lDlg.AddColumnToControlGroup(lBottomCentrePanel, false, false);
 
-        lDlg.AddLabel(lTopLeftPanel, Convert.ToBoolean(false), gCustDlg_kSpacer);
-        lDlg.AddLabel(lTopRightPanel, Convert.ToBoolean(false), gCustDlg_kSpacer);
-        lDlg.AddLabel(lBottomLeftPanel, Convert.ToBoolean(false), gCustDlg_kSpacer);
+        lDlg.AddLabel(lTopLeftPanel, false, gCustDlg_kSpacer);
+        lDlg.AddLabel(lTopRightPanel, false, gCustDlg_kSpacer);
+        lDlg.AddLabel(lBottomLeftPanel, false, gCustDlg_kSpacer);
 
         lDlg.AddImageControl(
             lTopMidPanel,
@@ -281,7 +281,7 @@ public static class CustomDialogs
         {
             int lHorizontalSize = 120;
             int lVerticalSize = 180;
-            lCheckBoxList = lDlg.AddCheckBoxList(lChoicePanel, Convert.ToBoolean(false), lHorizontalSize, lVerticalSize, choiceText);
+            lCheckBoxList = lDlg.AddCheckBoxList(lChoicePanel, false, lHorizontalSize, lVerticalSize, choiceText);
             while (VARchosen.Count() > 0)
             {
                 int lIndex = VARchosen.Count();
@@ -291,7 +291,7 @@ public static class CustomDialogs
         }
         else
         {
-            lRadioButtonGroup = lDlg.AddRadioButtonGroup(lChoicePanel, Convert.ToBoolean(false), choiceText, 1);
+            lRadioButtonGroup = lDlg.AddRadioButtonGroup(lChoicePanel, false, choiceText, 1);
             while (VARchosen.Count() > 0)
             {
                 int lIndex = VARchosen.Count();
@@ -303,21 +303,21 @@ public static class CustomDialogs
             }
         }
 
-        int lConfirmButton = lDlg.AddPushButton(lBottomCentrePanel, Convert.ToBoolean(false), confirmButtonText);
-        int lDenyButton = lDlg.AddPushButton(lBottomCentrePanel, Convert.ToBoolean(false), denyButtonText);
+        int lConfirmButton = lDlg.AddPushButton(lBottomCentrePanel, false, confirmButtonText);
+        int lDenyButton = lDlg.AddPushButton(lBottomCentrePanel, false, denyButtonText);
 
         lDlg.SetDefaultButton(lConfirmButton);
         lDlg.SetEscapeButton(lDenyButton);
         lDlg.Open();
 
-        bool exitLoop = Convert.ToBoolean(false);
-        while (exitLoop == Convert.ToBoolean(false))
+        bool exitLoop = false;
+        while (exitLoop == false)
         {
             int lPressedButton = lDlg.ControlHit();
 
             if (lPressedButton == lConfirmButton)
             { // Okay is pressed
-                exitLoop = Convert.ToBoolean(true);
+                exitLoop = true;
                 VARkSuccess = true;
 
                 var numberOfButtons = choiceText.Count();
@@ -332,18 +332,18 @@ public static class CustomDialogs
                     {
                         if (lDlg.GetRadioButtonPressed(lRadioButtonGroup) == lIndex)
                         {
-                            VARchosen.AddItem(Convert.ToBoolean(true));
+                            VARchosen.AddItem(true);
                         }
                         else
                         {
-                            VARchosen.AddItem(Convert.ToBoolean(false));
+                            VARchosen.AddItem(false);
                         }
                     }
                 }
             }
             else if (lPressedButton == lDenyButton) //Deny Section
             {
-                exitLoop = Convert.ToBoolean(true);
+                exitLoop = true;
             }
         }
 
@@ -381,7 +381,7 @@ public static class CustomDialogs
 
     public static bool FindTheScriptsFiles(FileSpec _object)
     {
-        bool VARfileExists = Convert.ToBoolean(false);
+        bool VARfileExists = false;
 
         _ = SetFileSpecUserPrefFolder(_object);
         VARfileExists = _object.FileExists();
@@ -409,7 +409,7 @@ public static class CustomDialogs
 
     public static bool SetFileSpecAppDataFolder(FileSpec _object)
     {
-        bool VARsuccess = Convert.ToBoolean(false);
+        bool VARsuccess = false;
         var tempFileSpec = new FileSpec(kSystem.UserAppDataFolder.ToString());
 
         string tempPath = tempFileSpec.FilePath;
@@ -422,7 +422,7 @@ public static class CustomDialogs
 
     public static bool SetFileSpecApplicationFolder(FileSpec _object)
     {
-        bool VARsuccess = Convert.ToBoolean(false);
+        bool VARsuccess = false;
         var tempFileSpec = new FileSpec(kSystem.ApplicationFolder.ToString());
 
         string tempPath = tempFileSpec.FilePath;
@@ -435,7 +435,7 @@ public static class CustomDialogs
 
     public static bool SetFileSpecScriptsFolder(FileSpec _object)
     {
-        bool VARsuccess = Convert.ToBoolean(false);
+        bool VARsuccess = false;
         var tempFileSpec = new FileSpec(kSystem.ScriptFileSpec.ToString());
 
         string tempPath = tempFileSpec.FilePath;
@@ -448,7 +448,7 @@ public static class CustomDialogs
 
     public static bool SetFileSpecUserPrefFolder(FileSpec _object)
     {
-        bool VARsuccess = Convert.ToBoolean(false);
+        bool VARsuccess = false;
         var tempFileSpec = new FileSpec(kSystem.UserPrefIniFolder.ToString());
 
         string tempPath = tempFileSpec.FilePath;
@@ -471,24 +471,24 @@ public static class CustomDialogs
 
         using UserDialog lDlg = _system.CreateUserDialog(title);
 
-        int lBaseDialog = lDlg.AddColumnToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog), Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lTopPanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lTopCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lMiddlePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lBottomCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lBottomPanel = lDlg.AddRowToControlGroup(lBaseDialog, Convert.ToBoolean(false), Convert.ToBoolean(false));
+        int lBaseDialog = lDlg.AddColumnToControlGroup(Constants.kuiBaseDialog, false, false);
+        int lTopPanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lTopCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lMiddlePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lBottomCentrePanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
+        int lBottomPanel = lDlg.AddRowToControlGroup(lBaseDialog, false, false);
 
-        lDlg.AddLabel(lTopPanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
-        lDlg.AddLabel(lMiddlePanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
-        lDlg.AddLabel(lBottomPanel, Convert.ToBoolean(false), gCustDlg_kNullChar);
+        lDlg.AddLabel(lTopPanel, false, gCustDlg_kNullChar);
+        lDlg.AddLabel(lMiddlePanel, false, gCustDlg_kNullChar);
+        lDlg.AddLabel(lBottomPanel, false, gCustDlg_kNullChar);
 
-        int lLeftPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lMidPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
-        int lRightPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, Convert.ToBoolean(true), Convert.ToBoolean(false));
-        int lBottomLeftPanel = lDlg.AddColumnToControlGroup(lBottomCentrePanel, Convert.ToBoolean(false), Convert.ToBoolean(false));
+        int lLeftPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, false, false);
+        int lMidPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, false, false);
+        int lRightPanel = lDlg.AddColumnToControlGroup(lTopCentrePanel, true, false);
+        int lBottomLeftPanel = lDlg.AddColumnToControlGroup(lBottomCentrePanel, false, false);
 
-        lDlg.AddLabel(lLeftPanel, Convert.ToBoolean(false), gCustDlg_kSpacer);
-        lDlg.AddLabel(lBottomLeftPanel, Convert.ToBoolean(false), gCustDlg_kSpacer);
+        lDlg.AddLabel(lLeftPanel, false, gCustDlg_kSpacer);
+        lDlg.AddLabel(lBottomLeftPanel, false, gCustDlg_kSpacer);
 
         lDlg.AddImageControl(
             lMidPanel,
@@ -506,7 +506,7 @@ public static class CustomDialogs
         {
             for (int i = 1; i <= NumberOfLines; i++)
             {
-                lDlg.AddLabel(lRightPanel, Convert.ToBoolean(false),
+                lDlg.AddLabel(lRightPanel, false,
                     gCustDlg_kSpacer + msg[i] + gCustDlg_kSpacer
                 );
             }
@@ -514,16 +514,16 @@ public static class CustomDialogs
 
         // Center the button
 
-        lDlg.AddLabel(lBottomCentrePanel, Convert.ToBoolean(false), CalculateMiddleForButton(buttonText, msg[1]));
+        lDlg.AddLabel(lBottomCentrePanel, false, CalculateMiddleForButton(buttonText, msg[1]));
 
         // Insert a button
-        int okButton = lDlg.AddPushButton(lBottomCentrePanel, Convert.ToBoolean(false), buttonText);
+        int okButton = lDlg.AddPushButton(lBottomCentrePanel, false, buttonText);
 
         lDlg.SetDefaultButton(okButton);
         lDlg.Open();
 
-        bool exitLoop = Convert.ToBoolean(false);
-        while (exitLoop == Convert.ToBoolean(false))
+        bool exitLoop = false;
+        while (exitLoop == false)
         {  //Loop until the Ok button is pressed
             if (lDlg.ControlHit() == okButton)
             {
