@@ -42,7 +42,7 @@ public static class ExportLinks
 
     public static bool DisplayMainDialogue(Room _object)
     {
-        bool VARkSuccess = Convert.ToBoolean(false);
+        bool VARkSuccess = false;
 
         var VARmessages = new LegacyArray<string>();
         VARmessages.AddItem(kExportMessageLine1);
@@ -71,7 +71,7 @@ public static class ExportLinks
 
     public static bool DisplayUnitDLTChoiceDialogue(Room _object)
     {
-        bool VARkSuccess = Convert.ToBoolean(false);
+        bool VARkSuccess = false;
         var VARmessages = new LegacyArray<string>();
         VARmessages.AddItem(kExportChoiceMessageLine1);
         VARmessages.AddItem(kExportChoiceMessageLine2);
@@ -113,11 +113,11 @@ public static class ExportLinks
 
     public static bool ExportLinkInfo(Catalogue _object)
     {
-        bool VARkSuccess = Convert.ToBoolean(false);
+        bool VARkSuccess = false;
         FileSpec VARfileSpec = new(exportFileName.ToString());
         _ = SetFileSpecUserDocFolder(VARfileSpec);
         // Prompt the user to save the virtual file as a disk file
-        if (VARfileSpec.SaveFilePrompt(exportFileSavePrompt) == Convert.ToInt32(Constants.kOk))
+        if (VARfileSpec.SaveFilePrompt(exportFileSavePrompt) == Constants.kOk)
         {
             LegacyFile VARexportFile = new();
             // Open the file spec specified by the user
@@ -137,7 +137,7 @@ public static class ExportLinks
                             {
                                 string VARunitName = lUnit.UnitName;
                                 // Write the Unit Name out
-                                VARexportFile.WriteString(VARunitName, Convert.ToBoolean(false));
+                                VARexportFile.WriteString(VARunitName, false);
                                 LLUnitName VARllUnitName = null; //LLUnitName
                                 VARllUnitName = _object.GetUnitNameLinkList(VARlinkListRef);
                                 if (VARllUnitName != null)
@@ -149,12 +149,12 @@ public static class ExportLinks
                                         {
                                             string VARlinkedUnitName = VARllUnitName.GetItemName(VARchildIndex);
                                             // Write the Unit Name out
-                                            VARexportFile.WriteString(gkTabChar, Convert.ToBoolean(false));
-                                            VARexportFile.WriteString(VARlinkedUnitName, Convert.ToBoolean(false));
+                                            VARexportFile.WriteString(gkTabChar, false);
+                                            VARexportFile.WriteString(VARlinkedUnitName, false);
                                         }
                                     }
                                 }
-                                VARexportFile.WriteString(string.Empty, Convert.ToBoolean(true)); // Add a CR to separate new unit export from previous one.
+                                VARexportFile.WriteString(string.Empty, true); // Add a CR to separate new unit export from previous one.
                             }
                         }
                     }
@@ -167,12 +167,12 @@ public static class ExportLinks
 
     public static bool LoadImportFileStrings(ref LegacyArray<string> VARfileLines, FileSpec importFileSpec)
     {
-        bool lSuccess = Convert.ToBoolean(false);
+        bool lSuccess = false;
         LegacyFile VARimportFile = new();
         if (VARimportFile.OpenFile(importFileSpec.ToString()))
         {
 
-            bool loopExit = Convert.ToBoolean(false);
+            bool loopExit = false;
             while (!loopExit)
             {
                 string tempLine = string.Empty;
@@ -192,7 +192,7 @@ public static class ExportLinks
 
     public static bool SetFileSpecUserDocFolder(FileSpec _object)
     {
-        bool VARsuccess = Convert.ToBoolean(false);
+        bool VARsuccess = false;
         string VARshortName = string.Empty;
         string VARbaseName = string.Empty;
         string VARpath = string.Empty;
