@@ -752,8 +752,8 @@ namespace Fusion.Scripting
                                                 viewExportSettings.SetExportLocation(bmpFileSpec.ToString());
                                                 viewExportSettings.SetPixelsX(exportPictureWidth1);
                                                 viewExportSettings.SetPixelsY(exportPictureHeight1);
-                                                viewExportSettings.SetIncludeBorder(Convert.ToBoolean(false));
-                                                viewExportSettings.SetIncludeInfoBlock(Convert.ToBoolean(false));
+                                                viewExportSettings.SetIncludeBorder(false);
+                                                viewExportSettings.SetIncludeInfoBlock(false);
                                                 viewExportSettings.SetReuseExistingView(false);
 
                                                 if (!tempRoom.ExportNamedView(namedViewName, viewExportSettings))
@@ -780,8 +780,8 @@ namespace Fusion.Scripting
                                                 viewExportSettingsJpg.SetExportLocation(fileSpecPlanBase.ToString());
                                                 viewExportSettingsJpg.SetPixelsX(exportPictureWidth1);
                                                 viewExportSettingsJpg.SetPixelsY(exportPictureHeight1);
-                                                viewExportSettingsJpg.SetIncludeBorder(Convert.ToBoolean(false));
-                                                viewExportSettingsJpg.SetIncludeInfoBlock(Convert.ToBoolean(false));
+                                                viewExportSettingsJpg.SetIncludeBorder(false);
+                                                viewExportSettingsJpg.SetIncludeInfoBlock(false);
                                                 viewExportSettingsJpg.SetQuality(exportQuality1);
                                                 viewExportSettingsJpg.SetReuseExistingView(false);
 
@@ -801,7 +801,7 @@ namespace Fusion.Scripting
                                                     aliasMapBaseFile.Add(dltEntry, unitName + "_S");
                                                 }
                                             }
-                                            tempRoom.DeleteNamedView(namedViewName, EViewType.ViewPerspective, Convert.ToBoolean(true));
+                                            tempRoom.DeleteNamedView(namedViewName, EViewType.ViewPerspective, true);
                                         }
                                     }
                                 }
@@ -896,8 +896,8 @@ namespace Fusion.Scripting
                                                 viewExportSettings.SetExportLocation(bmpFileSpec.ToString());
                                                 viewExportSettings.SetPixelsX(exportPictureWidth2);
                                                 viewExportSettings.SetPixelsY(exportPictureHeight2);
-                                                viewExportSettings.SetIncludeBorder(Convert.ToBoolean(false));
-                                                viewExportSettings.SetIncludeInfoBlock(Convert.ToBoolean(false));
+                                                viewExportSettings.SetIncludeBorder(false);
+                                                viewExportSettings.SetIncludeInfoBlock(false);
                                                 viewExportSettings.SetReuseExistingView(false);
 
                                                 if (!tempRoom.ExportNamedView(namedViewName, viewExportSettings))
@@ -924,8 +924,8 @@ namespace Fusion.Scripting
                                                 viewExportSettingsJpg.SetExportLocation(fileSpecPlanMed.ToString());
                                                 viewExportSettingsJpg.SetPixelsX(exportPictureWidth2);
                                                 viewExportSettingsJpg.SetPixelsY(exportPictureHeight2);
-                                                viewExportSettingsJpg.SetIncludeBorder(Convert.ToBoolean(false));
-                                                viewExportSettingsJpg.SetIncludeInfoBlock(Convert.ToBoolean(false));
+                                                viewExportSettingsJpg.SetIncludeBorder(false);
+                                                viewExportSettingsJpg.SetIncludeInfoBlock(false);
                                                 viewExportSettingsJpg.SetQuality(exportQuality2);
                                                 viewExportSettingsJpg.SetReuseExistingView(false);
 
@@ -945,7 +945,7 @@ namespace Fusion.Scripting
                                                     aliasMapMedFile.Add(dltEntry, unitName + "_M");
                                                 }
                                             }
-                                            tempRoom.DeleteNamedView(namedViewName, EViewType.ViewPerspective, Convert.ToBoolean(true));
+                                            tempRoom.DeleteNamedView(namedViewName, EViewType.ViewPerspective, true);
                                         }
                                     }
                                 }
@@ -1040,8 +1040,8 @@ namespace Fusion.Scripting
                                                 viewExportSettings.SetExportLocation(bmpFileSpec.ToString());
                                                 viewExportSettings.SetPixelsX(exportPictureWidth3);
                                                 viewExportSettings.SetPixelsY(exportPictureHeight3);
-                                                viewExportSettings.SetIncludeBorder(Convert.ToBoolean(false));
-                                                viewExportSettings.SetIncludeInfoBlock(Convert.ToBoolean(false));
+                                                viewExportSettings.SetIncludeBorder(false);
+                                                viewExportSettings.SetIncludeInfoBlock(false);
                                                 viewExportSettings.SetReuseExistingView(false);
 
                                                 if (!tempRoom.ExportNamedView(namedViewName, viewExportSettings))
@@ -1068,8 +1068,8 @@ namespace Fusion.Scripting
                                                 viewExportSettingsJpg.SetExportLocation(fileSpecPlanLarge.ToString());
                                                 viewExportSettingsJpg.SetPixelsX(exportPictureWidth3);
                                                 viewExportSettingsJpg.SetPixelsY(exportPictureHeight3);
-                                                viewExportSettingsJpg.SetIncludeBorder(Convert.ToBoolean(false));
-                                                viewExportSettingsJpg.SetIncludeInfoBlock(Convert.ToBoolean(false));
+                                                viewExportSettingsJpg.SetIncludeBorder(false);
+                                                viewExportSettingsJpg.SetIncludeInfoBlock(false);
                                                 viewExportSettingsJpg.SetQuality(exportQuality3);
                                                 viewExportSettingsJpg.SetReuseExistingView(false);
 
@@ -1089,7 +1089,7 @@ namespace Fusion.Scripting
                                                     aliasMapLargeFile.Add(dltEntry, unitName + "_L");
                                                 }
                                             }
-                                            tempRoom.DeleteNamedView(namedViewName, EViewType.ViewPerspective, Convert.ToBoolean(true));
+                                            tempRoom.DeleteNamedView(namedViewName, EViewType.ViewPerspective, true);
                                         }
                                     }
                                 }
@@ -1339,7 +1339,7 @@ namespace Fusion.Scripting
 
                                 viewSettings.SetName(viewName);
                                 viewSettings.SetRenderMode((ERenderMode)renderId);
-                                viewSettings.SetShowUnknownLayers(Convert.ToBoolean(true));
+                                viewSettings.SetShowUnknownLayers(true);
                                 viewSettings.SetViewPos(resultX, resultY, resultZ);
                                 viewSettings.SetFocusPos(focusResultX, focusResultY, focusResultZ);
                                 viewSettings.SetClipPlanePos(clippingPlaneY);
@@ -1425,7 +1425,7 @@ namespace Fusion.Scripting
 
                                 viewSettings.SetName(viewName);
                                 viewSettings.SetRenderMode((ERenderMode)renderId);
-                                viewSettings.SetShowUnknownLayers(Convert.ToBoolean(true));
+                                viewSettings.SetShowUnknownLayers(true);
                                 viewSettings.SetViewPos(resultX, resultY, resultZ);
                                 viewSettings.SetFocusPos(focusResultX, focusResultY, focusResultZ);
                                 viewSettings.SetClipPlanePos(clippingPlaneY);
@@ -1510,7 +1510,7 @@ namespace Fusion.Scripting
 
                         viewSettings.SetName(viewName);
                         viewSettings.SetRenderMode((ERenderMode)renderId);
-                        viewSettings.SetShowUnknownLayers(Convert.ToBoolean(true));
+                        viewSettings.SetShowUnknownLayers(true);
                         viewSettings.SetViewPos(cameraPointX, cameraPointY, cameraPointZ);
                         viewSettings.SetFocusPos(pointX, pointY, pointZ);
                         viewSettings.SetClipPlanePos(clippingPlaneY);
@@ -1591,7 +1591,7 @@ namespace Fusion.Scripting
 
                         viewSettings.SetName(viewName);
                         viewSettings.SetRenderMode((ERenderMode)renderId);
-                        viewSettings.SetShowUnknownLayers(Convert.ToBoolean(true));
+                        viewSettings.SetShowUnknownLayers(true);
                         viewSettings.SetViewPos(cameraPointX, cameraPointY, cameraPointZ);
                         viewSettings.SetFocusPos(pointX, pointY, pointZ);
                         viewSettings.SetClipPlanePos(clippingPlaneY);
@@ -1675,7 +1675,7 @@ namespace Fusion.Scripting
 
                         viewSettings.SetName(viewName);
                         viewSettings.SetRenderMode((ERenderMode)renderId);
-                        viewSettings.SetShowUnknownLayers(Convert.ToBoolean(true));
+                        viewSettings.SetShowUnknownLayers(true);
                         viewSettings.SetViewPos(cameraPointX, cameraPointY, cameraPointZ);
                         viewSettings.SetFocusPos(pointX, pointY, pointZ);
                         viewSettings.SetClipPlanePos(clippingPlaneY);
@@ -1757,7 +1757,7 @@ namespace Fusion.Scripting
 
                         viewSettings.SetName(viewName);
                         viewSettings.SetRenderMode((ERenderMode)renderId);
-                        viewSettings.SetShowUnknownLayers(Convert.ToBoolean(true));
+                        viewSettings.SetShowUnknownLayers(true);
                         viewSettings.SetViewPos(cameraPointX, cameraPointY, cameraPointZ);
                         viewSettings.SetFocusPos(pointX, pointY, pointZ);
                         viewSettings.SetClipPlanePos(clippingPlaneY);
@@ -1793,7 +1793,7 @@ namespace Fusion.Scripting
 
         public static int GetMainCatDefaultIdSeries(Room _object)
         {
-            int defaultIdSeries = Convert.ToInt32(Constants.kcgDefaultSeriesID);
+            int defaultIdSeries = Constants.kcgDefaultSeriesID;
             DLTBlock blockAsDLTBlock = null;
             blockAsDLTBlock = _object.GetDefaultDLTBlock();
             if (blockAsDLTBlock != null)
@@ -1868,7 +1868,7 @@ namespace Fusion.Scripting
             using (UserDialog GCatDump_dialog
                 = room.GetSystem().CreateUserDialog(kDialogHeader))
             {
-                int GCatDump_row = GCatDump_dialog.AddRowToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog),
+                int GCatDump_row = GCatDump_dialog.AddRowToControlGroup(Constants.kuiBaseDialog,
                                                                         supressDefault, defaultNonSize);
 
                 int GCatDump_spacerColumn = GCatDump_dialog.AddColumnToControlGroup(GCatDump_row, isEnabled,
@@ -2492,7 +2492,7 @@ namespace Fusion.Scripting
             using (UserDialog DLTDump_dialog
                = room.GetSystem().CreateUserDialog(kDialogHeader))
             {
-                int parentDLTRow = DLTDump_dialog.AddRowToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog),
+                int parentDLTRow = DLTDump_dialog.AddRowToControlGroup(Constants.kuiBaseDialog,
                                                                         supressDefault, defaultNonSize);
 
                 int parentDLTSpacer = DLTDump_dialog.AddColumnToControlGroup(parentDLTRow, isEnabled,
@@ -2865,7 +2865,7 @@ namespace Fusion.Scripting
             using (UserDialog GCatDump_dialog
                 = _object.GetSystem().CreateUserDialog(kDLTEntryDialogHeader))
             {
-                int GCatDumpDLT_row = GCatDump_dialog.AddRowToControlGroup(Convert.ToInt32(Constants.kuiBaseDialog),
+                int GCatDumpDLT_row = GCatDump_dialog.AddRowToControlGroup(Constants.kuiBaseDialog,
                                                                            supressDefault, defaultNonSize);
 
                 int GCatDumpDLT_spacerColumn = GCatDump_dialog.AddColumnToControlGroup(GCatDumpDLT_row, isEnabled,
@@ -3212,7 +3212,7 @@ namespace Fusion.Scripting
 
             int pathAccessKey = newFileSpec.SaveFilePrompt(kBrowserDlfTitle);
 
-            if (pathAccessKey == Convert.ToInt32(Constants.kOk))
+            if (pathAccessKey == Constants.kOk)
             {
                 LegacyFile newFile = new LegacyFile();
                 bool flag = newFile.NewFile(newFileSpec.ToString());
@@ -3248,7 +3248,7 @@ namespace Fusion.Scripting
         {
             bool result = false;
             string tempString = string.Empty;
-            ((FileSpec)kSystem.UserDocumentsFolder).GetDetails(Convert.ToString(string.Empty), Convert.ToString(string.Empty), ref tempString);
+            ((FileSpec)kSystem.UserDocumentsFolder).GetDetails(string.Empty, string.Empty, ref tempString);
 
             if (tempString != string.Empty)
             {
