@@ -193,8 +193,8 @@ namespace Fusion.Scripting
                         settings.SetExportLocation(bmpFilespec.ToString());
                         settings.SetPixelsX(exportPictureWidth);
                         settings.SetPixelsY(exportPictureHeight);
-                        settings.SetIncludeBorder(Convert.ToBoolean(false));
-                        settings.SetIncludeInfoBlock(Convert.ToBoolean(false));
+                        settings.SetIncludeBorder(false);
+                        settings.SetIncludeInfoBlock(false);
                         settings.SetReuseExistingView(false);
                         settings.SetUseBackgroundProcess(false);
 
@@ -215,8 +215,8 @@ namespace Fusion.Scripting
 						settings.SetExportLocation(jpgFilespec.ToString());
 						settings.SetPixelsX(exportPictureWidth);
 						settings.SetPixelsY(exportPictureHeight);
-						settings.SetIncludeBorder(Convert.ToBoolean(false));
-						settings.SetIncludeInfoBlock(Convert.ToBoolean(false));
+						settings.SetIncludeBorder(false);
+						settings.SetIncludeInfoBlock(false);
 						settings.SetQuality(exportQuality);
 						settings.SetReuseExistingView(false);
 						settings.SetUseBackgroundProcess(false);
@@ -231,7 +231,7 @@ namespace Fusion.Scripting
 						}
 					}
 
-					tempRoom.DeleteNamedView(unitViewName, EViewType.ViewPerspective, Convert.ToBoolean(true));
+					tempRoom.DeleteNamedView(unitViewName, EViewType.ViewPerspective, true);
                 }
             }
 		}
