@@ -204,9 +204,9 @@ namespace Zensania.Fusion.Scripting
                     double profondeur = pDimY.DistanceValue;
                     double hauteur = pDimZ.DistanceValue;
                     var currentUnits = Convert.ToInt32(pDimX.DistanceUnits);
-                    if (currentUnits != Convert.ToInt32((int)Distance.EUnit.MetricMM))
+                    if (currentUnits != (int)Distance.EUnit.MetricMM)
                     {
-                        if (currentUnits == Convert.ToInt32((int)Distance.EUnit.MetricCM))
+                        if (currentUnits == (int)Distance.EUnit.MetricCM)
                         {
                             largeur *= 10;
                         }
@@ -359,7 +359,7 @@ namespace Zensania.Fusion.Scripting
                     if ((pCat != null)
                                 && (pBaseCat != null))
                     {
-                        int nSeriesID = Convert.ToInt32(Constants.kcgDefaultSeriesID);
+                        int nSeriesID = Constants.kcgDefaultSeriesID;
                         int nSeriesCount = catUnit.CountSeriesEntries();
                         for (int i = 1; (i <= nSeriesCount); i++)
                         {
@@ -448,10 +448,10 @@ namespace Zensania.Fusion.Scripting
             if ((obj_Cat_Unit != null))
             {
                 routingData = obj_Cat_Unit.OrderCode;
-                obj_Cat_Unit.GetDrawingNum(System.Convert.ToInt32(Constants.kcgDefaultSeriesID), ref numDrawingFile, ref numDrawingEntry);
-                _nNewDescription = obj_Cat_Unit.GetDescriptionEx(System.Convert.ToInt32(Constants.kcgDefaultSeriesID), EDescriptionType.eDescriptionType_UnitNamePlusDescription);
+                obj_Cat_Unit.GetDrawingNum(Constants.kcgDefaultSeriesID, ref numDrawingFile, ref numDrawingEntry);
+                _nNewDescription = obj_Cat_Unit.GetDescriptionEx(Constants.kcgDefaultSeriesID, EDescriptionType.eDescriptionType_UnitNamePlusDescription);
                 _nNewLayer = obj_Cat_Unit.DefaultLayerStr;
-                var _nRetail_PT = obj_Cat_Unit.GetPriceTables(System.Convert.ToInt32(Constants.kcgDefaultSeriesID), EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID);
+                var _nRetail_PT = obj_Cat_Unit.GetPriceTables(Constants.kcgDefaultSeriesID, EPriceTableType.eBasicTable, EPriceStageType.eStandardStage, Constants.kcgNonDatedTableID);
                 if ((_nRetail_PT != null)
                             && (_nRetail_PT.Count() > 0))
                 {
