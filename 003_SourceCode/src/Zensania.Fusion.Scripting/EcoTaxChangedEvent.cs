@@ -348,14 +348,14 @@ namespace Zensania.Fusion.Scripting
                         }
                     }
                 }
-                CatRef catRef_2 = null;
-                catRef_2 = roomObj.GetObjectsCatRef();
-                if ((catRef_2 != null))
+                CatRef objectsCatRef = null;
+                objectsCatRef = roomObj.GetObjectsCatRef();
+                if ((objectsCatRef != null))
                 {
                     Catalogue pCat = null;
                     Catalogue pBaseCat = null;
-                    pCat = catRef_2.GetCat();
-                    pBaseCat = catRef_2.GetBaseCat();
+                    pCat = objectsCatRef.GetCat();
+                    pBaseCat = objectsCatRef.GetBaseCat();
                     if ((pCat != null)
                                 && (pBaseCat != null))
                     {
