@@ -3060,9 +3060,9 @@ namespace Fusion.Scripting
             bool passType;
             if (kAllTypes != primaryType)
             {
-                bool typeMatch2 = (_object.PrimaryType == primaryType);
+                bool primaryMatch = (_object.PrimaryType == primaryType);
                 bool secondaryMatch = ((kAllTypes == secondaryType) || _object.SecondaryType == secondaryType);
-                bool typeMatch = (typeMatch2 & secondaryMatch);
+                bool typeMatch = (primaryMatch & secondaryMatch);
                 passType = pass & typeMatch;
             }
             else
