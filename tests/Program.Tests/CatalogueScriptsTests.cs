@@ -63,7 +63,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C1_RemoveSeriesKeepsTheFirstSeriesAndMovesTheOverridesToIt()
+        public void RemoveSeriesKeepsTheFirstSeriesAndMovesTheOverridesToIt()
         {
             JobRun run = Run("Remove Series", (c, folder) => {
                 foreach (JObject unit in c["Units"]) {
@@ -83,7 +83,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C2_ProcessTranslationsAppliesEachRowType()
+        public void ProcessTranslationsAppliesEachRowType()
         {
             JobRun run = Run("Process Translations", (c, folder) => Write(folder, "de.txt", "DATA TYPE\tKey Field\tDescription",
                 "UNIT\t1:B600\tUnterschrank 600 Eiche", "UNIT_SHORT\tW600\t\"Oberschrank\"", "DLTTYPE\t10\tTürfarbe", "DLTENTRY\t10_1\tweiß",
@@ -99,7 +99,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C3_UpperCaseDLTUpperCasesTheFirstLetters()
+        public void UpperCaseDLTUpperCasesTheFirstLetters()
         {
             JobRun run = Run("UpperCase 1st DLT Entries/Colour strings/Unit descriptions", null);
             Assert.Equal("White|Oak", run.Catalogue["DLTTypes"][0]["Entries"][0]["Name"] + "|" + run.Catalogue["DLTTypes"][0]["Entries"][1]["Name"]);
@@ -110,7 +110,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C4_CopyNeutralPricesCopiesTheDefaultSeriesTables()
+        public void CopyNeutralPricesCopiesTheDefaultSeriesTables()
         {
             JobRun run = Run("Copy Neutral Prices into All Other Series", null, "Yes");
             JToken oak = run.Unit("B600")["PriceTables"].Single(t => (int)t["Series"] == 1);
@@ -120,7 +120,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C5_UpdateEcoTaxWritesTheBandCountsIntoTheGeneralData()
+        public void UpdateEcoTaxWritesTheBandCountsIntoTheGeneralData()
         {
             JobRun run = Run("Update Eco Tax", null, "Yes");
             Assert.Equal("{\"9012\":\"1\",\"9013\":\"1\",\"9016\":\"base unit 600\"}", run.Unit("B600")["GenTexts"].ToString(Newtonsoft.Json.Formatting.None));
@@ -129,7 +129,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C6_UsedMaterialsMarksWhatNothingUses()
+        public void UsedMaterialsMarksWhatNothingUses()
         {
             JobRun run = Run("Look for Used Local Materials", null);
             Assert.Equal("A|B|±C", string.Join("|", run.Catalogue["ColourStrings"].Select(c => (string)c["SortCode"])));
@@ -140,7 +140,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C7_C8_C9_ItemTypesGoOutThroughTheAnalysesAndBack()
+        public void ItemTypesGoOutThroughTheAnalysesAndBack()
         {
             JobRun export = Run("Export Catalogue Info", null);
             string[] exported = System.IO.File.ReadAllLines(export.File("TestKitchens.cat.export.log"), Encoding.Unicode);
@@ -153,7 +153,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C10_DetectLargePolygonsLogsPolygonsOfMoreThan30Points()
+        public void DetectLargePolygonsLogsPolygonsOfMoreThan30Points()
         {
             JobRun run = Run("Detect Large Polygons", null);
             string[] log = System.IO.File.ReadAllLines(run.File("TestKitchens.cat_largePolgons.log"), Encoding.Unicode);
@@ -162,7 +162,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C11_C12_PriceTablesExportedAreImportedBackToTheSameTables()
+        public void PriceTablesExportedAreImportedBackToTheSameTables()
         {
             JobRun export = Run("MultiPriceTableExport", null, "./prices.txt");
             JobRun import = Run("MultiPriceTableImport", (c, folder) => {
@@ -181,7 +181,7 @@ namespace Program.Tests
             string.Join("\n", unit["PriceTables"].Select(t => t.ToString(Newtonsoft.Json.Formatting.None)).OrderBy(t => t));
 
         [Fact]
-        public void C14_ComponentLinksBuildsTheUnitsLinkList()
+        public void ComponentLinksBuildsTheUnitsLinkList()
         {
             JobRun run = Run("Component Links", (c, folder) => {
                 Write(folder, "links.txt", "B600\t77\tH1\t2\tC\tW600\t1\tP\tW600");
@@ -195,7 +195,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C13_AutoHandleCreationBuildsTheEnabledHandleDrawings()
+        public void AutoHandleCreationBuildsTheEnabledHandleDrawings()
         {
             JobRun run = Run("Auto Handle Creation", null);
             Assert.Equal("AutoHandleCreation returned True", run.Output.Trim());
@@ -216,7 +216,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void C15_DrosExportListsTheDrawingsOfTheGroupsNotExcluded()
+        public void DrosExportListsTheDrawingsOfTheGroupsNotExcluded()
         {
             string output = Path.Combine(Path.GetTempPath(), "dros-" + Guid.NewGuid() + ".txt");
             JobRun run = Run("DrosExport", (c, folder) => {

@@ -67,7 +67,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void A1_CrashReportLaunchHandsTheCrashDataToTheHandler()
+        public void CrashReportLaunchHandsTheCrashDataToTheHandler()
         {
             string dir = NewDir("A1");
             string errData = Path.Combine(dir, "errData.txt");
@@ -94,7 +94,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void A2_LicenceCheckRunIsRefusedAndWithoutAKeyMakesNoLicenceCall()
+        public void LicenceCheckRunIsRefusedAndWithoutAKeyMakesNoLicenceCall()
         {
             foreach (string key in new[] { "KEY-1234", "" })
             {
@@ -197,7 +197,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void A3_ConfiguratorSessionAnswersTheHostWindow()
+        public void ConfiguratorSessionAnswersTheHostWindow()
         {
             var run = RunHarness("a3.txt");
             List<string> messages = run.Messages;
@@ -227,7 +227,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void A3_DocumentsWaitForTheViewAndProductMessagesForTheFocusedDocument()
+        public void DocumentsWaitForTheViewAndProductMessagesForTheFocusedDocument()
         {
             var run = RunHarness("queue.txt");
             List<string> messages = run.Messages;
@@ -240,7 +240,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void A3_UndoAndRedoFollowTheDocumentsStacks()
+        public void UndoAndRedoFollowTheDocumentsStacks()
         {
             var run = RunHarness("undo.txt");
             List<string> messages = run.Messages;

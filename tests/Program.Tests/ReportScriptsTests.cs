@@ -61,7 +61,7 @@ namespace Program.Tests
         private static string Line(string text, string start) => text.Split('\n').FirstOrDefault(l => l.StartsWith(start)) ?? "";
 
         [Fact]
-        public void R1QuotationShowsCustomerItemsDiscountVatAndPaymentsOnScreenAndInItsRtf()
+        public void QuotationShowsCustomerItemsDiscountVatAndPaymentsOnScreenAndInItsRtf()
         {
             using (var scratch = new Scratch())
             {
@@ -84,7 +84,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R1QuotationRtfListsARangesLongDescriptionOnceAndEachOfItsColourLinks()
+        public void QuotationRtfListsARangesLongDescriptionOnceAndEachOfItsColourLinks()
         {
             JObject room = Room();
             JObject catalogue = (JObject)room["Room"]["CatRefs"][0]["Catalogue"];
@@ -102,7 +102,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R2TradeQuotationListsTradePricesAndTheirTotal()
+        public void TradeQuotationListsTradePricesAndTheirTotal()
         {
             using (var scratch = new Scratch())
             {
@@ -114,7 +114,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R3ProfitAndLossTakesTheDiscountOffTheRetailTotal()
+        public void ProfitAndLossTakesTheDiscountOffTheRetailTotal()
         {
             using (var scratch = new Scratch())
             {
@@ -126,7 +126,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R3ProfitAndLossTakesAManufacturersDiscountOffItsOwnItems()
+        public void ProfitAndLossTakesAManufacturersDiscountOffItsOwnItems()
         {
             JObject room = Room();
             room["Room"]["DiscountType"] = "ByManufacturer";
@@ -141,7 +141,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R4SummaryGraphicShowsTheViewChosenInItsDialog()
+        public void SummaryGraphicShowsTheViewChosenInItsDialog()
         {
             using (var scratch = new Scratch())
             {
@@ -155,7 +155,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R5ItemListShowsPricesWithVatAndNoCustomer()
+        public void ItemListShowsPricesWithVatAndNoCustomer()
         {
             using (var scratch = new Scratch())
             {
@@ -168,7 +168,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R6DeliveryNoteListsItemsWithoutPricesAndWritesItsRtf()
+        public void DeliveryNoteListsItemsWithoutPricesAndWritesItsRtf()
         {
             using (var scratch = new Scratch())
             {
@@ -182,7 +182,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R7OrderGivesEachChosenManufacturerItsOwnPage()
+        public void OrderGivesEachChosenManufacturerItsOwnPage()
         {
             using (var scratch = new Scratch())
             {
@@ -199,7 +199,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R8SurveyShowsTheUnitsCubicCapacityAndItsSubtotal()
+        public void SurveyShowsTheUnitsCubicCapacityAndItsSubtotal()
         {
             using (var scratch = new Scratch())
             {
@@ -213,7 +213,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R9PlanSheetShowsTheAnnotatedPlanCustomerAndItemList()
+        public void PlanSheetShowsTheAnnotatedPlanCustomerAndItemList()
         {
             using (var scratch = new Scratch())
             {
@@ -225,7 +225,7 @@ namespace Program.Tests
         }
 
         [Fact]
-        public void R10DilineCoverSheetShowsTheChosenViewRangeAndTrimAndKeepsTheChoice()
+        public void DilineCoverSheetShowsTheChosenViewRangeAndTrimAndKeepsTheChoice()
         {
             using (var scratch = new Scratch())
             {
