@@ -9,7 +9,7 @@ using Xunit;
 namespace Program.Tests
 {
     /**
-     * The catalogue scripts (002, C1-C15) run by FusionHost on a copy of tests/data/002/catalogue.json, each in a
+     * The catalogue scripts (002) run by FusionHost on a copy of tests/data/002/catalogue.json, each in a
      * folder of its own (the catalogue's file and the user's folders). Their WinForms dialogs are answered in-process.
      */
     public class CatalogueScriptsTests

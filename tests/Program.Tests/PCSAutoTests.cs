@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Program.Tests
 {
-    // PCSAuto (007) run as Fusion starts it: `mono PCSAuto.exe <parameter file>`; A3 through stubs/PCSHarness.
+    // PCSAuto (007) run as Fusion starts it: `mono PCSAuto.exe <parameter file>`; the configurator sessions through stubs/PCSHarness.
     public class PCSAutoTests
     {
         private static readonly string sExe = HostRun.Exe("007_PCSAuto", "PCSAuto.exe");

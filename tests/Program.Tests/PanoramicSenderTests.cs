@@ -9,7 +9,7 @@ namespace Program.Tests
 {
     public class PanoramicSenderTests
     {
-        // W1: Ping and UploadBinaryFile through publishSoapClient; the stand-in holds the bytes that were sent.
+        // Ping and UploadBinaryFile through publishSoapClient; the stand-in holds the bytes that were sent.
         [Fact]
         public void UploadBinaryFileStoresTheBytes()
         {

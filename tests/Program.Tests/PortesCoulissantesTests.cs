@@ -9,7 +9,7 @@ using Xunit;
 namespace Program.Tests
 {
     /**
-     * The sliding-door modifier (006 P1) run by FusionHost on tests/data/006/room.json (GSSET002: 2 doors; GSSET007:
+     * The sliding-door modifier (006) run by FusionHost on tests/data/006/room.json (GSSET002: 2 doors; GSSET007:
      * 2 doors and an open crédence). Its form is answered in-process as a user would: one step per timer tick.
      */
     public class PortesCoulissantesTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace Program.Tests
 {
     /**
-     * The report scripts of 001 (R1-R10) run as FusionHost runs them, one run to a process (their settings are static),
+     * The report scripts of 001 run as FusionHost runs them, one run to a process (their settings are static),
      * on tests/data/001/room.json: two catalogues with units (and one the room does not use), a base unit with a handle
      * (a component sub-item), a wall unit, an oven and a light kit (VAT 20 % and 5 %), a 10 % global discount, customer
      * and dealer details, proposed payments, named views and the answers to the host's dialogs. Sums by hand: ex VAT

@@ -6,10 +6,10 @@ using Xunit;
 
 namespace Program.Tests
 {
-    /** The first room scripts (003 M7-M9) run by FusionHost on tests/data/003/room.json. */
+    /** The first room scripts (003) run by FusionHost on tests/data/003/room.json. */
     public class RoomScriptsTests
     {
-        /** Runs an entry of the first room scripts (M7-M9) on room.json; the saved model as RunScript gives it. */
+        /** Runs an entry of the first room scripts on room.json; the saved model as RunScript gives it. */
         private static JObject RunOnRoom(string entry, params string[] more)
         {
             JObject result = RunScript("Zensania.Room.Scripts.dll", entry, "room.json", null, more);
