@@ -69,7 +69,7 @@ namespace Program.Tests
         [Fact]
         public void CrashReportLaunchHandsTheCrashDataToTheHandler()
         {
-            string dir = NewDir("A1");
+            string dir = NewDir("crash");
             string errData = Path.Combine(dir, "errData.txt");
             File.WriteAllLines(errData, new[]
             {
@@ -179,7 +179,7 @@ namespace Program.Tests
             serving.Start();
             try
             {
-                string dir = NewDir("A3");
+                string dir = NewDir("session");
                 WriteConfig(dir, url);
                 int exitCode;
                 List<string> messages = Harness.Run(sExe, dir, File.ReadAllLines(HostRun.Data("007", script)), url, out exitCode);
