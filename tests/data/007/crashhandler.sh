@@ -1,3 +1,3 @@
 #!/bin/sh
-# Crash handler of the A1 test: keeps the crash data it receives on its standard input.
+# Crash handler of the crash-data test: keeps the crash data it receives on its standard input.
 cat > handler-input.xml
