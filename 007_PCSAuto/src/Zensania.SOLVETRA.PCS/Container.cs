@@ -2285,6 +2285,24 @@ namespace Zensania.SOLVETRA.PCS
             return messageSent;
         }
 
+        // keeps a message for a document that is not the active one, sent when it gets the focus
+        private void QueueMessageToSend(string docID, ermMessageToSendType type, uint transactionID, string message)
+        {
+            Dictionary<uint, string> messageContainer;
+            Dictionary<ermMessageToSendType, Dictionary<uint, string>> typeContainer;
+            if (!fMessagesToSend.TryGetValue(docID, out typeContainer))
+            {
+                typeContainer = new Dictionary<ermMessageToSendType, Dictionary<uint, string>>();
+                fMessagesToSend.Add(docID, typeContainer);
+            }
+            if (!typeContainer.TryGetValue(type, out messageContainer))
+            {
+                messageContainer = new Dictionary<uint, string>();
+                typeContainer.Add(type, messageContainer);
+            }
+            messageContainer[transactionID] = message;
+        }
+
         private void StreamGraphicalAssets(ApiCallResult result, uint transactionID, Product product, List<GraphicalAsset> assets)
         {
             bool goodUUID = false;
@@ -2455,19 +2473,7 @@ namespace Zensania.SOLVETRA.PCS
                                     theMessage = theMessage + theAsset + theSeperator;
                                 }
 
-                                Dictionary<uint, string> messageContainer;
-                                Dictionary<ermMessageToSendType, Dictionary<uint, string>> typeContainer;
-                                if (!fMessagesToSend.TryGetValue(pair.Value, out typeContainer))
-                                {
-                                    typeContainer = new Dictionary<ermMessageToSendType, Dictionary<uint, string>>();
-                                    fMessagesToSend.Add(pair.Value, typeContainer);
-                                }
-                                if (!typeContainer.TryGetValue(ermMessageToSendType.GraphicalAsset, out messageContainer))
-                                {
-                                    messageContainer = new Dictionary<uint, string>();
-                                    typeContainer.Add(ermMessageToSendType.GraphicalAsset, messageContainer);
-                                }
-                                messageContainer[transactionID] = theMessage;
+                                QueueMessageToSend(pair.Value, ermMessageToSendType.GraphicalAsset, transactionID, theMessage);
                             }
                         }
                     }
@@ -3210,19 +3216,7 @@ namespace Zensania.SOLVETRA.PCS
                     else
                     {
                         string stringToSend = JsonConvert.SerializeObject(theReport);
-                        Dictionary<uint, string> messageContainer;
-                        Dictionary<ermMessageToSendType, Dictionary<uint, string>> typeContainer;
-                        if (!fMessagesToSend.TryGetValue(theDocID, out typeContainer))
-                        {
-                            typeContainer = new Dictionary<ermMessageToSendType, Dictionary<uint, string>>();
-                            fMessagesToSend.Add(theDocID, typeContainer);
-                        }
-                        if (!typeContainer.TryGetValue(ermMessageToSendType.ConfigurationInfo, out messageContainer))
-                        {
-                            messageContainer = new Dictionary<uint, string>();
-                            typeContainer.Add(ermMessageToSendType.ConfigurationInfo, messageContainer);
-                        }
-                        messageContainer[e.TransactionId] = stringToSend;
+                        QueueMessageToSend(theDocID, ermMessageToSendType.ConfigurationInfo, e.TransactionId, stringToSend);
                     }
                 }
             }
