@@ -350,12 +350,17 @@ namespace Fusion.Scripting.KBBIntegration
 
 		public virtual string PostRequest(string userName, string password, string xmlFilePath, string jpegFilePath, string idToUse, string url)
 		{
+			// the values go into query strings
+			userName = Uri.EscapeDataString(userName);
+			password = Uri.EscapeDataString(password);
+			idToUse = Uri.EscapeDataString(idToUse);
+
 			url += "?api=4000&login=";
-			url += Uri.EscapeDataString(userName);
+			url += userName;
 			url += "&password=";
-			url += Uri.EscapeDataString(password);
+			url += password;
 			url += "&cad=12&room=1&importcodes=1&cadjobid=";
-			url += Uri.EscapeDataString(idToUse);
+			url += idToUse;
 			url += "&openonly=0";
 
 			string jobNo = "";
@@ -366,16 +371,16 @@ namespace Fusion.Scripting.KBBIntegration
 			{
 				string imageUrl = fImageUrl;
 				imageUrl += "?api=4000&login=";
-				imageUrl += Uri.EscapeDataString(userName);
+				imageUrl += userName;
 				imageUrl += "&password=";
-				imageUrl += Uri.EscapeDataString(password);
+				imageUrl += password;
 				imageUrl += "&cad=12&cadjobid=";
-				imageUrl += Uri.EscapeDataString(idToUse);
+				imageUrl += idToUse;
 
 				jobNo = UploadFilesToRemoteUrl(imageUrl, jpegFilePath);
 			}
 
-			System.Diagnostics.Process.Start("http://www.orders-portal.example/Portal/Portal.html?LOGIN=" + Uri.EscapeDataString(userName) + "&PASSWORD=" + Uri.EscapeDataString(password) + "&JOBNO=" + jobNo);
+			System.Diagnostics.Process.Start("http://www.orders-portal.example/Portal/Portal.html?LOGIN=" + userName + "&PASSWORD=" + password + "&JOBNO=" + jobNo);
 
 			return jobNo;
 		}
