@@ -437,6 +437,11 @@ namespace Zensania.Reports.Universal
 			return catNameArray;
 		}	//End of function GetCatNamesForCatRefs
 
+		//the line of a chosen view in the dialogue's list: "name, width * height"
+		static String SelectedViewListEntry(String viewName, Distance width, Distance height) {
+			return viewName + "," + UniversalReport.kSpacer + width.DistanceAsStr + UniversalReport.kSpacer + "*" + UniversalReport.kSpacer + height.DistanceAsStr;
+		}
+
 		public static Boolean GetNamedViewInfo(Room _object, ref LegacyArray<String> VARselectedNamedViews, ref LegacyArray<int> VARviewTypes, ref LegacyArray<Distance> VARwidths, ref LegacyArray<Distance> VARheights, ref Boolean VARshowBorder) {
 			if (_object.NameViewsCount() > 0) {
 				using (UserDialog graphicViewDialogue = _object.GetSystem().CreateUserDialog(TranslationLibrary.GetTranslatedString(kGraphicViewDialogTitleID))) {
@@ -448,7 +453,7 @@ namespace Zensania.Reports.Universal
 					String elevationLabel = TranslationLibrary.GetTranslatedString(UniversalReport.kElevationLabelID);
 					LegacyArray<String> addedViews = new LegacyArray<String>();  //used for current list contents;
 					for (int i = 1; i <= VARselectedNamedViews.Count(); i++) {
-						addedViews.AddItem(VARselectedNamedViews[i] + "," + UniversalReport.kSpacer + VARwidths[i].DistanceAsStr + UniversalReport.kSpacer + "*" + UniversalReport.kSpacer + VARheights[i].DistanceAsStr);
+						addedViews.AddItem(SelectedViewListEntry(VARselectedNamedViews[i], VARwidths[i], VARheights[i]));
 					}
 					LegacyArray<String> currentSelectionList = new LegacyArray<String>();
 					LegacyArray<String> perspList = new LegacyArray<String>();
@@ -569,7 +574,7 @@ namespace Zensania.Reports.Universal
 							Distance theHeight = graphicViewDialogue.GetDistanceBoxValue(heightControlId);
 							VARwidths.AddItem(theWidth);
 							VARheights.AddItem(theHeight);
-							addedViews.AddItem(theViewStr + "," + UniversalReport.kSpacer + theWidth.DistanceAsStr + UniversalReport.kSpacer + "*" + UniversalReport.kSpacer + theHeight.DistanceAsStr);
+							addedViews.AddItem(SelectedViewListEntry(theViewStr, theWidth, theHeight));
 							ReplaceStringListContents(graphicViewDialogue, selectedNamedViewsListControlId, addedViews);
               if (graphicViewDialogue.StringListCountItems(selectedNamedViewsListControlId) > 0) {
 								graphicViewDialogue.EnableControl(delNamedViewButtonId);

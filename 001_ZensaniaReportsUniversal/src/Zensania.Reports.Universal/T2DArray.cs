@@ -258,8 +258,9 @@ namespace Zensania
                     int columnMax = _object.CountPrefValues(gkArraySectionName, gkArrayItemEntryName, row);
                     for (int columnCount = 1; columnCount <= columnMax; columnCount++)
                     {
-                        if (GetStringItem(_object, row, columnCount) != string.Empty)
-                            VARrowStrings.AddItem(GetStringItem(_object, row, columnCount));
+                        string item = GetStringItem(_object, row, columnCount);
+                        if (item != string.Empty)
+                            VARrowStrings.AddItem(item);
                     }
                     return true;
                 }
@@ -276,8 +277,9 @@ namespace Zensania
                     int rowMax = _object.CountPrefEntries(gkArraySectionName, gkArrayItemEntryName);
                     for (int rowCount = 1; rowCount <= rowMax; rowCount++)
                     {
-                        if (GetStringItem(_object, rowCount, column) != string.Empty)
-                            VARcolumnStrings.AddItem(GetStringItem(_object, rowCount, column));
+                        string item = GetStringItem(_object, rowCount, column);
+                        if (item != string.Empty)
+                            VARcolumnStrings.AddItem(item);
                     }
                     return true;
                 }
