@@ -221,6 +221,10 @@ namespace Program.Tests
                 Assert.Contains("[Plan view AnotPlan]", shown);
                 Assert.Contains("Mr J Smith", shown);
                 Assert.Contains("4  OV1   Built-in oven", shown);
+                // the light kit annotated "L", not a number, is listed first
+                JObject room = Room();
+                room["Room"]["Objects"][4]["Annotation"] = "L";
+                Assert.Contains("1  LED1", Report(scratch, "GraphicReport", room));
             }
         }
 

@@ -396,9 +396,9 @@ namespace Fusion.Scripting
                     for (J = 1; J <= loopTo; J++)
                     {
                         int x2 = 0;
-                        x2 = System.Convert.ToInt32(objectsArray[J + 1].Annotation);
+                        int.TryParse(objectsArray[J + 1].Annotation, out x2);
                         int x1 = 0;
-                        x1 = System.Convert.ToInt32(objectsArray[J].Annotation);
+                        int.TryParse(objectsArray[J].Annotation, out x1);
 
                         if (x1 > x2)
                         {

@@ -273,8 +273,10 @@ namespace Zensania.Reports.Universal
                     bool swapped = false;
                     for (int j = 1; j <= i; j++)
                     {
-                        int annotation = Convert.ToInt32(VARobjectsArray[j].Annotation);
-                        int nextAnnotation = Convert.ToInt32(VARobjectsArray[j + 1].Annotation);
+                        int annotation = 0;
+                        int nextAnnotation = 0;
+                        int.TryParse(VARobjectsArray[j].Annotation, out annotation);
+                        int.TryParse(VARobjectsArray[j + 1].Annotation, out nextAnnotation);
                         if (annotation > nextAnnotation)
                         {
                             VARobjectsArray.Swap(j, j + 1);

@@ -429,7 +429,7 @@ namespace Zensania.Reports.Universal
                     convertedString = convertedString + System.Convert.ToString(curVal);
                 }
 
-                convertedAscii = System.Convert.ToInt32(convertedString);
+                int.TryParse(convertedString, out convertedAscii);
             }
 
             return convertedAscii;
