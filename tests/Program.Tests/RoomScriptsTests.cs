@@ -124,20 +124,23 @@ namespace Program.Tests
         {
             string home = CopyHome();
             string url = "http://127.0.0.1:" + HostRun.FreePort() + "/Uploads/Uploader1.ashx";
-            File.WriteAllText(Path.Combine(home, "Preferences", "KBBIntegration.ini"),
-                "[Login]\r\nUsername=kbbuser\r\nPassword=secret\r\n[Path]\r\nURL=" + url + "\r\nImageURL=" + url + "\r\n");
             File.WriteAllText(Path.Combine(home, "users.txt"), "kbbuser:secret\n");
             var server = new KBBServer.KbbServer(new Uri(url).Port, Path.Combine(home, "store"), Path.Combine(home, "users.txt"));
             server.Start();
             try {
-                // FusionHost in a process of its own: the host machine's URL opening is preloaded into it (urlopen.c)
-                var start = HostRun.Process(home, HostRun.Bin("KBBIntegration.dll"), "KBB", HostRun.Data("003", "kbb.json"), "--out", "saved.json");
-                start.EnvironmentVariables["PATH"] = Path.Combine(HostRun.Root, "stubs", "xdg-open") + ":" + Environment.GetEnvironmentVariable("PATH");
-                start.EnvironmentVariables["XDG_OPEN_LOG"] = Path.Combine(home, "opened.txt");
-                start.EnvironmentVariables["LD_PRELOAD"] = HostRun.Exe("stubs/KBBServer", "liburlopen.so");
-                using (var host = System.Diagnostics.Process.Start(start)) {
-                    PressOK(host);
-                    Assert.Equal("KBB returned True", host.StandardOutput.ReadToEnd().Trim());
+                // a refused login first (no portal opened for it), then the user's own
+                foreach (string password in new[] { "wrong", "secret" }) {
+                    File.WriteAllText(Path.Combine(home, "Preferences", "KBBIntegration.ini"),
+                        "[Login]\r\nUsername=kbbuser\r\nPassword=" + password + "\r\n[Path]\r\nURL=" + url + "\r\nImageURL=" + url + "\r\n");
+                    // FusionHost in a process of its own: the host machine's URL opening is preloaded into it (urlopen.c)
+                    var start = HostRun.Process(home, HostRun.Bin("KBBIntegration.dll"), "KBB", HostRun.Data("003", "kbb.json"), "--out", "saved.json");
+                    start.EnvironmentVariables["PATH"] = Path.Combine(HostRun.Root, "stubs", "xdg-open") + ":" + Environment.GetEnvironmentVariable("PATH");
+                    start.EnvironmentVariables["XDG_OPEN_LOG"] = Path.Combine(home, "opened.txt");
+                    start.EnvironmentVariables["LD_PRELOAD"] = HostRun.Exe("stubs/KBBServer", "liburlopen.so");
+                    using (var host = System.Diagnostics.Process.Start(start)) {
+                        PressOK(host);
+                        Assert.Equal("KBB returned True", host.StandardOutput.ReadToEnd().Trim());
+                    }
                 }
             } finally {
                 server.Stop();
@@ -244,7 +247,8 @@ namespace Program.Tests
         }
 
         // AutoDress rules: a section of AP100.ini for the base unit B600 (600 wide, at 1000,0,0, turned 0) of
-        // autodress.json; what it adds ("VASE x,y,z") or the script's message.
+        // autodress.json (ClashDetection=0 among its lines turns clash detection off); what it adds ("VASE x,y,z") or the
+        // script's message.
         [Theory]
         [InlineData("Name:B600", "Conditions=Width:500-599", "")]
         [InlineData("MMNum:100", "Conditions=Handing:Left", "")]
@@ -254,13 +258,14 @@ namespace Program.Tests
         [InlineData("Name:B600", "XYPosition=Coords\nXCoord=100\nYCoord=50\nZPosition=Coords\nZCoord=900", "VASE 1050,0,900")]
         [InlineData("Name:B600", "ZPosition=ShelfNum 3\nNumOfShelves=2", "")]
         [InlineData("Name:B600", "ZPosition=Above\nAllowedUnits=Name:W600", "")]
+        [InlineData("Name:B600", "ClashDetection=0\nAllowedUnits=Name:W600", "VASE 1250,230,720")]
         [InlineData("Name:B600", "AllowedUnits=MMNum:50-150", "VASE 1250,230,720")]
         [InlineData("Name:B600", "XYPosition=Middle", "Unrecognised XY position.")]
         [InlineData("Name:B600", "ZPosition=Top", "Unrecognised Z position.")]
         public void AutoDressAddsTheDecorUnitOnlyWhereItsConditionsAndPositionsHold(string section, string lines, string added)
         {
             var defaults = new[] { "DecorUnit=Name:VASE", "XYPosition=Central", "ZPosition=Above", "AllowedUnits=Name:B600" };
-            string ini = "[Config]\nClashDetection=1\n[Units]\nunits=" + section + "\n[" + section + "]\n" + lines + "\n"
+            string ini = "[Config]\nClashDetection=" + (lines.Contains("ClashDetection=0") ? 0 : 1) + "\n[Units]\nunits=" + section + "\n[" + section + "]\n" + lines + "\n"
                 + string.Join("\n", defaults.Where(d => !lines.Contains(d.Split('=')[0] + "="))) + "\n";
             JObject result;
             using (var user = new FormAnswerer()) {

@@ -380,7 +380,8 @@ namespace Fusion.Scripting.KBBIntegration
 				jobNo = UploadFilesToRemoteUrl(imageUrl, jpegFilePath);
 			}
 
-			System.Diagnostics.Process.Start("http://www.orders-portal.example/Portal/Portal.html?LOGIN=" + userName + "&PASSWORD=" + password + "&JOBNO=" + jobNo);
+			if (jobNo != "-1")
+				System.Diagnostics.Process.Start("http://www.orders-portal.example/Portal/Portal.html?LOGIN=" + userName + "&PASSWORD=" + password + "&JOBNO=" + jobNo);
 
 			return jobNo;
 		}

@@ -571,20 +571,18 @@ namespace Fusion.Scripting
       allowedObjs = theParam.GetTheAllowedUnits(allowedUnits);
       LegacyArray<RoomObj> objsToBeIgnored = new LegacyArray<RoomObj>();
 
-      if (gClashDetection) {
-        while (!theParam.CollisionFree(posX, posY, varZCoord, unitWidth, unitDepth, unitHeight, orientation, objsToBeIgnored, collidingObjs)) {
-          if (!theParam.UnitsAllowed(collidingObjs, allowedObjs)) {
-            if (gkShowClashDialogue) {
-              if (!theParam.AddAnyWay(decorName, collidingObjs)) {
-                continueOn = false;
-              }
-            } else {
+      while (!theParam.CollisionFree(posX, posY, varZCoord, unitWidth, unitDepth, unitHeight, orientation, objsToBeIgnored, collidingObjs)) {
+        if (gClashDetection && !theParam.UnitsAllowed(collidingObjs, allowedObjs)) {
+          if (gkShowClashDialogue) {
+            if (!theParam.AddAnyWay(decorName, collidingObjs)) {
               continueOn = false;
             }
+          } else {
+            continueOn = false;
           }
-          varZCoord = theParam.FindTopSurface(collidingObjs);
-          collidingObjs.EmptyArray();
         }
+        varZCoord = theParam.FindTopSurface(collidingObjs);
+        collidingObjs.EmptyArray();
       }
       return continueOn;
     }

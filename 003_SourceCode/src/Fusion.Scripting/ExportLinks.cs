@@ -159,6 +159,7 @@ public static class ExportLinks
                         }
                     }
                 }
+                VARexportFile.CloseFile();
                 VARkSuccess = true;
             }
         }
@@ -185,6 +186,7 @@ public static class ExportLinks
                     loopExit = true;
                 }
             }
+            VARimportFile.CloseFile();
             lSuccess = true;
         }
         return lSuccess;
